@@ -1,0 +1,635 @@
+namespace App
+{
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.Drawing;
+    using System.Globalization;
+    using System.IO;
+    using System.IO.Compression;
+    using System.Management;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Text;
+    using System.Threading;
+    using System.Windows.Forms;
+    using System.Xml.Serialization;
+
+    public partial class CaptureForm : Form
+    {
+        /// <summary>
+        /// Builds the command line for the external muxer from the capture format, starts it, and
+        /// starts a worker that reports progress. Every failure, including missing inputs, goes
+        /// through CleanUpJob so temporaries are still removed.
+        /// </summary>
+        private void StartJob(MuxJob job)
+        {
+            if (DeviceProfile.Mode != 0)
+            {
+                job.xer(true);
+            }
+            else
+            {
+                job.xer(false);
+            }
+            job.xeh = ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 10 });
+            job.xej++;
+            try
+            {
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 126, 59, 91, 36, 13, 42, 92, 94, 60, 124, 36, 95, 91, 40, 91, 59, 60, 34, 41, 94, 39 }));
+                // Counted before any check, because CleanUpJob's paths account for the job
+                // whichever way it ends.
+                this.activeJobs++;
+                bool missing = false;
+                // An empty path means that stream was not recorded. The job is skipped if every
+                // stream that should exist is missing on disk, or if neither stream was recorded
+                // at all.
+                if ((job.xdy != "") && (job.xdz != ""))
+                {
+                    // When both streams are expected, the job is skipped only if both files are
+                    // missing. If one of them exists, muxing goes ahead.
+                    if (!File.Exists(job.xdy) && !File.Exists(job.xdz))
+                    {
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 91, 40, 32, 93, 93, 96, 10, 36, 125, 38, 92, 124, 59, 42, 124, 36, 9, 41, 32, 94, 58, 94, 35, 63, 10, 40, 32, 61, 60, 13, 13, 95, 58, 40, 40, 34, 59, 38, 63, 91, 91 }));
+                        missing = true;
+                    }
+                }
+                else if (job.xdy != "")
+                {
+                    if (!File.Exists(job.xdy))
+                    {
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 41, 40, 40, 33, 93, 96, 32, 95, 44, 42, 126, 60, 58, 13, 13, 13 }));
+                        missing = true;
+                    }
+                }
+                else if (job.xdz != "")
+                {
+                    if (!File.Exists(job.xdz))
+                    {
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 39, 35, 9, 39, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 41, 40, 40, 33, 93, 96, 32, 95, 44, 42, 126, 60, 58, 13, 13, 13 }));
+                        missing = true;
+                    }
+                }
+                else
+                {
+                    missing = true;
+                }
+                if (missing)
+                {
+                    this.CleanUpJob(job);
+                }
+                else
+                {
+                    BackgroundWorker worker = new BackgroundWorker();
+                    worker.DoWork += new DoWorkEventHandler(this.MonitorProgress);
+                    worker.ProgressChanged += new ProgressChangedEventHandler(this.xvi);
+                    worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
+                    worker.WorkerReportsProgress = true;
+                    string empty = "";
+                    if (this.Session.acjj.uqw == PixelFormat.Segmented)
+                    {
+                        job.xeu(this.Session.acjj.ura);
+                        // Gives a unique temp subfolder for segment output. The random name's
+                        // extension is dropped so it can be used as a directory name.
+                        job.xeb = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()));
+                        Directory.CreateDirectory(job.xeb);
+                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 9, 40, 126, 13, 93, 10, 62, 10 }) + job.xeb + ByteText.lot(new byte[] { 93, 9 });
+                        if (job.xdy != "")
+                        {
+                            decimal rate = this.Display.yde;
+                            // For sources other than screen, window or region capture, an active
+                            // display change doubles the rate. For example, 29.97 becomes 59.94.
+                            if ((this.Display.yct != ChangeKind.None) && ((this.Session.acjg.tnf != SourceKind.Screen) && ((this.Session.acjg.tnf != SourceKind.Window) && (this.Session.acjg.tnf != SourceKind.Region))))
+                            {
+                                rate *= 2M;
+                            }
+                            // The rate is formatted with a fixed culture so that the decimal
+                            // separator stays a dot whatever the user's locale.
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.xdy + ByteText.lot(new byte[] { 123, 124, 32, 123, 10, 41, 38, 42, 10 }) + rate.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + empty + ByteText.lot(new byte[] { 93, 9 });
+                        }
+                        // Flagged formats are first written to an intermediate file, and
+                        // CleanUpJob remuxes it in a second pass. Because of that, audio tracks
+                        // and delays are not added here.
+                        if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                        {
+                            job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                        }
+                        else
+                        {
+                            if (job.xdz != "")
+                            {
+                                if (this.Session.aciz[0].acjz.Count > 1)
+                                {
+                                    // With several audio tracks, every job's audio file is added
+                                    // to this command line. The other jobs are presumed not to be
+                                    // muxed separately.
+                                    for (int j = 0; j < this.jobs.Count; j++)
+                                    {
+                                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + this.jobs[j].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                    }
+                                }
+                                else
+                                {
+                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
+                                }
+                            }
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
+                            if ((job.xdz != "") && (this.xvf() != 0))
+                            {
+                                // Track numbers in the output start after the video track. Audio
+                                // is track 1 when there is no video, otherwise it starts at 2.
+                                int trackIndex = 1;
+                                if (job.xdy != "")
+                                {
+                                    trackIndex = 2;
+                                }
+                                for (int k = 0; k < this.Session.aciz[0].acjz.Count; k++)
+                                {
+                                    // The delay is stored in 100 ns ticks, and dividing by 10000
+                                    // gives milliseconds. For example, 2500000 ticks becomes 250
+                                    // ms.
+                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 9, 38, 126, 58, 58, 94, 41, 63, 10 }) + trackIndex.ToString() + ByteText.lot(new byte[] { 123, 33 }) + ((this.Session.aciz[0].acjz[k].wyr / ((long)0x2710L))).ToString();
+                                    trackIndex++;
+                                }
+                            }
+                        }
+                    }
+                    else if (this.Session.acjj.uqw == PixelFormat.Container)
+                    {
+                        bool sameExtension = false;
+                        // The extension is compared so that video already in the target container
+                        // gets the adjusted tool arguments and no forced rate option.
+                        if (Path.GetExtension(job.xdy).ToLower() == ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }))
+                        {
+                            sameExtension = true;
+                        }
+                        if (sameExtension)
+                        {
+                            job.xeu(this.Session.acjj.urb.Replace(ByteText.lot(new byte[] { 59, 34, 39, 36, 13, 38, 126, 63, 94, 38, 63, 36, 13, 38, 9 }), ByteText.lot(new byte[] { 60, 124, 63, 35, 39, 42, 126, 37, 58, 34, 38, 91, 41, 38, 126, 37, 58, 33 })));
+                        }
+                        else
+                        {
+                            job.xeu(this.Session.acjj.urb);
+                        }
+                        if (job.xdy != "")
+                        {
+                            // The rate is scaled by 100 and truncated to an integer key so it can
+                            // be matched exactly. For example, 29.97 gives 2997 (0xbb5), and
+                            // 23.976 gives 2397 (0x95d).
+                            int rateKey = (int)(this.Display.yde * 100M);
+                            string rateOption = "";
+                            switch (rateKey)
+                            {
+                                case 0x2ee0:
+                                    rateOption = ByteText.lot(new byte[] { 95, 93, 38, 92, 10, 126, 38, 62, 10 });
+                                    break;
+
+                                case 0x2ed4:
+                                    rateOption = ByteText.lot(new byte[] { 95, 93, 38, 92, 10, 58, 96, 13, 95, 10, 36, 32, 91, 58, 96, 13, 95, 93 });
+                                    break;
+
+                                case 0x1c20:
+                                    rateOption = ByteText.lot(new byte[] { 95, 41, 38, 91, 44, 58, 9 });
+                                    break;
+
+                                case 0x1c18:
+                                    rateOption = ByteText.lot(new byte[] { 95, 41, 38, 92, 10, 58, 96, 13, 94, 41, 37, 32, 10, 58, 96, 62, 10 });
+                                    break;
+
+                                case 0x1770:
+                                    rateOption = ByteText.lot(new byte[] { 95, 37, 37, 91, 44, 58, 9 });
+                                    break;
+
+                                case 0x176a:
+                                    rateOption = ByteText.lot(new byte[] { 95, 37, 37, 92, 10, 58, 96, 13, 94, 41, 37, 32, 10, 58, 96, 62, 10 });
+                                    break;
+
+                                case 0x1388:
+                                    rateOption = ByteText.lot(new byte[] { 95, 33, 37, 91, 44, 58, 9 });
+                                    break;
+
+                                case 0xbb8:
+                                    rateOption = ByteText.lot(new byte[] { 95, 58, 37, 91, 44, 58, 9 });
+                                    break;
+
+                                case 0xbb5:
+                                    rateOption = ByteText.lot(new byte[] { 95, 58, 37, 92, 10, 58, 96, 13, 94, 41, 37, 32, 10, 58, 96, 62, 10 });
+                                    break;
+
+                                case 0x9c4:
+                                    rateOption = ByteText.lot(new byte[] { 95, 9, 39, 63, 44, 58, 9 });
+                                    break;
+
+                                case 0x5dc0:
+                                    rateOption = ByteText.lot(new byte[] { 95, 9, 39, 91, 44, 58, 9 });
+                                    break;
+
+                                case 0x95d:
+                                    rateOption = ByteText.lot(new byte[] { 95, 9, 39, 92, 10, 58, 96, 13, 94, 41, 37, 32, 10, 58, 96, 62, 10 });
+                                    break;
+                            }
+                            // A rate option is never applied to video already in the target
+                            // container. A rate with no case below adds no option at all.
+                            if (sameExtension)
+                            {
+                                rateOption = "";
+                            }
+                            else if (rateOption != "")
+                            {
+                                rateOption = ByteText.lot(new byte[] { 123, 42, 32, 123, 10, 41, 38, 42, 10 }) + rateOption + empty;
+                            }
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.xdy + ByteText.lot(new byte[] { 93, 9 }) + rateOption;
+                        }
+                        if (job.xdz != "")
+                        {
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
+                            if (this.Session.aciz[0].acjz.Count > 1)
+                            {
+                                // Starts at index 1 because jobs[0]'s audio is presumed to be the
+                                // xdz file added just above.
+                                for (int m = 1; m < this.jobs.Count; m++)
+                                {
+                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + this.jobs[m].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                }
+                            }
+                        }
+                        // Audio delays cannot be applied in this pass, so that case also goes
+                        // through the intermediate file and the second pass.
+                        if (CaptureUtil.IsFlaggedFormat(this.Session.acjj) || ((job.xdz != "") && (this.xvf() != 0)))
+                        {
+                            job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                        }
+                        else
+                        {
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
+                        }
+                    }
+                    else if ((this.Session.acjj.uqw == PixelFormat.Stream) || (this.Session.acjj.uqw == PixelFormat.StreamCompat))
+                    {
+                        job.xeu(this.Session.acjj.urc);
+                        if (this.Session.acjj.uqw == PixelFormat.StreamCompat)
+                        {
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 60 });
+                        }
+                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
+                        if (job.xdy != "")
+                        {
+                            // When timestamps were collected, they are written to a UTF-8 file
+                            // next to the session output and passed to the tool in place of a
+                            // fixed rate.
+                            if (CaptureUtil.IsFlaggedFormat(this.Session.acjj) && (job.xec.Count > 0))
+                            {
+                                string report = CaptureUtil.BuildTimestampReport(job.xec);
+                                job.xed = Path.Combine(Path.GetDirectoryName(this.Session.@_), Path.GetFileNameWithoutExtension(job.xdy)) + ByteText.lot(new byte[] { 94, 38, 39, 123, 13, 42, 10 });
+                                File.WriteAllText(job.xed, report, Encoding.UTF8);
+                                DiagnosticLog.WriteLog(BorderFlags.Detail, ByteText.lot(new byte[] { 126, 59, 91, 36, 13, 42, 92, 94, 60, 124, 36, 95, 91, 40, 91, 59, 60, 34, 41, 95, 125, 41, 63, 33, 59, 94, 35, 35, 125, 13, 40, 61, 58, 62, 63, 34, 39 }) + Environment.NewLine + report);
+                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 42, 92, 124, 59, 34, 63, 35, 95, 40, 40, 93, 58, 34, 38, 63, 10, 58, 96, 39, 10 }) + ByteText.lot(new byte[] { 93, 9 }) + job.xed + ByteText.lot(new byte[] { 93, 9 });
+                            }
+                            else
+                            {
+                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 38, 92, 94, 58, 38, 13, 36, 125, 40, 92, 33, 94, 34, 63, 123, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 10, 95, 10, 42, 10 }) + this.Display.yde.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + ByteText.lot(new byte[] { 58, 38, 37, 123, 95 });
+                            }
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.xdy + ByteText.lot(new byte[] { 93, 9 });
+                        }
+                        if (job.xdz != "")
+                        {
+                            if (this.xvf() != 0)
+                            {
+                                // Each delay option goes directly before the audio input it
+                                // applies to, so the order of these appends matters.
+                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.aciz[0].acjz[0].wyr / ((long)0x2710L))).ToString();
+                            }
+                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
+                            if (this.Session.aciz[0].acjz.Count > 1)
+                            {
+                                for (int n = 1; n < this.jobs.Count; n++)
+                                {
+                                    if (this.xvf() != 0)
+                                    {
+                                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.aciz[0].acjz[n].wyr / ((long)0x2710L))).ToString();
+                                    }
+                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + this.jobs[n].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                }
+                            }
+                        }
+                    }
+                    // Every fragment is appended with a leading separator, so the first one is
+                    // trimmed here to leave no stray leading character.
+                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments.TrimStart(new char[] { Convert.ToChar(ByteText.lot(new byte[] { 93, 10 })) });
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 10, 36, 93, 38, 38, 42, 10 }) + Path.GetFileName(job.xdv.StartInfo.FileName) + ByteText.lot(new byte[] { 93, 10 }) + job.xdv.StartInfo.Arguments);
+                    job.xdv.Start();
+                    // Output is read asynchronously only in this device mode. xeo tells CleanUpJob
+                    // to wait for both reader flags before closing the process.
+                    if (DeviceProfile.Mode != 0)
+                    {
+                        job.xeo = true;
+                        job.xdv.BeginOutputReadLine();
+                        job.xdv.BeginErrorReadLine();
+                    }
+                    // Started only after Process.Start, so the monitor never polls HasExited on a
+                    // process that has not been started.
+                    worker.RunWorkerAsync(job);
+                }
+            }
+            catch
+            {
+                this.CleanUpJob(job);
+            }
+        }
+
+        /// <summary>
+        /// Background loop that polls the growing output file every 100 ms and turns its size into
+        /// a percent. It compares that size with the total size of the input files, so the figure
+        /// is an estimate and is held at 99 until the process exits.
+        /// </summary>
+        private void MonitorProgress(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            MuxJob job = (MuxJob)e.Argument;
+            long totalSize = 0L;
+            long doneSize = 0L;
+            long partSize = 0L;
+            int percent = 0;
+            string path = "";
+            string partFile = "";
+            try
+            {
+                // Flagged formats write to the intermediate file xea first, so that file is the
+                // one that grows. Every other path writes straight to xdx.
+                if ((this.Session.acjj.uqw == PixelFormat.Segmented) || (this.Session.acjj.uqw == PixelFormat.Container))
+                {
+                    if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                    {
+                        path = job.xea;
+                    }
+                    else
+                    {
+                        path = job.xdx;
+                    }
+                }
+                else
+                {
+                    path = job.xdx;
+                }
+                if (job.xdy != "")
+                {
+                    FileInfo videoInfo = new FileInfo(job.xdy);
+                    totalSize = videoInfo.Length;
+                }
+                // With several audio tracks every track file counts toward the total. Otherwise
+                // only this job's audio is counted.
+                if (this.jobs == null)
+                {
+                    if (job.xdz != "")
+                    {
+                        FileInfo audioInfo = new FileInfo(job.xdz);
+                        totalSize += audioInfo.Length;
+                    }
+                }
+                else
+                {
+                    for (int i = 0; i < this.jobs.Count; i++)
+                    {
+                        if (this.jobs[i].xdz != "")
+                        {
+                            FileInfo trackInfo = new FileInfo(this.jobs[i].xdz);
+                            totalSize += trackInfo.Length;
+                        }
+                    }
+                }
+                Stopwatch stopwatch = new Stopwatch();
+                stopwatch.Start();
+                while (true)
+                {
+                    Thread.Sleep(50);
+                    // Only the process exiting yields 100, so the user never sees "done" while the
+                    // tool is still writing.
+                    if (job.xdv.HasExited)
+                    {
+                        percent = 100;
+                        worker.ReportProgress(percent, job);
+                        break;
+                    }
+                    if (this.Session.acjj.uqw == PixelFormat.Segmented)
+                    {
+                        // Segmented output grows in two places: the part file in the temp folder
+                        // and the final file. Their sizes are added together and measured against
+                        // twice the input size. For example, 60 MB of input with a 30 MB part and
+                        // 15 MB of output gives 45/120, which is 37%.
+                        if (stopwatch.ElapsedMilliseconds >= 100L)
+                        {
+                            stopwatch.Reset();
+                            stopwatch.Start();
+                            doneSize = 0L;
+                            // The part file is taken only once the folder holds exactly one file.
+                            // After that it is remembered, so later files do not change what is
+                            // measured.
+                            if (partFile == "")
+                            {
+                                string[] files = Directory.GetFiles(job.xeb);
+                                if ((files != null) && (files.Length == 1))
+                                {
+                                    partFile = files[0];
+                                }
+                            }
+                            if (partFile != "")
+                            {
+                                try
+                                {
+                                    if (File.Exists(partFile))
+                                    {
+                                        FileInfo partInfo = new FileInfo(partFile);
+                                        partSize = partInfo.Length;
+                                    }
+                                    else
+                                    {
+                                        // Once the part file disappears, its share is counted as
+                                        // complete, so the percent does not drop back.
+                                        partSize = totalSize;
+                                    }
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            if (File.Exists(path))
+                            {
+                                try
+                                {
+                                    FileInfo outputInfo = new FileInfo(path);
+                                    doneSize = outputInfo.Length;
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            doneSize += partSize;
+                            // If totalSize is zero this divides by zero. The outer catch then logs
+                            // the error and ends monitoring, and the job still completes through
+                            // e.Result.
+                            percent = (int)(((decimal)doneSize / (decimal)(totalSize * 2L)) * 100M);
+                            if (percent >= 100)
+                            {
+                                // Held at 99 because the output can grow past the input size, and
+                                // 100 is reserved for process exit.
+                                percent = 0x63;
+                            }
+                            worker.ReportProgress(percent, job);
+                        }
+                        continue;
+                    }
+                    if (stopwatch.ElapsedMilliseconds >= 100L)
+                    {
+                        stopwatch.Reset();
+                        stopwatch.Start();
+                        if (File.Exists(path))
+                        {
+                            try
+                            {
+                                FileInfo outputInfo = new FileInfo(path);
+                                // Size errors from a file still being written are ignored, and the
+                                // last percent is reported again.
+                                percent = (int)(((decimal)outputInfo.Length / (decimal)totalSize) * 100M);
+                                if (percent >= 100)
+                                {
+                                    percent = 0x63;
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        worker.ReportProgress(percent, job);
+                    }
+                }
+                stopwatch.Reset();
+            }
+            catch (Exception exception)
+            {
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 91, 36, 93, 41, 32, 61, 60, 9, 44, 13 }) + exception.Message);
+            }
+            // Set outside the try block so that OnWorkerCompleted always receives the job, even
+            // after a failure.
+            e.Result = job;
+        }
+
+        private void OnWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            this.CleanUpJob((MuxJob)e.Result);
+        }
+
+        /// <summary>
+        /// Finishes a job: waits for redirected output to drain, releases the process, deletes the
+        /// source files and temporaries, then either chains a second pass or hands the job on. Also
+        /// reached from StartJob's failure paths, so it must cope with a process that was never
+        /// started.
+        /// </summary>
+        private void CleanUpJob(MuxJob job)
+        {
+            if (job.xdv != null)
+            {
+                if (job.xeo)
+                {
+                    // When output was redirected, the process is closed only after both xep and
+                    // xeq are set. The loop has no timeout, so it blocks until both flags are set.
+                    while (!job.xep || !job.xeq)
+                    {
+                        Thread.Sleep(50);
+                    }
+                }
+                job.xdv.Close();
+                job.xdv.Dispose();
+                job.xdv = null;
+            }
+            if (job.xdy != "")
+            {
+                File.Delete(job.xdy);
+            }
+            bool remux = false;
+            if ((this.Session.acjj.uqw == PixelFormat.Segmented) || (this.Session.acjj.uqw == PixelFormat.Container))
+            {
+                if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                {
+                    remux = true;
+                }
+            }
+            if (remux)
+            {
+                // The intermediate file written by the first pass becomes the input of the second
+                // pass. xea is cleared so it is not treated as a separate temporary.
+                job.xdy = job.xea;
+                job.xea = "";
+                // In the container path the audio tracks are already inside the intermediate file,
+                // so they are deleted now. In the segmented path they are kept, because the second
+                // pass may still read them.
+                if (this.Session.acjj.uqw == PixelFormat.Container)
+                {
+                    if (this.jobs != null)
+                    {
+                        // Starts at index 1 because jobs[0] is presumed to be this job, whose own
+                        // audio file is deleted just below.
+                        for (int i = 1; i < this.jobs.Count; i++)
+                        {
+                            if (this.jobs[i].xdz != "")
+                            {
+                                File.Delete(this.jobs[i].xdz);
+                            }
+                        }
+                    }
+                    if (job.xdz != "")
+                    {
+                        File.Delete(job.xdz);
+                    }
+                }
+            }
+            else
+            {
+                if (this.jobs != null)
+                {
+                    for (int j = 1; j < this.jobs.Count; j++)
+                    {
+                        if (this.jobs[j].xdz != "")
+                        {
+                            File.Delete(this.jobs[j].xdz);
+                        }
+                    }
+                }
+                if (job.xdz != "")
+                {
+                    File.Delete(job.xdz);
+                }
+                // The timestamp file written for stream output is no longer needed once muxing has
+                // finished.
+                if (job.xed != "")
+                {
+                    File.Delete(job.xed);
+                }
+            }
+            // The segment folder is removed with its contents. A failure is swallowed so that a
+            // locked file cannot stop follow-up work.
+            if (job.xeb != "")
+            {
+                try
+                {
+                    Directory.Delete(job.xeb, true);
+                }
+                catch
+                {
+                }
+            }
+            // A chained job keeps running in StartJob2, so this job's count is given back here.
+            // The non-chained path leaves the decrement to xvh.
+            if (remux)
+            {
+                this.StartJob2(job);
+                this.activeJobs--;
+            }
+            else
+            {
+                this.xvh(job);
+            }
+        }
+    }
+}

@@ -1,0 +1,859 @@
+namespace App
+{
+    using System;
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public partial class MainForm3 : Form
+    {
+        /// <summary>
+        /// Starts the external program with the quoted path argument, then closes this form. If the
+        /// start fails, the error is shown and the form stays open.
+        /// </summary>
+        private void LaunchAndClose(string path)
+        {
+            Cursor = Cursors.WaitCursor;
+            Process process = null;
+            try
+            {
+                ProcessStartInfo info = new ProcessStartInfo();
+                info.WorkingDirectory = Application.StartupPath;
+                info.FileName = ErrorFormatter.tbc();
+                info.Arguments = ByteText.lot(new byte[] { 94, 42, 0x3f, 0x5f, 0x7d, 0x25, 40, 0x3d, 0x3b, 0x22, 0x25, 0x5d, 9, 0x29, 0x20, 0x7c, 60, 0x26, 0x3f, 0x24, 0x5d, 0x3f, 0x5c, 0x5e, 0x3b, 0x3e, 0x25, 0x5f, 0x7d, 0x29, 0x3e, 10, 0x5d, 9 }) + path + ByteText.lot(new byte[] { 0x5d, 9 });
+                info.Verb = "";
+                process = Process.Start(info);
+                Close();
+            }
+            catch (Exception exception)
+            {
+                MessageBox.Show(exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            finally 
+            {
+                // Releases only the process handle. The started process keeps running after this
+                // form closes.
+                if (process != null)
+                {
+                    process.Close();
+                }
+                Cursor = Cursors.Default;
+            }
+        }
+
+        /// <summary>
+        /// Shows the path prompt for the dropped paths and runs the worker only if the prompt was
+        /// accepted. Only paths[0] picks the branch, so paths must be non-empty.
+        /// </summary>
+        private void ProcessDroppedPaths(string[] paths)
+        {
+            PathPromptDialog prompt = new PathPromptDialog();
+            prompt.StartPosition = FormStartPosition.CenterParent;
+            prompt.MinimizeBox = false;
+            prompt.MaximizeBox = false;
+            prompt.szr = paths;
+            bool accepted = false;
+            prompt.ShowDialog(this);
+            if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 0x3e, 13, 0x24, 0x3a, 0x26, 0x20, 0x7c, 0x3b, 0x3e, 0x27, 0x5f, 0x7d, 0x29, 0x20, 0x20, 10 })))
+            {
+                accepted = prompt.szs;
+            }
+            else if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 0x5e, 0x26, 0x23, 9, 0x25, 0x20, 0x20, 60, 0x60, 0x23, 0x5f, 0x3f, 0x2a, 0x5c, 0x21, 0x3a, 0x22, 0x26, 10 })))
+            {
+                accepted = prompt.szs;
+            }
+            else if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 13, 0x23, 0x24, 0x5f, 40, 0x7e, 0x60, 60, 0x3b, 0x21, 10 })))
+            {
+                // This branch changes the intermediate format and output path but never sets
+                // accepted, so the worker does not start from here.
+                if (prompt.szs)
+                {
+                    string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName);
+                    path = Path.Combine(path, ByteText.lot(new byte[] { 
+                                                9, 0x22, 0x29, 0x7b, 9, 0x26, 0x7e, 0x3f, 0x3b, 0x26, 13, 0x23, 0x25, 0x22, 0x5c, 0x3d, 0x3b, 0x2a, 0x23, 0x5e, 
+                                                0x25, 0x20, 0x60, 0x3b, 0x7d, 0x3b, 0x5f, 0x21, 0x5b, 0x21, 0x27, 9, 0x7e, 0x3e, 0x23, 0x24, 0x7d, 0x2c, 
+                                                0x5c, 0x5e, 60, 9, 0x24, 0x5f, 0x7d, 0x2c, 0x5c, 0x5e, 10
+                                             }));
+                    ArchiveConfig.abxy.uqw = PixelFormat.Intermediate;
+                    ArchiveConfig.abxy.urb = path;
+                }
+            }
+            else
+            {
+                accepted = prompt.szs;
+            }
+            if (accepted)
+            {
+                WaitForInit();
+                cancelRequested = false;
+                abck.RunWorkerAsync();
+            }
+        }
+
+        /// <summary>
+        /// Keeps retrying every 50 ms until the directory is gone. If it can never be deleted, this
+        /// never returns.
+        /// </summary>
+        private void DeleteDirectoryWithRetry(string path)
+        {
+            while (Directory.Exists(path))
+            {
+                try
+                {
+                    Directory.Delete(path, true);
+                }
+                catch (Exception)
+                {
+                    Thread.Sleep(50);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Waits for the background file copy and starts registration before touching the preset
+        /// menu. The menu is reloaded only while it is disabled, which marks the cached list as out
+        /// of date.
+        /// </summary>
+        private void OnPresetMenuOpening(object sender, CancelEventArgs e)
+        {
+            Cursor = Cursors.WaitCursor;
+            WaitForFileCopy();
+            StartRegisterWorker();
+            if (!batchContextMenu.Enabled)
+            {
+                LoadPresetMenu();
+                batchContextMenu.Enabled = true;
+            }
+            // The menu's Text is used as a mode flag. OnPresetClicked compares against this exact
+            // string to decide whether a preset goes to the global configuration or to the
+            // selected rows.
+            batchContextMenu.Text = ByteText.lot(new byte[] { 
+                    0x7c, 0x22, 13, 0x23, 0x3f, 40, 0x3f, 0x20, 0x3a, 0x22, 0x27, 0x7b, 9, 0x27, 0x7e, 60, 
+                    0x3a, 0x29
+                 });
+            Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Closes the menu and waits for copy, registration and init before opening the dialog, so
+        /// it shows the current configuration.
+        /// </summary>
+        private void OnProcessingOptionsClick(object sender, EventArgs e)
+        {
+            abcd.Close();
+            Cursor = Cursors.WaitCursor;
+            WaitForFileCopy();
+            StartRegisterWorker();
+            WaitForRegistration();
+            WaitForInit();
+            ShowProcessingOptions();
+            Cursor = Cursors.Default;
+        }
+
+        private void ShowProcessingOptions()
+        {
+            OptionsForm dialog = new OptionsForm();
+            dialog.TopMost = base.TopMost;
+            dialog.CurrentSource = ArchiveConfig.abxu;
+            dialog.CurrentModules = ArchiveConfig.abxv;
+            dialog.CurrentData = ArchiveConfig.abxw;
+            dialog.CurrentLayout = ArchiveConfig.abxx;
+            dialog.CurrentOptions = ArchiveConfig.abxy;
+            dialog.CurrentExtras = ArchiveConfig.abxz;
+            dialog.IsLocked = false;
+            dialog.ynx = this.exitState;
+            // Values are written back only on OK. A Loaded dialog still disables the preset menu
+            // so it reloads the list on the next opening.
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                ArchiveConfig.abxu = dialog.CurrentSource;
+                ArchiveConfig.abxv = dialog.CurrentModules;
+                ArchiveConfig.abxw = dialog.CurrentData;
+                ArchiveConfig.abxx = dialog.CurrentLayout;
+                ArchiveConfig.abxy = dialog.CurrentOptions;
+                ArchiveConfig.abxz = dialog.CurrentExtras;
+            }
+            if (dialog.Loaded)
+            {
+                batchContextMenu.Enabled = false;
+            }
+        }
+
+        private string GetFormatName(SourceKind kind)
+        {
+            switch (kind)
+            {
+                case SourceKind.cks:
+                    return ByteText.lot(new byte[] { 
+                    9, 0x5e, 0x5f, 0x21, 9, 9, 0x5b, 0x23, 9, 0x3b, 0x5b, 0x3f, 10, 0x3f, 0x60, 60, 
+                    0x5f, 9, 40, 0x5c, 9, 9, 0x5b, 0x5e, 0x3b, 0x26, 0x3e, 0x23, 0x2c, 0x26, 0x5c, 0x5e, 
+                    60, 9
+                 });
+
+                case SourceKind.ckw:
+                    return ByteText.lot(new byte[] { 
+                    9, 0x5e, 0x5f, 0x21, 9, 9, 0x5b, 0x23, 9, 0x3b, 0x5b, 0x3f, 10, 0x3f, 0x60, 60, 
+                    0x5f, 9, 40, 0x5c, 0x7d, 9, 0x5b, 0x5e, 0x3b, 0x26, 0x3e, 0x23, 0x2c, 0x26, 0x5c, 0x5e, 
+                    60, 9
+                 });
+
+                case SourceKind.ckn:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x5e, 0x24, 0x7b, 9, 0x26, 0x7e, 0x3a, 0x5d, 0x60, 9, 0x22, 0x5f, 0x22, 0x3e, 10, 
+                    0x7c, 10, 0x24, 0x5c, 0x5d, 0x3b, 0x3e, 0x21, 0x5d, 0x60, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 
+                    0x3a, 0x3e, 0x3f, 0x24, 0x5d
+                 });
+
+                case SourceKind.ckz:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x5e, 0x24, 0x7b, 9, 0x26, 0x7e, 0x3a, 0x5d, 0x60, 9, 0x22, 0x5f, 0x22, 0x3e, 10, 
+                    0x7c, 10, 0x24, 0x5c, 0x5d, 0x3b, 0x3e, 0x22, 0x5d, 0x60, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 
+                    0x3a, 0x3e, 0x3f, 0x24, 0x5d
+                 });
+
+                case SourceKind.ckx:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x22, 0x21, 0x23, 0x5f, 0x29, 0x20, 0x3d, 0x3c, 0x3b, 0x24, 0x23, 0x3a, 0x2a, 0x60, 10, 
+                    0x7c, 10, 0x24, 0x5c, 0x5d, 0x3b, 0x3e, 0x21, 0x5d, 0x60, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 
+                    0x3a, 0x3e, 0x3f, 0x24, 0x5d
+                 });
+
+                case SourceKind.ckv:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x22, 0x21, 0x23, 0x5f, 0x29, 0x20, 0x3d, 0x3c, 0x3b, 0x24, 0x23, 0x3a, 0x2a, 0x60, 10, 
+                    0x7c, 10, 0x24, 0x5c, 0x5d, 0x3b, 0x3e, 0x22, 0x5d, 0x60, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 
+                    0x3a, 0x3e, 0x3f, 0x24, 0x5d
+                 });
+
+                case SourceKind.ckb:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x22, 0x21, 0x23, 0x5f, 0x29, 0x20, 0x3d, 0x3c, 0x3b, 0x24, 0x23, 0x3a, 0x2a, 0x60, 10, 
+                    0x7d, 0x26, 9, 0x5c, 0x3f, 9, 0x5b, 0x5e, 0x3b, 0x26, 0x3e, 0x23, 0x2c, 0x26, 0x5c, 0x5e, 
+                    60, 9
+                 });
+
+                case SourceKind.ckr:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x26, 0x7e, 0x5d, 0x3f, 0x3e, 0x5b, 0x7c, 9, 0x5d, 13, 0x5d, 0x29, 0x22, 0x3f, 0x5e, 
+                    0x7c, 0x26, 0x60, 0x3f, 10, 0x3f, 0x60, 60, 0x5f, 9, 40, 0x5c, 9, 9, 0x5b, 0x5e, 
+                    0x3b, 0x26, 0x3e, 0x23, 0x2c, 0x26, 0x5c, 0x5e, 60, 9
+                 });
+
+                case SourceKind._:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x26, 0x7e, 0x5d, 0x3f, 0x3e, 0x5b, 0x7c, 9, 0x5d, 13, 0x5d, 0x29, 0x22, 0x3f, 0x5e, 
+                    0x7c, 0x26, 0x60, 0x3f, 10, 0x3f, 0x60, 60, 0x5f, 9, 40, 0x5c, 0x7d, 9, 0x5b, 0x5e, 
+                    0x3b, 0x26, 0x3e, 0x23, 0x2c, 0x26, 0x5c, 0x5e, 60, 9
+                 });
+
+                case SourceKind.cla:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x60, 13, 0x24, 0x5d, 0x26, 0x5c, 0x24, 0x3a, 0x5e, 0x26, 0x5f, 0x7d, 9, 0x5b, 9, 
+                    0x5e, 0x25, 0x26, 0x5c, 0x3a, 0x3b, 0x60, 10, 9, 0x22, 0x24, 0x5f, 0x5f, 40, 40, 0x5d, 
+                    0x3a, 0x22, 0x26, 10
+                 });
+
+                case SourceKind.clb:
+                    return ByteText.lot(new byte[] { 
+                    0x7c, 0x60, 13, 0x24, 0x5d, 0x26, 0x5c, 0x24, 0x3a, 0x5e, 0x26, 0x5f, 0x7d, 9, 0x5b, 9, 
+                    0x5e, 0x25, 0x26, 0x5c, 0x3a, 0x3b, 0x7c, 10, 9, 0x22, 0x24, 0x5f, 0x5f, 40, 40, 0x5d, 
+                    0x3a, 0x22, 0x26, 10
+                 });
+            }
+            return "";
+        }
+
+        private string GetCategoryName(EditorStyle style)
+        {
+            string name = "";
+            switch (style)
+            {
+                case EditorStyle.cey:
+                case EditorStyle.cez:
+                    return ByteText.lot(new byte[] { 0x7c, 0x22, 9, 0x5d, 0x7d, 0x3e, 0x26, 0x3b, 0x5f, 0x5d });
+
+                case EditorStyle.cfa:
+                case EditorStyle.cfb:
+                case EditorStyle.cfc:
+                case EditorStyle.cck:
+                    return ByteText.lot(new byte[] { 0x7c, 0x22, 9, 0x5d, 0x7d, 0x3e, 0x26, 0x3b, 0x5f, 9 });
+
+                case EditorStyle.cfg:
+                case EditorStyle.cfh:
+                case EditorStyle.cfi:
+                    return ByteText.lot(new byte[] { 0x7c, 0x22, 9, 0x5d, 0x7d, 0x3e, 0x26, 0x3b, 0x5f, 13 });
+
+                case EditorStyle.cfk:
+                case EditorStyle.cfl:
+                    return ByteText.lot(new byte[] { 0x7d, 0x2a, 0x5f, 0x22, 0x3a, 60, 9 });
+
+                case EditorStyle.cfm:
+                    return ByteText.lot(new byte[] { 0x7d, 0x2a, 0x5f, 0x22, 0x3a, 60, 9 });
+
+                case EditorStyle.cfq:
+                case EditorStyle.cfr:
+                case EditorStyle.cfs:
+                case EditorStyle.cft:
+                case EditorStyle.cfu:
+                case EditorStyle._:
+                case EditorStyle.cfw:
+                case EditorStyle.cfx:
+                case EditorStyle.chi:
+                    return ByteText.lot(new byte[] { 0x7c, 10, 0x24, 0x5c, 0x5d, 0x3b, 0x3e, 0x21, 10 });
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// A zero tqc value gives an empty name instead of tqf.
+        /// </summary>
+        private string GetItemName(OutputQuery query)
+        {
+            if (query.tqc == 0)
+            {
+                return "";
+            }
+            return query.tqf;
+        }
+
+        /// <summary>
+        /// Rebuilds the preset menu from the preset files on disk, sorted by name, and enables the
+        /// related menu items only when at least one preset exists.
+        /// </summary>
+        private void LoadPresetMenu()
+        {
+            string[] files = Directory.GetFiles(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName + ByteText.lot(new byte[] { 0x7e, 0x3e, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 0x3a, 0x3e, 0x3f, 0x24, 0x5d, 0x21, 0x5c, 0x3f, 0x3a, 0x22, 0x26, 0x23, 0x7d, 0x2a, 0x5c, 0x20, 0x7e, 13 })), ByteText.lot(new byte[] { 0x5e, 9, 0x24, 0x5f, 0x5b, 0x29, 0x5c, 0x5d, 10 }), SearchOption.TopDirectoryOnly);
+            Array.Sort<string>(files);
+            // Handlers are detached before the items are cleared, so the discarded items no longer
+            // reference this form.
+            for (int i = 0; i < this.batchContextMenu.Items.Count; i++)
+            {
+                this.batchContextMenu.Items[i].Click -= new EventHandler(this.OnPresetClicked);
+            }
+            this.batchContextMenu.Items.Clear();
+            for (int j = 0; j < files.Length; j++)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem();
+                item.Text = Path.GetFileNameWithoutExtension(files[j]);
+                item.Click += new EventHandler(this.OnPresetClicked);
+                this.batchContextMenu.Items.Add(item);
+            }
+            // With zero presets the menu and both related items are disabled. OnPresetMenuOpening
+            // and OnGridMenuOpening then rebuild the list the next time they open.
+            if (this.batchContextMenu.Items.Count == 0)
+            {
+                this.batchStopItem.Enabled = false;
+                this.abch.Enabled = false;
+                this.batchContextMenu.Enabled = false;
+            }
+            else
+            {
+                this.batchStopItem.Enabled = true;
+                this.abch.Enabled = true;
+                this.batchContextMenu.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Loads the clicked preset by its menu text plus the file extension. It then applies the
+        /// preset either globally or to each selected row, depending on which menu set
+        /// batchContextMenu.Text.
+        /// </summary>
+        private void OnPresetClicked(object sender, EventArgs e)
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem) sender;
+            bool flag = false;
+            // The menu is closed, and copy, registration and init all finish, before the settings
+            // are loaded and written.
+            abcd.Close();
+            Cursor = Cursors.WaitCursor;
+            WaitForFileCopy();
+            StartRegisterWorker();
+            WaitForRegistration();
+            WaitForInit();
+            CaptureContext context;
+            CaptureTarget target;
+            ConfigSnapshot snapshot;
+            FileDetails details;
+            FrameSettings settings;
+            ExtraData extra;
+            flag = SettingsFile.Load(item.Text + ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x24, 10, 0x26, 10 }), out context, out target, out snapshot, out details, out settings, out extra);
+            // Mode resolution runs only if the load succeeded. A failure at either step falls
+            // through to the error message below.
+            if (flag)
+            {
+                flag = SettingsFile.TryResolveMode(ref context);
+            }
+            if (flag)
+            {
+                if (this.batchContextMenu.Text == ByteText.lot(new byte[] { 0x7c, 0x22, 13, 0x23, 0x3f, 40, 0x3f, 0x20, 0x3a, 0x22, 0x27, 0x7b, 9, 0x27, 0x7e, 60, 0x3a, 0x29 }))
+                {
+                    ArchiveConfig.abxu = context;
+                    ArchiveConfig.abxv = target;
+                    ArchiveConfig.abxw = snapshot;
+                    ArchiveConfig.abxx = details;
+                    ArchiveConfig.abxy = settings;
+                    ArchiveConfig.abxz = extra;
+                }
+                else
+                {
+                    // In run mode cge only the rows MarkSelectedRows keeps are changed. Rows in
+                    // any other state are deselected first, so the loop below skips them.
+                    if (this.runMode == RunMode.cge)
+                    {
+                        this.MarkSelectedRows(true);
+                    }
+                    for (int i = 0; i < this.aays.RowCount; i++)
+                    {
+                        if (this.aays.Rows[i].Selected)
+                        {
+                            // The row's previous tne and wxf values are kept and written back over
+                            // the preset's copies, so applying a preset never replaces them.
+                            CaptureContext previousContext = this.fileGroups[i].abyj;
+                            CaptureTarget previousTarget = this.fileGroups[i].abyk;
+                            this.fileGroups[i].abyj = context;
+                            this.fileGroups[i].abyj.tne = previousContext.tne;
+                            this.fileGroups[i].abyk = target;
+                            this.fileGroups[i].abyk.wxf = previousTarget.wxf;
+                            this.fileGroups[i].abyl = snapshot;
+                            // Preset file details go only into an entry whose abyy list is empty.
+                            // Entries that already have abyy items keep their own details.
+                            if (this.fileGroups[i].abyg[0].abyy.Count == 0)
+                            {
+                                this.fileGroups[i].abyg[0].abza = details;
+                            }
+                            this.fileGroups[i].abym = settings;
+                            this.fileGroups[i].abyn = extra;
+                            this.aays[this.abei.Index, i].Value = this.GetFormatName(this.fileGroups[i].abyj.tnf);
+                            this.aays[this.abej.Index, i].Value = this.GetItemName(this.fileGroups[i].abyj.tnd);
+                            // Changes the output extension to match the preset's format. Replace
+                            // swaps every occurrence of the old extension text in the path, not
+                            // only the one at the end.
+                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetExtension(this.fileGroups[i].abyh), CaptureUtil.GetFormatLabel(this.fileGroups[i].abym.uqw));
+                            this.aays[this.abee.Index, i].Value = Path.GetFileName(this.fileGroups[i].abyh);
+                        }
+                    }
+                    this.RefreshGridRows(false);
+                }
+            }
+            else
+            {
+                // The message comes from ColumnHelper.vcs. If that returns empty, a built-in
+                // fallback text is shown instead.
+                string message = ColumnHelper.vcs(ByteText.lot(new byte[] { 0x3b, 0x22, 0x3f, 0x24, 0x5f, 0x29, 40, 0x60, 0x3a, 0x2a, 0x3f, 13 }), ByteText.lot(new byte[] { 0x3b, 0x3e, 0x24, 0x23, 0x5b, 0x26, 0x5b, 13, 60, 0x7c, 0x3f, 0x24, 0x5f, 0x26, 0x7e, 0x21, 10 }));
+                if (message == "")
+                {
+                    message = ByteText.lot(new byte[] { 
+                        0x7c, 0x3e, 0x24, 0x23, 0x5b, 0x26, 0x5b, 13, 60, 0x7c, 0x3f, 0x24, 0x5f, 0x26, 0x7e, 0x21, 
+                        0x5d, 0x60, 0x20, 0x5f, 0x5b, 0x27, 0x7e, 0x3a, 0x3a, 0x22, 0x3f, 0x5b, 0x29
+                     });
+                }
+                MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Fills the path dialog from the configuration and writes back only on OK. Each text is
+        /// passed through abmw first.
+        /// </summary>
+        private void OnPathOptionsClick(object sender, EventArgs e)
+        {
+            abcd.Close();
+            PathOptionsDialog dialog = new PathOptionsDialog();
+            dialog.TopMost = base.TopMost;
+            dialog.yyw.SelectedIndex = (int) ArchiveConfig.abxt;
+            dialog.yyu.Text = ArchiveConfig.abxr;
+            dialog.yzb.Text = ArchiveConfig.abxs;
+            dialog.yzc.Text = ArchiveConfig._;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                ArchiveConfig.abxt = (OutputFormat) dialog.yyw.SelectedIndex;
+                ArchiveConfig.abxr = this.abmw(dialog.yyu.Text);
+                ArchiveConfig.abxs = this.abmw(dialog.yzb.Text);
+                ArchiveConfig._ = this.abmw(dialog.yzc.Text);
+            }
+        }
+
+        /// <summary>
+        /// Returns 0 when nothing is selected, so callers still index fileGroups and need at least
+        /// one entry.
+        /// </summary>
+        private int GetFirstSelectedIndex()
+        {
+            for (int i = 0; i < this.aays.RowCount; i++)
+            {
+                if (this.aays.Rows[i].Selected)
+                {
+                    return i;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Counts the selected rows in state cgr or cgz and moves cgr rows to cgz. Other selected
+        /// rows are deselected only when deselectOthers is true. Example: three selected rows in
+        /// states cgr, cgz and cha give 2, and cha is deselected only with deselectOthers.
+        /// </summary>
+        private int MarkSelectedRows(bool deselectOthers)
+        {
+            int count = 0;
+            // The loop bound is fileGroups.Count, and the same index is used for grid rows, so the
+            // grid must have at least as many rows as fileGroups.
+            for (int i = 0; i < this.fileGroups.Count; i++)
+            {
+                if (this.aays.Rows[i].Selected)
+                {
+                    if (this.fileGroups[i].abyo == ItemState.cgr)
+                    {
+                        this.fileGroups[i].abyo = ItemState.cgz;
+                        count++;
+                    }
+                    else if (this.fileGroups[i].abyo == ItemState.cgz)
+                    {
+                        count++;
+                    }
+                    else if (deselectOthers)
+                    {
+                        this.aays.Rows[i].Selected = false;
+                    }
+                }
+            }
+            return count;
+        }
+
+        private void ReplaceEntryState(ItemState from, ItemState to)
+        {
+            for (int i = 0; i < this.fileGroups.Count; i++)
+            {
+                if (this.fileGroups[i].abyo == from)
+                {
+                    this.fileGroups[i].abyo = to;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Undoes the temporary cgz marks when the preset menu closes, so the marks last only while
+        /// the menu is open.
+        /// </summary>
+        private void OnPresetMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            if (this.runMode == RunMode.cge)
+            {
+                this.ReplaceEntryState(ItemState.cgz, ItemState.cgr);
+            }
+        }
+
+        /// <summary>
+        /// Enables the row menu only when rows are selected. The abai item is disabled when the
+        /// first selected row's first source has the excluded extension, and in mode cge also when
+        /// no row could be marked.
+        /// </summary>
+        private void OnRowMenuOpening(object sender, CancelEventArgs e)
+        {
+            if ((this.aays.Rows.Count == 0) || (this.aays.SelectedRows.Count == 0))
+            {
+                this.abae.Enabled = false;
+            }
+            else
+            {
+                if (this.runMode == RunMode.cge)
+                {
+                    int count = this.MarkSelectedRows(false);
+                    if ((count == 0) || (Path.GetExtension(this.fileGroups[this.aays.SelectedRows[0].Index].abyg[0].abyx) == ByteText.lot(new byte[] { 
+                        0x5e, 0x26, 13, 0x23, 9, 0x27, 9
+                     })))
+                    {
+                        this.abai.Enabled = false;
+                    }
+                    else
+                    {
+                        this.abai.Enabled = true;
+                    }
+                }
+                else if (Path.GetExtension(this.fileGroups[this.aays.SelectedRows[0].Index].abyg[0].abyx) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                {
+                    this.abai.Enabled = false;
+                }
+                else
+                {
+                    this.abai.Enabled = true;
+                }
+                this.abae.Enabled = true;
+            }
+        }
+
+        private void OnRowMenuItemClicked(object sender, EventArgs e)
+        {
+            // In mode cge the marked rows move to cha for the duration of the dialogs. Every
+            // cancel path below puts cha back to cgr before returning.
+            if (sender == this.abai)
+            {
+                if (this.runMode == RunMode.cge)
+                {
+                    this.MarkSelectedRows(true);
+                    this.ReplaceEntryState(ItemState.cgz, ItemState.cha);
+                }
+                this.abae.Close();
+                // A single selection gets a save dialog for one file name. Ctrl with several rows
+                // gets one base name plus numbers. Otherwise a folder dialog moves all selected
+                // rows.
+                if (this.aays.SelectedRows.Count == 1)
+                {
+                    int index = this.aays.SelectedRows[0].Index;
+                    string filter = "";
+                    string extension = Path.GetExtension(this.fileGroups[index].abyh);
+                    this.saveDialog.InitialDirectory = Path.GetDirectoryName(this.fileGroups[index].abyh);
+                    this.saveDialog.FileName = Path.GetFileNameWithoutExtension(this.fileGroups[index].abyh);
+                    if (extension == ByteText.lot(new byte[] { 0x5e, 0x26, 0x23, 0x24, 10, 0x26, 0x25 }))
+                    {
+                        filter = ByteText.lot(new byte[] { 
+                            0x7c, 0x22, 9, 0x5d, 0x7d, 0x3e, 0x26, 10, 0x5e, 10, 0x22, 0x5b, 0x29, 40, 0x7e, 13, 
+                            0x3a, 0x29, 0x21, 0x24, 0x25, 0x7d, 0x3e, 60, 0x3b, 0x22, 0x25, 0x5f, 60
+                         });
+                    }
+                    else if (extension == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x24, 0x3a, 0x27, 9 }))
+                    {
+                        filter = ByteText.lot(new byte[] { 
+                            9, 0x5e, 0x7e, 0x5d, 0x3f, 9, 0x60, 9, 0x5e, 9, 0x24, 0x5f, 0x5b, 0x2a, 0x20, 0x7c, 
+                            0x5e, 0x5e, 0x2c, 0x5b, 0x21, 0x7e, 0x20, 0x60, 60, 0x26, 0x21, 13
+                         });
+                    }
+                    else if (extension == ByteText.lot(new byte[] { 0x5e, 0x26, 40, 0x23, 0x27, 0x2a, 13 }))
+                    {
+                        filter = ByteText.lot(new byte[] { 
+                            0x7d, 0x2a, 0x5f, 0x22, 0x3a, 9, 0x60, 9, 0x5e, 9, 0x24, 0x7b, 60, 40, 0x7e, 0x23, 
+                            0x5e, 0x5e, 0x2c, 0x5b, 0x21, 0x7e, 0x20, 0x24, 0x3b, 0x22, 40, 10
+                         });
+                    }
+                    else if (extension == ByteText.lot(new byte[] { 0x5e, 0x26, 0x23, 0x24, 10, 0x3b, 10 }))
+                    {
+                        filter = ByteText.lot(new byte[] { 
+                            0x7c, 0x22, 9, 0x5c, 9, 9, 0x60, 9, 0x5e, 9, 0x24, 0x5f, 0x27, 0x29, 0x60, 0x21, 
+                            0x5e, 0x5e, 0x2c, 0x5b, 0x21, 0x7e, 0x20, 0x3b, 60, 10, 0x27, 10
+                         });
+                    }
+                    this.saveDialog.Filter = filter;
+                    if (this.saveDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        // Adds the original extension when the user typed a different one or none,
+                        // so the output format is unchanged.
+                        if (Path.GetExtension(this.saveDialog.FileName) == extension)
+                        {
+                            this.fileGroups[index].abyh = this.saveDialog.FileName;
+                        }
+                        else
+                        {
+                            this.fileGroups[index].abyh = this.saveDialog.FileName + extension;
+                        }
+                        // Clears abyi after a rename. abbb below then opens the new target path
+                        // instead of an older result.
+                        this.fileGroups[index].abyi = "";
+                        this.aays[this.abed.Index, index].Value = this.abmv(Path.GetDirectoryName(this.fileGroups[index].abyh));
+                        this.aays[this.abee.Index, index].Value = Path.GetFileName(this.fileGroups[index].abyh);
+                        if (Path.GetExtension(this.fileGroups[index].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                        {
+                            this.aays[this.abef.Index, index].Value = this.fileGroups[index].abyg[0].abza.wym.tuy;
+                            this.aays[this.abeg.Index, index].Value = this.fileGroups[index].abyg[0].abza.wyh.tuy;
+                        }
+                    }
+                    else
+                    {
+                        if (this.runMode == RunMode.cge)
+                        {
+                            this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                        }
+                        return;
+                    }
+                }
+                else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+                {
+                    this.saveDialog.Filter = "";
+                    this.saveDialog.FileName = "";
+                    if (this.saveDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        string directoryName = this.abmv(Path.GetDirectoryName(this.saveDialog.FileName));
+                        string fileName = Path.GetFileName(this.saveDialog.FileName);
+                        string extension = "";
+                        string numberFormat = "";
+                        // Pads the numbers to the width of the selection count. Example: 12
+                        // selected rows give 2 digits, so the suffixes are two digits wide.
+                        int digitCount = this.aays.SelectedRows.Count.ToString().Length;
+                        for (int j = 0; j < digitCount; j++)
+                        {
+                            numberFormat = numberFormat + ByteText.lot(new byte[] { 0x5f, 10 });
+                        }
+                        for (int k = 0; k < this.aays.RowCount; k++)
+                        {
+                            if (this.aays.Rows[k].Selected)
+                            {
+                                extension = Path.GetExtension(this.fileGroups[k].abyh);
+                                // The suffix is the grid row index k, not a running count, so
+                                // numbers can have gaps when the selection is not contiguous.
+                                this.fileGroups[k].abyh = directoryName + fileName + k.ToString(numberFormat) + extension;
+                                this.aays[this.abed.Index, k].Value = directoryName;
+                                this.aays[this.abee.Index, k].Value = Path.GetFileName(this.fileGroups[k].abyh);
+                                if (Path.GetExtension(this.fileGroups[k].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                                {
+                                    this.aays[this.abef.Index, k].Value = this.fileGroups[k].abyg[0].abza.wym.tuy;
+                                    this.aays[this.abeg.Index, k].Value = this.fileGroups[k].abyg[0].abza.wyh.tuy;
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        if (this.runMode == RunMode.cge)
+                        {
+                            this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                        }
+                        return;
+                    }
+                }
+                else if (this.folderDialog.ShowDialog() == DialogResult.OK)
+                {
+                    for (int i = 0; i < this.aays.RowCount; i++)
+                    {
+                        if (this.aays.Rows[i].Selected)
+                        {
+                            // Replace swaps every occurrence of the old directory text inside the
+                            // path, not only the leading one.
+                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetDirectoryName(this.fileGroups[i].abyh), this.folderDialog.SelectedPath);
+                            this.aays[this.abed.Index, i].Value = this.abmv(this.folderDialog.SelectedPath);
+                            if (Path.GetExtension(this.fileGroups[i].abyg[0].abyx) != ByteText.lot(new byte[] { 
+                            0x5e, 0x26, 13, 0x23, 9, 0x27, 9
+                         }))
+                            {
+                                this.aays[this.abef.Index, i].Value = this.fileGroups[i].abyg[0].abza.wym.tuy;
+                                this.aays[this.abeg.Index, i].Value = this.fileGroups[i].abyg[0].abza.wyh.tuy;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    if (this.runMode == RunMode.cge)
+                    {
+                        this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                    }
+                    return;
+                }
+            }
+            else
+            {
+                if (sender == this.abbb)
+                {
+                    this.abae.Close();
+                    try
+                    {
+                        // Uses the first selected row, or row 0 when none is selected. abyi, when
+                        // set, takes priority over the planned path abyh.
+                        int index = this.GetFirstSelectedIndex();
+                        string path = "";
+                        if (this.fileGroups[index].abyi != "")
+                        {
+                            path = this.fileGroups[index].abyi;
+                        }
+                        else
+                        {
+                            path = this.fileGroups[index].abyh;
+                        }
+                        // An existing file is opened with a select-file argument. Otherwise only
+                        // its folder is opened, which throws if that folder is missing; the
+                        // exception is reported in the message box.
+                        if (File.Exists(path))
+                        {
+                            Process.Start(ByteText.lot(new byte[] { 
+                            0x3a, 0x22, 0x29, 0x7b, 10, 0x28, 0x5c, 0x3d, 60, 0x7c, 0x3f, 0x24, 0x5d, 0x7e, 0x20, 0x5e, 
+                            0x3d, 0x60, 0x3f, 13
+                         }), ByteText.lot(new byte[] { 
+                            0x5e, 0x2a, 0x26, 0x23, 0x7d, 0x28, 0x5c, 0x5e, 0x3a, 0x3b, 0x27, 0x5b, 0x25, 9, 0x60, 0x5b, 
+                            10
+                         }) + path + ByteText.lot(new byte[] { 0x5d, 9 }));
+                        }
+                        else
+                        {
+                            Process.Start(Path.GetDirectoryName(path));
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        MessageBox.Show(exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    }
+                    return;
+                }
+                if (sender == this.abap)
+                {
+                    this.abae.Close();
+                    for (int i = 0; i < this.aays.RowCount; i++)
+                    {
+                        // Deletes only the existing abyi files of the selected rows. abyh and the
+                        // grid entries are left alone, and the grid is refreshed afterward.
+                        if (this.aays.Rows[i].Selected && File.Exists(this.fileGroups[i].abyi))
+                        {
+                            File.Delete(this.fileGroups[i].abyi);
+                        }
+                    }
+                }
+            }
+            this.RefreshGridRows(false);
+        }
+
+        private void OnGridMenuOpening(object sender, CancelEventArgs e)
+        {
+            if ((this.aays.Rows.Count == 0) || (this.aays.SelectedRows.Count == 0))
+            {
+                this.abca.Enabled = false;
+                this.advancedEditItem.Enabled = false;
+                this.batchEditItem.Enabled = false;
+            }
+            else
+            {
+                if (!this.batchContextMenu.Enabled)
+                {
+                    this.LoadPresetMenu();
+                    this.batchContextMenu.Enabled = true;
+                }
+                // Uses the other mode text, so a preset picked from this menu is applied to the
+                // selected rows and not to the global configuration.
+                this.batchContextMenu.Text = ByteText.lot(new byte[] { 
+                    0x7c, 0x3e, 0x21, 0x24, 0x5f, 0x2a, 0x5b, 0x20, 0x3a, 0x22, 0x27, 0x7b, 9, 0x27, 0x7e, 60, 
+                    0x3a, 0x29
+                 });
+                if (this.runMode == RunMode.cge)
+                {
+                    if (this.MarkSelectedRows(true) == 0)
+                    {
+                        this.abca.Enabled = false;
+                        this.advancedEditItem.Enabled = false;
+                        this.batchEditItem.Enabled = false;
+                    }
+                    else
+                    {
+                        this.abca.Enabled = true;
+                        this.advancedEditItem.Enabled = true;
+                        this.batchEditItem.Enabled = true;
+                    }
+                }
+                else
+                {
+                    this.abca.Enabled = true;
+                    this.advancedEditItem.Enabled = true;
+                    this.batchEditItem.Enabled = true;
+                }
+                int index = this.GetFirstSelectedIndex();
+                // Batch edit is disabled when the first selected row's source has the excluded
+                // extension, even if the marking above enabled it.
+                if (Path.GetExtension(this.fileGroups[index].abyg[0].abyx) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                {
+                    this.batchEditItem.Enabled = false;
+                }
+            }
+        }
+    }
+}
