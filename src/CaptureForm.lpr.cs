@@ -36,7 +36,7 @@ namespace App
 				}
 				else if (this.Session.acjg.tnf == SourceKind.Default || this.Session.acjg.tnf == SourceKind.Fallback || this.Session.acjg.tnf == SourceKind.FallbackAlt || this.Session.acjg.tnf == SourceKind.FallbackExtra)
 				{
-					if (this.Session.acjg.tnd.tqc == 4098u)
+					if (this.Session.acjg.tnd.VendorId == 4098u)
 					{
 						needsReset = true;
 					}
@@ -54,7 +54,7 @@ namespace App
 					result = hr;
 					return result;
 				}
-				hr = ComInterop.lqf(graphPointer, FilterIds.qns, out filterPointer);
+				hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
 				if (hr < 0)
 				{
 					result = hr;
@@ -65,7 +65,7 @@ namespace App
 				ComHelpers.EnablePolicy(filterPointer);
 				// The HRESULT from this query is not checked, so nativePointer may stay zero. The
 				// finally block checks for zero before releasing it.
-				ComInterop.lqf(graphPointer, FrameReaderIds.usn, out nativePointer);
+				ComInterop.QueryInterface(graphPointer, FrameReaderIds.usn, out nativePointer);
 				NativeComWrapper native = new NativeComWrapper(nativePointer);
 				native.CallPointer(base.Handle);
 				if (this.Session.acjk.wyp == 3)
@@ -78,7 +78,7 @@ namespace App
 				switch (this.Session.acjn)
 				{
 				case EditionKind.Advanced:
-					if (this.Session.acjg.tnd.tqc == 4098u)
+					if (this.Session.acjg.tnd.VendorId == 4098u)
 					{
 						hr = native.CallStructIn(StartMode.Primary);
 					}
@@ -445,7 +445,7 @@ namespace App
                     result = hr;
                     return result;
                 }
-                hr = ComInterop.lqf(graphPointer, FilterIds.qns, out filterPointer);
+                hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
                 if (hr < 0)
                 {
                     result = hr;
@@ -462,7 +462,7 @@ namespace App
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 9, 62, 63, 36, 58, 32, 126, 96, 59, 38, 13, 35, 60, 38, 126, 63, 123, 9, 13, 93, 58, 37, 126, 124, 59, 62, 63, 35, 9, 125, 10 }) + hr.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                 }
-                hr = ComInterop.lqf(graphPointer, FrameReaderIds.usn, out nativePointer);
+                hr = ComInterop.QueryInterface(graphPointer, FrameReaderIds.usn, out nativePointer);
                 NativeComWrapper native = new NativeComWrapper(nativePointer);
                 native.CallStructIn(StartMode.Default);
                 native.CallQuery(RenderFlags.All);
@@ -668,7 +668,7 @@ namespace App
 				}
 				else
 				{
-					hr = ComInterop.lqf(graphPointer, FilterIds.qns, out filterPointer);
+					hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
 					if (hr < 0)
 					{
 						result = hr;
@@ -676,7 +676,7 @@ namespace App
 					else
 					{
 						ComHelpers.EnablePolicy(filterPointer);
-						ComInterop.lqf(graphPointer, FrameReaderIds.usn, out nativePointer);
+						ComInterop.QueryInterface(graphPointer, FrameReaderIds.usn, out nativePointer);
 						NativeComWrapper native = new NativeComWrapper(nativePointer);
 						native.CallStructIn(StartMode.Default);
 						native.CallPointer(base.Handle);
@@ -770,7 +770,7 @@ namespace App
 					// Unlike the video paths, the policy call here is made on the graph pointer,
 					// and the filter is queried only after the reader is configured.
 					ComHelpers.EnablePolicy(graphPointer);
-					ComInterop.lqf(graphPointer, FrameReaderIds.usn, out nativePointer);
+					ComInterop.QueryInterface(graphPointer, FrameReaderIds.usn, out nativePointer);
 					NativeComWrapper native = new NativeComWrapper(nativePointer);
 					native.CallPointer(base.Handle);
 					native.CallStructIn(StartMode.Audio);
@@ -865,7 +865,7 @@ namespace App
 						// values normalised above.
 						native.CallUintLong(16u, sampleRate, channels, this.Session.aciz[this.Session.aciy].acjz[this.streamIndex].wyr);
 					}
-					ComInterop.lqf(graphPointer, FilterIds.qns, out filterPointer);
+					ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
 					FrameSink sink = new FrameSink(filterPointer);
 					hr = sink.rln(0u, mediaType, 0u);
 					if (hr >= 0)

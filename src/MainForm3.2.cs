@@ -498,64 +498,64 @@ namespace App
                 OutputEnumerator enumerator = null;
                 // A nonzero result means no interface was created. The method returns and adds no
                 // entries.
-                if (NativeMethods.@_(32u, out ptr) != 0)
+                if (NativeMethods.CreateFactory(32u, out ptr) != 0)
                 {
                     return;
                 }
                 // These are the presentation parameters used for every adapter's test device. They
                 // are built once, outside the loop.
-                cloaked.mxx = ResultCode.Unknown;
-                cloaked.myb = DuplicationMode.Discard;
-                cloaked.myc = TimeSource.snu();
-                cloaked.myd = true;
+                cloaked.BackBufferFormat = ResultCode.Unknown;
+                cloaked.SwapEffect = DuplicationMode.Discard;
+                cloaked.DeviceWindow = TimeSource.GetDesktopWindow();
+                cloaked.Windowed = true;
                 enumerator = new OutputEnumerator(ptr);
-                adapterCount = enumerator.nna();
+                adapterCount = enumerator.GetAdapterCount();
                 for (uint adapter = 0; adapter < adapterCount; adapter = adapter + 1)
                 {
                     AdapterId nmem = default(AdapterId);
-                    if (enumerator.nni(adapter, ref nmem) == 0)
+                    if (enumerator.GetAdapterLuid(adapter, ref nmem) == 0)
                     {
                         DeviceContext item = new DeviceContext();
                         // tqb records which API filled this entry: 9 here, 11 on the DXGI path.
-                        item.xbp.tqb = 9;
-                        item.xbp.tqh = nmem;
+                        item.xbp.Kind = 9;
+                        item.xbp.Adapter = nmem;
                         // The DXGI description is preferred when one matches this adapter's
                         // identifier. Only the fallback fills tqg, the extra text field.
                         if (OutputLocator.TryFindAdapterDesc(nmem, out var dataSource))
                         {
-                            item.xbp.tqc = dataSource.nin;
-                            item.xbp.tqd = dataSource.nio;
-                            item.xbp.@_ = dataSource.@_;
-                            item.xbp.tqe = dataSource.nip;
-                            item.xbp.tqf = dataSource.nim;
-                            item.xbp.tqg = "";
+                            item.xbp.VendorId = dataSource.VendorId;
+                            item.xbp.DeviceId = dataSource.DeviceId;
+                            item.xbp.SubSystemId = dataSource.SubSystemId;
+                            item.xbp.Revision = dataSource.Revision;
+                            item.xbp.Description = dataSource.Description;
+                            item.xbp.DeviceName = "";
                         }
                         else
                         {
-                            enumerator.nnb(adapter, 0u, out wLocale);
-                            item.xbp.tqc = wLocale.mxq;
-                            item.xbp.tqd = wLocale.mxr;
-                            item.xbp.@_ = wLocale.@_;
-                            item.xbp.tqe = wLocale.mxs;
-                            item.xbp.tqf = wLocale.mxn;
-                            item.xbp.tqg = wLocale.mxo;
+                            enumerator.GetDesc(adapter, 0u, out wLocale);
+                            item.xbp.VendorId = wLocale.VendorId;
+                            item.xbp.DeviceId = wLocale.DeviceId;
+                            item.xbp.SubSystemId = wLocale.SubSystemId;
+                            item.xbp.Revision = wLocale.Revision;
+                            item.xbp.Description = wLocale.Description;
+                            item.xbp.DeviceName = wLocale.DeviceName;
                         }
                         // tqi is how many entries already in the list have the same vendor, device
                         // and the two following ids. Identical cards therefore get 0, 1, 2 and so
                         // on, as long as this runs before Add.
-                        item.xbp.tqi = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
+                        item.xbp.Index = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
                         OutputEnumerator deviceEnumerator = new OutputEnumerator(ptr);
                         // A device is created only to probe features. It is released straight
                         // after, and zeroed so the finally block does not release it twice.
-                        if (deviceEnumerator.nnh(adapter, EnumFlags.Hal, IntPtr.Zero, SurfaceFlags.SoftwareVertexProcessing, ref cloaked, IntPtr.Zero, out device) == 0)
+                        if (deviceEnumerator.CreateDeviceEx(adapter, EnumFlags.Hal, IntPtr.Zero, SurfaceFlags.SoftwareVertexProcessing, ref cloaked, IntPtr.Zero, out device) == 0)
                         {
                             // These vendor-id checks compare against 0x1002 (4098) and 0x8086
                             // (32902). Vendor 0x8086 is probed only when abib returns true.
-                            if (item.xbp.tqc == 4098)
+                            if (item.xbp.VendorId == 4098)
                             {
                                 abia(ref item.xbq);
                             }
-                            else if (item.xbp.tqc == 32902 && abib())
+                            else if (item.xbp.VendorId == 32902 && abib())
                             {
                                 abic(ref item.xbq);
                             }
@@ -564,12 +564,12 @@ namespace App
                         }
                         // Encoder sets are added even when device creation failed. This depends
                         // only on the vendor id.
-                        if (item.xbp.tqc == 4098)
+                        if (item.xbp.VendorId == 4098)
                         {
                             abid(EncoderGuidSet.tsa, item);
                             abid(EncoderGuidSet.trz, item);
                         }
-                        else if (item.xbp.tqc == 32902)
+                        else if (item.xbp.VendorId == 32902)
                         {
                             abid(EncoderGuidSet.tse, item);
                         }
@@ -613,7 +613,7 @@ namespace App
                 {
                     // A nonzero result ends the loop. This is how the end of the adapter list is
                     // detected.
-                    result = factory.nqq(index, out ptr);
+                    result = factory.EnumAdapters(index, out ptr);
                     if (result != 0)
                     {
                         if (index == 0)
@@ -625,10 +625,10 @@ namespace App
                     AdapterDesc adapterDesc = default(AdapterDesc);
                     AdapterReader reader = new AdapterReader(ptr);
                     bool include = true;
-                    result = reader.nqk(out adapterDesc);
+                    result = reader.GetDesc(out adapterDesc);
                     // The vendor 5140 (0x1414) with device 140 (0x8C) pair is left out of the
                     // list. It is still counted as an index, so later indexes are unaffected.
-                    if (adapterDesc.nin == 5140 && adapterDesc.nio == 140)
+                    if (adapterDesc.VendorId == 5140 && adapterDesc.DeviceId == 140)
                     {
                         include = false;
                     }
@@ -639,32 +639,32 @@ namespace App
                         if (include)
                         {
                             DeviceContext item = new DeviceContext();
-                            item.xbp.tqb = 11u;
-                            item.xbp.tqc = adapterDesc.nin;
-                            item.xbp.tqd = adapterDesc.nio;
-                            item.xbp.@_ = adapterDesc.@_;
-                            item.xbp.tqe = adapterDesc.nip;
-                            item.xbp.tqf = adapterDesc.nim;
-                            item.xbp.tqg = "";
-                            item.xbp.tqh = adapterDesc.nit;
-                            item.xbp.tqi = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
-                            DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 63, 95, 91, 41, 92, 33, 58, 34, 38, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + index.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 38, 63, 35, 41, 38, 92, 61, 60, 124, 93, 33, 9, 61, 9 }) + item.xbp.tqc.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 33, 9, 61, 9 }) + item.xbp.tqd.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 95, 37, 38, 42, 10 }) + item.xbp.tqf + Environment.NewLine + ByteText.lot(new byte[] { 124, 62, 39, 35, 63, 38, 96, 42, 10 }) + item.xbp.tqh.lwe.ToString() + item.xbp.tqh.lwd.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 59, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + item.xbp.tqi.ToString());
+                            item.xbp.Kind = 11u;
+                            item.xbp.VendorId = adapterDesc.VendorId;
+                            item.xbp.DeviceId = adapterDesc.DeviceId;
+                            item.xbp.SubSystemId = adapterDesc.SubSystemId;
+                            item.xbp.Revision = adapterDesc.Revision;
+                            item.xbp.Description = adapterDesc.Description;
+                            item.xbp.DeviceName = "";
+                            item.xbp.Adapter = adapterDesc.AdapterLuid;
+                            item.xbp.Index = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
+                            DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 63, 95, 91, 41, 92, 33, 58, 34, 38, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + index.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 38, 63, 35, 41, 38, 92, 61, 60, 124, 93, 33, 9, 61, 9 }) + item.xbp.VendorId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 33, 9, 61, 9 }) + item.xbp.DeviceId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 95, 37, 38, 42, 10 }) + item.xbp.Description + Environment.NewLine + ByteText.lot(new byte[] { 124, 62, 39, 35, 63, 38, 96, 42, 10 }) + item.xbp.Adapter.HighPart.ToString() + item.xbp.Adapter.LowPart.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 59, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + item.xbp.Index.ToString());
                             // abhs uses the adapter pointer before it is released, so this call
                             // must stay ahead of the Release.
                             abhs(ptr, item);
                             Marshal.Release(ptr);
                             ptr = IntPtr.Zero;
-                            if (item.xbp.tqc == 4098)
+                            if (item.xbp.VendorId == 4098)
                             {
                                 abid(EncoderGuidSet.tsa, item);
                                 abid(EncoderGuidSet.trz, item);
                             }
-                            else if (item.xbp.tqc == 32902)
+                            else if (item.xbp.VendorId == 32902)
                             {
                                 abid(EncoderGuidSet.tsf, item);
                                 abid(EncoderGuidSet.tse, item);
                             }
-                            else if (item.xbp.tqc == 4318)
+                            else if (item.xbp.VendorId == 4318)
                             {
                                 abid(EncoderGuidSet.tsh, item);
                                 abid(EncoderGuidSet.__, item);
@@ -708,7 +708,7 @@ namespace App
             int count = 0;
             for (int i = 0; i < entries.Count; i++)
             {
-                if (entries[i].xbp.tqc == candidate.xbp.tqc && entries[i].xbp.tqd == candidate.xbp.tqd && entries[i].xbp.@_ == candidate.xbp.@_ && entries[i].xbp.tqe == candidate.xbp.tqe)
+                if (entries[i].xbp.VendorId == candidate.xbp.VendorId && entries[i].xbp.DeviceId == candidate.xbp.DeviceId && entries[i].xbp.SubSystemId == candidate.xbp.SubSystemId && entries[i].xbp.Revision == candidate.xbp.Revision)
                 {
                     count++;
                 }
@@ -729,17 +729,17 @@ namespace App
                 IntPtr intPtr = IntPtr.Zero;
                 if (IntPtr.Size == 8)
                 {
-                    intPtr = HandleCleanup.nlu(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 38, 92, 37, 61, 10, 40, 92, 9, 126, 32, 93, 59, 62, 35, 10 }));
+                    intPtr = HandleCleanup.GetModuleHandle(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 38, 92, 37, 61, 10, 40, 92, 9, 126, 32, 93, 59, 62, 35, 10 }));
                 }
                 else
                 {
-                    intPtr = HandleCleanup.nlu(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 38, 92, 37, 61, 10, 38, 32, 93, 126, 32, 93, 59, 62, 35, 10 }));
+                    intPtr = HandleCleanup.GetModuleHandle(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 38, 92, 37, 61, 10, 38, 32, 93, 126, 32, 93, 59, 62, 35, 10 }));
                 }
                 if (intPtr != IntPtr.Zero)
                 {
                     // The 5120 passed here must match the builder's capacity, so the native call
                     // cannot write past it.
-                    HandleCleanup.nlv(intPtr, stringBuilder, 5120);
+                    HandleCleanup.GetModuleFileName(intPtr, stringBuilder, 5120);
                     if (stringBuilder.Length > 0)
                     {
                         context.xbr = Path.GetDirectoryName(stringBuilder.ToString());

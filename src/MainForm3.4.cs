@@ -37,7 +37,7 @@ namespace App
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.lqf(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
                 PropVariant value;
 
@@ -177,7 +177,7 @@ namespace App
                     // A sink made here is not handed back to the caller.
                     sink = new FrameSink(transformPtr);
 
-                    ComInterop.lqf(transformPtr, CoreGuids.lou, out attributesPtr);
+                    ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
                     // The wrapper is created and discarded, and no attribute is set on this path,
                     // unlike the first method.
                     new AttributeSet(attributesPtr);
@@ -303,7 +303,7 @@ namespace App
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.lqf(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
                 value.lpn = 2u;
                 // These attribute writes are not checked, so a failure here does not stop the
@@ -455,7 +455,7 @@ namespace App
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.lqf(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
                 value.lpn = size;
                 // result is overwritten by the next call, so a failure setting this attribute is

@@ -312,11 +312,11 @@ namespace App
         /// </summary>
         private string GetItemName(OutputQuery query)
         {
-            if (query.tqc == 0)
+            if (query.VendorId == 0)
             {
                 return "";
             }
-            return query.tqf;
+            return query.Description;
         }
 
         /// <summary>

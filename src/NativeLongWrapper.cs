@@ -31,12 +31,12 @@ namespace App
         /// </summary>
         internal int InvokeSlot3([In] bwj value)
         {
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot4(IntPtr value)
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -45,12 +45,12 @@ namespace App
         /// </summary>
         internal int InvokeSlot5(out IntPtr value)
         {
-            return ((InvokeSlot5Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot5Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot6(long l)
         {
-            return ((InvokeSlot6Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, l);
+            return ((InvokeSlot6Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, l);
         }
 
         private delegate int InvokeSlot3Proc([In] IntPtr ptr, [In] bwj j);

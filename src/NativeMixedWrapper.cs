@@ -23,17 +23,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot3(TextAlign align)
         {
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, align);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, align);
         }
 
         internal int InvokeSlot4(IntPtr value)
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot5(GammaMode mode)
         {
-            return ((InvokeSlot5Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, mode);
+            return ((InvokeSlot5Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, mode);
         }
 
         /// <summary>
@@ -41,17 +41,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot6(ElementHandle element)
         {
-            return ((InvokeSlot6Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, element);
+            return ((InvokeSlot6Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, element);
         }
 
         internal int InvokeSlot7(uint value)
         {
-            return ((InvokeSlot7Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot7Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot8(IntPtr value)
         {
-            return ((InvokeSlot8Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot8Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -59,12 +59,12 @@ namespace App
         /// </summary>
         internal int InvokeSlot9(bool value)
         {
-            return ((InvokeSlot9Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot9, typeof(InvokeSlot9Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot9Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot9, typeof(InvokeSlot9Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot10(bool value)
         {
-            return ((InvokeSlot10Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot10, typeof(InvokeSlot10Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot10Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot10, typeof(InvokeSlot10Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -73,17 +73,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot11(int i, int i2, long l)
         {
-            return ((InvokeSlot11Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot11, typeof(InvokeSlot11Proc))).Invoke(this.nativePointer, i, i2, l);
+            return ((InvokeSlot11Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot11, typeof(InvokeSlot11Proc))).Invoke(this.nativePointer, i, i2, l);
         }
 
         internal int InvokeSlot12(long l)
         {
-            return ((InvokeSlot12Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot12, typeof(InvokeSlot12Proc))).Invoke(this.nativePointer, l);
+            return ((InvokeSlot12Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot12, typeof(InvokeSlot12Proc))).Invoke(this.nativePointer, l);
         }
 
         internal int InvokeSlot13()
         {
-            return ((InvokeSlot13Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot13, typeof(InvokeSlot13Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot13Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot13, typeof(InvokeSlot13Proc))).Invoke(this.nativePointer);
         }
 
         private delegate int InvokeSlot3Proc([In] IntPtr ptr, [In] TextAlign q);

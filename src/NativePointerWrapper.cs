@@ -31,7 +31,7 @@ namespace App
         /// </summary>
         internal int InvokeSlot4(IntPtr value)
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, value);
         }
 
         private delegate int InvokeSlot4Proc([In] IntPtr ptr, [In] IntPtr p);

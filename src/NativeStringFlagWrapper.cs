@@ -28,12 +28,12 @@ namespace App
 
         internal int InvokeSlot3(IntPtr value)
         {
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot4(Orientation2 orientation)
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, orientation);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer, orientation);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace App
         /// </summary>
         internal int InvokeSlot5(string text, bool flag)
         {
-            return ((InvokeSlot5Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, text, flag);
+            return ((InvokeSlot5Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, text, flag);
         }
 
         /// <summary>
@@ -50,17 +50,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot6(out uint ui)
         {
-            return ((InvokeSlot6Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, out ui);
+            return ((InvokeSlot6Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, out ui);
         }
 
         internal int InvokeSlot7(long l)
         {
-            return ((InvokeSlot7Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, l);
+            return ((InvokeSlot7Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, l);
         }
 
         internal int InvokeSlot8(bool b)
         {
-            return ((InvokeSlot8Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, b);
+            return ((InvokeSlot8Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, b);
         }
 
         private delegate int InvokeSlot3Proc([In] IntPtr ptr, [In] IntPtr p);

@@ -32,7 +32,7 @@ namespace App
         /// </summary>
         internal int InvokeSlot3(string dst)
         {
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, dst);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, dst);
         }
 
         private delegate int InvokeSlot3Proc([In] IntPtr ptr, [In] [MarshalAs(UnmanagedType.LPWStr)] string str);

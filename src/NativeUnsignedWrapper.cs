@@ -32,12 +32,12 @@ namespace App
         /// </summary>
         internal int InvokeSlot3(out ulong l)
         {
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, out l);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, out l);
         }
 
         internal int InvokeSlot4()
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace App
         /// </summary>
         internal int InvokeSlot5(short s, short s2)
         {
-            return ((InvokeSlot5Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, s, s2);
+            return ((InvokeSlot5Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, s, s2);
         }
 
         private delegate int InvokeSlot3Proc([In] IntPtr ptr, out ulong l);

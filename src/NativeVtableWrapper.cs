@@ -49,12 +49,12 @@ namespace App
         {
             // The delegate is looked up again on every call, so a change to the slot number or to
             // the delegate type takes effect here without any cached state to update.
-            return ((InvokeSlot3Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, kind);
+            return ((InvokeSlot3Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot3, typeof(InvokeSlot3Proc))).Invoke(this.nativePointer, kind);
         }
 
         internal int InvokeSlot4()
         {
-            return ((InvokeSlot4Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot4Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot4, typeof(InvokeSlot4Proc))).Invoke(this.nativePointer);
         }
 
         /// <summary>
@@ -63,17 +63,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot5(RenderFlags flags, bool enabled)
         {
-            return ((InvokeSlot5Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, flags, enabled);
+            return ((InvokeSlot5Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot5, typeof(InvokeSlot5Proc))).Invoke(this.nativePointer, flags, enabled);
         }
 
         internal int InvokeSlot6(Guid id)
         {
-            return ((InvokeSlot6Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, id);
+            return ((InvokeSlot6Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot6, typeof(InvokeSlot6Proc))).Invoke(this.nativePointer, id);
         }
 
         internal int InvokeSlot7(bool value)
         {
-            return ((InvokeSlot7Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot7Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot7, typeof(InvokeSlot7Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -82,27 +82,27 @@ namespace App
         /// </summary>
         internal int InvokeSlot8(out int value)
         {
-            return ((InvokeSlot8Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot8Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot8, typeof(InvokeSlot8Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot9(bool value)
         {
-            return ((InvokeSlot9Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot9, typeof(InvokeSlot9Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot9Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot9, typeof(InvokeSlot9Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot10(IntPtr value)
         {
-            return ((InvokeSlot10Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot10, typeof(InvokeSlot10Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot10Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot10, typeof(InvokeSlot10Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot11(IntPtr value)
         {
-            return ((InvokeSlot11Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot11, typeof(InvokeSlot11Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot11Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot11, typeof(InvokeSlot11Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot12()
         {
-            return ((InvokeSlot12Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot12, typeof(InvokeSlot12Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot12Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot12, typeof(InvokeSlot12Proc))).Invoke(this.nativePointer);
         }
 
         /// <summary>
@@ -111,12 +111,12 @@ namespace App
         /// </summary>
         internal int InvokeSlot13(IntPtr buffer, int count)
         {
-            return ((InvokeSlot13Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot13, typeof(InvokeSlot13Proc))).Invoke(this.nativePointer, buffer, count);
+            return ((InvokeSlot13Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot13, typeof(InvokeSlot13Proc))).Invoke(this.nativePointer, buffer, count);
         }
 
         internal int InvokeSlot14(long value)
         {
-            return ((InvokeSlot14Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot14, typeof(InvokeSlot14Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot14Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot14, typeof(InvokeSlot14Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -125,32 +125,32 @@ namespace App
         /// </summary>
         internal int InvokeSlot15(long first, long second, long third)
         {
-            return ((InvokeSlot15Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot15, typeof(InvokeSlot15Proc))).Invoke(this.nativePointer, first, second, third);
+            return ((InvokeSlot15Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot15, typeof(InvokeSlot15Proc))).Invoke(this.nativePointer, first, second, third);
         }
 
         internal int InvokeSlot16(out long first, out long second)
         {
-            return ((InvokeSlot16Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot16, typeof(InvokeSlot16Proc))).Invoke(this.nativePointer, out first, out second);
+            return ((InvokeSlot16Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot16, typeof(InvokeSlot16Proc))).Invoke(this.nativePointer, out first, out second);
         }
 
         internal int InvokeSlot17(out int first, out long second, out long third)
         {
-            return ((InvokeSlot17Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot17, typeof(InvokeSlot17Proc))).Invoke(this.nativePointer, out first, out second, out third);
+            return ((InvokeSlot17Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot17, typeof(InvokeSlot17Proc))).Invoke(this.nativePointer, out first, out second, out third);
         }
 
         internal int InvokeSlot18(int value)
         {
-            return ((InvokeSlot18Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot18, typeof(InvokeSlot18Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot18Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot18, typeof(InvokeSlot18Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot19(bool first, bool second)
         {
-            return ((InvokeSlot19Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot19, typeof(InvokeSlot19Proc))).Invoke(this.nativePointer, first, second);
+            return ((InvokeSlot19Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot19, typeof(InvokeSlot19Proc))).Invoke(this.nativePointer, first, second);
         }
 
         internal int InvokeSlot20(bool value)
         {
-            return ((InvokeSlot20Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot20, typeof(InvokeSlot20Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot20Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot20, typeof(InvokeSlot20Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -159,32 +159,32 @@ namespace App
         /// </summary>
         internal int InvokeSlot21(out IntPtr value)
         {
-            return ((InvokeSlot21Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot21, typeof(InvokeSlot21Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot21Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot21, typeof(InvokeSlot21Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot22()
         {
-            return ((InvokeSlot22Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot22, typeof(InvokeSlot22Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot22Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot22, typeof(InvokeSlot22Proc))).Invoke(this.nativePointer);
         }
 
         internal int InvokeSlot23(int first, int second)
         {
-            return ((InvokeSlot23Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot23, typeof(InvokeSlot23Proc))).Invoke(this.nativePointer, first, second);
+            return ((InvokeSlot23Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot23, typeof(InvokeSlot23Proc))).Invoke(this.nativePointer, first, second);
         }
 
         internal int InvokeSlot24(bool value)
         {
-            return ((InvokeSlot24Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot24, typeof(InvokeSlot24Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot24Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot24, typeof(InvokeSlot24Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot25(out IntPtr value)
         {
-            return ((InvokeSlot25Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot25, typeof(InvokeSlot25Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot25Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot25, typeof(InvokeSlot25Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot26(out IntPtr value)
         {
-            return ((InvokeSlot26Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot26, typeof(InvokeSlot26Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot26Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot26, typeof(InvokeSlot26Proc))).Invoke(this.nativePointer, out value);
         }
 
         /// <summary>
@@ -193,22 +193,22 @@ namespace App
         /// </summary>
         internal int InvokeSlot27(out bool flag, out RenderFlags flags)
         {
-            return ((InvokeSlot27Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot27, typeof(InvokeSlot27Proc))).Invoke(this.nativePointer, out flag, out flags);
+            return ((InvokeSlot27Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot27, typeof(InvokeSlot27Proc))).Invoke(this.nativePointer, out flag, out flags);
         }
 
         internal int InvokeSlot28(uint value)
         {
-            return ((InvokeSlot28Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot28, typeof(InvokeSlot28Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot28Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot28, typeof(InvokeSlot28Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot29(out long value)
         {
-            return ((InvokeSlot29Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot29, typeof(InvokeSlot29Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot29Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot29, typeof(InvokeSlot29Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot30(out int value)
         {
-            return ((InvokeSlot30Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot30, typeof(InvokeSlot30Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot30Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot30, typeof(InvokeSlot30Proc))).Invoke(this.nativePointer, out value);
         }
 
         /// <summary>
@@ -217,47 +217,47 @@ namespace App
         /// </summary>
         internal int InvokeSlot31(int first, int second, out uint result)
         {
-            return ((InvokeSlot31Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot31, typeof(InvokeSlot31Proc))).Invoke(this.nativePointer, first, second, out result);
+            return ((InvokeSlot31Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot31, typeof(InvokeSlot31Proc))).Invoke(this.nativePointer, first, second, out result);
         }
 
         internal int InvokeSlot32(int first, int second)
         {
-            return ((InvokeSlot32Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot32, typeof(InvokeSlot32Proc))).Invoke(this.nativePointer, first, second);
+            return ((InvokeSlot32Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot32, typeof(InvokeSlot32Proc))).Invoke(this.nativePointer, first, second);
         }
 
         internal int InvokeSlot33()
         {
-            return ((InvokeSlot33Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot33, typeof(InvokeSlot33Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot33Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot33, typeof(InvokeSlot33Proc))).Invoke(this.nativePointer);
         }
 
         internal int InvokeSlot34()
         {
-            return ((InvokeSlot34Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot34, typeof(InvokeSlot34Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot34Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot34, typeof(InvokeSlot34Proc))).Invoke(this.nativePointer);
         }
 
         internal int InvokeSlot35(bool value)
         {
-            return ((InvokeSlot35Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot35, typeof(InvokeSlot35Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot35Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot35, typeof(InvokeSlot35Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot36()
         {
-            return ((InvokeSlot36Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot36, typeof(InvokeSlot36Proc))).Invoke(this.nativePointer);
+            return ((InvokeSlot36Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot36, typeof(InvokeSlot36Proc))).Invoke(this.nativePointer);
         }
 
         internal int InvokeSlot37(out int value)
         {
-            return ((InvokeSlot37Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot37, typeof(InvokeSlot37Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot37Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot37, typeof(InvokeSlot37Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot38(int value)
         {
-            return ((InvokeSlot38Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot38, typeof(InvokeSlot38Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot38Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot38, typeof(InvokeSlot38Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot39(out long value)
         {
-            return ((InvokeSlot39Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot39, typeof(InvokeSlot39Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot39Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot39, typeof(InvokeSlot39Proc))).Invoke(this.nativePointer, out value);
         }
 
         /// <summary>
@@ -266,17 +266,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot40(out long value)
         {
-            return ((InvokeSlot39Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot40, typeof(InvokeSlot39Proc))).Invoke(this.nativePointer, out value);
+            return ((InvokeSlot39Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot40, typeof(InvokeSlot39Proc))).Invoke(this.nativePointer, out value);
         }
 
         internal int InvokeSlot41(int index, out RenderFlags flags)
         {
-            return ((InvokeSlot41Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot41, typeof(InvokeSlot41Proc))).Invoke(this.nativePointer, index, out flags);
+            return ((InvokeSlot41Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot41, typeof(InvokeSlot41Proc))).Invoke(this.nativePointer, index, out flags);
         }
 
         internal int InvokeSlot42(long value)
         {
-            return ((InvokeSlot42Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot42, typeof(InvokeSlot42Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot42Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot42, typeof(InvokeSlot42Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -284,27 +284,27 @@ namespace App
         /// </summary>
         internal int InvokeSlot43(out ChangeRecord record, IntPtr context)
         {
-            return ((InvokeSlot43Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot43, typeof(InvokeSlot43Proc))).Invoke(this.nativePointer, out record, context);
+            return ((InvokeSlot43Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot43, typeof(InvokeSlot43Proc))).Invoke(this.nativePointer, out record, context);
         }
 
         internal int InvokeSlot44(out ChangeRecord record)
         {
-            return ((InvokeSlot44Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot44, typeof(InvokeSlot44Proc))).Invoke(this.nativePointer, out record);
+            return ((InvokeSlot44Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot44, typeof(InvokeSlot44Proc))).Invoke(this.nativePointer, out record);
         }
 
         internal int InvokeSlot45(long value)
         {
-            return ((InvokeSlot45Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot45, typeof(InvokeSlot45Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot45Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot45, typeof(InvokeSlot45Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot46(bool value)
         {
-            return ((InvokeSlot46Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot46, typeof(InvokeSlot46Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot46Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot46, typeof(InvokeSlot46Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot47(IntPtr value)
         {
-            return ((InvokeSlot47Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot47, typeof(InvokeSlot47Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot47Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot47, typeof(InvokeSlot47Proc))).Invoke(this.nativePointer, value);
         }
 
         /// <summary>
@@ -313,17 +313,17 @@ namespace App
         /// </summary>
         internal int InvokeSlot48(ChangeRecord record)
         {
-            return ((InvokeSlot48Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot48, typeof(InvokeSlot48Proc))).Invoke(this.nativePointer, record);
+            return ((InvokeSlot48Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot48, typeof(InvokeSlot48Proc))).Invoke(this.nativePointer, record);
         }
 
         internal int InvokeSlot49(int value)
         {
-            return ((InvokeSlot49Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot49, typeof(InvokeSlot49Proc))).Invoke(this.nativePointer, value);
+            return ((InvokeSlot49Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot49, typeof(InvokeSlot49Proc))).Invoke(this.nativePointer, value);
         }
 
         internal int InvokeSlot50(HitFlags flags)
         {
-            return ((InvokeSlot50Proc) ComInterop.lqd(this.nativePointer, VtableSlot.Slot50, typeof(InvokeSlot50Proc))).Invoke(this.nativePointer, flags);
+            return ((InvokeSlot50Proc) ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot50, typeof(InvokeSlot50Proc))).Invoke(this.nativePointer, flags);
         }
 
         /// <summary>

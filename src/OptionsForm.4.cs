@@ -17,7 +17,7 @@ namespace App
 			// group leaves them at zero, so only the unconditional rows are added.
 			itemFlags = this.ReadItemFlags(kind);
 			extraFlags = this.ReadExtraFlags(kind);
-			// The first row's value depends on the kind: video kinds show tnd.tqf, audio kinds
+			// The first row's value depends on the kind: video kinds show tnd.Description, audio kinds
 			// show the placeholder, and Normal, SelectiveClip and VitcAndTelopSuperimposing get no
 			// row at all.
 			switch (kind)
@@ -28,7 +28,7 @@ namespace App
 				case FolderKind.Clip:
 				case FolderKind.SelectiveThumbnail:
 				case FolderKind.Intra:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.CurrentSource.tnd.tqf, "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.CurrentSource.tnd.Description, "" }));
 					break;
 				case FolderKind.Aac:
 				case FolderKind.Mp3:

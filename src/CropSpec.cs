@@ -1,0 +1,28 @@
+using System.Runtime.InteropServices;
+
+namespace App
+{
+	/// <summary>
+	/// Four colour-adjustment values handed to the capture filter by reference. An unset value
+	/// is int.MaxValue as the callers write it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	internal struct CropSpec
+	{
+		internal float qcc;
+		internal float qcd;
+		internal float qce;
+		internal float qcf;
+	}
+
+	/// <summary>
+	/// Three colour-range values handed to the capture filter by reference, next to CropSpec.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	internal struct ColorRange
+	{
+		internal float qcg;
+		internal float qch;
+		internal float qci;
+	}
+}
