@@ -34,7 +34,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			}
 			if (useLast)
 			{
-				hr = folder.BindToObject(ByteText.Decode(new byte[]
+				hr = folder.FindFilter(ByteText.Decode(new byte[]
 				{
 					125,
 					38,
@@ -57,7 +57,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			}
 			else
 			{
-				hr = folder.BindToObject(ByteText.Decode(new byte[]
+				hr = folder.FindFilter(ByteText.Decode(new byte[]
 				{
 					9,
 					94,

@@ -26,10 +26,10 @@ namespace App
 			{
 				try
 				{
-					if (Cleanup.CreateInstance(EncoderGuidSet.DeviceEnumeratorClsid, IntPtr.Zero, ClassContext2.InprocServer, ComInterface.EnumeratorIid, out zero) >= 0)
+					if (Cleanup.CoCreateInstance(EncoderGuidSet.DeviceEnumeratorClsid, IntPtr.Zero, ClassContext2.InprocServer, ComInterface.FilterMapper2, out zero) >= 0)
 					{
 						ComSession session = new ComSession(zero);
-						session.CreateEnumerator(out intPtr, 0u, false, ClassContext.CaptureDevices, true, 0u, null, null, IntPtr.Zero, false, false, 0u, null, null, IntPtr.Zero);
+						session.EnumMatchingFilters(out intPtr, 0u, false, ClassContext.CaptureDevices, true, 0u, null, null, IntPtr.Zero, false, false, 0u, null, null, IntPtr.Zero);
 						ComEnumerator2 ppEnum = new ComEnumerator2(intPtr);
 						// Each item pointer and its property store are released at the end of
 						// every pass, and zeroed so a failed open on the next item cannot release
@@ -42,16 +42,16 @@ namespace App
 							string text2 = "";
 							string text3 = "";
 							ComItem item = new ComItem(zero2);
-							if (item.OpenPropertyStore(IntPtr.Zero, IntPtr.Zero, ComInterface.PropertyStoreIid, out zero3) >= 0)
+							if (item.BindToStorage(IntPtr.Zero, IntPtr.Zero, ComInterface.PropertyBag, out zero3) >= 0)
 							{
 								ComPropertyStore3 store = new ComPropertyStore3(zero3);
-								if (store.GetValue(ByteText.Decode(new byte[] { 9, 38, 38, 95, 63, 38, 126, 60, 58, 62, 35, 123, 63, 32, 32, 96, 59, 34, 63, 13 }), ref value, IntPtr.Zero) == 0)
+								if (store.Read(ByteText.Decode(new byte[] { 9, 38, 38, 95, 63, 38, 126, 60, 58, 62, 35, 123, 63, 32, 32, 96, 59, 34, 63, 13 }), ref value, IntPtr.Zero) == 0)
 								{
 									text2 = (string)value;
 									text = text2.ToLower();
 									if (text.ToLower().Contains(ByteText.Decode(new byte[] { 60, 59, 37, 95, 37, 39, 126, 33, 60, 62, 63, 36, 93 })) || text.Contains(ByteText.Decode(new byte[] { 58, 62, 63, 35, 39, 42, 126, 37, 10 })) || text.Contains(ByteText.Decode(new byte[] { 58, 62, 63, 35, 39, 42, 126, 58, 60, 62, 33, 36, 10, 40, 92, 94, 61, 10 })))
 									{
-										if (store.GetValue(ByteText.Decode(new byte[] { 9, 59, 95, 94, 95, 63, 125, 93, 10 }), ref value2, IntPtr.Zero) == 0)
+										if (store.Read(ByteText.Decode(new byte[] { 9, 59, 95, 94, 95, 63, 125, 93, 10 }), ref value2, IntPtr.Zero) == 0)
 										{
 											text3 = (string)value2;
 										}
