@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Text;
+
+namespace App
+{
+	/// <summary>
+	/// Helpers for the capture output.
+	/// </summary>
+	internal static class CaptureUtil
+	{
+		/// <summary>
+		/// A timestamp file (timestamp format v2) for the muxer, used in place of a fixed frame
+		/// rate: the header line, then one line per frame with its time in milliseconds. The
+		/// timestamps are 100-nanosecond ticks.
+		/// </summary>
+		internal static string BuildTimestampReport(IEnumerable timestamps)
+		{
+			StringBuilder report = new StringBuilder("# timestamp format v2\n");
+			foreach (object ticks in timestamps)
+			{
+				decimal milliseconds = Convert.ToDecimal(ticks) / 10000m;
+				report.Append(milliseconds.ToString("0.###", CultureInfo.InvariantCulture)).Append('\n');
+			}
+			return report.ToString();
+		}
+	}
+}
