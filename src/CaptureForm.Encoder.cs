@@ -429,7 +429,7 @@ namespace App
                 hr = sink.SetOutputType(0, mediaType, 0);
                 if (hr >= 0)
                 {
-                    hr = sink.GetOutputType(0, out outputType);
+                    hr = sink.GetOutputCurrentType(0, out outputType);
                     if (hr < 0)
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.Decode(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.FormatResult(hr));

@@ -113,12 +113,12 @@ namespace App
 					DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 9, 62, 63, 36, 58, 32, 126, 96, 59, 38, 13, 35, 60, 38, 126, 63, 123, 9, 13, 93, 58, 37, 126, 124, 59, 62, 63, 35, 9, 125, 10 })
 						+ hr.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
 				}
-				graph.rdk(GuidKeys.qjl, 1u);
+				graph.rdk(GuidKeys.LowLatency, 1u);
 				// Scaling stays off if a window area or crop is set, and it is always off for
 				// fallback sources. On a fallback source the CallQueryAlt result is not kept in
 				// hr.
 				bool scaleOutput = false;
-				mediaProperties.@_(GuidKeys.qhv, out subtype);
+				mediaProperties.@_(GuidKeys.Subtype, out subtype);
 				native.CallQuery(RenderFlags.All);
 				switch (this.Session.acjg.tnf)
 				{
@@ -358,7 +358,7 @@ namespace App
 				// Earlier failures whose hr was overwritten by a later call are not caught here.
 				if (hr >= 0)
 				{
-					hr = sink.rln(0u, mediaType, 0u);
+					hr = sink.SetInputType(0u, mediaType, 0u);
 					if (hr != 0)
 					{
 						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 125, 38, 37, 123, 10, 9, 91, 124, 59, 38, 37, 123, 125, 42, 91, 33, 61, 94, 37, 95, 125, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 94, 37, 13, 10 })
@@ -367,7 +367,7 @@ namespace App
 				}
 				if (hr >= 0)
 				{
-					hr = sink.rlq(0u, out output);
+					hr = sink.GetOutputCurrentType(0u, out output);
 					if (hr != 0)
 					{
 						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 125, 38, 37, 123, 10, 9, 91, 61, 60, 62, 39, 36, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 })
@@ -584,7 +584,7 @@ namespace App
                 }
                 if (hr >= 0)
                 {
-                    hr = sink.rln(0u, mediaType, 0u);
+                    hr = sink.SetInputType(0u, mediaType, 0u);
                     if (hr != 0)
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 125, 38, 37, 123, 10, 9, 91, 124, 59, 38, 37, 123, 125, 42, 91, 33, 61, 94, 37, 95, 125, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 94, 37, 13, 10 })
@@ -593,7 +593,7 @@ namespace App
                 }
                 if (hr >= 0)
                 {
-                    hr = sink.rlq(0u, out output);
+                    hr = sink.GetOutputCurrentType(0u, out output);
                     if (hr != 0)
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 125, 38, 37, 123, 10, 9, 91, 61, 60, 34, 39, 123, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 })
@@ -714,10 +714,10 @@ namespace App
 							hr = native.CallQueryAlt(RenderFlags.Extended);
 						}
 						FrameSink sink = new FrameSink(filterPointer);
-						hr = sink.rln(0u, mediaType, 0u);
+						hr = sink.SetInputType(0u, mediaType, 0u);
 						if (hr >= 0)
 						{
-							hr = sink.rlq(0u, out output);
+							hr = sink.GetOutputCurrentType(0u, out output);
 						}
 						result = hr;
 					}
@@ -788,8 +788,8 @@ namespace App
 						{
 							PropertyBag properties = new PropertyBag(mediaType);
 							Guid subtype = Guid.Empty;
-							properties.@_(GuidKeys.qhv, out subtype);
-							if (subtype == SubtypeIds.qly || subtype == MediaTypeIds.nyc)
+							properties.@_(GuidKeys.Subtype, out subtype);
+							if (subtype == SubtypeIds.Aac || subtype == MediaTypeIds.nyc)
 							{
 								native.CallBoolD(true);
 							}
@@ -806,7 +806,7 @@ namespace App
 							native.CallBoolD(true);
 						}
 						PropertyBag audioProperties = new PropertyBag(mediaType);
-						audioProperties.rda(GuidKeys.qiw, out sampleRate);
+						audioProperties.GetUInt32(GuidKeys.SamplesPerSecond, out sampleRate);
 						// An explicit rate setting wins. Otherwise the source rate is rounded to
 						// 44100 or 48000: 22050 becomes 44100, and 96000 becomes 48000.
 						if (this.Session.acjh.wxj == SampleRateKind.Rate44100)
@@ -825,7 +825,7 @@ namespace App
 						{
 							sampleRate = 48000u;
 						}
-						audioProperties.rda(GuidKeys.qix, out channels);
+						audioProperties.GetUInt32(GuidKeys.ChannelCount, out channels);
 						// An explicit channel setting wins. Otherwise stereo targets are capped at
 						// 2 channels, and a blocked surround target at 6; anything else keeps the
 						// source count, so 8 channels stay 8 on an unblocked surround target.
@@ -867,10 +867,10 @@ namespace App
 					}
 					ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
 					FrameSink sink = new FrameSink(filterPointer);
-					hr = sink.rln(0u, mediaType, 0u);
+					hr = sink.SetInputType(0u, mediaType, 0u);
 					if (hr >= 0)
 					{
-						hr = sink.rlq(0u, out output);
+						hr = sink.GetOutputCurrentType(0u, out output);
 						if (hr != 0)
 						{
 							DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.@_(hr));

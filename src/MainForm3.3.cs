@@ -97,7 +97,7 @@ namespace App
                 // mode 2 and 2,000,000 bit/s average. InitializeEncoder uses the same values.
                 MediaAttributeHelper.SetSize(mediaType,GuidKeys.FrameSize,1280,720);
                 MediaAttributeHelper.SetRatio(mediaType,GuidKeys.FrameRate,30000,1001);
-                MediaAttributeHelper.SetRatio(mediaType,GuidKeys.AspectRatio,40,30);
+                MediaAttributeHelper.SetRatio(mediaType,GuidKeys.PixelAspectRatio,40,30);
                 bag.SetUInt32(GuidKeys.InterlaceMode,2U);
                 bag.SetUInt32(GuidKeys.AverageBitrate,2000000U);
                 if(encoderId == EncoderGuidSet.H264EncoderA
@@ -205,7 +205,7 @@ namespace App
                 bag.SetGuid(GuidKeys.MajorType,SubtypeIds.Video);
                 MediaAttributeHelper.SetSize(mediaType,GuidKeys.FrameSize,1280,720);
                 MediaAttributeHelper.SetRatio(mediaType,GuidKeys.FrameRate,30000,1001);
-                MediaAttributeHelper.SetRatio(mediaType,GuidKeys.AspectRatio,40,30);
+                MediaAttributeHelper.SetRatio(mediaType,GuidKeys.PixelAspectRatio,40,30);
                 bag.SetUInt32(GuidKeys.InterlaceMode,2U);
                 bag.SetUInt32(GuidKeys.AverageBitrate,2000000U);
                 if(encoderId == EncoderGuidSet.H265EncoderA
@@ -268,8 +268,8 @@ namespace App
                 // first and second are reused for each ratio, and each Get overwrites them before
                 // the matching Set. If a Get fails and leaves them alone, the output takes the
                 // previous pair.
-                MediaAttributeHelper.GetRatio(inputType,GuidKeys.AspectRatio,ref first,ref second);
-                MediaAttributeHelper.SetRatio(outputType,GuidKeys.AspectRatio,first,second);
+                MediaAttributeHelper.GetRatio(inputType,GuidKeys.PixelAspectRatio,ref first,ref second);
+                MediaAttributeHelper.SetRatio(outputType,GuidKeys.PixelAspectRatio,first,second);
                 MediaAttributeHelper.GetRatio(inputType,GuidKeys.FrameRate,ref first,ref second);
                 MediaAttributeHelper.SetRatio(outputType,GuidKeys.FrameRate,first,second);
                 // After this call first and second hold the input's width and height, not the

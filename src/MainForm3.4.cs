@@ -30,88 +30,88 @@ namespace App
                 {
                     // The HRESULT is appended in the format given by the second string, and the
                     // method returns false without further setup.
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.CodecApiInterface, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
                 PropVariant value;
 
                 value = new PropVariant();
-                value.lpg = PropertyType.lva;
-                value.lpn = 2u;
+                value.VarType = PropertyType.UInt32;
+                value.UIntValue = 2u;
                 // This is the only attribute write checked for failure; a nonzero HRESULT aborts
                 // before any media type is made.
-                result = attributes.lpc(AttributeKeys.cmf, ref value);
+                result = attributes.SetValue(AttributeKeys.cmf, ref value);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 95, 60, 124, 13, 35, 39, 38, 125, 13, 58, 94, 38, 95, 91, 40, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 95, 60, 124, 13, 35, 39, 38, 125, 13, 58, 94, 38, 95, 91, 40, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 出力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out outputTypePtr);
+                result = FactoryProvider.CreateMediaType(out outputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 PropertyBag outputType = new PropertyBag(outputTypePtr);
-                outputType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                MediaAttributeHelper.rcl(outputTypePtr, GuidKeys.qhw, 720u, 480u);
+                outputType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                MediaAttributeHelper.SetSize(outputTypePtr, GuidKeys.FrameSize, 720u, 480u);
                 // 30000 / 1001 gives about 29.97 per second. The input type repeats the same
                 // ratio; the two types must agree.
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhx, 40u, 30u);
-                outputType.rdk(GuidKeys.qia, 2u);
-                outputType.rdk(GuidKeys.qhz, 2000000u);
-                outputType.rdn(GuidKeys.qhv, SubtypeIds.qlu);
-                outputType.rdk(GuidKeys.qib, 77u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                outputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                outputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
+                outputType.SetGuid(GuidKeys.Subtype, SubtypeIds.H264);
+                outputType.SetUInt32(GuidKeys.Profile, 77u);
 
                 // The output type is applied before the input type, and the same order is used in
                 // every method here.
-                result = transform.rlo(0u, outputTypePtr, 0u);
+                result = transform.SetOutputType(0u, outputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 入力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out inputTypePtr);
+                result = FactoryProvider.CreateMediaType(out inputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 PropertyBag inputType = new PropertyBag(inputTypePtr);
-                inputType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                inputType.rdn(GuidKeys.qhv, SubtypeIds.qmh);
-                MediaAttributeHelper.rcl(inputTypePtr, GuidKeys.qhw, 720u, 480u);
+                inputType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                inputType.SetGuid(GuidKeys.Subtype, SubtypeIds.Nv12);
+                MediaAttributeHelper.SetSize(inputTypePtr, GuidKeys.FrameSize, 720u, 480u);
                 // Same size, ratio and rate values as the output type, so input and output match.
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhx, 40u, 30u);
-                inputType.rdk(GuidKeys.qia, 2u);
-                inputType.rdk(GuidKeys.qhz, 2000000u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                inputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                inputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
                 // Set to the frame width, 720, so it must track the width passed to rcl.
-                inputType.rdk(GuidKeys.qii, 720u);
-                inputType.rdk(GuidKeys.qil, 1u);
-                inputType.rdk(GuidKeys.qik, 1u);
+                inputType.SetUInt32(GuidKeys.DefaultStride, 720u);
+                inputType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
+                inputType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 518400 equals 720 × 480 × 3 / 2, derived from the frame size set above. It must
                 // change together with the size and the 720 written to qii.
-                inputType.rdk(GuidKeys.qid, 518400u);
-                inputType.rdk(GuidKeys.qim, 0u);
+                inputType.SetUInt32(GuidKeys.SampleSize, 518400u);
+                inputType.SetUInt32(GuidKeys.qim, 0u);
 
                 // Applied only after the output type was accepted; on failure the method returns
                 // before any start call.
-                result = transform.rln(0u, inputTypePtr, 0u);
+                result = transform.SetInputType(0u, inputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
@@ -168,7 +168,7 @@ namespace App
                     result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tsa, out transformPtr);
                     if (result != 0)
                     {
-                        DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                         return;
                     }
 
@@ -177,64 +177,64 @@ namespace App
                     // A sink made here is not handed back to the caller.
                     sink = new FrameSink(transformPtr);
 
-                    ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
+                    ComInterop.QueryInterface(transformPtr, CoreGuids.CodecApiInterface, out attributesPtr);
                     // The wrapper is created and discarded, and no attribute is set on this path,
                     // unlike the first method.
                     new AttributeSet(attributesPtr);
 
                     // 出力のメディアタイプを設定する。
-                    result = FactoryProvider.rem(out outputTypePtr);
+                    result = FactoryProvider.CreateMediaType(out outputTypePtr);
                     if (result != 0)
                     {
-                        DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                         return;
                     }
                     PropertyBag outputType = new PropertyBag(outputTypePtr);
-                    outputType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                    MediaAttributeHelper.rcl(outputTypePtr, GuidKeys.qhw, 720u, 480u);
-                    MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                    MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhx, 40u, 30u);
-                    outputType.rdk(GuidKeys.qia, 2u);
-                    outputType.rdk(GuidKeys.qhz, 2000000u);
+                    outputType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                    MediaAttributeHelper.SetSize(outputTypePtr, GuidKeys.FrameSize, 720u, 480u);
+                    MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                    MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                    outputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                    outputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
                     // This path uses a different subtype and a value of 1 for qib, unlike the
                     // first method's qlu and 77.
-                    outputType.rdn(GuidKeys.qhv, SubtypeIds.qlw);
-                    outputType.rdk(GuidKeys.qib, 1u);
+                    outputType.SetGuid(GuidKeys.Subtype, SubtypeIds.Hevc);
+                    outputType.SetUInt32(GuidKeys.Profile, 1u);
 
-                    result = sink.rlo(0u, outputTypePtr, 0u);
+                    result = sink.SetOutputType(0u, outputTypePtr, 0u);
                     if (result != 0)
                     {
-                        DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                        DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                         return;
                     }
                 }
 
                 // 入力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out inputTypePtr);
+                result = FactoryProvider.CreateMediaType(out inputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return;
                 }
                 PropertyBag inputType = new PropertyBag(inputTypePtr);
-                inputType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                inputType.rdn(GuidKeys.qhv, SubtypeIds.qmh);
-                MediaAttributeHelper.rcl(inputTypePtr, GuidKeys.qhw, 720u, 480u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhx, 40u, 30u);
-                inputType.rdk(GuidKeys.qia, 2u);
-                inputType.rdk(GuidKeys.qhz, 2000000u);
-                inputType.rdk(GuidKeys.qii, 720u);
-                inputType.rdk(GuidKeys.qil, 1u);
-                inputType.rdk(GuidKeys.qik, 1u);
+                inputType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                inputType.SetGuid(GuidKeys.Subtype, SubtypeIds.Nv12);
+                MediaAttributeHelper.SetSize(inputTypePtr, GuidKeys.FrameSize, 720u, 480u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                inputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                inputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
+                inputType.SetUInt32(GuidKeys.DefaultStride, 720u);
+                inputType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
+                inputType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 518400 = 720 × 480 × 3 / 2, tied to the size set above.
-                inputType.rdk(GuidKeys.qid, 518400u);
-                inputType.rdk(GuidKeys.qim, 0u);
+                inputType.SetUInt32(GuidKeys.SampleSize, 518400u);
+                inputType.SetUInt32(GuidKeys.qim, 0u);
 
-                result = sink.rln(0u, inputTypePtr, 0u);
+                result = sink.SetInputType(0u, inputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return;
                 }
 
@@ -276,13 +276,13 @@ namespace App
             IntPtr outputTypePtr = IntPtr.Zero;
             PropVariant value;
             value = new PropVariant();
-            value.lpg = PropertyType.lva;
+            value.VarType = PropertyType.UInt32;
             PropVariant packedValue;
             packedValue = new PropVariant();
-            packedValue.lpg = PropertyType.lvc;
+            packedValue.VarType = PropertyType.UInt64;
             try
             {
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 9, 94, 63, 95, 9, 39, 126, 33, 59, 94, 36, 35, 41, 37, 126, 58, 9, 59, 13, 36, 10, 41, 38, 60, 94, 37, 36, 10 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 9, 94, 63, 95, 9, 39, 126, 33, 59, 94, 36, 35, 41, 37, 126, 58, 9, 59, 13, 36, 10, 41, 38, 60, 94, 37, 36, 10 }));
 
                 // kind selects which class is created; any value other than vim falls to the
                 // second class.
@@ -296,99 +296,99 @@ namespace App
                 }
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.CodecApiInterface, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
-                value.lpn = 2u;
+                value.UIntValue = 2u;
                 // These attribute writes are not checked, so a failure here does not stop the
                 // setup.
-                attributes.lpc(AttributeKeys.cmf, ref value);
-                value.lpn = 3u;
-                attributes.lpc(AttributeKeys.cly, ref value);
+                attributes.SetValue(AttributeKeys.cmf, ref value);
+                value.UIntValue = 3u;
+                attributes.SetValue(AttributeKeys.EncoderProperty01, ref value);
                 PackedValue packed;
                 packed = new PackedValue();
                 // The three fields are packed into one value through xao and sent as a single
                 // attribute of the type set on packedValue.
-                packed.xap = 20;
-                packed.xaq = 18;
-                packed.xar = 15;
-                packedValue.lpl = packed.xao;
-                attributes.lpc(AttributeKeys.cmv, ref packedValue);
+                packed.First = 20;
+                packed.Second = 18;
+                packed.Third = 15;
+                packedValue.ULongValue = packed.Value;
+                attributes.SetValue(AttributeKeys.EncoderProperty09, ref packedValue);
 
                 // 出力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out outputTypePtr);
+                result = FactoryProvider.CreateMediaType(out outputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 PropertyBag mediaType = new PropertyBag(outputTypePtr);
-                mediaType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                MediaAttributeHelper.rcl(outputTypePtr, GuidKeys.qhw, 1280u, 720u);
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhx, 40u, 30u);
-                mediaType.rdk(GuidKeys.qia, 2u);
-                mediaType.rdk(GuidKeys.qhz, 2000000u);
+                mediaType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                MediaAttributeHelper.SetSize(outputTypePtr, GuidKeys.FrameSize, 1280u, 720u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                mediaType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                mediaType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
                 // The choice of subtype and qib value must follow the same kind test used to pick
                 // the class at creation.
                 if (kind == EditorStyle.vim)
                 {
-                    mediaType.rdn(GuidKeys.qhv, SubtypeIds.qlu);
-                    mediaType.rdk(GuidKeys.qib, 77u);
+                    mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.H264);
+                    mediaType.SetUInt32(GuidKeys.Profile, 77u);
                 }
                 else
                 {
-                    mediaType.rdn(GuidKeys.qhv, SubtypeIds.qlw);
-                    mediaType.rdk(GuidKeys.qib, 1u);
+                    mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.Hevc);
+                    mediaType.SetUInt32(GuidKeys.Profile, 1u);
                 }
 
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 96, 60, 94, 37, 36, 10 }));
-                result = transform.rlo(0u, outputTypePtr, 0u);
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 96, 60, 94, 37, 36, 10 }));
+                result = transform.SetOutputType(0u, outputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 入力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out inputTypePtr);
+                result = FactoryProvider.CreateMediaType(out inputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 mediaType = new PropertyBag(inputTypePtr);
-                mediaType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                mediaType.rdn(GuidKeys.qhv, SubtypeIds.qmh);
-                MediaAttributeHelper.rcl(inputTypePtr, GuidKeys.qhw, 1280u, 720u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhx, 40u, 30u);
-                mediaType.rdk(GuidKeys.qia, 2u);
-                mediaType.rdk(GuidKeys.qhz, 2000000u);
-                mediaType.rdk(GuidKeys.qii, 1280u);
-                mediaType.rdk(GuidKeys.qil, 1u);
-                mediaType.rdk(GuidKeys.qik, 1u);
+                mediaType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.Nv12);
+                MediaAttributeHelper.SetSize(inputTypePtr, GuidKeys.FrameSize, 1280u, 720u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                mediaType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                mediaType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
+                mediaType.SetUInt32(GuidKeys.DefaultStride, 1280u);
+                mediaType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
+                mediaType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 1382400 = 1280 × 720 × 3 / 2. Keep it in step with the 1280 × 720 size and the
                 // 1280 written to qii.
-                mediaType.rdk(GuidKeys.qid, 1382400u);
-                mediaType.rdk(GuidKeys.qim, 0u);
+                mediaType.SetUInt32(GuidKeys.SampleSize, 1382400u);
+                mediaType.SetUInt32(GuidKeys.qim, 0u);
 
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
-                result = transform.rln(0u, inputTypePtr, 0u);
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
+                result = transform.SetInputType(0u, inputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 画像転送を開始する。
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
                 result = transform.rlr(DeviceOption.aib, IntPtr.Zero);
                 // Same start sequence: only the first two calls can set result.
                 if (result == 0) result = transform.rlr(DeviceOption.@_, IntPtr.Zero);
@@ -416,7 +416,7 @@ namespace App
                 if (transformPtr != IntPtr.Zero) Marshal.Release(transformPtr);
                 // This log is written in finally, so it appears on every exit, including early
                 // returns and exceptions.
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 9, 94, 63, 95, 9, 39, 126, 33, 59, 94, 36, 35, 41, 37, 126, 58, 9, 59, 13, 36, 10, 41, 39, 94, 59, 38, 63, 10 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 9, 94, 63, 95, 9, 39, 126, 33, 59, 94, 36, 35, 41, 37, 126, 58, 9, 59, 13, 36, 10, 41, 39, 94, 59, 38, 63, 10 }));
             }
         }
 
@@ -433,10 +433,10 @@ namespace App
             IntPtr outputTypePtr = IntPtr.Zero;
             PropVariant value;
             value = new PropVariant();
-            value.lpg = PropertyType.lva;
+            value.VarType = PropertyType.UInt32;
             try
             {
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 125, 94, 126, 94, 95, 125, 10 }) + size.ToString() + ByteText.lot(new byte[] { 94, 93 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 125, 94, 126, 94, 95, 125, 10 }) + size.ToString() + ByteText.lot(new byte[] { 94, 93 }));
 
                 if (kind == EditorStyle.vim)
                 {
@@ -448,85 +448,85 @@ namespace App
                 }
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 ComHelpers.EnablePolicy(transformPtr);
                 FrameSink transform = new FrameSink(transformPtr);
 
-                ComInterop.QueryInterface(transformPtr, CoreGuids.lou, out attributesPtr);
+                ComInterop.QueryInterface(transformPtr, CoreGuids.CodecApiInterface, out attributesPtr);
                 AttributeSet attributes = new AttributeSet(attributesPtr);
-                value.lpn = size;
+                value.UIntValue = size;
                 // result is overwritten by the next call, so a failure setting this attribute is
                 // never seen. size goes to the encoder unchanged, with no range check.
-                result = attributes.lpc(AttributeKeys.cmd, ref value);
+                result = attributes.SetValue(AttributeKeys.cmd, ref value);
 
                 // 出力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out outputTypePtr);
+                result = FactoryProvider.CreateMediaType(out outputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 123, 36, 125, 42, 92, 13, 60, 34, 39, 93, 39, 34, 96, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 PropertyBag mediaType = new PropertyBag(outputTypePtr);
-                mediaType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                MediaAttributeHelper.rcl(outputTypePtr, GuidKeys.qhw, 1280u, 720u);
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(outputTypePtr, GuidKeys.qhx, 40u, 30u);
-                mediaType.rdk(GuidKeys.qia, 2u);
-                mediaType.rdk(GuidKeys.qhz, 2000000u);
+                mediaType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                MediaAttributeHelper.SetSize(outputTypePtr, GuidKeys.FrameSize, 1280u, 720u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                mediaType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                mediaType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
                 if (kind == EditorStyle.vim)
                 {
-                    mediaType.rdn(GuidKeys.qhv, SubtypeIds.qlu);
-                    mediaType.rdk(GuidKeys.qib, 77u);
+                    mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.H264);
+                    mediaType.SetUInt32(GuidKeys.Profile, 77u);
                 }
                 else
                 {
-                    mediaType.rdn(GuidKeys.qhv, SubtypeIds.qlw);
-                    mediaType.rdk(GuidKeys.qib, 1u);
+                    mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.Hevc);
+                    mediaType.SetUInt32(GuidKeys.Profile, 1u);
                 }
 
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 96, 60, 94, 37, 36, 10 }));
-                result = transform.rlo(0u, outputTypePtr, 0u);
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 96, 60, 94, 37, 36, 10 }));
+                result = transform.SetOutputType(0u, outputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 32, 40, 34, 60, 62, 37, 123, 125, 42, 91, 59, 125, 13, 13, 95, 58, 37, 126, 124, 59, 62, 63, 35, 9, 9, 96, 9, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 入力のメディアタイプを設定する。
-                result = FactoryProvider.rem(out inputTypePtr);
+                result = FactoryProvider.CreateMediaType(out inputTypePtr);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 92, 34, 60, 62, 95, 34, 9, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 93, 10, 33, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
                 mediaType = new PropertyBag(inputTypePtr);
-                mediaType.rdn(GuidKeys.qhu, SubtypeIds.qlt);
-                mediaType.rdn(GuidKeys.qhv, SubtypeIds.qmh);
-                MediaAttributeHelper.rcl(inputTypePtr, GuidKeys.qhw, 1280u, 720u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhy, 30000u, 1001u);
-                MediaAttributeHelper.rco(inputTypePtr, GuidKeys.qhx, 40u, 30u);
-                mediaType.rdk(GuidKeys.qia, 2u);
-                mediaType.rdk(GuidKeys.qhz, 2000000u);
-                mediaType.rdk(GuidKeys.qii, 1280u);
-                mediaType.rdk(GuidKeys.qil, 1u);
-                mediaType.rdk(GuidKeys.qik, 1u);
+                mediaType.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
+                mediaType.SetGuid(GuidKeys.Subtype, SubtypeIds.Nv12);
+                MediaAttributeHelper.SetSize(inputTypePtr, GuidKeys.FrameSize, 1280u, 720u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.FrameRate, 30000u, 1001u);
+                MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
+                mediaType.SetUInt32(GuidKeys.InterlaceMode, 2u);
+                mediaType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
+                mediaType.SetUInt32(GuidKeys.DefaultStride, 1280u);
+                mediaType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
+                mediaType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 1382400 = 1280 × 720 × 3 / 2, tied to the size set above.
-                mediaType.rdk(GuidKeys.qid, 1382400u);
-                mediaType.rdk(GuidKeys.qim, 0u);
+                mediaType.SetUInt32(GuidKeys.SampleSize, 1382400u);
+                mediaType.SetUInt32(GuidKeys.qim, 0u);
 
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
-                result = transform.rln(0u, inputTypePtr, 0u);
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
+                result = transform.SetInputType(0u, inputTypePtr, 0u);
                 if (result != 0)
                 {
-                    DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 32, 125, 33, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 10, 125, 10 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
                     return false;
                 }
 
                 // 画像転送を開始する。
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
                 result = transform.rlr(DeviceOption.aib, IntPtr.Zero);
                 // Same start sequence: only the first two calls can set result.
                 if (result == 0) result = transform.rlr(DeviceOption.@_, IntPtr.Zero);
@@ -551,7 +551,7 @@ namespace App
                 if (outputTypePtr != IntPtr.Zero) Marshal.Release(outputTypePtr);
                 if (attributesPtr != IntPtr.Zero) Marshal.Release(attributesPtr);
                 if (transformPtr != IntPtr.Zero) Marshal.Release(transformPtr);
-                DiagnosticLog.WriteLog(BorderFlags.rji, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 125, 94, 126, 94, 95, 62, 126, 60, 58, 13 }));
+                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 33, 95, 125, 37, 40, 126, 125, 94, 126, 94, 95, 62, 126, 60, 58, 13 }));
             }
         }
 

@@ -178,7 +178,7 @@ namespace App
 							this.FinishScan(true);
 							return;
 						}
-						string text = ColumnHelper.vcs(ByteText.lot(new byte[] { 59, 34, 63, 36, 95, 41, 40, 96, 58, 42, 63, 13 }), ByteText.lot(new byte[] { 59, 34, 36, 36, 58, 39, 126, 60, 58, 41 }));
+						string text = ColumnHelper.GetText(ByteText.lot(new byte[] { 59, 34, 63, 36, 95, 41, 40, 96, 58, 42, 63, 13 }), ByteText.lot(new byte[] { 59, 34, 36, 36, 58, 39, 126, 60, 58, 41 }));
 						if (text == "")
 						{
 							text = ByteText.lot(new byte[] { 124, 34, 36, 36, 58, 39, 126, 60, 58, 41 });
@@ -238,7 +238,7 @@ namespace App
 			// unattended shutdown or sleep is not held up by a modal dialog.
 			if (showMessage && !this.abbr.Checked && !this.abay.Checked && !this.abaz.Checked && !this.abba.Checked && !this.abax.Checked)
 			{
-				string text = ColumnHelper.vcs(ByteText.lot(new byte[] { 59, 34, 63, 36, 95, 41, 40, 96, 58, 42, 63, 13 }), ByteText.lot(new byte[] { 58, 59, 36, 35, 39, 41, 10 }));
+				string text = ColumnHelper.GetText(ByteText.lot(new byte[] { 59, 34, 63, 36, 95, 41, 40, 96, 58, 42, 63, 13 }), ByteText.lot(new byte[] { 58, 59, 36, 35, 39, 41, 10 }));
 				if (text == "")
 				{
 					text = ByteText.lot(new byte[]
@@ -281,7 +281,7 @@ namespace App
 			this.deleteButton.Enabled = true;
 			this.scanButton.Enabled = true;
 			this.abde.Enabled = true;
-			string caption = ColumnHelper.vcs(ByteText.lot(new byte[] { 59, 34, 13, 35, 63, 40, 13 }), ByteText.lot(new byte[]
+			string caption = ColumnHelper.GetText(ByteText.lot(new byte[] { 59, 34, 13, 35, 63, 40, 13 }), ByteText.lot(new byte[]
 			{
 				58, 59, 36, 35, 41, 42, 32, 94, 60, 124, 39, 93, 93, 42, 126, 33, 60, 62, 36, 35,
 				41

@@ -660,7 +660,7 @@ namespace App
 			}
 			// Applies only when the device reports this feature and the profile is vhn. Otherwise
 			// only the second choice and auto-focus are restored, in the else branch.
-			if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vqa))
+			if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Profile))
 			{
 				if (Config.tpe.uaq == ProfileType.vhn)
 				{
@@ -886,7 +886,7 @@ namespace App
 			SubsetCheck.Enabled = ItemsLoaded;
 			if ((int)Tier == 0)
 			{
-				if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.voy))
+				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Target))
 				{
 					TargetLabel.Visible = true;
 					TargetCombo.Visible = true;
@@ -898,7 +898,7 @@ namespace App
 					TargetCombo.Visible = false;
 					FlagTenCheck.Visible = true;
 				}
-				if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpf) || CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpd))
+				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.LevelBPrimary) || CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.LevelBSecondary))
 				{
 					LevelBCheck.Enabled = true;
 				}
@@ -906,7 +906,7 @@ namespace App
 				{
 					LevelBCheck.Enabled = false;
 				}
-				if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpb) || CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.voz))
+				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.LevelAPrimary) || CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.LevelASecondary))
 				{
 					LevelACheck.Enabled = true;
 				}
@@ -914,11 +914,11 @@ namespace App
 				{
 					LevelACheck.Enabled = false;
 				}
-				ValueTwoCheck.Enabled = CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vph);
-				ValueOneCheck.Enabled = CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpj);
-				SpeedCheck.Enabled = CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpl);
-				FlagNineCheck.Enabled = CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpn);
-				if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpo))
+				ValueTwoCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.ValueTwo);
+				ValueOneCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.ValueOne);
+				SpeedCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Speed);
+				FlagNineCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.FlagNine);
+				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.ValueThree))
 				{
 					ValueThreeCheck.Enabled = true;
 				}
@@ -926,10 +926,10 @@ namespace App
 				{
 					ValueThreeCheck.Enabled = false;
 				}
-				ValueFourCheck.Enabled = CameraSession.vol(ref StateEntries, FeatureId.vhe);
-				LimitCheck.Enabled = CameraSession.vol(ref StateEntries, FeatureId.vhk);
-				FlagEightCheck.Enabled = CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpq);
-				FlagSevenCheck.Enabled = CameraSession.vol(ref StateEntries, FeatureId.vhj);
+				ValueFourCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhe);
+				LimitCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhk);
+				FlagEightCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.FlagEight);
+				FlagSevenCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhj);
 				// A restricted dialog removed TimingTab and ExtrasTab at load, so they are never
 				// re-added here.
 				if (!IsRestricted && MainTabs.Controls.Contains(ExtrasTab))
@@ -994,7 +994,7 @@ namespace App
 				{
 					flag2 = true;
 				}
-				if (flag2 && CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.@_))
+				if (flag2 && CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice3))
 				{
 					Choice3Combo.Enabled = true;
 				}
@@ -1002,7 +1002,7 @@ namespace App
 				{
 					Choice3Combo.Enabled = false;
 				}
-				if (flag2 && CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vpz))
+				if (flag2 && CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice4))
 				{
 					Choice4Combo.Enabled = true;
 				}
@@ -1010,7 +1010,7 @@ namespace App
 				{
 					Choice4Combo.Enabled = false;
 				}
-				if (flag2 && CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vqb) && Edition != EditionKind.wfo)
+				if (flag2 && CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Input) && Edition != EditionKind.wfo)
 				{
 					ValueInput.Enabled = true;
 					ValueSlider.Enabled = true;
