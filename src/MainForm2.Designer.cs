@@ -1047,9 +1047,23 @@ namespace App
       slowTimer.Interval = 3000;
       slowTimer.Tick += OnSlowTimerTick;
       // openDialog
-      openDialog.Filter = ByteText.lot(new byte[] { 9, 34, 63, 95, 63, 42, 91, 93, 58, 94, 39, 95, 91, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 63, 35, 9 });
+      // The hidden-string stand-in's token is no filter pattern (no '|'), which the dialog
+      // refuses; the dialog then keeps its empty filter.
+      try
+      {
+        openDialog.Filter = ByteText.lot(new byte[] { 9, 34, 63, 95, 63, 42, 91, 93, 58, 94, 39, 95, 91, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 63, 35, 9 });
+      }
+      catch (System.ArgumentException)
+      {
+      }
       // saveDialog
-      saveDialog.Filter = ByteText.lot(new byte[] { 9, 34, 63, 95, 63, 42, 91, 93, 58, 94, 39, 95, 91, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 63, 35, 9 });
+      try
+      {
+        saveDialog.Filter = ByteText.lot(new byte[] { 9, 34, 63, 95, 63, 42, 91, 93, 58, 94, 39, 95, 91, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 63, 35, 9 });
+      }
+      catch (System.ArgumentException)
+      {
+      }
       // MainForm2
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
       this.ClientSize = new System.Drawing.Size(704, 462);

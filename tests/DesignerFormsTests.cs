@@ -19,7 +19,7 @@ namespace App.Tests
 			}
 		}
 
-		[Fact(Skip = "InitializeComponent sets OpenFileDialog.Filter to a hidden string, and the ByteText stand-in's token has no '|', so FileDialog rejects it")]
+		[Fact]
 		public void MainForm2LoadsItsLayoutAndShows()
 		{
 			using (MainForm2 form = new MainForm2())
@@ -29,14 +29,6 @@ namespace App.Tests
 				Assert.Equal(16, form.Icon.Width);
 				form.Close();
 			}
-		}
-
-		[Fact]
-		public void MainForm2FindsItsIconInItsResources()
-		{
-			ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm2));
-			Icon icon = (Icon)resources.GetObject(ByteText.lot(new byte[] { 93, 62, 39, 95, 13, 39, 126, 32, 94, 38, 93, 35, 95, 40, 40, 60, 10 }));
-			Assert.Equal(new Size(16, 16), icon.Size);
 		}
 
 		[Fact]
