@@ -1715,7 +1715,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 						41,
 						9,
 						10
-					}) + ErrorFormatter.Describe(hr));
+					}) + ErrorFormatter.FormatResult(hr));
 					if (Session.Source.Quality != -1)
 					{
 						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.Decode(new byte[]
@@ -1799,7 +1799,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 								41,
 								9,
 								10
-							}) + ErrorFormatter.Describe(hr));
+							}) + ErrorFormatter.FormatResult(hr));
 						}
 					}
 				}
@@ -1858,7 +1858,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 						41,
 						9,
 						10
-					}) + ErrorFormatter.Describe(hr));
+					}) + ErrorFormatter.FormatResult(hr));
 				}
 			}
 			if (hr >= 0)
@@ -1937,7 +1937,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 						36,
 						91,
 						10
-					}) + ErrorFormatter.Describe(hr));
+					}) + ErrorFormatter.FormatResult(hr));
 				}
 			}
 			// Transform types are logged only when bit 2 or bit 3 of the profile mode is set (mask

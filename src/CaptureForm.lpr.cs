@@ -873,12 +873,12 @@ namespace App
 						hr = sink.rlq(0u, out output);
 						if (hr != 0)
 						{
-							DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.@_(hr));
+							DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.FormatResult(hr));
 						}
 					}
 					else
 					{
-						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 124, 94, 36, 123, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 }) + ErrorFormatter.@_(hr));
+						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 124, 94, 36, 123, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 }) + ErrorFormatter.FormatResult(hr));
 						// The media type is dumped only when error-level logging is enabled in
 						// DeviceProfile.Mode.
 						if ((DeviceProfile.Mode & BorderFlags.Error) == BorderFlags.Error)

@@ -25,7 +25,7 @@ namespace App
             // Reset to -1 so a row whose kind is not Auto never keeps an index from an earlier
             // run. The log check below relies on that value.
             fileGroups[b].DeviceIndex = -1;
-            if (fileGroups[b].Job.Kind == SourceKind.AutoPrimary)
+            if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
             {
                 for (var f = 0; f < DeviceProfile.Entries.Devices.Count; f++)
                 {
@@ -43,10 +43,10 @@ namespace App
                 var g = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
                 switch (g)
                 {
-                    case 4098: d = SourceKind.AmdPrimary; break;
-                    case 32902: d = SourceKind.IntelPrimary; break;
-                    case 4318: d = SourceKind.NvidiaPrimary; break;
-                    default: d = SourceKind.DefaultPrimary;
+                    case 4098: d = SourceKind.Amd; break;
+                    case 32902: d = SourceKind.Intel; break;
+                    case 4318: d = SourceKind.Nvidia; break;
+                    default: d = SourceKind.Software;
                         break;
                 }
                 // A zero vendor ID means the entry carries no usable adapter, so the job falls
@@ -60,7 +60,7 @@ namespace App
                 // loaded adapter.
                 DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount++;
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.AutoSecondary)
+            else if (fileGroups[b].Job.Kind == SourceKind.SystemSecondary)
             {
                 // Same least-loaded search as the primary branch, but it reads the SecondarySlot
                 // of each device.
@@ -77,10 +77,10 @@ namespace App
                 var j = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
                 switch (j)
                 {
-                    case 4098: d = SourceKind.AmdSecondary; break;
-                    case 32902: d = SourceKind.IntelSecondary; break;
-                    case 4318: d = SourceKind.NvidiaSecondary; break;
-                    default: d = SourceKind.DefaultSecondary;
+                    case 4098: d = SourceKind.AmdAlt; break;
+                    case 32902: d = SourceKind.IntelAlt; break;
+                    case 4318: d = SourceKind.NvidiaAlt; break;
+                    default: d = SourceKind.SoftwareAlt;
                         break;
 
                 }
@@ -93,7 +93,7 @@ namespace App
                 // Must be balanced by the SecondarySlot decrement in LogSlotState.
                 DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].SecondarySlot.ActiveCount++;
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.DefaultPrimary || fileGroups[b].Job.Kind == SourceKind.DefaultSecondary || fileGroups[b].Job.Kind == SourceKind.DefaultOther)
+            else if (fileGroups[b].Job.Kind == SourceKind.Software || fileGroups[b].Job.Kind == SourceKind.SoftwareAlt || fileGroups[b].Job.Kind == SourceKind.SoftwareLegacy)
             {
                 // Default kinds take no slot and leave DeviceIndex at -1, so no count is changed
                 // for them.
@@ -124,7 +124,7 @@ namespace App
             // than AutoPrimary reaching here reports the SecondarySlot count.
             if (fileGroups[b].DeviceIndex != -1)
             {
-                if (fileGroups[b].Job.Kind == SourceKind.AutoPrimary)
+                if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + fileGroups[b].DeviceIndex.ToString() +
                                 ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount.ToString());
@@ -166,7 +166,7 @@ namespace App
                 + ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + d.PrimarySlot.ActiveCount.ToString());
             // Only Auto kinds took a slot, so only they give one back. Default kinds change no
             // count.
-            if (fileGroups[b].Job.Kind == SourceKind.AutoPrimary)
+            if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
             {
                 d.PrimarySlot.ActiveCount--;
                 DiagnosticLog.WriteLog(BorderFlags.Info,
@@ -174,7 +174,7 @@ namespace App
                     + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + fileGroups[b].DeviceIndex.ToString()
                     + ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount.ToString());
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.AutoSecondary)
+            else if (fileGroups[b].Job.Kind == SourceKind.SystemSecondary)
             {
                 d.SecondarySlot.ActiveCount--;
                 DiagnosticLog.WriteLog(BorderFlags.Info,

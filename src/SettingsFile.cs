@@ -100,11 +100,11 @@ namespace App
                 // Free-text values go through ErrorFormatter.FormatValue before they are put into
                 // the XML. The profile name on the settings line and the device names further down
                 // are added without it.
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 36, 36, 10, 42, 126, 32, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.FormatValue(target.EncoderName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 44, 41, 92, 34, 60, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 32, 95, 37, 37, 126, 92, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.FormatValue(target.InputName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 58, 40, 92, 96, 58, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 37, 37, 126, 92, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.FormatValue(target.OutputName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 40, 92, 96, 58, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 60, 58, 34, 38, 95, 44, 33, 92, 96, 60, 62, 33, 92, 41}) + ErrorFormatter.FormatValue(target.QualityName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 124, 38, 63, 36, 93, 40, 39, 13, 58, 94, 39, 95, 13, 61, 13}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 62, 58, 94, 13, 35, 95, 33, 92, 96, 60, 62, 33, 92, 41}) + ErrorFormatter.FormatValue(target.ModeName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 125, 94, 13, 35, 91, 37, 39, 13, 58, 94, 39, 95, 13, 61, 13}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 36, 36, 10, 42, 126, 32, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.EscapeXml(target.EncoderName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 44, 41, 92, 34, 60, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 32, 95, 37, 37, 126, 92, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.EscapeXml(target.InputName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 58, 40, 92, 96, 58, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 37, 37, 126, 92, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.EscapeXml(target.OutputName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 40, 92, 96, 58, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 60, 58, 34, 38, 95, 44, 33, 92, 96, 60, 62, 33, 92, 41}) + ErrorFormatter.EscapeXml(target.QualityName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 124, 38, 63, 36, 93, 40, 39, 13, 58, 94, 39, 95, 13, 61, 13}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 62, 58, 94, 13, 35, 95, 33, 92, 96, 60, 62, 33, 92, 41}) + ErrorFormatter.EscapeXml(target.ModeName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 125, 94, 13, 35, 91, 37, 39, 13, 58, 94, 39, 95, 13, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 126, 93, 59, 94, 36, 33, 125, 40, 32, 92, 9, 59, 36, 35, 41, 38, 32, 124, 58, 41, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 92, 95, 63, 40, 92, 33, 58, 34, 38, 93, 95, 40, 40, 60, 58, 38, 33, 35, 60, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 33, 95, 91, 41, 32, 93, 60, 42, 13, 36, 93, 38, 125, 13, 60, 124, 63, 36, 10, 41, 32, 61, 58, 59, 63, 36, 95, 41, 40, 61, 60, 9, 46, 10}));
@@ -289,7 +289,7 @@ namespace App
                 // Render flags are stored as a signed integer and read back the same way. Load
                 // takes the three override values by child position 0, 1 and 2.
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 33, 35, 41, 41, 92, 34, 60, 62, 92, 95, 44, 41, 32, 59, 58, 94, 39, 92, 41}) + Convert.ToInt32(snapshot.Overrides.Flags).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 63, 40, 32, 13, 60, 34, 39, 93, 58, 40, 40, 63, 59, 34, 13, 36, 9, 61, 13}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 35, 95, 41, 32, 124, 60, 96, 39, 92, 41}) + ErrorFormatter.FormatValue(snapshot.Overrides.Name) + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 37, 40, 63, 59, 94, 37, 123, 9, 61, 13}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 35, 95, 41, 32, 124, 60, 96, 39, 92, 41}) + ErrorFormatter.EscapeXml(snapshot.Overrides.Name) + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 37, 40, 63, 59, 94, 37, 123, 9, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 32, 124, 60, 59, 41, 35, 41, 42, 92, 9, 123, 37}));
                 xml.Append(ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 58, 39, 126, 58, 60, 62, 63, 36, 93, 13, 40, 61, 59, 38, 32, 95, 63, 38, 38, 44, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 91, 95, 125, 37, 39, 92, 59, 42, 36, 95, 58, 39, 126, 123, 123, 37}));
@@ -297,24 +297,24 @@ namespace App
                 // it.
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 32, 32, 96, 59, 34, 63, 32, 41}) + details.PrimaryDevice.Name + ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 60, 58, 94, 35, 35, 125, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 13, 40, 58, 60, 59, 33, 35, 9, 61, 13}) + details.PrimaryDevice.Id + ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 92, 59, 62, 38, 35, 63, 38, 96, 44, 10}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 62, 92, 58, 59, 62, 9, 95, 91, 42, 92, 9, 123, 37}) + ErrorFormatter.FormatValue(details.PrimaryDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 40, 95, 63, 38, 92, 94, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 62, 92, 58, 59, 62, 9, 95, 91, 42, 92, 9, 123, 37}) + ErrorFormatter.EscapeXml(details.PrimaryDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 63, 35, 41, 37, 126, 91, 59, 62, 63, 33, 60, 33, 91, 34, 9, 62, 63, 35, 95, 40, 40, 93, 58, 33, 46, 10}) + details.UseDefault.ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 125, 40, 32, 96, 58, 124, 35, 95, 125, 62, 39, 13, 125, 34, 91, 95, 125, 37, 40, 61, 58, 62, 63, 32, 41}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 39, 38, 91, 93, 58, 34, 62, 35, 44, 38, 92, 94, 60, 124, 92, 34, 10, 34, 125, 59, 59, 42, 63, 95, 125, 61, 13}) + Convert.ToUInt32(details.Mode).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 40, 126, 93, 9, 62, 63, 35, 95, 40, 40, 93, 58, 34, 38, 93, 60, 33, 91, 34, 124, 34, 36, 35, 9, 38, 124, 44, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 39, 38, 91, 93, 58, 34, 62, 35, 44, 38, 92, 94, 60, 124, 91, 35, 41, 37, 126, 91, 59, 62, 63, 33, 9, 38, 126, 124, 59, 38, 39, 95, 125, 41, 32, 58, 58, 94, 62, 35, 125, 61, 13}) + details.Mirror.ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 40, 126, 93, 9, 62, 63, 35, 95, 40, 40, 93, 58, 34, 38, 93, 125, 40, 32, 96, 58, 124, 35, 95, 125, 62, 92, 94, 59, 94, 36, 123, 9, 38, 126, 63, 59, 62, 13, 35, 95, 38, 124, 44, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 36, 125, 38, 92, 124, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 32, 32, 96, 59, 34, 63, 32, 41}) + details.SecondaryDevice.Name + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 126, 93, 59, 94, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 60, 58, 94, 35, 35, 125, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 36, 125, 38, 92, 124, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 13, 40, 58, 60, 59, 33, 35, 9, 61, 13}) + details.SecondaryDevice.Id + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 126, 93, 59, 94, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 92, 59, 62, 38, 35, 63, 38, 96, 44, 10}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 36, 125, 38, 92, 124, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 62, 92, 58, 59, 62, 9, 95, 91, 42, 92, 9, 123, 37}) + ErrorFormatter.FormatValue(details.SecondaryDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 126, 93, 59, 94, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 36, 125, 38, 92, 124, 59, 42, 91, 95, 125, 37, 40, 61, 58, 62, 63, 36, 93, 62, 92, 58, 59, 62, 9, 95, 91, 42, 92, 9, 123, 37}) + ErrorFormatter.EscapeXml(details.SecondaryDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 42, 126, 93, 59, 94, 36, 33, 9, 38, 126, 92, 59, 42, 63, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 36, 10, 40, 92, 124, 60, 62, 39, 95, 125, 41, 63, 60, 58, 94, 35, 35, 125, 61, 13}) + details.OutputDevice.Name + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 41, 92, 58, 59, 94, 39, 123, 9, 38, 126, 63, 124, 38, 13, 35, 39, 38, 124, 44, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 36, 10, 40, 92, 124, 60, 62, 39, 95, 125, 41, 63, 92, 59, 62, 38, 35, 63, 38, 96, 44, 10}) + details.OutputDevice.Id + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 41, 92, 58, 59, 94, 39, 123, 9, 38, 126, 63, 9, 59, 35, 123, 95, 39, 126, 93, 123, 37}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 36, 10, 40, 92, 124, 60, 62, 39, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.FormatValue(details.OutputDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 41, 92, 58, 59, 94, 39, 123, 9, 38, 126, 63, 9, 62, 35, 95, 37, 33, 92, 96, 60, 62, 33, 92, 41}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 36, 10, 40, 92, 124, 60, 62, 39, 95, 125, 41, 63, 93, 59, 62, 35, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.EscapeXml(details.OutputDevice.Path) + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 41, 92, 58, 59, 94, 39, 123, 9, 38, 126, 63, 9, 62, 35, 95, 37, 33, 92, 96, 60, 62, 33, 92, 41}));
                 xml.Append(ByteText.Decode(new byte[] {123, 13, 36, 36, 58, 39, 126, 93, 58, 34, 36, 33, 9, 38, 126, 92, 9, 59, 36, 35, 41, 38, 32, 124, 58, 41, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 36, 125, 44, 92, 94, 60, 124, 96, 35, 44, 40, 32, 95, 59, 94, 32, 32, 41}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 35, 44, 38, 92, 94, 123, 37}) + Convert.ToUInt32(frame.Format).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 40, 40, 93, 58, 33, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 39, 36, 95, 38, 125, 33, 59, 94, 35, 35, 125, 37, 40, 61, 58, 62, 63, 32, 41}) + frame.Enabled.ToString() + ByteText.Decode(new byte[] {123, 13, 36, 36, 125, 41, 40, 94, 125, 62, 33, 35, 39, 38, 126, 92, 59, 42, 63, 95, 125, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 36, 125, 41, 92, 13, 59, 42, 38, 123, 9, 32, 40, 35, 58, 34, 38, 92, 9, 62, 39, 91, 123, 37}) + frame.Preview.ToString() + ByteText.Decode(new byte[] {123, 13, 36, 36, 95, 42, 126, 13, 60, 96, 36, 36, 93, 42, 91, 61, 60, 38, 63, 36, 93, 59, 91, 123, 9, 9, 46, 10}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 36, 10, 59, 91, 91, 59, 42, 41, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.FormatValue(frame.Folder) + ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 41, 96, 33, 9, 124, 36, 36, 13, 33, 92, 96, 60, 62, 33, 92, 41}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 123, 95, 40, 126, 96, 60, 59, 33, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.FormatValue(frame.Prefix) + ByteText.Decode(new byte[] {123, 13, 36, 35, 37, 41, 40, 59, 58, 94, 38, 35, 13, 33, 92, 96, 60, 62, 33, 92, 41}));
-                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 35, 35, 42, 63, 13, 58, 94, 39, 95, 13, 61, 13}) + ErrorFormatter.FormatValue(frame.Suffix) + ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 39, 40, 35, 125, 96, 13, 36, 9, 39, 96, 44, 10}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 36, 10, 59, 91, 91, 59, 42, 41, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.EscapeXml(frame.Folder) + ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 41, 96, 33, 9, 124, 36, 36, 13, 33, 92, 96, 60, 62, 33, 92, 41}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 123, 95, 40, 126, 96, 60, 59, 33, 94, 10, 37, 126, 33, 59, 10, 46, 10}) + ErrorFormatter.EscapeXml(frame.Prefix) + ByteText.Decode(new byte[] {123, 13, 36, 35, 37, 41, 40, 59, 58, 94, 38, 35, 13, 33, 92, 96, 60, 62, 33, 92, 41}));
+                xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 35, 35, 42, 63, 13, 58, 94, 39, 95, 13, 61, 13}) + ErrorFormatter.EscapeXml(frame.Suffix) + ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 39, 40, 35, 125, 96, 13, 36, 9, 39, 96, 44, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 38, 95, 44, 42, 92, 96, 60, 62, 33, 35, 44, 40, 62, 44, 10}) + frame.Index.ToString() + ByteText.Decode(new byte[] {123, 13, 36, 36, 93, 40, 40, 33, 58, 94, 39, 95, 63, 40, 40, 60, 123, 37}));
                 xml.Append(ByteText.Decode(new byte[] {123, 13, 36, 35, 39, 42, 126, 37, 58, 34, 38, 93, 95, 40, 40, 60, 58, 38, 33, 35, 60, 61, 13}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 35, 35, 63, 41, 40, 92, 9, 59, 36, 35, 41, 38, 32, 124, 58, 41, 46, 10}));
@@ -1176,6 +1176,36 @@ namespace App
         }
 
         /// <summary>
+        /// Deflates the bytes into the file, replacing it; ReadCompressedBytes reads it back.
+        /// Errors are not caught here; they reach the caller.
+        /// </summary>
+        internal static void WriteCompressedBytes(string path, byte[] data)
+        {
+            FileStream output = null;
+            DeflateStream deflater = null;
+            try
+            {
+                output = new FileStream(path, FileMode.Create, FileAccess.Write);
+                deflater = new DeflateStream(output, CompressionMode.Compress);
+                deflater.Write(data, 0, data.Length);
+                deflater.Close();
+                deflater = null;
+                output = null;
+            }
+            finally
+            {
+                if (deflater != null)
+                {
+                    deflater.Close();
+                }
+                if (output != null)
+                {
+                    output.Close();
+                }
+            }
+        }
+
+        /// <summary>
         /// Sets every settings object to its built-in defaults. Load calls this first, so these are
         /// the values for anything a file doesn't contain.
         /// </summary>
@@ -1297,122 +1327,6 @@ namespace App
             offsets.Iterations = 0;
             offsets.Limit = 0;
             offsets.Quality = 0;
-        }
-
-        /// <summary>
-        /// Packs encoder options into a native structure and writes it to storage under the
-        /// device-settings id. Returns the result of that write. The peak bitrate and rate-control
-        /// flag are set only for variable bitrate; in every other mode they stay 0.
-        /// </summary>
-        internal static IntPtr CreateDeviceSettings(CaptureContext context, ConfigSnapshot snapshot, IntPtr storage)
-        {
-            IterationState state = default(IterationState);
-            state.Style = context.Style;
-            if (context.RateMode == ChannelMode.VariableBitrate)
-            {
-                state.RateControl = 1;
-                state.PeakBitrate = context.PeakBitrate;
-            }
-            state.Usage = context.Usage;
-            state.Bitrate = context.Bitrate;
-            state.KeyFrameInterval = context.KeyFrameInterval;
-            state.GopLength = context.GopLength;
-            state.AspectX = context.AspectX;
-            state.AspectY = context.AspectY;
-            state.Profile = context.Profile;
-            state.Preset = context.Preset;
-            state.Level = context.Level;
-            int major = 0, minor = 0, build = 0;
-            VersionReader.GetProductVersion(EncoderGuidSet.DeviceSettingsId, out major, out minor, out build);
-            // On a product version of 12.3 or lower, only on or off is written and the depth is
-            // always 0. For example, 12.3 is handled here, while 12.4 and 13.0 take the mapped
-            // path below. A channel value not listed there leaves both fields at 0.
-            if (major < 12 || (major == 12 && minor <= 3))
-            {
-                if (context.Channels == 0)
-                {
-                    state.ChannelState = 0;
-                    state.ChannelDepth = 0;
-                }
-                else
-                {
-                    state.ChannelState = ChannelSwitch.On;
-                    state.ChannelDepth = 0;
-                }
-            }
-            else
-            {
-                switch (context.Channels)
-                {
-                    case 0:
-                        {
-                            state.ChannelState = 0;
-                            state.ChannelDepth = 0;
-                            break;
-                        }
-                    case AudioChannels.Basic:
-                        {
-                            state.ChannelState = ChannelSwitch.On;
-                            state.ChannelDepth = 0;
-                            break;
-                        }
-                    case AudioChannels.Depth2:
-                        {
-                            state.ChannelState = ChannelSwitch.On;
-                            state.ChannelDepth = DepthLevel.Two;
-                            break;
-                        }
-                    case AudioChannels.Depth4:
-                        {
-                            state.ChannelState = ChannelSwitch.On;
-                            state.ChannelDepth = DepthLevel.Four;
-                            break;
-                        }
-                    case AudioChannels.Depth8:
-                        {
-                            state.ChannelState = ChannelSwitch.On;
-                            state.ChannelDepth = DepthLevel.Eight;
-                            break;
-                        }
-                    case AudioChannels.Depth16:
-                        {
-                            state.ChannelState = ChannelSwitch.On;
-                            state.ChannelDepth = DepthLevel.Sixteen;
-                            break;
-                        }
-                }
-            }
-            return ShellNative.WriteBytesToStorageAt(StructToBytes(state), EncoderGuidSet.DeviceSettingsId, storage);
-        }
-
-        /// <summary>
-        /// Writes the runtime resize size. When resize is off, width and height are 0.
-        /// </summary>
-        internal static IntPtr CreateExtraSettings(ConfigSnapshot snapshot, IntPtr storage)
-        {
-            StatusBlock block = default(StatusBlock);
-            if (snapshot.Runtime.Resize.Enabled)
-            {
-                block.Width = snapshot.Runtime.Resize.Width;
-                block.Height = snapshot.Runtime.Resize.Height;
-            }
-            return ShellNative.WriteBytesToStorageAt(StructToBytes(block), EncoderGuidSet.ExtraSettingsId, storage);
-        }
-
-        internal static IntPtr CreateWindowSettings(CaptureTarget target, IntPtr storage)
-        {
-            return ShellNative.WriteBytesToStorageAt(StructToBytes(new TargetBlock
-            {
-                Kind = target.Kind,
-                Channels = target.Channels,
-                SampleRate = target.SampleRate,
-                Bitrate = target.Bitrate
-            }), EncoderGuidSet.WindowSettingsId, storage);
-        }
-
-        internal static IntPtr CreateAudioSettings(FrameSettings frame, IntPtr storage)
-        {
-            return ShellNative.WriteBytesToStorageAt(StructToBytes(new FrameBlock { Format = frame.Format }), EncoderGuidSet.AudioSettingsId, storage);
         }
 
         /// <summary>

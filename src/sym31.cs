@@ -306,7 +306,9 @@ namespace App
         Padding = 0x200,
         Locked = 0x1000,
         LowMask = 0x3FF,
-        FullMask = 0xffff
+        FullMask = 0xffff,
+        // The flags a profile's device override starts with (inferred: shown and enabled).
+        Default = Visible | Enabled
     }
     internal enum GammaMode
     {
