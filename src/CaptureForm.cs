@@ -86,7 +86,7 @@ namespace App
                     worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
                     worker.WorkerReportsProgress = true;
                     string empty = "";
-                    if (this.Session.acjj.uqw == PixelFormat.Segmented)
+                    if (this.Session.acjj.Format == PixelFormat.Segmented)
                     {
                         job.xeu(this.Session.acjj.ura);
                         // Gives a unique temp subfolder for segment output. The random name's
@@ -99,7 +99,7 @@ namespace App
                             decimal rate = this.Display.yde;
                             // For sources other than screen, window or region capture, an active
                             // display change doubles the rate. For example, 29.97 becomes 59.94.
-                            if ((this.Display.yct != ChangeKind.None) && ((this.Session.acjg.tnf != SourceKind.Screen) && ((this.Session.acjg.tnf != SourceKind.Window) && (this.Session.acjg.tnf != SourceKind.Region))))
+                            if ((this.Display.yct != ChangeKind.None) && ((this.Session.acjg.Encoder != SourceKind.Screen) && ((this.Session.acjg.Encoder != SourceKind.Window) && (this.Session.acjg.Encoder != SourceKind.Region))))
                             {
                                 rate *= 2M;
                             }
@@ -155,7 +155,7 @@ namespace App
                             }
                         }
                     }
-                    else if (this.Session.acjj.uqw == PixelFormat.Container)
+                    else if (this.Session.acjj.Format == PixelFormat.Container)
                     {
                         bool sameExtension = false;
                         // The extension is compared so that video already in the target container
@@ -266,10 +266,10 @@ namespace App
                             job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
                         }
                     }
-                    else if ((this.Session.acjj.uqw == PixelFormat.Stream) || (this.Session.acjj.uqw == PixelFormat.StreamCompat))
+                    else if ((this.Session.acjj.Format == PixelFormat.Stream) || (this.Session.acjj.Format == PixelFormat.StreamCompat))
                     {
                         job.xeu(this.Session.acjj.urc);
-                        if (this.Session.acjj.uqw == PixelFormat.StreamCompat)
+                        if (this.Session.acjj.Format == PixelFormat.StreamCompat)
                         {
                             job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 60 });
                         }
@@ -358,7 +358,7 @@ namespace App
             {
                 // Flagged formats write to the intermediate file xea first, so that file is the
                 // one that grows. Every other path writes straight to xdx.
-                if ((this.Session.acjj.uqw == PixelFormat.Segmented) || (this.Session.acjj.uqw == PixelFormat.Container))
+                if ((this.Session.acjj.Format == PixelFormat.Segmented) || (this.Session.acjj.Format == PixelFormat.Container))
                 {
                     if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
                     {
@@ -412,7 +412,7 @@ namespace App
                         worker.ReportProgress(percent, job);
                         break;
                     }
-                    if (this.Session.acjj.uqw == PixelFormat.Segmented)
+                    if (this.Session.acjj.Format == PixelFormat.Segmented)
                     {
                         // Segmented output grows in two places: the part file in the temp folder
                         // and the final file. Their sizes are added together and measured against
@@ -548,7 +548,7 @@ namespace App
                 File.Delete(job.xdy);
             }
             bool remux = false;
-            if ((this.Session.acjj.uqw == PixelFormat.Segmented) || (this.Session.acjj.uqw == PixelFormat.Container))
+            if ((this.Session.acjj.Format == PixelFormat.Segmented) || (this.Session.acjj.Format == PixelFormat.Container))
             {
                 if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
                 {
@@ -564,7 +564,7 @@ namespace App
                 // In the container path the audio tracks are already inside the intermediate file,
                 // so they are deleted now. In the segmented path they are kept, because the second
                 // pass may still read them.
-                if (this.Session.acjj.uqw == PixelFormat.Container)
+                if (this.Session.acjj.Format == PixelFormat.Container)
                 {
                     if (this.jobs != null)
                     {

@@ -30,13 +30,13 @@ namespace App
 				// A reset applies to the primary kinds always, and to the default and fallback
 				// kinds only when tqc is 4098. It runs only if tzs is set and the session is
 				// running.
-				if (this.Session.acjg.tnf == SourceKind.Primary || this.Session.acjg.tnf == SourceKind.PrimaryAlt)
+				if (this.Session.acjg.Encoder == SourceKind.Primary || this.Session.acjg.Encoder == SourceKind.PrimaryAlt)
 				{
 					needsReset = true;
 				}
-				else if (this.Session.acjg.tnf == SourceKind.Default || this.Session.acjg.tnf == SourceKind.Fallback || this.Session.acjg.tnf == SourceKind.FallbackAlt || this.Session.acjg.tnf == SourceKind.FallbackExtra)
+				else if (this.Session.acjg.Encoder == SourceKind.Default || this.Session.acjg.Encoder == SourceKind.Fallback || this.Session.acjg.Encoder == SourceKind.FallbackAlt || this.Session.acjg.Encoder == SourceKind.FallbackExtra)
 				{
-					if (this.Session.acjg.tnd.VendorId == 4098u)
+					if (this.Session.acjg.Adapter.VendorId == 4098u)
 					{
 						needsReset = true;
 					}
@@ -78,7 +78,7 @@ namespace App
 				switch (this.Session.acjn)
 				{
 				case EditionKind.Advanced:
-					if (this.Session.acjg.tnd.VendorId == 4098u)
+					if (this.Session.acjg.Adapter.VendorId == 4098u)
 					{
 						hr = native.CallStructIn(StartMode.Primary);
 					}
@@ -120,7 +120,7 @@ namespace App
 				bool scaleOutput = false;
 				mediaProperties.@_(GuidKeys.qhv, out subtype);
 				native.CallQuery(RenderFlags.All);
-				switch (this.Session.acjg.tnf)
+				switch (this.Session.acjg.Encoder)
 				{
 				case SourceKind.Primary:
 				case SourceKind.PrimaryAlt:
@@ -341,7 +341,7 @@ namespace App
 				// active.
 				if (this.Display.ycy != ChangeKind.@_)
 				{
-					switch (this.Session.acjg.tnf)
+					switch (this.Session.acjg.Encoder)
 					{
 					case SourceKind.Tertiary:
 					case SourceKind.PrimaryAlt:
@@ -526,7 +526,7 @@ namespace App
                     extent.lvx = (int)targetHeight;
                 }
                 native.CallThreeStructs(margins, area, extent);
-                switch (this.Session.acjg.tnf)
+                switch (this.Session.acjg.Encoder)
                 {
                     case SourceKind.Primary:
                     case SourceKind.Tertiary:
@@ -569,7 +569,7 @@ namespace App
                 }
                 if (this.Display.ycy != ChangeKind.@_)
                 {
-                    switch (this.Session.acjg.tnf)
+                    switch (this.Session.acjg.Encoder)
                     {
                         case SourceKind.Tertiary:
                         case SourceKind.PrimaryAlt:

@@ -1,11 +1,12 @@
 namespace App
 {
 	/// <summary>
-	/// Extra program options kept with a profile. The native helper is never used by a 32-bit
-	/// process.
+	/// Extra program options kept with a profile: whether the 64-bit native helper is used
+	/// (never by a 32-bit process) and the depth the options dialog offers as a list index.
 	/// </summary>
 	internal struct ExtraData
 	{
 		internal bool UseNativeHelper;
+		internal int DepthIndex;
 	}
 }

@@ -342,12 +342,12 @@ namespace App
                 LogSystemInfo();
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 126, 59, 96, 35, 13, 38, 126, 92, 59, 59, 124, 35, 44, 38, 32, 33, 60, 42, 13, 36, 93, 38, 125, 94, 59, 38, 62, 35, 44, 38, 92, 94, 60, 124, 60, 13 }));
                 // This first entry carries the encoder sets that do not depend on an adapter. It
-                // is added to xfx before any adapter is enumerated, so it is always entry 0 when
+                // is added to Devices before any adapter is enumerated, so it is always entry 0 when
                 // enumeration runs here.
                 DeviceContext item = new DeviceContext();
                 abid(EncoderGuidSet.tsb, item);
                 abid(EncoderGuidSet.tsc, item);
-                DeviceProfile.Entries.xfx.Add(item);
+                DeviceProfile.Entries.Devices.Add(item);
                 abie();
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 126, 59, 96, 35, 13, 38, 126, 92, 59, 59, 93, 95, 91, 41, 32, 93, 60, 42, 13, 36, 93, 38, 125, 94, 59, 38, 62, 35, 44, 38, 92, 94, 60, 124, 60, 13 }));
                 // Both sources are flagged before their masks are combined and logged. Reading the
@@ -483,7 +483,7 @@ namespace App
 
         /// <summary>
         /// Lists the adapters through the Direct3D 9 interface created with the value 32. Each
-        /// adapter becomes one DeviceContext in xfx. ptr and any device still held are released in
+        /// adapter becomes one DeviceContext in Devices. ptr and any device still held are released in
         /// the finally block.
         /// </summary>
         private void EnumerateDevicesLegacy()
@@ -517,33 +517,33 @@ namespace App
                     {
                         DeviceContext item = new DeviceContext();
                         // tqb records which API filled this entry: 9 here, 11 on the DXGI path.
-                        item.xbp.Kind = 9;
-                        item.xbp.Adapter = nmem;
+                        item.Adapter.Kind = 9;
+                        item.Adapter.Adapter = nmem;
                         // The DXGI description is preferred when one matches this adapter's
                         // identifier. Only the fallback fills tqg, the extra text field.
                         if (OutputLocator.TryFindAdapterDesc(nmem, out var dataSource))
                         {
-                            item.xbp.VendorId = dataSource.VendorId;
-                            item.xbp.DeviceId = dataSource.DeviceId;
-                            item.xbp.SubSystemId = dataSource.SubSystemId;
-                            item.xbp.Revision = dataSource.Revision;
-                            item.xbp.Description = dataSource.Description;
-                            item.xbp.DeviceName = "";
+                            item.Adapter.VendorId = dataSource.VendorId;
+                            item.Adapter.DeviceId = dataSource.DeviceId;
+                            item.Adapter.SubSystemId = dataSource.SubSystemId;
+                            item.Adapter.Revision = dataSource.Revision;
+                            item.Adapter.Description = dataSource.Description;
+                            item.Adapter.DeviceName = "";
                         }
                         else
                         {
                             enumerator.GetDesc(adapter, 0u, out wLocale);
-                            item.xbp.VendorId = wLocale.VendorId;
-                            item.xbp.DeviceId = wLocale.DeviceId;
-                            item.xbp.SubSystemId = wLocale.SubSystemId;
-                            item.xbp.Revision = wLocale.Revision;
-                            item.xbp.Description = wLocale.Description;
-                            item.xbp.DeviceName = wLocale.DeviceName;
+                            item.Adapter.VendorId = wLocale.VendorId;
+                            item.Adapter.DeviceId = wLocale.DeviceId;
+                            item.Adapter.SubSystemId = wLocale.SubSystemId;
+                            item.Adapter.Revision = wLocale.Revision;
+                            item.Adapter.Description = wLocale.Description;
+                            item.Adapter.DeviceName = wLocale.DeviceName;
                         }
                         // tqi is how many entries already in the list have the same vendor, device
                         // and the two following ids. Identical cards therefore get 0, 1, 2 and so
                         // on, as long as this runs before Add.
-                        item.xbp.Index = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
+                        item.Adapter.Index = CountMatchingEntries(DeviceProfile.Entries.Devices, item);
                         OutputEnumerator deviceEnumerator = new OutputEnumerator(ptr);
                         // A device is created only to probe features. It is released straight
                         // after, and zeroed so the finally block does not release it twice.
@@ -551,11 +551,11 @@ namespace App
                         {
                             // These vendor-id checks compare against 0x1002 (4098) and 0x8086
                             // (32902). Vendor 0x8086 is probed only when abib returns true.
-                            if (item.xbp.VendorId == 4098)
+                            if (item.Adapter.VendorId == 4098)
                             {
                                 abia(ref item.xbq);
                             }
-                            else if (item.xbp.VendorId == 32902 && abib())
+                            else if (item.Adapter.VendorId == 32902 && abib())
                             {
                                 abic(ref item.xbq);
                             }
@@ -564,16 +564,16 @@ namespace App
                         }
                         // Encoder sets are added even when device creation failed. This depends
                         // only on the vendor id.
-                        if (item.xbp.VendorId == 4098)
+                        if (item.Adapter.VendorId == 4098)
                         {
                             abid(EncoderGuidSet.tsa, item);
                             abid(EncoderGuidSet.trz, item);
                         }
-                        else if (item.xbp.VendorId == 32902)
+                        else if (item.Adapter.VendorId == 32902)
                         {
                             abid(EncoderGuidSet.tse, item);
                         }
-                        DeviceProfile.Entries.xfx.Add(item);
+                        DeviceProfile.Entries.Devices.Add(item);
                     }
                 }
             }
@@ -639,37 +639,37 @@ namespace App
                         if (include)
                         {
                             DeviceContext item = new DeviceContext();
-                            item.xbp.Kind = 11u;
-                            item.xbp.VendorId = adapterDesc.VendorId;
-                            item.xbp.DeviceId = adapterDesc.DeviceId;
-                            item.xbp.SubSystemId = adapterDesc.SubSystemId;
-                            item.xbp.Revision = adapterDesc.Revision;
-                            item.xbp.Description = adapterDesc.Description;
-                            item.xbp.DeviceName = "";
-                            item.xbp.Adapter = adapterDesc.AdapterLuid;
-                            item.xbp.Index = CountMatchingEntries(DeviceProfile.Entries.xfx, item);
-                            DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 63, 95, 91, 41, 92, 33, 58, 34, 38, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + index.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 38, 63, 35, 41, 38, 92, 61, 60, 124, 93, 33, 9, 61, 9 }) + item.xbp.VendorId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 33, 9, 61, 9 }) + item.xbp.DeviceId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 95, 37, 38, 42, 10 }) + item.xbp.Description + Environment.NewLine + ByteText.lot(new byte[] { 124, 62, 39, 35, 63, 38, 96, 42, 10 }) + item.xbp.Adapter.HighPart.ToString() + item.xbp.Adapter.LowPart.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 59, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + item.xbp.Index.ToString());
+                            item.Adapter.Kind = 11u;
+                            item.Adapter.VendorId = adapterDesc.VendorId;
+                            item.Adapter.DeviceId = adapterDesc.DeviceId;
+                            item.Adapter.SubSystemId = adapterDesc.SubSystemId;
+                            item.Adapter.Revision = adapterDesc.Revision;
+                            item.Adapter.Description = adapterDesc.Description;
+                            item.Adapter.DeviceName = "";
+                            item.Adapter.Adapter = adapterDesc.AdapterLuid;
+                            item.Adapter.Index = CountMatchingEntries(DeviceProfile.Entries.Devices, item);
+                            DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 63, 95, 91, 41, 92, 33, 58, 34, 38, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + index.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 38, 63, 35, 41, 38, 92, 61, 60, 124, 93, 33, 9, 61, 9 }) + item.Adapter.VendorId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 33, 9, 61, 9 }) + item.Adapter.DeviceId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 95, 37, 38, 42, 10 }) + item.Adapter.Description + Environment.NewLine + ByteText.lot(new byte[] { 124, 62, 39, 35, 63, 38, 96, 42, 10 }) + item.Adapter.Adapter.HighPart.ToString() + item.Adapter.Adapter.LowPart.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 59, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + item.Adapter.Index.ToString());
                             // abhs uses the adapter pointer before it is released, so this call
                             // must stay ahead of the Release.
                             abhs(ptr, item);
                             Marshal.Release(ptr);
                             ptr = IntPtr.Zero;
-                            if (item.xbp.VendorId == 4098)
+                            if (item.Adapter.VendorId == 4098)
                             {
                                 abid(EncoderGuidSet.tsa, item);
                                 abid(EncoderGuidSet.trz, item);
                             }
-                            else if (item.xbp.VendorId == 32902)
+                            else if (item.Adapter.VendorId == 32902)
                             {
                                 abid(EncoderGuidSet.tsf, item);
                                 abid(EncoderGuidSet.tse, item);
                             }
-                            else if (item.xbp.VendorId == 4318)
+                            else if (item.Adapter.VendorId == 4318)
                             {
                                 abid(EncoderGuidSet.tsh, item);
                                 abid(EncoderGuidSet.__, item);
                             }
-                            DeviceProfile.Entries.xfx.Add(item);
+                            DeviceProfile.Entries.Devices.Add(item);
                         }
                     }
                     else
@@ -708,7 +708,7 @@ namespace App
             int count = 0;
             for (int i = 0; i < entries.Count; i++)
             {
-                if (entries[i].xbp.VendorId == candidate.xbp.VendorId && entries[i].xbp.DeviceId == candidate.xbp.DeviceId && entries[i].xbp.SubSystemId == candidate.xbp.SubSystemId && entries[i].xbp.Revision == candidate.xbp.Revision)
+                if (entries[i].Adapter.VendorId == candidate.Adapter.VendorId && entries[i].Adapter.DeviceId == candidate.Adapter.DeviceId && entries[i].Adapter.SubSystemId == candidate.Adapter.SubSystemId && entries[i].Adapter.Revision == candidate.Adapter.Revision)
                 {
                     count++;
                 }

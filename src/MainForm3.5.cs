@@ -294,9 +294,9 @@ namespace App
             string extension = "";
             // The output extension comes from the same settings source that each entry uses below:
             // the watched folder, the explicit settings array, or the saved configuration.
-            if (fromWatchFolder) { extension = CaptureUtil.GetFormatLabel(currentWorker.Frame.OutputType); }
-            else if (settings != null) { extension = CaptureUtil.GetFormatLabel(((FrameSettings)settings[4]).OutputType); }
-            else { extension = CaptureUtil.GetFormatLabel(MainForm3.ArchiveConfig.Frame.OutputType); }
+            if (fromWatchFolder) { extension = CaptureUtil.GetFormatLabel(currentWorker.Frame.Format); }
+            else if (settings != null) { extension = CaptureUtil.GetFormatLabel(((FrameSettings)settings[4]).Format); }
+            else { extension = CaptureUtil.GetFormatLabel(MainForm3.ArchiveConfig.Frame.Format); }
             string[] sorted = new string[accepted.Length];
 
             // With an unlisted sort order, sorted keeps its empty initial slots and the loop below

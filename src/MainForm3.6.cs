@@ -77,7 +77,7 @@ namespace App
                                                 0x25, 0x20, 0x60, 0x3b, 0x7d, 0x3b, 0x5f, 0x21, 0x5b, 0x21, 0x27, 9, 0x7e, 0x3e, 0x23, 0x24, 0x7d, 0x2c, 
                                                 0x5c, 0x5e, 60, 9, 0x24, 0x5f, 0x7d, 0x2c, 0x5c, 0x5e, 10
                                              }));
-                    ArchiveConfig.abxy.uqw = PixelFormat.Intermediate;
+                    ArchiveConfig.abxy.Format = PixelFormat.Intermediate;
                     ArchiveConfig.abxy.urb = path;
                 }
             }
@@ -427,12 +427,12 @@ namespace App
                             }
                             this.fileGroups[i].abym = settings;
                             this.fileGroups[i].abyn = extra;
-                            this.aays[this.abei.Index, i].Value = this.GetFormatName(this.fileGroups[i].abyj.tnf);
-                            this.aays[this.abej.Index, i].Value = this.GetItemName(this.fileGroups[i].abyj.tnd);
+                            this.aays[this.abei.Index, i].Value = this.GetFormatName(this.fileGroups[i].abyj.Encoder);
+                            this.aays[this.abej.Index, i].Value = this.GetItemName(this.fileGroups[i].abyj.Adapter);
                             // Changes the output extension to match the preset's format. Replace
                             // swaps every occurrence of the old extension text in the path, not
                             // only the one at the end.
-                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetExtension(this.fileGroups[i].abyh), CaptureUtil.GetFormatLabel(this.fileGroups[i].abym.uqw));
+                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetExtension(this.fileGroups[i].abyh), CaptureUtil.GetFormatLabel(this.fileGroups[i].abym.Format));
                             this.aays[this.abee.Index, i].Value = Path.GetFileName(this.fileGroups[i].abyh);
                         }
                     }
@@ -658,8 +658,8 @@ namespace App
                         this.aays[this.abee.Index, index].Value = Path.GetFileName(this.fileGroups[index].abyh);
                         if (Path.GetExtension(this.fileGroups[index].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                         {
-                            this.aays[this.abef.Index, index].Value = this.fileGroups[index].abyg[0].abza.wym.tuy;
-                            this.aays[this.abeg.Index, index].Value = this.fileGroups[index].abyg[0].abza.wyh.tuy;
+                            this.aays[this.abef.Index, index].Value = this.fileGroups[index].abyg[0].abza.OutputDevice.Name;
+                            this.aays[this.abeg.Index, index].Value = this.fileGroups[index].abyg[0].abza.PrimaryDevice.Name;
                         }
                     }
                     else
@@ -700,8 +700,8 @@ namespace App
                                 this.aays[this.abee.Index, k].Value = Path.GetFileName(this.fileGroups[k].abyh);
                                 if (Path.GetExtension(this.fileGroups[k].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                                 {
-                                    this.aays[this.abef.Index, k].Value = this.fileGroups[k].abyg[0].abza.wym.tuy;
-                                    this.aays[this.abeg.Index, k].Value = this.fileGroups[k].abyg[0].abza.wyh.tuy;
+                                    this.aays[this.abef.Index, k].Value = this.fileGroups[k].abyg[0].abza.OutputDevice.Name;
+                                    this.aays[this.abeg.Index, k].Value = this.fileGroups[k].abyg[0].abza.PrimaryDevice.Name;
                                 }
                             }
                         }
@@ -729,8 +729,8 @@ namespace App
                             0x5e, 0x26, 13, 0x23, 9, 0x27, 9
                          }))
                             {
-                                this.aays[this.abef.Index, i].Value = this.fileGroups[i].abyg[0].abza.wym.tuy;
-                                this.aays[this.abeg.Index, i].Value = this.fileGroups[i].abyg[0].abza.wyh.tuy;
+                                this.aays[this.abef.Index, i].Value = this.fileGroups[i].abyg[0].abza.OutputDevice.Name;
+                                this.aays[this.abeg.Index, i].Value = this.fileGroups[i].abyg[0].abza.PrimaryDevice.Name;
                             }
                         }
                     }

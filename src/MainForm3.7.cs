@@ -35,7 +35,7 @@ namespace App
 				case MainForm3.ItemState.Finishing:
 					if (TimeSource.sni(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
 					{
-						if (this.fileGroups[i].abyj.tnf == SourceKind.LiveInput || this.fileGroups[i].abyj.tnf == SourceKind.LiveStream)
+						if (this.fileGroups[i].abyj.Encoder == SourceKind.SystemPrimary || this.fileGroups[i].abyj.Encoder == SourceKind.SystemSecondary)
 						{
 							this.LogSlotState(i);
 						}
@@ -257,24 +257,24 @@ namespace App
 			{
 				this.fileGroups[i].abyv = IntPtr.Zero;
 				this.fileGroups[i].abyw = 0;
-				switch (this.fileGroups[i].abyj.tnf)
+				switch (this.fileGroups[i].abyj.Encoder)
 				{
 				case SourceKind.Stream:
 				case SourceKind.Capture:
 				case SourceKind.Device:
-				case SourceKind.LiveInput:
-				case SourceKind.LiveStream:
+				case SourceKind.SystemPrimary:
+				case SourceKind.SystemSecondary:
 					// Only live or device-style sources keep an output query between runs; it is
 					// cleared so the next run queries again.
-					this.fileGroups[i].abyj.tnd = default(OutputQuery);
+					this.fileGroups[i].abyj.Adapter = default(OutputQuery);
 					break;
 				}
 			}
-			for (int j = 0; j < DeviceProfile.Entries.xfx.Count; j++)
+			for (int j = 0; j < DeviceProfile.Entries.Devices.Count; j++)
 			{
-				DeviceProfile.Entries.xfx[j].xbs.xcl = 0;
-				DeviceProfile.Entries.xfx[j].xbt.xcl = 0;
-				DeviceProfile.Entries.xfx[j].xbu.xcl = 0;
+				DeviceProfile.Entries.Devices[j].PrimarySlot.ActiveCount = 0;
+				DeviceProfile.Entries.Devices[j].SecondarySlot.ActiveCount = 0;
+				DeviceProfile.Entries.Devices[j].xbu.ActiveCount = 0;
 			}
 			this.summaryLabel.Enabled = true;
 			this.abda.Enabled = true;

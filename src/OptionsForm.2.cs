@@ -89,7 +89,7 @@ namespace App
                 this.Loaded = false;
                 // The current overrides are kept here so Cancel can put them back after the dialog
                 // has changed them.
-                this.savedValue = this.CurrentData.Overrides;
+                this.savedValue = this.CurrentData.Config;
                 // The menu is built before the option lists are loaded.
                 this.InitializeMenu();
                 this.extraCheck2.Visible = false;
@@ -132,7 +132,7 @@ namespace App
         private void OnCancelClicked(object b,EventArgs d){
             // Reverts any overrides changed while the dialog was open to the value captured at
             // load time.
-            this.CurrentData.Overrides=this.savedValue;
+            this.CurrentData.Config=this.savedValue;
             base.DialogResult=DialogResult.Cancel;
         }
         private void OnPanelClick(object b,EventArgs d){
@@ -162,7 +162,7 @@ namespace App
                 case (SourceKind)9:
                     // For these kinds, the choice depends on the vendor id of the first adapter.
                     // This line throws if there are no adapters.
-                    if(DeviceProfile.Entries.Adapters[0].Info.VendorId==4098u)
+                    if(DeviceProfile.Entries.Devices[0].Adapter.VendorId==4098u)
                     {
                         showSelectAll=true;
                     }
@@ -405,7 +405,7 @@ namespace App
 			{
 				x64Radio2.Checked=true;
 			}
-			else if(CurrentExtras.Prefer32Bit)
+			else if(CurrentExtras.UseNativeHelper)
 			{
 				x64Radio2.Checked=true;
 			}
@@ -418,7 +418,7 @@ namespace App
 		private void LoadFlagChecks(){
 			// Each check box is ticked only when its lock bit is set and the box is enabled.
 			// Disabled boxes always load unchecked.
-			if((CurrentModules.LockFlags&(LockState)2)==(LockState)2&&OptionCheck7.Enabled)
+			if((CurrentModules.Lock&(LockState)2)==(LockState)2&&OptionCheck7.Enabled)
 			{
 				OptionCheck7.Checked=true;
 			}
@@ -426,7 +426,7 @@ namespace App
 			{
 				OptionCheck7.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&(LockState)4))==(LockState)4&&OptionCheck6.Enabled)
+			if(((CurrentModules.Lock&(LockState)4))==(LockState)4&&OptionCheck6.Enabled)
 			{
 				OptionCheck6.Checked=true;
 			}
@@ -434,7 +434,7 @@ namespace App
 			{
 				OptionCheck6.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&(LockState)8))==(LockState)8&&OptionCheck5.Enabled)
+			if(((CurrentModules.Lock&(LockState)8))==(LockState)8&&OptionCheck5.Enabled)
 			{
 				OptionCheck5.Checked=true;
 			}
@@ -442,7 +442,7 @@ namespace App
 			{
 				OptionCheck5.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&(LockState)16))==(LockState)16&&OptionCheck4.Enabled)
+			if(((CurrentModules.Lock&(LockState)16))==(LockState)16&&OptionCheck4.Enabled)
 			{
 				OptionCheck4.Checked=true;
 			}
@@ -450,7 +450,7 @@ namespace App
 			{
 				OptionCheck4.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&LockState.Partial))==LockState.Partial&&OptionCheck3.Enabled)
+			if(((CurrentModules.Lock&LockState.Partial))==LockState.Partial&&OptionCheck3.Enabled)
 			{
 				OptionCheck3.Checked=true;
 			}
@@ -458,7 +458,7 @@ namespace App
 			{
 				OptionCheck3.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&(LockState)64))==(LockState)64&&OptionCheck2.Enabled)
+			if(((CurrentModules.Lock&(LockState)64))==(LockState)64&&OptionCheck2.Enabled)
 			{
 				OptionCheck2.Checked=true;
 			}
@@ -466,7 +466,7 @@ namespace App
 			{
 				OptionCheck2.Checked=false;
 			}
-			if(((CurrentModules.LockFlags&(LockState)128))==(LockState)128&&OptionCheck1.Enabled)
+			if(((CurrentModules.Lock&(LockState)128))==(LockState)128&&OptionCheck1.Enabled)
 			{
 				OptionCheck1.Checked=true;
 			}
@@ -475,7 +475,7 @@ namespace App
 				OptionCheck1.Checked=false;
 			}
 			TargetKind                    target;
-			target=CurrentModules.Target;
+			target=CurrentModules.Kind;
             // Target kinds without a case below leave the current selection of the type combo
             // unchanged.
             switch (target)
@@ -534,7 +534,7 @@ namespace App
                 {
                     // The quality row is shown only for target 257. For other targets, its text is
                     // left as it is.
-                    if(CurrentModules.Target!=(TargetKind)257)
+                    if(CurrentModules.Kind!=(TargetKind)257)
                     {
                         index++;
                         continue;
@@ -556,7 +556,7 @@ namespace App
                 {
                     // The encoding row reads a different field depending on the target: the
                     // encoding for 256, the mode for 257, and a fixed text for every other target.
-                    if(CurrentModules.Target==(TargetKind)256)
+                    if(CurrentModules.Kind==(TargetKind)256)
                     {
                         switch(CurrentModules.Encoding)
                         {
@@ -571,7 +571,7 @@ namespace App
                             break;
                         }
                     }
-                    else if(CurrentModules.Target==(TargetKind)257)
+                    else if(CurrentModules.Kind==(TargetKind)257)
                     {
                         switch(CurrentModules.Mode)
                         {
@@ -631,7 +631,7 @@ namespace App
                 {
                     // Targets 17 and 18 always show fixed text. Otherwise, a bitrate of 0 shows
                     // the placeholder.
-                    if(CurrentModules.Target==(TargetKind)17||(CurrentModules.Target==(TargetKind)18))
+                    if(CurrentModules.Kind==(TargetKind)17||(CurrentModules.Kind==(TargetKind)18))
                     {
                         this.itemList.Items[index].SubItems[1].Text= ByteText.Decode(new byte[]{ 0x5e,0x21  });
                     }
@@ -658,18 +658,18 @@ namespace App
         {
             // When overrides exist, the capture box is ticked and the group box is left as it is.
             // The group box is set from the window overrides only when there are no overrides.
-            if(SettingsFile.HasOverrides(this.CurrentData.Overrides)){
+            if(SettingsFile.HasOverrides(this.CurrentData.Config)){
                 captureCheck.Checked=true;
             }
             else
             {
                 captureCheck.Checked=false;
-                groupCheck.Checked=SettingsFile.HasWindowOverrides(this.CurrentData.WindowOverrides);
+                groupCheck.Checked=SettingsFile.HasWindowOverrides(this.CurrentData.Runtime);
             }
-            customCheck.Checked=this.CurrentData.Render.Enabled;
+            customCheck.Checked=this.CurrentData.Overrides.Enabled;
             if(customCheck.Checked)
             {
-                switch(CurrentData.Render.Flags)
+                switch(CurrentData.Overrides.Flags)
                 {
                     case (RenderFlags)2:
                         layoutCombo.SelectedIndex=0;
@@ -683,7 +683,7 @@ namespace App
                 }
                 // The channel value is used directly as the combo index, so it must be within the
                 // combo's item range.
-                channelCombo.SelectedIndex=System.Convert.ToInt32(this.CurrentData.Render.Channel);
+                channelCombo.SelectedIndex=System.Convert.ToInt32(this.CurrentData.Overrides.Layout);
             }
             else
             {
@@ -696,7 +696,7 @@ namespace App
             // Filter options load only when the filter tab is present.
             if (this.MainTabs.TabPages.Contains(this.filterTab))
             {
-                this.sourceCombo.SelectedItem = this.CurrentLayout.Source.Name;
+                this.sourceCombo.SelectedItem = this.CurrentLayout.PrimaryDevice.Name;
                 // A stored name that is not in the list leaves the selection at -1, so the first
                 // entry is used instead.
                 if (this.sourceCombo.SelectedIndex == -1)
@@ -704,12 +704,12 @@ namespace App
                     this.sourceCombo.SelectedIndex = 0;
                 }
                 this.sourceCheck.Checked = this.CurrentLayout.UseSource;
-                this.modeCombo.SelectedItem = this.CurrentLayout.Mode.Name;
+                this.modeCombo.SelectedItem = this.CurrentLayout.SecondaryDevice.Name;
                 if (this.modeCombo.SelectedIndex == -1)
                 {
                     this.modeCombo.SelectedIndex = 0;
                 }
-                this.destCombo.SelectedItem = this.CurrentLayout.Destination.Name;
+                this.destCombo.SelectedItem = this.CurrentLayout.OutputDevice.Name;
                 if (this.destCombo.SelectedIndex == -1)
                 {
                     this.destCombo.SelectedIndex = 0;

@@ -650,31 +650,31 @@ namespace App
             // A disabled check box contributes nothing, even if it is left checked.
             if (OptionCheck7.Enabled && OptionCheck7.Checked)
             {
-                CurrentModules.Locks |= LockState.Option7;
+                CurrentModules.Lock |= LockState.Option7;
             }
             if (OptionCheck6.Enabled && OptionCheck6.Checked)
             {
-                CurrentModules.Locks |= LockState.Option6;
+                CurrentModules.Lock |= LockState.Option6;
             }
             if (OptionCheck5.Enabled && OptionCheck5.Checked)
             {
-                CurrentModules.Locks |= LockState.Option5;
+                CurrentModules.Lock |= LockState.Option5;
             }
             if (OptionCheck4.Enabled && OptionCheck4.Checked)
             {
-                CurrentModules.Locks |= LockState.Option4;
+                CurrentModules.Lock |= LockState.Option4;
             }
             if (OptionCheck3.Enabled && OptionCheck3.Checked)
             {
-                CurrentModules.Locks |= LockState.Option3;
+                CurrentModules.Lock |= LockState.Option3;
             }
             if (OptionCheck2.Enabled && OptionCheck2.Checked)
             {
-                CurrentModules.Locks |= LockState.Option2;
+                CurrentModules.Lock |= LockState.Option2;
             }
             if (OptionCheck1.Enabled && OptionCheck1.Checked)
             {
-                CurrentModules.Locks |= LockState.Option1;
+                CurrentModules.Lock |= LockState.Option1;
             }
             TargetKind targetKind = this.GetSelectedKind();
             // A target that needs an external file is accepted only when PathBox names an existing
@@ -683,7 +683,7 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomFirst;
+                    CurrentModules.Kind = TargetKind.CustomFirst;
                     CurrentModules.CustomPath = PathBox.Text;
                 }
             }
@@ -693,11 +693,11 @@ namespace App
                 // they are not available, they fall back to an existing file in PathBox.
                 if (DeviceProfile.IsInitialized)
                 {
-                    CurrentModules.Target = TargetKind.BuiltinFirst;
+                    CurrentModules.Kind = TargetKind.BuiltinFirst;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.BuiltinFirst;
+                    CurrentModules.Kind = TargetKind.BuiltinFirst;
                     CurrentModules.FirstPath = PathBox.Text;
                 }
             }
@@ -705,11 +705,11 @@ namespace App
             {
                 if (DeviceProfile.IsLoaded)
                 {
-                    CurrentModules.Target = TargetKind.BuiltinSecond;
+                    CurrentModules.Kind = TargetKind.BuiltinSecond;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.BuiltinSecond;
+                    CurrentModules.Kind = TargetKind.BuiltinSecond;
                     CurrentModules.SecondPath = PathBox.Text;
                 }
             }
@@ -717,7 +717,7 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomSecond;
+                    CurrentModules.Kind = TargetKind.CustomSecond;
                     CurrentModules.ThirdPath = PathBox.Text;
                 }
             }
@@ -725,13 +725,13 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomThird;
+                    CurrentModules.Kind = TargetKind.CustomThird;
                     CurrentModules.FourthPath = PathBox.Text;
                 }
             }
             else
             {
-                CurrentModules.Target = targetKind;
+                CurrentModules.Kind = targetKind;
             }
             foreach (ListViewItem listViewItem in itemList.Items)
             {
@@ -740,7 +740,7 @@ namespace App
                 // other target they are ignored.
                 if (listViewItem.Text == labels.Profile)
                 {
-                    if (CurrentModules.Target == TargetKind.CustomSecond)
+                    if (CurrentModules.Kind == TargetKind.CustomSecond)
                     {
                         if (text == ByteText.Decode(new byte[] { 124, 62, 96, 63, 39, 13, 125, 96, 9, 58 }))
                         {
@@ -758,7 +758,7 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.Channel)
                 {
-                    if (CurrentModules.Target == TargetKind.CustomFirst)
+                    if (CurrentModules.Kind == TargetKind.CustomFirst)
                     {
                         if (text == ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }))
                         {
@@ -773,7 +773,7 @@ namespace App
                             CurrentModules.Encoding = EncodingKind.Second;
                         }
                     }
-                    else if (CurrentModules.Target == TargetKind.CustomSecond)
+                    else if (CurrentModules.Kind == TargetKind.CustomSecond)
                     {
                         if (text == ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }))
                         {
@@ -830,7 +830,7 @@ namespace App
                 else if (listViewItem.Text == rowLabels.Bitrate)
                 {
                     // Built-in targets always store a bitrate of 0, whatever the row says.
-                    if (CurrentModules.Target == TargetKind.BuiltinFirst || CurrentModules.Target == TargetKind.BuiltinSecond)
+                    if (CurrentModules.Kind == TargetKind.BuiltinFirst || CurrentModules.Kind == TargetKind.BuiltinSecond)
                     {
                         CurrentModules.Bitrate = 0u;
                     }
@@ -856,14 +856,14 @@ namespace App
         {
             if (captureCheck.Checked)
             {
-                CurrentData.Overrides.Enabled = true;
+                CurrentData.Config.Enabled = true;
             }
             else
             {
-                CurrentData.Overrides = default(AppConfig);
-                CurrentData.Overrides.Name = "";
-                SettingsFile.SetDefaultTuning(ref CurrentData.Overrides.Tuning);
-                SettingsFile.ResetTuningOffsets(ref CurrentData.Overrides.TuningOffsets);
+                CurrentData.Config = default(AppConfig);
+                CurrentData.Config.ProfileName = "";
+                SettingsFile.SetDefaultTuning(ref CurrentData.Config.Filter);
+                SettingsFile.ResetTuningOffsets(ref CurrentData.Config.Offsets);
             }
             if (!groupCheck.Checked)
             {
@@ -872,32 +872,32 @@ namespace App
             // The device path is saved before the record is cleared, because it is the only field
             // that carries over. Device overrides are enabled only when the box is checked and a
             // path already exists.
-            string devicePath = CurrentData.Device.Path;
-            CurrentData.Device = default(DeviceOverrides);
+            string devicePath = CurrentData.Overrides.Name;
+            CurrentData.Overrides = default(DeviceOverrides);
             if (customCheck.Checked && devicePath != "")
             {
-                CurrentData.Device.Enabled = true;
+                CurrentData.Overrides.Enabled = true;
                 switch (layoutCombo.SelectedIndex)
                 {
                     case 0:
-                        CurrentData.Device.Render = RenderFlags.Standard;
+                        CurrentData.Overrides.Flags = RenderFlags.Standard;
                         break;
                     case 1:
-                        CurrentData.Device.Render = RenderFlags.Stretch;
+                        CurrentData.Overrides.Flags = RenderFlags.Stretch;
                         break;
                     case 2:
-                        CurrentData.Device.Render = RenderFlags.Padding;
+                        CurrentData.Overrides.Flags = RenderFlags.Padding;
                         break;
                 }
                 // This assumes the combo item order matches the ChannelLayout values.
-                CurrentData.Device.Layout = (ChannelLayout)channelCombo.SelectedIndex;
-                CurrentData.Device.Path = devicePath;
+                CurrentData.Overrides.Layout = (ChannelLayout)channelCombo.SelectedIndex;
+                CurrentData.Overrides.Name = devicePath;
                 return;
             }
             // This is reached when overrides are off or there is no path. It leaves a disabled
             // record with standard rendering.
-            CurrentData.Device.Render = RenderFlags.Standard;
-            CurrentData.Device.Path = "";
+            CurrentData.Overrides.Flags = RenderFlags.Standard;
+            CurrentData.Overrides.Name = "";
         }
 
         /// <summary>
@@ -951,58 +951,58 @@ namespace App
             // same list.
             if (sourceCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.PrimaryEntry.Name = "";
-                CurrentLayout.PrimaryEntry.Id = Guid.Empty;
-                CurrentLayout.PrimaryEntry.Path = "";
+                CurrentLayout.PrimaryDevice.Name = "";
+                CurrentLayout.PrimaryDevice.Id = Guid.Empty;
+                CurrentLayout.PrimaryDevice.Path = "";
             }
             else if (this.Is64BitSelected())
             {
-                CurrentLayout.PrimaryEntry.Name = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Name;
-                CurrentLayout.PrimaryEntry.Id = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Id;
-                CurrentLayout.PrimaryEntry.Path = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Path;
+                CurrentLayout.PrimaryDevice.Name = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Name;
+                CurrentLayout.PrimaryDevice.Id = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Id;
+                CurrentLayout.PrimaryDevice.Path = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Path;
             }
             else
             {
-                CurrentLayout.PrimaryEntry.Name = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Name;
-                CurrentLayout.PrimaryEntry.Id = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Id;
-                CurrentLayout.PrimaryEntry.Path = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Path;
+                CurrentLayout.PrimaryDevice.Name = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Name;
+                CurrentLayout.PrimaryDevice.Id = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Id;
+                CurrentLayout.PrimaryDevice.Path = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Path;
             }
             CurrentLayout.PrimaryEnabled = sourceCheck.Checked;
             if (modeCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.SecondaryEntry.Name = "";
-                CurrentLayout.SecondaryEntry.Id = Guid.Empty;
-                CurrentLayout.SecondaryEntry.Path = "";
+                CurrentLayout.SecondaryDevice.Name = "";
+                CurrentLayout.SecondaryDevice.Id = Guid.Empty;
+                CurrentLayout.SecondaryDevice.Path = "";
             }
             else if (this.Is64BitSelected())
             {
-                CurrentLayout.SecondaryEntry.Name = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Name;
-                CurrentLayout.SecondaryEntry.Id = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Id;
-                CurrentLayout.SecondaryEntry.Path = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Path;
+                CurrentLayout.SecondaryDevice.Name = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Name;
+                CurrentLayout.SecondaryDevice.Id = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Id;
+                CurrentLayout.SecondaryDevice.Path = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Path;
             }
             else
             {
-                CurrentLayout.SecondaryEntry.Name = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Name;
-                CurrentLayout.SecondaryEntry.Id = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Id;
-                CurrentLayout.SecondaryEntry.Path = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Path;
+                CurrentLayout.SecondaryDevice.Name = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Name;
+                CurrentLayout.SecondaryDevice.Id = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Id;
+                CurrentLayout.SecondaryDevice.Path = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Path;
             }
             if (destCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.TertiaryEntry.Name = "";
-                CurrentLayout.TertiaryEntry.Id = Guid.Empty;
-                CurrentLayout.TertiaryEntry.Path = "";
+                CurrentLayout.OutputDevice.Name = "";
+                CurrentLayout.OutputDevice.Id = Guid.Empty;
+                CurrentLayout.OutputDevice.Path = "";
                 return;
             }
             if (this.Is64BitSelected())
             {
-                CurrentLayout.TertiaryEntry.Name = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Name;
-                CurrentLayout.TertiaryEntry.Id = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Id;
-                CurrentLayout.TertiaryEntry.Path = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Path;
+                CurrentLayout.OutputDevice.Name = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Name;
+                CurrentLayout.OutputDevice.Id = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Id;
+                CurrentLayout.OutputDevice.Path = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Path;
                 return;
             }
-            CurrentLayout.TertiaryEntry.Name = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Name;
-            CurrentLayout.TertiaryEntry.Id = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Id;
-            CurrentLayout.TertiaryEntry.Path = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Path;
+            CurrentLayout.OutputDevice.Name = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Name;
+            CurrentLayout.OutputDevice.Id = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Id;
+            CurrentLayout.OutputDevice.Path = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Path;
         }
 
         /// <summary>
@@ -1121,13 +1121,13 @@ namespace App
             // is 8.
             if (x64Radio2.Checked && IntPtr.Size == 8)
             {
-                CurrentExtras.Use64Bit = true;
+                CurrentExtras.UseNativeHelper = true;
             }
             else
             {
-                CurrentExtras.Use64Bit = false;
+                CurrentExtras.UseNativeHelper = false;
             }
-            CurrentExtras.Depth = depthCombo.SelectedIndex;
+            CurrentExtras.DepthIndex = depthCombo.SelectedIndex;
         }
 
         /// <summary>

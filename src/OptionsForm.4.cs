@@ -28,7 +28,7 @@ namespace App
 				case FolderKind.Clip:
 				case FolderKind.SelectiveThumbnail:
 				case FolderKind.Intra:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.CurrentSource.tnd.Description, "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.CurrentSource.Adapter.Description, "" }));
 					break;
 				case FolderKind.Aac:
 				case FolderKind.Mp3:
@@ -233,7 +233,7 @@ namespace App
 				case FolderKind.Clip:
 				case FolderKind.SelectiveThumbnail:
 				case FolderKind.Intra:
-					itemFlags = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.tnd);
+					itemFlags = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter);
 					break;
 				case FolderKind.Normal:
 				case FolderKind.SelectiveClip:
@@ -263,7 +263,7 @@ namespace App
 				case FolderKind.Clip:
 				case FolderKind.SelectiveThumbnail:
 				case FolderKind.Intra:
-					extraFlags = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.tnd);
+					extraFlags = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.Adapter);
 					break;
 				case FolderKind.Normal:
 				case FolderKind.SelectiveClip:
@@ -440,11 +440,11 @@ namespace App
 						// so the answer here matches what PopulateDetails shows.
 						if (kind == FolderKind.Caption || kind == FolderKind.Thumbnail || kind == FolderKind.Longgop || kind == FolderKind.Clip || kind == FolderKind.SelectiveThumbnail || kind == FolderKind.Intra)
 						{
-							if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.tnd) & ItemFlags.FrameSize2) != 0)
+							if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ItemFlags.FrameSize2) != 0)
 							{
 								hasFrameSize = true;
 							}
-							else if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.tnd) & ItemFlags.FrameSize) != 0)
+							else if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ItemFlags.FrameSize) != 0)
 							{
 								hasFrameSize = true;
 							}

@@ -137,19 +137,19 @@ namespace App {
                 if (this.HasEntries(SourceKind.SecondaryC)) {
                     this.PrimaryCombo.Items.Add(kindTexts.SecondaryC);
                 }
-                if (DeviceProfile.FindMaskByType(SourceKind.TypedA) != 0) {
+                if (DeviceProfile.FindMaskByType(SourceKind.Software) != 0) {
                     this.PrimaryCombo.Items.Add(kindTexts.TypedA);
                 }
-                if (DeviceProfile.FindMaskByType(SourceKind.TypedB) != 0) {
+                if (DeviceProfile.FindMaskByType(SourceKind.SoftwareAlt) != 0) {
                     this.PrimaryCombo.Items.Add(kindTexts.TypedB);
                 }
-                if (DeviceProfile.FindMaskByType(SourceKind.TypedWide) != 0) {
+                if (DeviceProfile.FindMaskByType(SourceKind.SoftwareLegacy) != 0) {
                     this.PrimaryCombo.Items.Add(kindTexts.TypedWide);
                 }
-                if (DeviceProfile.CombineMasks(SourceKind.CombinedA) != 0) {
+                if (DeviceProfile.CombineMasks(SourceKind.SystemPrimary) != 0) {
                     this.PrimaryCombo.Items.Add(kindTexts.CombinedA);
                 }
-                if (DeviceProfile.CombineMasks(SourceKind.CombinedB) != 0) {
+                if (DeviceProfile.CombineMasks(SourceKind.SystemSecondary) != 0) {
                     this.PrimaryCombo.Items.Add(kindTexts.CombinedB);
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
@@ -537,7 +537,7 @@ namespace App {
                         showEditor = false;
                     }
                     else {
-                        if (kind == SourceKind.TypedA) {
+                        if (kind == SourceKind.Software) {
                             // TypedA allows only 16 to 51: 36 values plus the placeholder makes
                             // 37, and value n goes to index n - 15, so 16 lands at index 1.
                             string[] values = new string[37];
@@ -636,9 +636,9 @@ namespace App {
             else if (rowName == labels.Separator) {
                 // The typed kinds get one fewer option than the other kinds.
                 switch (kind) {
-                case SourceKind.TypedA:
-                case SourceKind.TypedB:
-                case SourceKind.TypedWide:
+                case SourceKind.Software:
+                case SourceKind.SoftwareAlt:
+                case SourceKind.SoftwareLegacy:
                     this.PrimaryCombo.Items.AddRange(new object[] {
                         ByteText.Decode(new byte[] { 95, 10 }),
                         ByteText.Decode(new byte[] { 95, 93 }),
@@ -761,25 +761,25 @@ namespace App {
                     matrixFlags = DeviceProfile.FindPrimaryIndex(kind, CurrentSource.Selection);
                     style = EditorStyle.Wide;
                     break;
-                case SourceKind.TypedA:
+                case SourceKind.Software:
                     DeviceProfile.FindMaskByType(kind);
                     matrixFlags = DeviceProfile.FindIndexByType(kind);
                     break;
-                case SourceKind.TypedB:
+                case SourceKind.SoftwareAlt:
                     DeviceProfile.FindMaskByType(kind);
                     matrixFlags = DeviceProfile.FindIndexByType(kind);
                     style = EditorStyle.Wide;
                     break;
-                case SourceKind.TypedWide:
+                case SourceKind.SoftwareLegacy:
                     DeviceProfile.FindMaskByType(kind);
                     matrixFlags = DeviceProfile.FindIndexByType(kind);
                     style = EditorStyle.WideHdr;
                     break;
-                case SourceKind.CombinedA:
+                case SourceKind.SystemPrimary:
                     DeviceProfile.CombineMasks(kind);
                     matrixFlags = DeviceProfile.CombineIndexes(kind);
                     break;
-                case SourceKind.CombinedB:
+                case SourceKind.SystemSecondary:
                     DeviceProfile.CombineMasks(kind);
                     matrixFlags = DeviceProfile.CombineIndexes(kind);
                     style = EditorStyle.Wide;
@@ -829,7 +829,7 @@ namespace App {
             else if (rowName == labels.Sampling) {
                 bool fullList = true;
                 // These kinds get the reduced sampling list instead of the full one.
-                if (kind == SourceKind.SecondaryA || kind == SourceKind.SecondaryB || kind == SourceKind.TypedB || kind == SourceKind.SecondaryC || kind == SourceKind.CombinedB) {
+                if (kind == SourceKind.SecondaryA || kind == SourceKind.SecondaryB || kind == SourceKind.SoftwareAlt || kind == SourceKind.SecondaryC || kind == SourceKind.SystemSecondary) {
                     fullList = false;
                 }
                 if (fullList) {

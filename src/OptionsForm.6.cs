@@ -15,11 +15,11 @@ namespace App
             uint vendorId = 0;
             // Each pair of kinds maps to one vendor id. Every kind not named here, Software
             // included, falls through to the last id.
-            if (kind == SourceKind.H265_Y || kind == SourceKind.H26x_Y)
+            if (kind == SourceKind.AmdAlt || kind == SourceKind.Amd)
             {
                 vendorId = 4098;
             }
-            else if (kind == SourceKind.H265_x265 || kind == SourceKind.H26x_x265)
+            else if (kind == SourceKind.IntelAlt || kind == SourceKind.Intel)
             {
                 vendorId = 32902;
             }
@@ -29,11 +29,11 @@ namespace App
             }
             // Only the three H265 kinds check HEVC support flags. A device counts only when its
             // flag word is non-zero.
-            if (kind == SourceKind.H265_Y || kind == SourceKind.H265_x265 || kind == SourceKind.H265_NVENC)
+            if (kind == SourceKind.AmdAlt || kind == SourceKind.IntelAlt || kind == SourceKind.NvidiaAlt)
             {
                 for (int i = 0; i < DeviceProfile.Entries.Devices.Count; i++)
                 {
-                    if (DeviceProfile.Entries.Devices[i].Info.VendorId == vendorId && DeviceProfile.Entries.Devices[i].HevcSupport.Flags != 0uL)
+                    if (DeviceProfile.Entries.Devices[i].Adapter.VendorId == vendorId && DeviceProfile.Entries.Devices[i].SecondaryCaps.Mask != 0uL)
                     {
                         return true;
                     }
@@ -43,7 +43,7 @@ namespace App
             {
                 for (int j = 0; j < DeviceProfile.Entries.Devices.Count; j++)
                 {
-                    if (DeviceProfile.Entries.Devices[j].Info.VendorId == vendorId && DeviceProfile.Entries.Devices[j].AvcSupport.Flags != 0uL)
+                    if (DeviceProfile.Entries.Devices[j].Adapter.VendorId == vendorId && DeviceProfile.Entries.Devices[j].PrimaryCaps.Mask != 0uL)
                     {
                         return true;
                     }
@@ -62,11 +62,11 @@ namespace App
             names = new List<string>();
             selectedIndex = -1;
             uint vendorId = 0;
-            if (kind == SourceKind.H265_Y || kind == SourceKind.H26x_Y)
+            if (kind == SourceKind.AmdAlt || kind == SourceKind.Amd)
             {
                 vendorId = 4098;
             }
-            else if (kind == SourceKind.H265_x265 || kind == SourceKind.H26x_x265)
+            else if (kind == SourceKind.IntelAlt || kind == SourceKind.Intel)
             {
                 vendorId = 32902;
             }
@@ -74,35 +74,35 @@ namespace App
             {
                 vendorId = 4318;
             }
-            if (kind == SourceKind.H265_Y || kind == SourceKind.H265_x265 || kind == SourceKind.H265_NVENC)
+            if (kind == SourceKind.AmdAlt || kind == SourceKind.IntelAlt || kind == SourceKind.NvidiaAlt)
             {
                 for (int i = 0; i < DeviceProfile.Entries.Devices.Count; i++)
                 {
-                    if (DeviceProfile.Entries.Devices[i].Info.VendorId == vendorId && DeviceProfile.Entries.Devices[i].HevcSupport.Flags != 0uL)
+                    if (DeviceProfile.Entries.Devices[i].Adapter.VendorId == vendorId && DeviceProfile.Entries.Devices[i].SecondaryCaps.Mask != 0uL)
                     {
-                        if (DeviceProfile.MatchesKey(DeviceProfile.Entries.Devices[i].Info, query))
+                        if (DeviceProfile.MatchesKey(DeviceProfile.Entries.Devices[i].Adapter, query))
                         {
                             // The index is taken before the Add call, so it equals the position
                             // the name is about to get.
                             selectedIndex = names.Count;
                         }
-                        names.Add(DeviceProfile.Entries.Devices[i].Info.Name);
+                        names.Add(DeviceProfile.Entries.Devices[i].Adapter.Description);
                     }
                 }
                 return;
             }
             // Kinds outside both groups return an empty list with selectedIndex -1.
-            if (kind == SourceKind.H26x_Y || kind == SourceKind.H26x_x265 || kind == SourceKind.H264_NVENC)
+            if (kind == SourceKind.Amd || kind == SourceKind.Intel || kind == SourceKind.Nvidia)
             {
                 for (int j = 0; j < DeviceProfile.Entries.Devices.Count; j++)
                 {
-                    if (DeviceProfile.Entries.Devices[j].Info.VendorId == vendorId && DeviceProfile.Entries.Devices[j].AvcSupport.Flags != 0uL)
+                    if (DeviceProfile.Entries.Devices[j].Adapter.VendorId == vendorId && DeviceProfile.Entries.Devices[j].PrimaryCaps.Mask != 0uL)
                     {
-                        if (DeviceProfile.MatchesKey(DeviceProfile.Entries.Devices[j].Info, query))
+                        if (DeviceProfile.MatchesKey(DeviceProfile.Entries.Devices[j].Adapter, query))
                         {
                             selectedIndex = names.Count;
                         }
-                        names.Add(DeviceProfile.Entries.Devices[j].Info.Name);
+                        names.Add(DeviceProfile.Entries.Devices[j].Adapter.Description);
                     }
                 }
             }
@@ -117,12 +117,12 @@ namespace App
             ExtendedPropertyFlags result = 0;
             switch (kind)
             {
-                case SourceKind.H265_Y:
-                case SourceKind.H265_x265:
-                case SourceKind.H265_NVENC:
-                case SourceKind.H26x_Y:
-                case SourceKind.H26x_x265:
-                case SourceKind.H264_NVENC:
+                case SourceKind.AmdAlt:
+                case SourceKind.IntelAlt:
+                case SourceKind.NvidiaAlt:
+                case SourceKind.Amd:
+                case SourceKind.Intel:
+                case SourceKind.Nvidia:
                     // The hardware kinds look up a mask for the current source query, while the
                     // other groups look up the mask by kind alone.
                     result = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Query);
@@ -132,8 +132,8 @@ namespace App
                 case SourceKind.WMV2:
                     result = DeviceProfile.FindMaskByType(kind);
                     break;
-                case SourceKind.X264:
-                case SourceKind.X264_10:
+                case SourceKind.SystemPrimary:
+                case SourceKind.SystemSecondary:
                     result = DeviceProfile.CombineMasks(kind);
                     break;
             }
@@ -148,12 +148,12 @@ namespace App
             PropertyFlags result = 0;
             switch (kind)
             {
-                case SourceKind.H265_Y:
-                case SourceKind.H265_x265:
-                case SourceKind.H265_NVENC:
-                case SourceKind.H26x_Y:
-                case SourceKind.H26x_x265:
-                case SourceKind.H264_NVENC:
+                case SourceKind.AmdAlt:
+                case SourceKind.IntelAlt:
+                case SourceKind.NvidiaAlt:
+                case SourceKind.Amd:
+                case SourceKind.Intel:
+                case SourceKind.Nvidia:
                     result = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.Query);
                     break;
                 case SourceKind.VP8:
@@ -161,8 +161,8 @@ namespace App
                 case SourceKind.WMV2:
                     result = DeviceProfile.FindIndexByType(kind);
                     break;
-                case SourceKind.X264:
-                case SourceKind.X264_10:
+                case SourceKind.SystemPrimary:
+                case SourceKind.SystemSecondary:
                     result = DeviceProfile.CombineIndexes(kind);
                     break;
             }
@@ -188,22 +188,22 @@ namespace App
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265Y)
                     {
-                        result = SourceKind.H265_Y;
+                        result = SourceKind.AmdAlt;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H26xY)
                     {
-                        result = SourceKind.H26x_Y;
+                        result = SourceKind.Amd;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265X265)
                     {
-                        result = SourceKind.H265_x265;
+                        result = SourceKind.IntelAlt;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H26xX265)
                     {
-                        result = SourceKind.H26x_x265;
+                        result = SourceKind.Intel;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.Vp8)
@@ -223,22 +223,22 @@ namespace App
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265Nvenc)
                     {
-                        result = SourceKind.H265_NVENC;
+                        result = SourceKind.NvidiaAlt;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H264Nvenc)
                     {
-                        result = SourceKind.H264_NVENC;
+                        result = SourceKind.Nvidia;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.X264)
                     {
-                        result = SourceKind.X264;
+                        result = SourceKind.SystemPrimary;
                         break;
                     }
                     if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.X264Ten)
                     {
-                        result = SourceKind.X264_10;
+                        result = SourceKind.SystemSecondary;
                         break;
                     }
                     break;
@@ -503,7 +503,7 @@ namespace App
                 case EditorStyle.wmav:
                     // For these three formats the limit also depends on the encoder. The H265_Y
                     // and H26x_Y encoders get 100000 and every other encoder gets 240000.
-                    if (kind == SourceKind.H265_Y || kind == SourceKind.H26x_Y)
+                    if (kind == SourceKind.AmdAlt || kind == SourceKind.Amd)
                     {
                         minimum = 128;
                         maximum = 100000;
@@ -832,7 +832,7 @@ namespace App
                                     // Only the H26x_Y encoder takes per-frame-type min and max QP
                                     // as a three-part text. Other encoders take a single
                                     // placeholder.
-                                    if (kind == SourceKind.H26x_Y)
+                                    if (kind == SourceKind.Amd)
                                     {
                                         this.ResultList.Items[m].SubItems[1].Text = ByteText.Decode(new byte[] { 124, 93, 42, 91, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + this.placeholderText;
                                     }
@@ -843,7 +843,7 @@ namespace App
                                 }
                                 else if (this.ResultList.Items[m].Text == this.labels.QpMax)
                                 {
-                                    if (kind == SourceKind.H26x_Y)
+                                    if (kind == SourceKind.Amd)
                                     {
                                         this.ResultList.Items[m].SubItems[1].Text = ByteText.Decode(new byte[] { 124, 93, 42, 91, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + this.placeholderText;
                                     }
@@ -913,7 +913,7 @@ namespace App
                                 }
                                 else if (this.ResultList.Items[n].Text == this.labels.QpMin)
                                 {
-                                    if (kind == SourceKind.H26x_Y)
+                                    if (kind == SourceKind.Amd)
                                     {
                                         this.ResultList.Items[n].SubItems[1].Text = ByteText.Decode(new byte[] { 124, 93, 42, 91, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + this.placeholderText;
                                     }
@@ -924,7 +924,7 @@ namespace App
                                 }
                                 else if (this.ResultList.Items[n].Text == this.labels.QpMax)
                                 {
-                                    if (kind == SourceKind.H26x_Y)
+                                    if (kind == SourceKind.Amd)
                                     {
                                         this.ResultList.Items[n].SubItems[1].Text = ByteText.Decode(new byte[] { 124, 93, 42, 91, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + this.placeholderText + ByteText.Decode(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + this.placeholderText;
                                     }

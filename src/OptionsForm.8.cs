@@ -77,7 +77,7 @@ namespace App
 											DeviceEntry entry = default(DeviceEntry);
 											entry.Name = text2;
 											entry.Id = new Guid(text3);
-											entry.Description = "";
+											entry.Path = "";
 											list.Add(entry);
 										}
 									}
@@ -686,7 +686,7 @@ namespace App
 			}
 			if (flag)
 			{
-				savedValue = CurrentData.Overrides;
+				savedValue = CurrentData.Config;
 				// While IsLocked is set, the loaded layout is discarded and the one in use before
 				// the load is kept.
 				if (IsLocked)

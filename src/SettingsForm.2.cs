@@ -137,13 +137,13 @@ namespace App
 				ModeCombo.Items.Add(ModeNames[2]);
 				ModeCombo.Items.Add(ModeNames[3]);
 			}
-			if (Config.tpe.tzs)
+			if (Config.Filter.tzs)
 			{
 				if (Edition == EditionKind.wfo || (int)Tier == 0)
 				{
 					ModeCombo.SelectedItem = ModeNames[1];
 				}
-				else if (Config.tpe.uaq == ProfileType.vhn)
+				else if (Config.Filter.Profile == ProfileType.vhn)
 				{
 					ModeCombo.SelectedItem = ModeNames[3];
 				}
@@ -214,7 +214,7 @@ namespace App
 				{
 					// SelectedIndex throws if the stored index is past the item count, so it falls
 					// back to the first source.
-					SourceCombo.SelectedIndex = Config.tpf.tzc;
+					SourceCombo.SelectedIndex = Config.Offsets.tzc;
 				}
 				catch
 				{
@@ -222,7 +222,7 @@ namespace App
 				}
 				ReverseCheck.Checked = Config.tow.wyu;
 				// Auto-detect is on if either stored flag asks for it.
-				if (Convert.ToBoolean(Config.tpe.tzt) || Config.tpf.tzd == 1)
+				if (Convert.ToBoolean(Config.Filter.tzt) || Config.Offsets.tzd == 1)
 				{
 					AutoDetectCheck.Checked = true;
 				}
@@ -276,7 +276,7 @@ namespace App
 			if (SubsetCheck.Enabled && Config.tox.wyx > 0)
 			{
 				SubsetCheck.Checked = true;
-				switch (Config.tpf.tze)
+				switch (Config.Offsets.tze)
 				{
 				case 1:
 					SubsetCombo.SelectedIndex = 1;
@@ -306,14 +306,14 @@ namespace App
 					FlagTenCheck.Checked = Config.tox.wyy;
 				}
 			}
-			if (ExtraCheck.Enabled && (Config.tpe.uam == 1 || Config.tpf.tzr == 1))
+			if (ExtraCheck.Enabled && (Config.Filter.uam == 1 || Config.Offsets.tzr == 1))
 			{
 				ExtraCheck.Checked = true;
 				if (ExtraLabel.Enabled)
 				{
 					try
 					{
-						ExtraUpDown.Value = (int)Config.tpe.uan;
+						ExtraUpDown.Value = (int)Config.Filter.uan;
 					}
 					catch
 					{
@@ -324,7 +324,7 @@ namespace App
 				{
 					try
 					{
-						LevelDUpDown.Value = (int)Config.tpe.uao;
+						LevelDUpDown.Value = (int)Config.Filter.uao;
 					}
 					catch
 					{
@@ -335,7 +335,7 @@ namespace App
 				{
 					try
 					{
-						LevelCUpDown.Value = (int)Config.tpe.uap;
+						LevelCUpDown.Value = (int)Config.Filter.uap;
 					}
 					catch
 					{
@@ -357,10 +357,10 @@ namespace App
 
 		private void LoadLevelSettings(ref FallbackSettings defaults)
 		{
-			if (LevelBCheck.Enabled && Config.tpe.uad == 1)
+			if (LevelBCheck.Enabled && Config.Filter.uad == 1)
 			{
 				LevelBCheck.Checked = true;
-				switch (Config.tpf.tzl)
+				switch (Config.Offsets.tzl)
 				{
 				case 1:
 					LevelBCombo.SelectedItem = Level2Names[2];
@@ -377,17 +377,17 @@ namespace App
 				}
 				try
 				{
-					LevelBUpDown.Value = Config.tpe.uae;
+					LevelBUpDown.Value = Config.Filter.uae;
 				}
 				catch
 				{
 					LevelBUpDown.Value = defaults.uae;
 				}
 			}
-			if (LevelACheck.Enabled && Config.tpe.uab == 1)
+			if (LevelACheck.Enabled && Config.Filter.uab == 1)
 			{
 				LevelACheck.Checked = true;
-				switch (Config.tpf._)
+				switch (Config.Offsets._)
 				{
 				case 1:
 					LevelACombo.SelectedItem = LevelNames[2];
@@ -407,50 +407,50 @@ namespace App
 				}
 				try
 				{
-					LevelAUpDown.Value = Config.tpe.uac;
+					LevelAUpDown.Value = Config.Filter.uac;
 				}
 				catch
 				{
 					LevelAUpDown.Value = defaults.uac;
 				}
 			}
-			if (ValueTwoCheck.Enabled && Config.tpe.uaf == 1)
+			if (ValueTwoCheck.Enabled && Config.Filter.uaf == 1)
 			{
 				ValueTwoCheck.Checked = true;
 				try
 				{
-					ValueTwoUpDown.Value = Config.tpe.uag;
+					ValueTwoUpDown.Value = Config.Filter.uag;
 				}
 				catch
 				{
 					ValueTwoUpDown.Value = defaults.uag;
 				}
 			}
-			if (ValueOneCheck.Enabled && Config.tpe._ == 1u)
+			if (ValueOneCheck.Enabled && Config.Filter._ == 1u)
 			{
 				ValueOneCheck.Checked = true;
 				try
 				{
-					ValueOneUpDown.Value = Config.tpe.uah;
+					ValueOneUpDown.Value = Config.Filter.uah;
 				}
 				catch
 				{
 					ValueOneUpDown.Value = defaults.uah;
 				}
 			}
-			if (SpeedCheck.Enabled && Config.tpe.uai == 1)
+			if (SpeedCheck.Enabled && Config.Filter.uai == 1)
 			{
 				SpeedCheck.Checked = true;
 				try
 				{
-					SpeedUpDown.Value = Config.tpe.uaj;
+					SpeedUpDown.Value = Config.Filter.uaj;
 				}
 				catch
 				{
 					SpeedUpDown.Value = defaults.uaj;
 				}
 			}
-			if (FlagNineCheck.Enabled && Config.tpe.ual == 1)
+			if (FlagNineCheck.Enabled && Config.Filter.ual == 1)
 			{
 				FlagNineCheck.Checked = true;
 			}
@@ -536,47 +536,47 @@ namespace App
 					}
 				}
 			}
-			if (ValueThreeCheck.Enabled && Config.tpe.tzu == 1)
+			if (ValueThreeCheck.Enabled && Config.Filter.tzu == 1)
 			{
 				ValueThreeCheck.Checked = true;
 				try
 				{
-					ValueThreeUpDown.Value = Config.tpe.tzv;
+					ValueThreeUpDown.Value = Config.Filter.tzv;
 				}
 				catch
 				{
 					ValueThreeUpDown.Value = defaults.tzv;
 				}
 			}
-			if (ValueFourCheck.Enabled && Config.tpe.tzw == 1)
+			if (ValueFourCheck.Enabled && Config.Filter.tzw == 1)
 			{
 				ValueFourCheck.Checked = true;
 				try
 				{
-					ValueFourUpDown.Value = Config.tpe.tzx;
+					ValueFourUpDown.Value = Config.Filter.tzx;
 				}
 				catch
 				{
 					ValueFourUpDown.Value = defaults.tzx;
 				}
 			}
-			if (LimitCheck.Enabled && Config.tpe.tzy == 1)
+			if (LimitCheck.Enabled && Config.Filter.tzy == 1)
 			{
 				LimitCheck.Checked = true;
 				try
 				{
-					LimitUpDown.Value = Config.tpe.tzz;
+					LimitUpDown.Value = Config.Filter.tzz;
 				}
 				catch
 				{
 					LimitUpDown.Value = defaults.tzz;
 				}
 			}
-			if (FlagEightCheck.Enabled && Config.tpe.uak == 1)
+			if (FlagEightCheck.Enabled && Config.Filter.uak == 1)
 			{
 				FlagEightCheck.Checked = true;
 			}
-			if (FlagSevenCheck.Enabled && Config.tpe.uaa == 1)
+			if (FlagSevenCheck.Enabled && Config.Filter.uaa == 1)
 			{
 				FlagSevenCheck.Checked = true;
 			}
@@ -662,11 +662,11 @@ namespace App
 			// only the second choice and auto-focus are restored, in the else branch.
 			if (CameraSession.vok(ref FeatureEntries, CameraSession.FeatureKind.vqa))
 			{
-				if (Config.tpe.uaq == ProfileType.vhn)
+				if (Config.Filter.Profile == ProfileType.vhn)
 				{
 					try
 					{
-						Choice3Combo.SelectedIndex = Config.tpe.uar;
+						Choice3Combo.SelectedIndex = Config.Filter.uar;
 					}
 					catch
 					{
@@ -675,12 +675,12 @@ namespace App
 					// The dependent choices and flags are restored only when the first choice is
 					// above its first entry. The fourth choice and the value below are restored
 					// either way.
-					if (Config.tpe.uar > 0)
+					if (Config.Filter.uar > 0)
 					{
-						switch (Config.tpf._)
+						switch (Config.Offsets._)
 						{
 						default:
-							if (Config.tpf._ == 8)
+							if (Config.Offsets._ == 8)
 							{
 								Choice2Combo.SelectedItem = LevelNames[4];
 							}
@@ -699,7 +699,7 @@ namespace App
 							Choice2Combo.SelectedItem = LevelNames[0];
 							break;
 						}
-						switch (Config.tpf.tzl)
+						switch (Config.Offsets.tzl)
 						{
 						case 2:
 							Choice1Combo.SelectedItem = Level2Names[3];
@@ -714,39 +714,39 @@ namespace App
 							Choice1Combo.SelectedItem = Level2Names[1];
 							break;
 						}
-						if (Config.tpf.tzm == 1)
+						if (Config.Offsets.tzm == 1)
 						{
 							MirrorCheck.Checked = true;
 						}
-						if (Config.tpf.tzn == 1)
+						if (Config.Offsets.tzn == 1)
 						{
 							AutoFocusCheck.Checked = true;
 						}
-						if (Config.tpf.tzo == 1)
+						if (Config.Offsets.tzo == 1)
 						{
 							Option2Check.Checked = true;
 						}
-						if (Config.tpf.tzq == 1)
+						if (Config.Offsets.tzq == 1)
 						{
 							HorizontalFlipCheck.Checked = true;
 						}
 					}
 					try
 					{
-						Choice4Combo.SelectedIndex = Config.tpe.uas;
+						Choice4Combo.SelectedIndex = Config.Filter.uas;
 					}
 					catch
 					{
 						Choice4Combo.SelectedIndex = 0;
 					}
-					ValueInput.Value = Config.tpe.uat;
+					ValueInput.Value = Config.Filter.uat;
 					return;
 				}
 			}
 			else
 			{
 				// Codes 1 and 2 select named entries. Any other code selects the first entry.
-				switch (Config.tpf.tzl)
+				switch (Config.Offsets.tzl)
 				{
 				case 1:
 					Choice1Combo.SelectedItem = Level2Names[2];
@@ -758,7 +758,7 @@ namespace App
 					Choice1Combo.SelectedItem = Level2Names[0];
 					break;
 				}
-				if (Config.tpf.tzn == 1)
+				if (Config.Offsets.tzn == 1)
 				{
 					AutoFocusCheck.Checked = true;
 				}
@@ -1113,13 +1113,13 @@ namespace App
 			// up at its default rather than its old value.
 			Config = default(AppConfig);
 			Config.tpd = "";
-			SettingsFile.SetDefaultTuning(ref Config.tpe);
-			SettingsFile.ResetTuningOffsets(ref Config.tpf);
+			SettingsFile.SetDefaultTuning(ref Config.Filter);
+			SettingsFile.ResetTuningOffsets(ref Config.Offsets);
 			if (IsAdvancedMode)
 			{
 				// The load path reads this flag back when the dialog reopens, to restore a
 				// non-first mode.
-				Config.tpe.tzs = true;
+				Config.Filter.tzs = true;
 			}
 			SaveOptions();
 			// The save path must follow the same Tier split as the load path in OnFormLoad.

@@ -72,7 +72,7 @@ namespace App
 					// but the mode is set either way.
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.AutoDetect))
 					{
-						Config.Tuning.AutoDetect = 1u;
+						Config.Filter.AutoDetect = 1u;
 					}
 					Config.Modes.AutoDetectMode = 1;
 				}
@@ -144,20 +144,20 @@ namespace App
 			{
 				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Extra))
 				{
-					Config.Tuning.ExtraEnabled = 1u;
+					Config.Filter.ExtraEnabled = 1u;
 					// The label's Enabled state reflects whether the device supports that amount
 					// (see OnAuraToggled), so unsupported values are not saved.
 					if (ExtraLabel.Enabled)
 					{
-						Config.Tuning.ExtraValue = (uint)ExtraUpDown.Value;
+						Config.Filter.ExtraValue = (uint)ExtraUpDown.Value;
 					}
 					if (LevelDLabel.Enabled)
 					{
-						Config.Tuning.LevelDValue = (uint)LevelDUpDown.Value;
+						Config.Filter.LevelDValue = (uint)LevelDUpDown.Value;
 					}
 					if (LevelCLabel.Enabled)
 					{
-						Config.Tuning.LevelCValue = (uint)LevelCUpDown.Value;
+						Config.Filter.LevelCValue = (uint)LevelCUpDown.Value;
 					}
 					// This -1 is always overwritten to 1 below, because the assignment after the
 					// branches runs unconditionally.
@@ -165,7 +165,7 @@ namespace App
 				}
 				else if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.ExtraAlternate))
 				{
-					Config.Tuning.ExtraEnabled = 1u;
+					Config.Filter.ExtraEnabled = 1u;
 				}
 				Config.Modes.ExtraMode = 1;
 			}
@@ -180,8 +180,8 @@ namespace App
 		{
 			if (LevelBCheck.Checked)
 			{
-				Config.Tuning.LevelBEnabled = 1u;
-				Config.Tuning.LevelBValue = (uint)LevelBUpDown.Value;
+				Config.Filter.LevelBEnabled = 1u;
+				Config.Filter.LevelBValue = (uint)LevelBUpDown.Value;
 				string level = LevelBCombo.SelectedItem.ToString();
 				// Names are matched from the highest index downward. Any other selection,
 				// including index 0 or 1, maps to mode -1.
@@ -200,8 +200,8 @@ namespace App
 			}
 			if (LevelACheck.Checked)
 			{
-				Config.Tuning.LevelAEnabled = 1u;
-				Config.Tuning.LevelAValue = (uint)LevelAUpDown.Value;
+				Config.Filter.LevelAEnabled = 1u;
+				Config.Filter.LevelAValue = (uint)LevelAUpDown.Value;
 				string level = LevelACombo.SelectedItem.ToString();
 				if (level == LevelNames[4])
 				{
@@ -223,25 +223,25 @@ namespace App
 			if (ValueTwoCheck.Checked)
 			{
 				Config.Modes.ValueTwoMode = -1;
-				Config.Tuning.ValueTwoEnabled = 1u;
-				Config.Tuning.ValueTwoValue = (uint)ValueTwoUpDown.Value;
+				Config.Filter.ValueTwoEnabled = 1u;
+				Config.Filter.ValueTwoValue = (uint)ValueTwoUpDown.Value;
 			}
 			if (ValueOneCheck.Checked)
 			{
 				Config.Modes.ValueOneMode = -1;
-				Config.Tuning.ValueOneEnabled = 1u;
-				Config.Tuning.ValueOneValue = (uint)ValueOneUpDown.Value;
+				Config.Filter.ValueOneEnabled = 1u;
+				Config.Filter.ValueOneValue = (uint)ValueOneUpDown.Value;
 			}
 			if (SpeedCheck.Checked)
 			{
 				Config.Modes.SpeedMode = -1;
-				Config.Tuning.SpeedEnabled = 1u;
-				Config.Tuning.SpeedValue = (uint)SpeedUpDown.Value;
+				Config.Filter.SpeedEnabled = 1u;
+				Config.Filter.SpeedValue = (uint)SpeedUpDown.Value;
 			}
 			if (FlagNineCheck.Checked)
 			{
 				Config.Modes.FlagNineMode = -1;
-				Config.Tuning.FlagNineEnabled = 1u;
+				Config.Filter.FlagNineEnabled = 1u;
 			}
 		}
 
@@ -274,30 +274,30 @@ namespace App
 			if (ValueThreeCheck.Checked)
 			{
 				Config.Modes.ValueThreeMode = -1;
-				Config.Tuning.ValueThreeEnabled = 1u;
-				Config.Tuning.ValueThreeValue = (uint)ValueThreeUpDown.Value;
+				Config.Filter.ValueThreeEnabled = 1u;
+				Config.Filter.ValueThreeValue = (uint)ValueThreeUpDown.Value;
 			}
 			if (ValueFourCheck.Checked)
 			{
 				Config.Modes.ValueFourMode = -1;
-				Config.Tuning.ValueFourEnabled = 1u;
-				Config.Tuning.ValueFourValue = (uint)ValueFourUpDown.Value;
+				Config.Filter.ValueFourEnabled = 1u;
+				Config.Filter.ValueFourValue = (uint)ValueFourUpDown.Value;
 			}
 			if (LimitCheck.Checked)
 			{
 				Config.Modes.LimitMode = -1;
-				Config.Tuning.LimitEnabled = 1u;
-				Config.Tuning.LimitValue = (double)LimitUpDown.Value;
+				Config.Filter.LimitEnabled = 1u;
+				Config.Filter.LimitValue = (double)LimitUpDown.Value;
 			}
 			if (FlagEightCheck.Checked)
 			{
 				Config.Modes.FlagEightMode = -1;
-				Config.Tuning.FlagEightEnabled = 1u;
+				Config.Filter.FlagEightEnabled = 1u;
 			}
 			if (FlagSevenCheck.Checked)
 			{
 				Config.Modes.FlagSevenMode = -1;
-				Config.Tuning.FlagSevenEnabled = 1u;
+				Config.Filter.FlagSevenEnabled = 1u;
 			}
 		}
 
@@ -328,24 +328,24 @@ namespace App
 			{
 				if (Edition == EditionKind.Lite)
 				{
-					Config.Tuning.Profile = ProfileType.Custom;
+					Config.Filter.Profile = ProfileType.Custom;
 				}
 				else if (ModeCombo.SelectedItem.ToString() == ModeNames[2])
 				{
-					Config.Tuning.Profile = ProfileType.Standard;
+					Config.Filter.Profile = ProfileType.Standard;
 				}
 				else
 				{
-					Config.Tuning.Profile = ProfileType.Custom;
+					Config.Filter.Profile = ProfileType.Custom;
 				}
-				if (Config.Tuning.Profile == ProfileType.Custom)
+				if (Config.Filter.Profile == ProfileType.Custom)
 				{
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice3))
 					{
-						Config.Tuning.Choice3Index = Choice3Combo.SelectedIndex;
+						Config.Filter.Choice3Index = Choice3Combo.SelectedIndex;
 						// Index 0 means the sub-options are off (see OnSelectionChanged), so the
 						// level and flag modes are written only for a non-zero choice.
-						if (Config.Tuning.Choice3Index > 0)
+						if (Config.Filter.Choice3Index > 0)
 						{
 							string levelA = Choice2Combo.SelectedItem.ToString();
 							// Unlike SaveCombatOptions, an unmatched name here leaves LevelAMode
@@ -399,7 +399,7 @@ namespace App
 					}
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice4))
 					{
-						Config.Tuning.Choice4Index = Choice4Combo.SelectedIndex;
+						Config.Filter.Choice4Index = Choice4Combo.SelectedIndex;
 						Config.Modes.FlagEightMode = -1;
 						Config.Modes.OtherMode = -1;
 						Config.Modes.ValueThreeMode = -1;
@@ -409,7 +409,7 @@ namespace App
 					// The manual input value applies only while automatic timing is off.
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Input) && !AutoExposureCheck.Checked)
 					{
-						Config.Tuning.InputValue = (int)ValueInput.Value;
+						Config.Filter.InputValue = (int)ValueInput.Value;
 					}
 				}
 			}

@@ -22,21 +22,22 @@ namespace App
 		SoftwareLegacy = 9,
 		SystemPrimary = 10,
 		SystemSecondary = 11,
-		// The options dialog lists each adapter kind, the software kinds and the combined kinds
-		// under these names; the pairing follows its primary/secondary grouping.
+		// The options dialog's names for the three adapter kinds of each style and for the three
+		// software kinds. Which vendor or software kind each stands for is inferred from the
+		// order the dialog lists them in.
 		PrimaryA = Amd,
 		PrimaryB = Intel,
 		PrimaryC = Nvidia,
 		SecondaryA = AmdAlt,
 		SecondaryB = IntelAlt,
 		SecondaryC = NvidiaAlt,
-		TypedA = Software,
-		TypedB = SoftwareAlt,
-		TypedWide = SoftwareLegacy,
-		CombinedA = SystemPrimary,
-		CombinedB = SystemSecondary,
+		VP8 = Software,
+		MPEG2 = SoftwareAlt,
+		WMV2 = SoftwareLegacy,
+		// The one adapter kind the options dialog names beside 1, 2, 4, 5 and 6.
 		Other = NvidiaAlt,
-		// The capture session's names: the AMD pair, two other vendor pairs and the software kinds.
+		// The capture session's names: the AMD pair (it checks vendor 0x1002 for them), the two
+		// other vendor pairs (which is which is inferred) and the software kinds.
 		Primary = Amd,
 		PrimaryAlt = AmdAlt,
 		Secondary = Intel,
@@ -46,9 +47,6 @@ namespace App
 		Fallback = Software,
 		FallbackAlt = SoftwareAlt,
 		FallbackExtra = SoftwareLegacy,
-		// The two automatic kinds as the main window's slot bookkeeping names them.
-		LiveInput = SystemPrimary,
-		LiveStream = SystemSecondary,
 		// Names whose values the code does not tie to an encoder kind.
 		Basic = 12,
 		Capture = 13,
@@ -76,16 +74,5 @@ namespace App
 		AdvancedExtra = 35,
 		StandardExtra = 36,
 		Simple = 37,
-		H26x_Y = 38,
-		H265_Y = 39,
-		H26x_x265 = 40,
-		H265_x265 = 41,
-		H264_NVENC = 42,
-		H265_NVENC = 43,
-		VP8 = 44,
-		WMV2 = 45,
-		MPEG2 = 46,
-		X264 = 47,
-		X264_10 = 48,
 	}
 }
