@@ -2,19 +2,17 @@ namespace App
 {
 	/// <summary>
 	/// The codec family and profile style of a profile. It is stored in settings files as an
-	/// unsigned number and handed to the encoder. Standard (0) is H.264 and picks an adapter's
-	/// primary capabilities; any other style picks the secondary ones. The values past Other are
-	/// inferred: the code names them but ties them to nothing stored.
+	/// unsigned number and handed to the encoder. Standard (0) is the H.264 family and picks an
+	/// adapter's primary capabilities; any other style picks the secondary ones. Wide is the
+	/// H.265 family and WideHdr the third family of the options dialog. The values are inferred.
 	/// </summary>
 	internal enum EditorStyle
 	{
 		Standard = 0,
 		Wide = 1,
 		WideHdr = 2,
-		H264 = Standard,
-		H265 = Wide,
 		Other = 3,
-		// The profile families the options dialog offers.
+		// The types the options dialog offers for an encoder of its own choice.
 		Basic = 4,
 		BasicAlt = 5,
 		StandardPlus = 6,
@@ -28,9 +26,6 @@ namespace App
 		AdvancedPro = 14,
 		SpecialPlus = 15,
 		SpecialPro = 16,
-		FamilyA = 17,
-		FamilyB = 18,
-		FamilyC = 19,
 		aac = 20,
 		aacA = 21,
 		aacM = 22,

@@ -23,7 +23,7 @@ namespace App
             IntPtr mediaType = IntPtr.Zero;
             IntPtr library = IntPtr.Zero;
             Capabilities capabilities = 0;
-            EditorStyle style = EditorStyle.H264;
+            EditorStyle style = EditorStyle.Standard;
             properties = 0;
             features = 0;
             formats = 0;
@@ -33,12 +33,12 @@ namespace App
                 || encoderId == EncoderGuidSet.H264EncoderB
                 || encoderId == EncoderGuidSet.H264EncoderC
                 || encoderId == EncoderGuidSet.H264EncoderD)
-                    style = EditorStyle.H264;
+                    style = EditorStyle.Standard;
                 else if(encoderId == EncoderGuidSet.H265EncoderA
                 || encoderId == EncoderGuidSet.H265EncoderB
                 || encoderId == EncoderGuidSet.H265EncoderC
                 || encoderId == EncoderGuidSet.H265EncoderD)
-                    style = EditorStyle.H265;
+                    style = EditorStyle.Wide;
                 else
                     style = EditorStyle.Other;
                 DiagnosticLog.WriteLog(BorderFlags.Info,ByteText.Decode(new byte[]{9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 60, 94, 37, 36, 10}));

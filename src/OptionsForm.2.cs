@@ -43,9 +43,9 @@ namespace App
         private void OnFormLoad(object b,EventArgs d){
     // For a source of kind 0, an automatic channel mode is replaced with mode 0 before the lists
     // are filled from it.
-    if((int)(this.CurrentSource.Kind)==0&&(this.CurrentSource.Channels==ChannelMode.Auto)) 
+    if((int)(this.CurrentSource.Encoder)==0&&(this.CurrentSource.RateMode==ChannelMode.Auto)) 
             {
-                this.CurrentSource.Channels=(ChannelMode)0;
+                this.CurrentSource.RateMode=(ChannelMode)0;
             }
             // Sets a non-public instance property of the result list, named by a decoded string,
             // to true through reflection. If the property lookup returns null, this line throws.
@@ -179,7 +179,7 @@ namespace App
                 case (SourceKind)5:
                 case (SourceKind)6:
                 case SourceKind.Other:
-                    context=DeviceProfile.CreateFromKey(this.CurrentSource.DeviceKey);
+                    context=DeviceProfile.CreateFromKey(this.CurrentSource.Adapter);
                     break;
                 case (SourceKind)3:
                 case (SourceKind)7:
@@ -396,7 +396,7 @@ namespace App
         }
         private void LoadChannelMode()
         {
-            this.PopulateSettingsList(this.CurrentSource.Kind);
+            this.PopulateSettingsList(this.CurrentSource.Encoder);
         }
 		private void LoadSampleOptions(){
 			// A 32-bit process, where pointers are 4 bytes, always selects the second radio
@@ -721,7 +721,7 @@ namespace App
         {
             // Source kind 0 has no file options. The category is cleared and the group is
             // disabled.
-            if ((int)this.CurrentSource.Kind == 0)
+            if ((int)this.CurrentSource.Encoder == 0)
             {
                 this.CategoryCombo.SelectedIndex = -1;
                 this.OptionsGroup.Enabled = false;

@@ -18,13 +18,13 @@ namespace App
             ConfigSnapshot configSnapshot = default(ConfigSnapshot);
             FrameSettings frameSettings = default(FrameSettings);
             ExtraData extraData = default(ExtraData);
-            OutputQuery savedQuery = CurrentSource.Query;
+            OutputQuery savedQuery = CurrentSource.Adapter;
             // ResetDefaults overwrites CurrentSource along with the scratch records, so Query is
             // saved before the call and put back after it. Every other field starts from its
             // default, and a row that is missing or keeps its placeholder leaves that default in
             // place.
             SettingsFile.ResetDefaults(ref CurrentSource, ref captureTarget, ref fileDetails, ref configSnapshot, ref frameSettings, ref extraData);
-            CurrentSource.Query = savedQuery;
+            CurrentSource.Adapter = savedQuery;
             // Each row is matched by its caption in column 0, and its value is read from column 1.
             // The rows are read in list order, so the Kind row must come before rows whose
             // handling depends on Kind or Channel, such as Tier, PrimaryValues, SecondaryValues,
@@ -35,7 +35,7 @@ namespace App
                 text = listViewItem.SubItems[1].Text;
                 if (listViewItem.Text == labels.Kind)
                 {
-                    CurrentSource.Kind = this.ReadKind();
+                    CurrentSource.Encoder = this.ReadKind();
                 }
                 else if (listViewItem.Text == labels.Type)
                 {
@@ -59,11 +59,11 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.Channel)
                 {
-                    CurrentSource.Channel = this.ReadMode();
+                    CurrentSource.RateMode = this.ReadMode();
                 }
                 else if (listViewItem.Text == labels.Tier)
                 {
-                    if (CurrentSource.Kind == SourceKind.Standard)
+                    if (CurrentSource.Encoder == SourceKind.Amd)
                     {
                         CurrentSource.Tier = this.ResolveTierA(text);
                     }
@@ -105,13 +105,13 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.PrimaryValues)
                 {
-                    if (CurrentSource.Kind == SourceKind.Advanced)
+                    if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
                         // In the Advanced kind family base, the row holds three values for the
                         // triple. In other kinds one value is copied to all three components.
                         this.ParseTriple(text, out CurrentSource.PrimaryTriple.First, out CurrentSource.PrimaryTriple.Second, out CurrentSource.PrimaryTriple.Third);
                     }
-                    else if (CurrentSource.Channel != ChannelMode.Separate)
+                    else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
                         if (text == placeholderText)
                         {
@@ -129,11 +129,11 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.SecondaryValues)
                 {
-                    if (CurrentSource.Kind == SourceKind.Advanced)
+                    if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
                         this.ParseTriple(text, out CurrentSource.SecondaryTriple.First, out CurrentSource.SecondaryTriple.Second, out CurrentSource.SecondaryTriple.Third);
                     }
-                    else if (CurrentSource.Channel != ChannelMode.Separate)
+                    else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
                         if (text == placeholderText)
                         {
@@ -159,8 +159,8 @@ namespace App
                     // The row is parsed as three values when the kind reports the per-component
                     // capability through either flag query. Otherwise a single value is copied to
                     // all three components.
-                    ExtendedPropertyFlags itemFlags = this.GetItemFlags(CurrentSource.Kind, ExtendedPropertyFlags.PerComponent);
-                    PropertyFlags extendedFlags = this.GetExtendedFlags(CurrentSource.Kind, PropertyFlags.PerComponentMask);
+                    ExtendedPropertyFlags itemFlags = this.GetItemFlags(CurrentSource.Encoder, ExtendedPropertyFlags.PerComponent);
+                    PropertyFlags extendedFlags = this.GetExtendedFlags(CurrentSource.Encoder, PropertyFlags.PerComponentMask);
                     if (text != ByteText.Decode(new byte[] { 94, 33 }))
                     {
                         if ((itemFlags & ExtendedPropertyFlags.PerComponent) == ExtendedPropertyFlags.PerComponent || extendedFlags != 0)
@@ -317,19 +317,19 @@ namespace App
                 {
                     if (text == kinds2.First)
                     {
-                        CurrentSource.Code = KindCode.First;
+                        CurrentSource.Kind = KindCode.First;
                     }
                     else if (text == kinds2.Second)
                     {
-                        CurrentSource.Code = KindCode.Second;
+                        CurrentSource.Kind = KindCode.Second;
                     }
                     else if (text == kinds2.Third)
                     {
-                        CurrentSource.Code = KindCode.Third;
+                        CurrentSource.Kind = KindCode.Third;
                     }
                     else
                     {
-                        CurrentSource.Code = KindCode.None;
+                        CurrentSource.Kind = KindCode.None;
                     }
                 }
                 else if (listViewItem.Text == labels.Pair)
@@ -397,14 +397,14 @@ namespace App
                 {
                     // The profile numbers depend on the Kind family. Unrecognised text falls back
                     // to the lowest value for that family (66 or 1).
-                    switch (CurrentSource.Kind)
+                    switch (CurrentSource.Encoder)
                     {
-                        case SourceKind.Custom:
-                        case SourceKind.Standard:
-                        case SourceKind.StandardHigh:
-                        case SourceKind.StandardMain:
-                        case SourceKind.StandardBase:
-                        case SourceKind.StandardExtra:
+                        case SourceKind.Default:
+                        case SourceKind.Amd:
+                        case SourceKind.Intel:
+                        case SourceKind.Software:
+                        case SourceKind.Nvidia:
+                        case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 124, 96, 33, 35, 60, 39, 96, 10, 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 13 }))
                             {
                                 CurrentSource.Profile = 100;
@@ -418,11 +418,11 @@ namespace App
                                 CurrentSource.Profile = 66;
                             }
                             break;
-                        case SourceKind.Advanced:
-                        case SourceKind.AdvancedMain:
-                        case SourceKind.AdvancedHigh:
-                        case SourceKind.AdvancedPro:
-                        case SourceKind.AdvancedExtra:
+                        case SourceKind.AmdAlt:
+                        case SourceKind.IntelAlt:
+                        case SourceKind.SoftwareAlt:
+                        case SourceKind.NvidiaAlt:
+                        case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 124, 34, 13, 35, 63, 40, 62, 10, 95, 93, 37, 91, 10, 33, 92, 63, 59, 42, 32, 95, 63, 40, 92, 94, 10 }))
                             {
                                 CurrentSource.Profile = 2;
@@ -432,7 +432,7 @@ namespace App
                                 CurrentSource.Profile = 1;
                             }
                             break;
-                        case SourceKind.Simple:
+                        case SourceKind.SoftwareLegacy:
                             if (text == ByteText.Decode(new byte[] { 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 63, 10, 58, 13 }))
                             {
                                 CurrentSource.Profile = 2;
@@ -449,14 +449,14 @@ namespace App
                     // Preset codes differ per family, so the same display text maps to a different
                     // number in each. For example, one text gives 10 in the Standard family and 30
                     // in the Advanced family. Unrecognised text stores -1.
-                    switch (CurrentSource.Kind)
+                    switch (CurrentSource.Encoder)
                     {
-                        case SourceKind.Custom:
-                        case SourceKind.Standard:
-                        case SourceKind.StandardHigh:
-                        case SourceKind.StandardMain:
-                        case SourceKind.StandardBase:
-                        case SourceKind.StandardExtra:
+                        case SourceKind.Default:
+                        case SourceKind.Amd:
+                        case SourceKind.Intel:
+                        case SourceKind.Software:
+                        case SourceKind.Nvidia:
+                        case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
                                 CurrentSource.Preset = 10;
@@ -526,11 +526,11 @@ namespace App
                                 CurrentSource.Preset = -1;
                             }
                             break;
-                        case SourceKind.Advanced:
-                        case SourceKind.AdvancedMain:
-                        case SourceKind.AdvancedHigh:
-                        case SourceKind.AdvancedPro:
-                        case SourceKind.AdvancedExtra:
+                        case SourceKind.AmdAlt:
+                        case SourceKind.IntelAlt:
+                        case SourceKind.SoftwareAlt:
+                        case SourceKind.NvidiaAlt:
+                        case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
                                 CurrentSource.Preset = 30;
@@ -608,27 +608,27 @@ namespace App
             }
             // After reading the rows, every non-Custom kind forces Style to its family. This
             // replaces any Style read from the Type row. Only Custom keeps the user's Type choice.
-            if (CurrentSource.Kind != SourceKind.Custom)
+            if (CurrentSource.Encoder != SourceKind.Default)
             {
-                SourceKind kind = CurrentSource.Kind;
+                SourceKind kind = CurrentSource.Encoder;
                 // This comparison relies on the enum order: every kind up to StandardBase belongs
                 // to family A.
-                if (kind <= SourceKind.StandardBase || kind == SourceKind.StandardExtra)
+                if (kind <= SourceKind.Nvidia || kind == SourceKind.SystemPrimary)
                 {
-                    CurrentSource.Style = EditorStyle.FamilyA;
+                    CurrentSource.Style = EditorStyle.Standard;
                     return;
                 }
                 switch (kind)
                 {
-                    case SourceKind.Advanced:
-                    case SourceKind.AdvancedMain:
-                    case SourceKind.AdvancedHigh:
-                    case SourceKind.AdvancedPro:
-                    case SourceKind.AdvancedExtra:
-                        CurrentSource.Style = EditorStyle.FamilyB;
+                    case SourceKind.AmdAlt:
+                    case SourceKind.IntelAlt:
+                    case SourceKind.SoftwareAlt:
+                    case SourceKind.NvidiaAlt:
+                    case SourceKind.SystemSecondary:
+                        CurrentSource.Style = EditorStyle.Wide;
                         return;
-                    case SourceKind.Simple:
-                        CurrentSource.Style = EditorStyle.FamilyC;
+                    case SourceKind.SoftwareLegacy:
+                        CurrentSource.Style = EditorStyle.WideHdr;
                         break;
                 }
             }
@@ -1011,7 +1011,7 @@ namespace App
         /// </summary>
         private void ResolveOutputTarget()
         {
-            if (CurrentSource.Kind == SourceKind.Custom)
+            if (CurrentSource.Encoder == SourceKind.Default)
             {
                 switch (CurrentSource.Style)
                 {
@@ -1058,7 +1058,7 @@ namespace App
                         return;
                 }
             }
-            else if (CurrentSource.Kind == SourceKind.Simple)
+            else if (CurrentSource.Encoder == SourceKind.SoftwareLegacy)
             {
                 // For the Simple kind, nothing changes unless the path exists.
                 if (System.IO.File.Exists(pathTextBox.Text))
@@ -1148,7 +1148,7 @@ namespace App
 				this.GetKindName(kind),
 				""
 			}));
-            if (kind != SourceKind.Custom)
+            if (kind != SourceKind.Default)
             {
                 this.PopulateDetails(kind);
             }
@@ -1187,7 +1187,7 @@ namespace App
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Channel,
-					this.GetStatusText(CurrentSource.Channel),
+					this.GetStatusText(CurrentSource.RateMode),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
@@ -1301,14 +1301,14 @@ namespace App
             ResultList.AutoResizeColumn(2, ColumnHeaderAutoResizeStyle.HeaderSize);
             ResultList.EndUpdate();
             this.RebuildTypeOptions();
-            if (kind == SourceKind.Custom)
+            if (kind == SourceKind.Default)
             {
                 OptionsGroup.Enabled = false;
                 return;
             }
             // Simple offers only one category, the fourth name. The combo is rebuilt only when its
             // item count is wrong, to keep the user's selection.
-            if (kind == SourceKind.Simple)
+            if (kind == SourceKind.SoftwareLegacy)
             {
                 if (CategoryCombo.Items.Count != 1)
                 {

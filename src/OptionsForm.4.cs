@@ -41,13 +41,13 @@ namespace App
 			}
 			if ((itemFlags & ItemFlags.PixelAspectRatio) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zli, this.GetStatusText(this.CurrentSource.tnj), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zli, this.GetStatusText(this.CurrentSource.RateMode), "" }));
 			}
 			// When tnj is Dynamic the adjust row shows the fixed text from StringDecoder instead
 			// of tok; only Caption uses FormatToggleState, every other kind uses FormatToggleMode.
 			if ((itemFlags & ItemFlags.PixelAspectRatioAdjust) != 0)
 			{
-				if (this.CurrentSource.tnj == ChannelMode.Dynamic)
+				if (this.CurrentSource.RateMode == ChannelMode.Dynamic)
 				{
 					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmo, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
 				}
@@ -64,7 +64,7 @@ namespace App
 			// flag.
 			if ((itemFlags & ItemFlags.PixelAspectRatioAdjust2) != 0)
 			{
-				if (this.CurrentSource.tnj == ChannelMode.Dynamic)
+				if (this.CurrentSource.RateMode == ChannelMode.Dynamic)
 				{
 					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmp, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
 				}

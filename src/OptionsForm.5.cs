@@ -159,7 +159,7 @@ namespace App {
                 int selectedIndex;
                 // CollectMatches returns -1 in selectedIndex when the current selection is not in
                 // the list; the combo then stays unselected.
-                this.CollectMatches(kind, CurrentSource.Selection, out matches, out selectedIndex);
+                this.CollectMatches(kind, CurrentSource.Adapter, out matches, out selectedIndex);
                 // With no matches there is nothing to pick, so no editor is shown for this row.
                 if (matches.Count > 0) {
                     this.PrimaryCombo.BeginUpdate();
@@ -751,14 +751,14 @@ namespace App {
                 case SourceKind.PrimaryB:
                 case SourceKind.PrimaryC:
                     // Only the second call's result is kept; the first call's result is discarded.
-                    DeviceProfile.FindPrimaryMask(kind, CurrentSource.Selection);
-                    matrixFlags = DeviceProfile.FindPrimaryIndex(kind, CurrentSource.Selection);
+                    DeviceProfile.FindPrimaryMask(kind, CurrentSource.Adapter);
+                    matrixFlags = DeviceProfile.FindPrimaryIndex(kind, CurrentSource.Adapter);
                     break;
                 case SourceKind.SecondaryA:
                 case SourceKind.SecondaryB:
                 case SourceKind.SecondaryC:
-                    DeviceProfile.FindPrimaryMask(kind, CurrentSource.Selection);
-                    matrixFlags = DeviceProfile.FindPrimaryIndex(kind, CurrentSource.Selection);
+                    DeviceProfile.FindPrimaryMask(kind, CurrentSource.Adapter);
+                    matrixFlags = DeviceProfile.FindPrimaryIndex(kind, CurrentSource.Adapter);
                     style = EditorStyle.Wide;
                     break;
                 case SourceKind.Software:

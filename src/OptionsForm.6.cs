@@ -125,7 +125,7 @@ namespace App
                 case SourceKind.Nvidia:
                     // The hardware kinds look up a mask for the current source query, while the
                     // other groups look up the mask by kind alone.
-                    result = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Query);
+                    result = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter);
                     break;
                 case SourceKind.VP8:
                 case SourceKind.MPEG2:
@@ -154,7 +154,7 @@ namespace App
                 case SourceKind.Amd:
                 case SourceKind.Intel:
                 case SourceKind.Nvidia:
-                    result = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.Query);
+                    result = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.Adapter);
                     break;
                 case SourceKind.VP8:
                 case SourceKind.MPEG2:

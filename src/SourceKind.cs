@@ -6,7 +6,9 @@ namespace App
 	/// binds 3, 7 and 9 to the first profile entry (the software encoders), 10 and 11 to the
 	/// combined entry (the automatic kinds) and the rest to one adapter. Each hardware vendor and
 	/// the automatic and software kinds come in a primary and a secondary (Alt) variant.
-	/// The other names below are the values as the capture, options and main forms name them.
+	/// The options dialog relies on this order: the kinds up to Nvidia and SystemPrimary are the
+	/// H.264 family, the Alt kinds and SystemSecondary the second family and SoftwareLegacy the
+	/// third. The other names below are the values as the capture and options forms name them.
 	/// </summary>
 	internal enum SourceKind
 	{
@@ -62,17 +64,5 @@ namespace App
 		WindowRgb = 23,
 		AreaRgb = 24,
 		DeviceRgb = 25,
-		Custom = 26,
-		Standard = 27,
-		StandardHigh = 28,
-		StandardMain = 29,
-		StandardBase = 30,
-		Advanced = 31,
-		AdvancedMain = 32,
-		AdvancedHigh = 33,
-		AdvancedPro = 34,
-		AdvancedExtra = 35,
-		StandardExtra = 36,
-		Simple = 37,
 	}
 }
