@@ -30,13 +30,13 @@ namespace App
 				// A reset applies to the primary kinds always, and to the default and fallback
 				// kinds only when tqc is 4098. It runs only if tzs is set and the session is
 				// running.
-				if (this.Session.acjg.tnf == SourceKind.Primary || this.Session.acjg.tnf == SourceKind.PrimaryAlt)
+				if (this.Session.acjg.Encoder == SourceKind.Primary || this.Session.acjg.Encoder == SourceKind.PrimaryAlt)
 				{
 					needsReset = true;
 				}
-				else if (this.Session.acjg.tnf == SourceKind.Default || this.Session.acjg.tnf == SourceKind.Fallback || this.Session.acjg.tnf == SourceKind.FallbackAlt || this.Session.acjg.tnf == SourceKind.FallbackExtra)
+				else if (this.Session.acjg.Encoder == SourceKind.Default || this.Session.acjg.Encoder == SourceKind.Fallback || this.Session.acjg.Encoder == SourceKind.FallbackAlt || this.Session.acjg.Encoder == SourceKind.FallbackExtra)
 				{
-					if (this.Session.acjg.tnd.VendorId == 4098u)
+					if (this.Session.acjg.Adapter.VendorId == 4098u)
 					{
 						needsReset = true;
 					}
@@ -78,7 +78,7 @@ namespace App
 				switch (this.Session.acjn)
 				{
 				case EditionKind.Advanced:
-					if (this.Session.acjg.tnd.VendorId == 4098u)
+					if (this.Session.acjg.Adapter.VendorId == 4098u)
 					{
 						hr = native.CallStructIn(StartMode.Primary);
 					}
@@ -120,7 +120,7 @@ namespace App
 				bool scaleOutput = false;
 				mediaProperties.@_(GuidKeys.Subtype, out subtype);
 				native.CallQuery(RenderFlags.All);
-				switch (this.Session.acjg.tnf)
+				switch (this.Session.acjg.Encoder)
 				{
 				case SourceKind.Primary:
 				case SourceKind.PrimaryAlt:
@@ -341,7 +341,7 @@ namespace App
 				// active.
 				if (this.Display.ycy != ChangeKind.@_)
 				{
-					switch (this.Session.acjg.tnf)
+					switch (this.Session.acjg.Encoder)
 					{
 					case SourceKind.Tertiary:
 					case SourceKind.PrimaryAlt:
@@ -526,7 +526,7 @@ namespace App
                     extent.lvx = (int)targetHeight;
                 }
                 native.CallThreeStructs(margins, area, extent);
-                switch (this.Session.acjg.tnf)
+                switch (this.Session.acjg.Encoder)
                 {
                     case SourceKind.Primary:
                     case SourceKind.Tertiary:
@@ -569,7 +569,7 @@ namespace App
                 }
                 if (this.Display.ycy != ChangeKind.@_)
                 {
-                    switch (this.Session.acjg.tnf)
+                    switch (this.Session.acjg.Encoder)
                     {
                         case SourceKind.Tertiary:
                         case SourceKind.PrimaryAlt:
@@ -873,12 +873,12 @@ namespace App
 						hr = sink.GetOutputCurrentType(0u, out output);
 						if (hr != 0)
 						{
-							DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.@_(hr));
+							DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 93, 60, 38, 126, 33, 124, 42, 39, 36, 9, 41, 92, 34, 60, 62, 125, 123, 63, 41, 92, 94, 93, 96, 32, 95, 91, 39, 126, 58, 58, 34, 63, 91, 41, 9, 10 }) + ErrorFormatter.FormatResult(hr));
 						}
 					}
 					else
 					{
-						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 124, 94, 36, 123, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 }) + ErrorFormatter.@_(hr));
+						DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 124, 94, 36, 123, 10, 42, 126, 33, 125, 62, 41, 36, 10, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 36, 91, 10 }) + ErrorFormatter.FormatResult(hr));
 						// The media type is dumped only when error-level logging is enabled in
 						// DeviceProfile.Mode.
 						if ((DeviceProfile.Mode & BorderFlags.Error) == BorderFlags.Error)

@@ -18,13 +18,13 @@ namespace App
             ConfigSnapshot configSnapshot = default(ConfigSnapshot);
             FrameSettings frameSettings = default(FrameSettings);
             ExtraData extraData = default(ExtraData);
-            OutputQuery savedQuery = CurrentSource.Query;
+            OutputQuery savedQuery = CurrentSource.Adapter;
             // ResetDefaults overwrites CurrentSource along with the scratch records, so Query is
             // saved before the call and put back after it. Every other field starts from its
             // default, and a row that is missing or keeps its placeholder leaves that default in
             // place.
             SettingsFile.ResetDefaults(ref CurrentSource, ref captureTarget, ref fileDetails, ref configSnapshot, ref frameSettings, ref extraData);
-            CurrentSource.Query = savedQuery;
+            CurrentSource.Adapter = savedQuery;
             // Each row is matched by its caption in column 0, and its value is read from column 1.
             // The rows are read in list order, so the Kind row must come before rows whose
             // handling depends on Kind or Channel, such as Tier, PrimaryValues, SecondaryValues,
@@ -35,7 +35,7 @@ namespace App
                 text = listViewItem.SubItems[1].Text;
                 if (listViewItem.Text == labels.Kind)
                 {
-                    CurrentSource.Kind = this.ReadKind();
+                    CurrentSource.Encoder = this.ReadKind();
                 }
                 else if (listViewItem.Text == labels.Type)
                 {
@@ -59,11 +59,11 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.Channel)
                 {
-                    CurrentSource.Channel = this.ReadMode();
+                    CurrentSource.RateMode = this.ReadMode();
                 }
                 else if (listViewItem.Text == labels.Tier)
                 {
-                    if (CurrentSource.Kind == SourceKind.Standard)
+                    if (CurrentSource.Encoder == SourceKind.Amd)
                     {
                         CurrentSource.Tier = this.ResolveTierA(text);
                     }
@@ -105,13 +105,13 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.PrimaryValues)
                 {
-                    if (CurrentSource.Kind == SourceKind.Advanced)
+                    if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
                         // In the Advanced kind family base, the row holds three values for the
                         // triple. In other kinds one value is copied to all three components.
                         this.ParseTriple(text, out CurrentSource.PrimaryTriple.First, out CurrentSource.PrimaryTriple.Second, out CurrentSource.PrimaryTriple.Third);
                     }
-                    else if (CurrentSource.Channel != ChannelMode.Separate)
+                    else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
                         if (text == placeholderText)
                         {
@@ -129,11 +129,11 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.SecondaryValues)
                 {
-                    if (CurrentSource.Kind == SourceKind.Advanced)
+                    if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
                         this.ParseTriple(text, out CurrentSource.SecondaryTriple.First, out CurrentSource.SecondaryTriple.Second, out CurrentSource.SecondaryTriple.Third);
                     }
-                    else if (CurrentSource.Channel != ChannelMode.Separate)
+                    else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
                         if (text == placeholderText)
                         {
@@ -159,8 +159,8 @@ namespace App
                     // The row is parsed as three values when the kind reports the per-component
                     // capability through either flag query. Otherwise a single value is copied to
                     // all three components.
-                    ExtendedPropertyFlags itemFlags = this.GetItemFlags(CurrentSource.Kind, ExtendedPropertyFlags.PerComponent);
-                    PropertyFlags extendedFlags = this.GetExtendedFlags(CurrentSource.Kind, PropertyFlags.PerComponentMask);
+                    ExtendedPropertyFlags itemFlags = this.GetItemFlags(CurrentSource.Encoder, ExtendedPropertyFlags.PerComponent);
+                    PropertyFlags extendedFlags = this.GetExtendedFlags(CurrentSource.Encoder, PropertyFlags.PerComponentMask);
                     if (text != ByteText.Decode(new byte[] { 94, 33 }))
                     {
                         if ((itemFlags & ExtendedPropertyFlags.PerComponent) == ExtendedPropertyFlags.PerComponent || extendedFlags != 0)
@@ -317,19 +317,19 @@ namespace App
                 {
                     if (text == kinds2.First)
                     {
-                        CurrentSource.Code = KindCode.First;
+                        CurrentSource.Kind = KindCode.First;
                     }
                     else if (text == kinds2.Second)
                     {
-                        CurrentSource.Code = KindCode.Second;
+                        CurrentSource.Kind = KindCode.Second;
                     }
                     else if (text == kinds2.Third)
                     {
-                        CurrentSource.Code = KindCode.Third;
+                        CurrentSource.Kind = KindCode.Third;
                     }
                     else
                     {
-                        CurrentSource.Code = KindCode.None;
+                        CurrentSource.Kind = KindCode.None;
                     }
                 }
                 else if (listViewItem.Text == labels.Pair)
@@ -397,14 +397,14 @@ namespace App
                 {
                     // The profile numbers depend on the Kind family. Unrecognised text falls back
                     // to the lowest value for that family (66 or 1).
-                    switch (CurrentSource.Kind)
+                    switch (CurrentSource.Encoder)
                     {
-                        case SourceKind.Custom:
-                        case SourceKind.Standard:
-                        case SourceKind.StandardHigh:
-                        case SourceKind.StandardMain:
-                        case SourceKind.StandardBase:
-                        case SourceKind.StandardExtra:
+                        case SourceKind.Default:
+                        case SourceKind.Amd:
+                        case SourceKind.Intel:
+                        case SourceKind.Software:
+                        case SourceKind.Nvidia:
+                        case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 124, 96, 33, 35, 60, 39, 96, 10, 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 13 }))
                             {
                                 CurrentSource.Profile = 100;
@@ -418,11 +418,11 @@ namespace App
                                 CurrentSource.Profile = 66;
                             }
                             break;
-                        case SourceKind.Advanced:
-                        case SourceKind.AdvancedMain:
-                        case SourceKind.AdvancedHigh:
-                        case SourceKind.AdvancedPro:
-                        case SourceKind.AdvancedExtra:
+                        case SourceKind.AmdAlt:
+                        case SourceKind.IntelAlt:
+                        case SourceKind.SoftwareAlt:
+                        case SourceKind.NvidiaAlt:
+                        case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 124, 34, 13, 35, 63, 40, 62, 10, 95, 93, 37, 91, 10, 33, 92, 63, 59, 42, 32, 95, 63, 40, 92, 94, 10 }))
                             {
                                 CurrentSource.Profile = 2;
@@ -432,7 +432,7 @@ namespace App
                                 CurrentSource.Profile = 1;
                             }
                             break;
-                        case SourceKind.Simple:
+                        case SourceKind.SoftwareLegacy:
                             if (text == ByteText.Decode(new byte[] { 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 63, 10, 58, 13 }))
                             {
                                 CurrentSource.Profile = 2;
@@ -449,14 +449,14 @@ namespace App
                     // Preset codes differ per family, so the same display text maps to a different
                     // number in each. For example, one text gives 10 in the Standard family and 30
                     // in the Advanced family. Unrecognised text stores -1.
-                    switch (CurrentSource.Kind)
+                    switch (CurrentSource.Encoder)
                     {
-                        case SourceKind.Custom:
-                        case SourceKind.Standard:
-                        case SourceKind.StandardHigh:
-                        case SourceKind.StandardMain:
-                        case SourceKind.StandardBase:
-                        case SourceKind.StandardExtra:
+                        case SourceKind.Default:
+                        case SourceKind.Amd:
+                        case SourceKind.Intel:
+                        case SourceKind.Software:
+                        case SourceKind.Nvidia:
+                        case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
                                 CurrentSource.Preset = 10;
@@ -526,11 +526,11 @@ namespace App
                                 CurrentSource.Preset = -1;
                             }
                             break;
-                        case SourceKind.Advanced:
-                        case SourceKind.AdvancedMain:
-                        case SourceKind.AdvancedHigh:
-                        case SourceKind.AdvancedPro:
-                        case SourceKind.AdvancedExtra:
+                        case SourceKind.AmdAlt:
+                        case SourceKind.IntelAlt:
+                        case SourceKind.SoftwareAlt:
+                        case SourceKind.NvidiaAlt:
+                        case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
                                 CurrentSource.Preset = 30;
@@ -608,27 +608,27 @@ namespace App
             }
             // After reading the rows, every non-Custom kind forces Style to its family. This
             // replaces any Style read from the Type row. Only Custom keeps the user's Type choice.
-            if (CurrentSource.Kind != SourceKind.Custom)
+            if (CurrentSource.Encoder != SourceKind.Default)
             {
-                SourceKind kind = CurrentSource.Kind;
+                SourceKind kind = CurrentSource.Encoder;
                 // This comparison relies on the enum order: every kind up to StandardBase belongs
                 // to family A.
-                if (kind <= SourceKind.StandardBase || kind == SourceKind.StandardExtra)
+                if (kind <= SourceKind.Nvidia || kind == SourceKind.SystemPrimary)
                 {
-                    CurrentSource.Style = EditorStyle.FamilyA;
+                    CurrentSource.Style = EditorStyle.Standard;
                     return;
                 }
                 switch (kind)
                 {
-                    case SourceKind.Advanced:
-                    case SourceKind.AdvancedMain:
-                    case SourceKind.AdvancedHigh:
-                    case SourceKind.AdvancedPro:
-                    case SourceKind.AdvancedExtra:
-                        CurrentSource.Style = EditorStyle.FamilyB;
+                    case SourceKind.AmdAlt:
+                    case SourceKind.IntelAlt:
+                    case SourceKind.SoftwareAlt:
+                    case SourceKind.NvidiaAlt:
+                    case SourceKind.SystemSecondary:
+                        CurrentSource.Style = EditorStyle.Wide;
                         return;
-                    case SourceKind.Simple:
-                        CurrentSource.Style = EditorStyle.FamilyC;
+                    case SourceKind.SoftwareLegacy:
+                        CurrentSource.Style = EditorStyle.WideHdr;
                         break;
                 }
             }
@@ -650,31 +650,31 @@ namespace App
             // A disabled check box contributes nothing, even if it is left checked.
             if (OptionCheck7.Enabled && OptionCheck7.Checked)
             {
-                CurrentModules.Locks |= LockState.Option7;
+                CurrentModules.Lock |= LockState.Option7;
             }
             if (OptionCheck6.Enabled && OptionCheck6.Checked)
             {
-                CurrentModules.Locks |= LockState.Option6;
+                CurrentModules.Lock |= LockState.Option6;
             }
             if (OptionCheck5.Enabled && OptionCheck5.Checked)
             {
-                CurrentModules.Locks |= LockState.Option5;
+                CurrentModules.Lock |= LockState.Option5;
             }
             if (OptionCheck4.Enabled && OptionCheck4.Checked)
             {
-                CurrentModules.Locks |= LockState.Option4;
+                CurrentModules.Lock |= LockState.Option4;
             }
             if (OptionCheck3.Enabled && OptionCheck3.Checked)
             {
-                CurrentModules.Locks |= LockState.Option3;
+                CurrentModules.Lock |= LockState.Option3;
             }
             if (OptionCheck2.Enabled && OptionCheck2.Checked)
             {
-                CurrentModules.Locks |= LockState.Option2;
+                CurrentModules.Lock |= LockState.Option2;
             }
             if (OptionCheck1.Enabled && OptionCheck1.Checked)
             {
-                CurrentModules.Locks |= LockState.Option1;
+                CurrentModules.Lock |= LockState.Option1;
             }
             TargetKind targetKind = this.GetSelectedKind();
             // A target that needs an external file is accepted only when PathBox names an existing
@@ -683,7 +683,7 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomFirst;
+                    CurrentModules.Kind = TargetKind.CustomFirst;
                     CurrentModules.CustomPath = PathBox.Text;
                 }
             }
@@ -693,11 +693,11 @@ namespace App
                 // they are not available, they fall back to an existing file in PathBox.
                 if (DeviceProfile.IsInitialized)
                 {
-                    CurrentModules.Target = TargetKind.BuiltinFirst;
+                    CurrentModules.Kind = TargetKind.BuiltinFirst;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.BuiltinFirst;
+                    CurrentModules.Kind = TargetKind.BuiltinFirst;
                     CurrentModules.FirstPath = PathBox.Text;
                 }
             }
@@ -705,11 +705,11 @@ namespace App
             {
                 if (DeviceProfile.IsLoaded)
                 {
-                    CurrentModules.Target = TargetKind.BuiltinSecond;
+                    CurrentModules.Kind = TargetKind.BuiltinSecond;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.BuiltinSecond;
+                    CurrentModules.Kind = TargetKind.BuiltinSecond;
                     CurrentModules.SecondPath = PathBox.Text;
                 }
             }
@@ -717,7 +717,7 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomSecond;
+                    CurrentModules.Kind = TargetKind.CustomSecond;
                     CurrentModules.ThirdPath = PathBox.Text;
                 }
             }
@@ -725,13 +725,13 @@ namespace App
             {
                 if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Target = TargetKind.CustomThird;
+                    CurrentModules.Kind = TargetKind.CustomThird;
                     CurrentModules.FourthPath = PathBox.Text;
                 }
             }
             else
             {
-                CurrentModules.Target = targetKind;
+                CurrentModules.Kind = targetKind;
             }
             foreach (ListViewItem listViewItem in itemList.Items)
             {
@@ -740,7 +740,7 @@ namespace App
                 // other target they are ignored.
                 if (listViewItem.Text == labels.Profile)
                 {
-                    if (CurrentModules.Target == TargetKind.CustomSecond)
+                    if (CurrentModules.Kind == TargetKind.CustomSecond)
                     {
                         if (text == ByteText.Decode(new byte[] { 124, 62, 96, 63, 39, 13, 125, 96, 9, 58 }))
                         {
@@ -758,7 +758,7 @@ namespace App
                 }
                 else if (listViewItem.Text == labels.Channel)
                 {
-                    if (CurrentModules.Target == TargetKind.CustomFirst)
+                    if (CurrentModules.Kind == TargetKind.CustomFirst)
                     {
                         if (text == ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }))
                         {
@@ -773,7 +773,7 @@ namespace App
                             CurrentModules.Encoding = EncodingKind.Second;
                         }
                     }
-                    else if (CurrentModules.Target == TargetKind.CustomSecond)
+                    else if (CurrentModules.Kind == TargetKind.CustomSecond)
                     {
                         if (text == ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }))
                         {
@@ -830,7 +830,7 @@ namespace App
                 else if (listViewItem.Text == rowLabels.Bitrate)
                 {
                     // Built-in targets always store a bitrate of 0, whatever the row says.
-                    if (CurrentModules.Target == TargetKind.BuiltinFirst || CurrentModules.Target == TargetKind.BuiltinSecond)
+                    if (CurrentModules.Kind == TargetKind.BuiltinFirst || CurrentModules.Kind == TargetKind.BuiltinSecond)
                     {
                         CurrentModules.Bitrate = 0u;
                     }
@@ -856,14 +856,14 @@ namespace App
         {
             if (captureCheck.Checked)
             {
-                CurrentData.Overrides.Enabled = true;
+                CurrentData.Config.Enabled = true;
             }
             else
             {
-                CurrentData.Overrides = default(AppConfig);
-                CurrentData.Overrides.Name = "";
-                SettingsFile.SetDefaultTuning(ref CurrentData.Overrides.Tuning);
-                SettingsFile.ResetTuningOffsets(ref CurrentData.Overrides.TuningOffsets);
+                CurrentData.Config = default(AppConfig);
+                CurrentData.Config.ProfileName = "";
+                SettingsFile.SetDefaultTuning(ref CurrentData.Config.Filter);
+                SettingsFile.ResetTuningOffsets(ref CurrentData.Config.Offsets);
             }
             if (!groupCheck.Checked)
             {
@@ -872,32 +872,32 @@ namespace App
             // The device path is saved before the record is cleared, because it is the only field
             // that carries over. Device overrides are enabled only when the box is checked and a
             // path already exists.
-            string devicePath = CurrentData.Device.Path;
-            CurrentData.Device = default(DeviceOverrides);
+            string devicePath = CurrentData.Overrides.Name;
+            CurrentData.Overrides = default(DeviceOverrides);
             if (customCheck.Checked && devicePath != "")
             {
-                CurrentData.Device.Enabled = true;
+                CurrentData.Overrides.Enabled = true;
                 switch (layoutCombo.SelectedIndex)
                 {
                     case 0:
-                        CurrentData.Device.Render = RenderFlags.Standard;
+                        CurrentData.Overrides.Flags = RenderFlags.Standard;
                         break;
                     case 1:
-                        CurrentData.Device.Render = RenderFlags.Stretch;
+                        CurrentData.Overrides.Flags = RenderFlags.Stretch;
                         break;
                     case 2:
-                        CurrentData.Device.Render = RenderFlags.Padding;
+                        CurrentData.Overrides.Flags = RenderFlags.Padding;
                         break;
                 }
                 // This assumes the combo item order matches the ChannelLayout values.
-                CurrentData.Device.Layout = (ChannelLayout)channelCombo.SelectedIndex;
-                CurrentData.Device.Path = devicePath;
+                CurrentData.Overrides.Layout = (ChannelLayout)channelCombo.SelectedIndex;
+                CurrentData.Overrides.Name = devicePath;
                 return;
             }
             // This is reached when overrides are off or there is no path. It leaves a disabled
             // record with standard rendering.
-            CurrentData.Device.Render = RenderFlags.Standard;
-            CurrentData.Device.Path = "";
+            CurrentData.Overrides.Flags = RenderFlags.Standard;
+            CurrentData.Overrides.Name = "";
         }
 
         /// <summary>
@@ -951,58 +951,58 @@ namespace App
             // same list.
             if (sourceCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.PrimaryEntry.Name = "";
-                CurrentLayout.PrimaryEntry.Id = Guid.Empty;
-                CurrentLayout.PrimaryEntry.Path = "";
+                CurrentLayout.PrimaryDevice.Name = "";
+                CurrentLayout.PrimaryDevice.Id = Guid.Empty;
+                CurrentLayout.PrimaryDevice.Path = "";
             }
             else if (this.Is64BitSelected())
             {
-                CurrentLayout.PrimaryEntry.Name = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Name;
-                CurrentLayout.PrimaryEntry.Id = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Id;
-                CurrentLayout.PrimaryEntry.Path = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Path;
+                CurrentLayout.PrimaryDevice.Name = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Name;
+                CurrentLayout.PrimaryDevice.Id = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Id;
+                CurrentLayout.PrimaryDevice.Path = DeviceProfile.PreferredRules[sourceCombo.SelectedIndex - 1].Path;
             }
             else
             {
-                CurrentLayout.PrimaryEntry.Name = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Name;
-                CurrentLayout.PrimaryEntry.Id = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Id;
-                CurrentLayout.PrimaryEntry.Path = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Path;
+                CurrentLayout.PrimaryDevice.Name = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Name;
+                CurrentLayout.PrimaryDevice.Id = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Id;
+                CurrentLayout.PrimaryDevice.Path = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Path;
             }
             CurrentLayout.PrimaryEnabled = sourceCheck.Checked;
             if (modeCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.SecondaryEntry.Name = "";
-                CurrentLayout.SecondaryEntry.Id = Guid.Empty;
-                CurrentLayout.SecondaryEntry.Path = "";
+                CurrentLayout.SecondaryDevice.Name = "";
+                CurrentLayout.SecondaryDevice.Id = Guid.Empty;
+                CurrentLayout.SecondaryDevice.Path = "";
             }
             else if (this.Is64BitSelected())
             {
-                CurrentLayout.SecondaryEntry.Name = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Name;
-                CurrentLayout.SecondaryEntry.Id = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Id;
-                CurrentLayout.SecondaryEntry.Path = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Path;
+                CurrentLayout.SecondaryDevice.Name = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Name;
+                CurrentLayout.SecondaryDevice.Id = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Id;
+                CurrentLayout.SecondaryDevice.Path = DeviceProfile.DeferredRules[modeCombo.SelectedIndex - 1].Path;
             }
             else
             {
-                CurrentLayout.SecondaryEntry.Name = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Name;
-                CurrentLayout.SecondaryEntry.Id = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Id;
-                CurrentLayout.SecondaryEntry.Path = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Path;
+                CurrentLayout.SecondaryDevice.Name = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Name;
+                CurrentLayout.SecondaryDevice.Id = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Id;
+                CurrentLayout.SecondaryDevice.Path = DeviceProfile.SecondaryRules[modeCombo.SelectedIndex - 1].Path;
             }
             if (destCombo.SelectedIndex <= 0)
             {
-                CurrentLayout.TertiaryEntry.Name = "";
-                CurrentLayout.TertiaryEntry.Id = Guid.Empty;
-                CurrentLayout.TertiaryEntry.Path = "";
+                CurrentLayout.OutputDevice.Name = "";
+                CurrentLayout.OutputDevice.Id = Guid.Empty;
+                CurrentLayout.OutputDevice.Path = "";
                 return;
             }
             if (this.Is64BitSelected())
             {
-                CurrentLayout.TertiaryEntry.Name = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Name;
-                CurrentLayout.TertiaryEntry.Id = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Id;
-                CurrentLayout.TertiaryEntry.Path = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Path;
+                CurrentLayout.OutputDevice.Name = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Name;
+                CurrentLayout.OutputDevice.Id = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Id;
+                CurrentLayout.OutputDevice.Path = DeviceProfile.RetiredRules[destCombo.SelectedIndex - 1].Path;
                 return;
             }
-            CurrentLayout.TertiaryEntry.Name = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Name;
-            CurrentLayout.TertiaryEntry.Id = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Id;
-            CurrentLayout.TertiaryEntry.Path = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Path;
+            CurrentLayout.OutputDevice.Name = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Name;
+            CurrentLayout.OutputDevice.Id = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Id;
+            CurrentLayout.OutputDevice.Path = DeviceProfile.TertiaryRules[destCombo.SelectedIndex - 1].Path;
         }
 
         /// <summary>
@@ -1011,7 +1011,7 @@ namespace App
         /// </summary>
         private void ResolveOutputTarget()
         {
-            if (CurrentSource.Kind == SourceKind.Custom)
+            if (CurrentSource.Encoder == SourceKind.Default)
             {
                 switch (CurrentSource.Style)
                 {
@@ -1058,7 +1058,7 @@ namespace App
                         return;
                 }
             }
-            else if (CurrentSource.Kind == SourceKind.Simple)
+            else if (CurrentSource.Encoder == SourceKind.SoftwareLegacy)
             {
                 // For the Simple kind, nothing changes unless the path exists.
                 if (System.IO.File.Exists(pathTextBox.Text))
@@ -1121,13 +1121,13 @@ namespace App
             // is 8.
             if (x64Radio2.Checked && IntPtr.Size == 8)
             {
-                CurrentExtras.Use64Bit = true;
+                CurrentExtras.UseNativeHelper = true;
             }
             else
             {
-                CurrentExtras.Use64Bit = false;
+                CurrentExtras.UseNativeHelper = false;
             }
-            CurrentExtras.Depth = depthCombo.SelectedIndex;
+            CurrentExtras.DepthIndex = depthCombo.SelectedIndex;
         }
 
         /// <summary>
@@ -1148,7 +1148,7 @@ namespace App
 				this.GetKindName(kind),
 				""
 			}));
-            if (kind != SourceKind.Custom)
+            if (kind != SourceKind.Default)
             {
                 this.PopulateDetails(kind);
             }
@@ -1187,7 +1187,7 @@ namespace App
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Channel,
-					this.GetStatusText(CurrentSource.Channel),
+					this.GetStatusText(CurrentSource.RateMode),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
@@ -1301,14 +1301,14 @@ namespace App
             ResultList.AutoResizeColumn(2, ColumnHeaderAutoResizeStyle.HeaderSize);
             ResultList.EndUpdate();
             this.RebuildTypeOptions();
-            if (kind == SourceKind.Custom)
+            if (kind == SourceKind.Default)
             {
                 OptionsGroup.Enabled = false;
                 return;
             }
             // Simple offers only one category, the fourth name. The combo is rebuilt only when its
             // item count is wrong, to keep the user's selection.
-            if (kind == SourceKind.Simple)
+            if (kind == SourceKind.SoftwareLegacy)
             {
                 if (CategoryCombo.Items.Count != 1)
                 {
