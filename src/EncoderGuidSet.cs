@@ -13,8 +13,17 @@ namespace App
 		internal static readonly Guid Nv12 = new Guid("3231564E-0000-0010-8000-00AA00389B71");
 
 		/// <summary>
-		/// CLSID_SystemDeviceEnum, the DirectShow system device enumerator.
+		/// CLSID_FilterMapper2: OptionsForm creates it for IFilterMapper2 and enumerates the
+		/// matching filters through it.
 		/// </summary>
-		internal static readonly Guid DeviceEnumeratorClsid = new Guid("62BE5D10-60EB-11d0-BD3B-00A0C911CE86");
+		internal static readonly Guid DeviceEnumeratorClsid = new Guid("CDA42200-BD88-11d0-BD4E-00A0C911CE86");
+
+		// The class ids of the program's own components, under which SettingsFile writes its
+		// settings blocks and whose version it reads. The code does not give their values, so
+		// they are empty here: those writes and reads find no component.
+		internal static readonly Guid DeviceSettingsId = Guid.Empty;
+		internal static readonly Guid ExtraSettingsId = Guid.Empty;
+		internal static readonly Guid WindowSettingsId = Guid.Empty;
+		internal static readonly Guid AudioSettingsId = Guid.Empty;
 	}
 }
