@@ -11,18 +11,13 @@ namespace App
 	internal static class ColumnHelper
 	{
 		/// <summary>
-		/// The document that holds the localized texts, one element per text under an element per
-		/// section. Null until the program loads it.
-		/// </summary>
-		internal static XmlDocument Texts;
-
-		/// <summary>
-		/// The localized text of the key in the section, or an empty string when there is none, so
-		/// that the caller shows its built-in text.
+		/// The localized text of the key in the section of the loaded language document
+		/// (DeviceProfile.ConfigDocument), or an empty string when there is none, so that the caller
+		/// shows its built-in text.
 		/// </summary>
 		internal static string GetText(string section, string key)
 		{
-			XmlNode node = Texts == null ? null : Texts.SelectSingleNode("//" + section + "/" + key);
+			XmlNode node = DeviceProfile.ConfigDocument.SelectSingleNode("//" + section + "/" + key);
 			return node == null ? "" : node.InnerText;
 		}
 

@@ -5,18 +5,12 @@ namespace App
 {
 	/// <summary>
 	/// The program's diagnostic log. A line is written only when its level is one of the levels
-	/// switched on in Levels, and only when FilePath names a file. Lines are appended, one per call,
+	/// switched on in DeviceProfile.Mode, and only when DeviceProfile.LogPath names a file. Lines are appended, one per call,
 	/// from any thread.
 	/// </summary>
 	internal static class DiagnosticLog
 	{
 		private static readonly object writeLock = new object();
-
-		/// <summary>The levels that are written (the profile's log mode). None writes nothing.</summary>
-		internal static BorderFlags Levels;
-
-		/// <summary>The log file (the profile's log path). An empty path writes nothing.</summary>
-		internal static string FilePath = "";
 
 		/// <summary>
 		/// Appends the text with the time and level in front. A file that cannot be written loses
@@ -24,7 +18,7 @@ namespace App
 		/// </summary>
 		internal static void WriteLog(BorderFlags level, string text)
 		{
-			if ((Levels & level) == 0 || string.IsNullOrEmpty(FilePath))
+			if ((DeviceProfile.Mode & level) == 0 || string.IsNullOrEmpty(DeviceProfile.LogPath))
 			{
 				return;
 			}
@@ -33,7 +27,7 @@ namespace App
 			{
 				try
 				{
-					File.AppendAllText(FilePath, line);
+					File.AppendAllText(DeviceProfile.LogPath, line);
 				}
 				catch (IOException)
 				{

@@ -10,8 +10,8 @@ namespace App.Tests
 		public void WritesOnlyTheSwitchedOnLevelsToTheFile()
 		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".log");
-			DiagnosticLog.Levels = BorderFlags.Info | BorderFlags.Error;
-			DiagnosticLog.FilePath = path;
+			DeviceProfile.Mode = BorderFlags.Info | BorderFlags.Error;
+			DeviceProfile.LogPath = path;
 			try
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Info, "first");
@@ -24,8 +24,8 @@ namespace App.Tests
 			}
 			finally
 			{
-				DiagnosticLog.Levels = BorderFlags.None;
-				DiagnosticLog.FilePath = "";
+				DeviceProfile.Mode = BorderFlags.None;
+				DeviceProfile.LogPath = "";
 				File.Delete(path);
 			}
 		}
