@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Xunit;
 
 namespace App.Tests
@@ -23,6 +24,18 @@ namespace App.Tests
 			int major, minor, build;
 			VersionReader.GetProductVersion(Guid.NewGuid(), out major, out minor, out build);
 			Assert.Equal(new[] { 0, 0, 0 }, new[] { major, minor, build });
+		}
+
+		/// <summary>
+		/// No graphics device here (the Windows host stand-in answers as a machine without one):
+		/// both the DXGI and the Direct3D 9Ex path end in the empty list, not in an exception.
+		/// </summary>
+		[Fact]
+		public void WithoutAGraphicsDeviceNoModulesAreListed()
+		{
+			List<string> names = new List<string> { "d3d11.dll" };
+			Assert.Empty(VersionReader.ReadStrings(new OutputQuery { Kind = 11 }, names));
+			Assert.Empty(VersionReader.ReadStrings(new OutputQuery { Kind = 9 }, names));
 		}
 	}
 }
