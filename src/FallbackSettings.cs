@@ -34,5 +34,9 @@ namespace App
 		internal ProfileType Profile;
 		internal int Width;
 		internal int Height;
+		/// <summary>
+		/// The settings dialog's manual input value. SettingsFile does not store it.
+		/// </summary>
+		internal int InputValue;
 	}
 }

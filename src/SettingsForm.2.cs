@@ -137,7 +137,7 @@ namespace App
 				ModeCombo.Items.Add(ModeNames[2]);
 				ModeCombo.Items.Add(ModeNames[3]);
 			}
-			if (Config.Filter.tzs)
+			if (Config.Filter.Enabled)
 			{
 				if (Edition == EditionKind.wfo || (int)Tier == 0)
 				{
@@ -193,49 +193,49 @@ namespace App
 
 		private void LoadTuningValues(ref FallbackSettings defaults)
 		{
-			if (Config.tou.uns)
+			if (Config.Resize.Enabled)
 			{
 				ColorSourceCheck.Checked = true;
-				ProfileCombo.Text = Config.tou.unt.ToString() + ByteText.lot(new byte[] { 61, 10 }) + Config.tou.unu;
-				InvertCheck.Checked = Config.tou.unv;
+				ProfileCombo.Text = Config.Resize.Width.ToString() + ByteText.lot(new byte[] { 61, 10 }) + Config.Resize.Height;
+				InvertCheck.Checked = Config.Resize.KeepAspect;
 			}
-			if (Config.tov.unn)
+			if (Config.Crop.Enabled)
 			{
 				RangeCheck.Checked = true;
-				RangeMinUpDown.Value = Config.tov.uno;
-				RangeMaxUpDown.Value = Config.tov.unp;
-				RangeStepUpDown.Value = Config.tov.unq;
-				RangeOffsetUpDown.Value = Config.tov.unr;
+				RangeMinUpDown.Value = Config.Crop.Left;
+				RangeMaxUpDown.Value = Config.Crop.Top;
+				RangeStepUpDown.Value = Config.Crop.Right;
+				RangeOffsetUpDown.Value = Config.Crop.Bottom;
 			}
-			if (Config.tow.wys)
+			if (Config.Deinterlace.Enabled)
 			{
 				ExtendedCheck.Checked = true;
 				try
 				{
 					// SelectedIndex throws if the stored index is past the item count, so it falls
 					// back to the first source.
-					SourceCombo.SelectedIndex = Config.Offsets.tzc;
+					SourceCombo.SelectedIndex = Config.Offsets.Mode;
 				}
 				catch
 				{
 					SourceCombo.SelectedIndex = 0;
 				}
-				ReverseCheck.Checked = Config.tow.wyu;
+				ReverseCheck.Checked = Config.Deinterlace.DoubleRate;
 				// Auto-detect is on if either stored flag asks for it.
-				if (Convert.ToBoolean(Config.Filter.tzt) || Config.Offsets.tzd == 1)
+				if (Convert.ToBoolean(Config.Filter.Method) || Config.Offsets.Method == 1)
 				{
 					AutoDetectCheck.Checked = true;
 				}
 			}
-			if (Config.tox.wyv)
+			if (Config.Trim.Enabled)
 			{
 				PresetCheck.Checked = true;
 				// Some values are matched in the outer switch and the rest in the default branch.
 				// A value matched by neither leaves the preset combo unchanged.
-				switch (Config.tox.wyw)
+				switch (Config.Trim.Start)
 				{
 				default:
-					switch (Config.tox.wyw)
+					switch (Config.Trim.Start)
 					{
 					case 400000L:
 						PresetCombo.SelectedItem = ByteText.lot(new byte[] { 95, 9, 39, 63, 41, 58, 96, 13, 95, 10 });
@@ -273,10 +273,10 @@ namespace App
 				}
 			}
 			// A stored count of 0 means the option is off. Any positive count turns it on.
-			if (SubsetCheck.Enabled && Config.tox.wyx > 0)
+			if (SubsetCheck.Enabled && Config.Trim.Duration > 0)
 			{
 				SubsetCheck.Checked = true;
-				switch (Config.Offsets.tze)
+				switch (Config.Offsets.Level)
 				{
 				case 1:
 					SubsetCombo.SelectedIndex = 1;
@@ -294,7 +294,7 @@ namespace App
 					{
 						// The stored value is one-based, so a stored 3 selects index 2. An
 						// out-of-range value selects the first item.
-						TargetCombo.SelectedIndex = Config.tox.wyx - 1;
+						TargetCombo.SelectedIndex = Config.Trim.Duration - 1;
 					}
 					catch
 					{
@@ -303,43 +303,43 @@ namespace App
 				}
 				if (FlagTenCheck.Enabled)
 				{
-					FlagTenCheck.Checked = Config.tox.wyy;
+					FlagTenCheck.Checked = Config.Trim.Precise;
 				}
 			}
-			if (ExtraCheck.Enabled && (Config.Filter.uam == 1 || Config.Offsets.tzr == 1))
+			if (ExtraCheck.Enabled && (Config.Filter.QualityMode == 1 || Config.Offsets.Quality == 1))
 			{
 				ExtraCheck.Checked = true;
 				if (ExtraLabel.Enabled)
 				{
 					try
 					{
-						ExtraUpDown.Value = (int)Config.Filter.uan;
+						ExtraUpDown.Value = (int)Config.Filter.Step;
 					}
 					catch
 					{
-						ExtraUpDown.Value = defaults.uan;
+						ExtraUpDown.Value = defaults.Step;
 					}
 				}
 				if (LevelDLabel.Enabled)
 				{
 					try
 					{
-						LevelDUpDown.Value = (int)Config.Filter.uao;
+						LevelDUpDown.Value = (int)Config.Filter.Smoothing;
 					}
 					catch
 					{
-						LevelDUpDown.Value = defaults.uao;
+						LevelDUpDown.Value = defaults.Smoothing;
 					}
 				}
 				if (LevelCLabel.Enabled)
 				{
 					try
 					{
-						LevelCUpDown.Value = (int)Config.Filter.uap;
+						LevelCUpDown.Value = (int)Config.Filter.Quality;
 					}
 					catch
 					{
-						LevelCUpDown.Value = defaults.uap;
+						LevelCUpDown.Value = defaults.Quality;
 					}
 				}
 			}
@@ -347,7 +347,7 @@ namespace App
 			{
 				// When the combo is disabled, the saved choice is ignored and the first entry is
 				// shown.
-				Choice5Combo.SelectedIndex = Config.toy;
+				Choice5Combo.SelectedIndex = Config.Rotation;
 			}
 			else
 			{
@@ -357,10 +357,10 @@ namespace App
 
 		private void LoadLevelSettings(ref FallbackSettings defaults)
 		{
-			if (LevelBCheck.Enabled && Config.Filter.uad == 1)
+			if (LevelBCheck.Enabled && Config.Filter.SizeMode == 1)
 			{
 				LevelBCheck.Checked = true;
-				switch (Config.Offsets.tzl)
+				switch (Config.Offsets.Size)
 				{
 				case 1:
 					LevelBCombo.SelectedItem = Level2Names[2];
@@ -377,17 +377,17 @@ namespace App
 				}
 				try
 				{
-					LevelBUpDown.Value = Config.Filter.uae;
+					LevelBUpDown.Value = Config.Filter.Size;
 				}
 				catch
 				{
-					LevelBUpDown.Value = defaults.uae;
+					LevelBUpDown.Value = defaults.Size;
 				}
 			}
-			if (LevelACheck.Enabled && Config.Filter.uab == 1)
+			if (LevelACheck.Enabled && Config.Filter.RadiusMode == 1)
 			{
 				LevelACheck.Checked = true;
-				switch (Config.Offsets._)
+				switch (Config.Offsets.Radius)
 				{
 				case 1:
 					LevelACombo.SelectedItem = LevelNames[2];
@@ -407,50 +407,50 @@ namespace App
 				}
 				try
 				{
-					LevelAUpDown.Value = Config.Filter.uac;
+					LevelAUpDown.Value = Config.Filter.Radius;
 				}
 				catch
 				{
-					LevelAUpDown.Value = defaults.uac;
+					LevelAUpDown.Value = defaults.Radius;
 				}
 			}
-			if (ValueTwoCheck.Enabled && Config.Filter.uaf == 1)
+			if (ValueTwoCheck.Enabled && Config.Filter.LumaMode == 1)
 			{
 				ValueTwoCheck.Checked = true;
 				try
 				{
-					ValueTwoUpDown.Value = Config.Filter.uag;
+					ValueTwoUpDown.Value = Config.Filter.Luma;
 				}
 				catch
 				{
-					ValueTwoUpDown.Value = defaults.uag;
+					ValueTwoUpDown.Value = defaults.Luma;
 				}
 			}
-			if (ValueOneCheck.Enabled && Config.Filter._ == 1u)
+			if (ValueOneCheck.Enabled && Config.Filter.ChromaMode == 1u)
 			{
 				ValueOneCheck.Checked = true;
 				try
 				{
-					ValueOneUpDown.Value = Config.Filter.uah;
+					ValueOneUpDown.Value = Config.Filter.Chroma;
 				}
 				catch
 				{
-					ValueOneUpDown.Value = defaults.uah;
+					ValueOneUpDown.Value = defaults.Chroma;
 				}
 			}
-			if (SpeedCheck.Enabled && Config.Filter.uai == 1)
+			if (SpeedCheck.Enabled && Config.Filter.DetailMode == 1)
 			{
 				SpeedCheck.Checked = true;
 				try
 				{
-					SpeedUpDown.Value = Config.Filter.uaj;
+					SpeedUpDown.Value = Config.Filter.Detail;
 				}
 				catch
 				{
-					SpeedUpDown.Value = defaults.uaj;
+					SpeedUpDown.Value = defaults.Detail;
 				}
 			}
-			if (FlagNineCheck.Enabled && Config.Filter.ual == 1)
+			if (FlagNineCheck.Enabled && Config.Filter.Limit == 1)
 			{
 				FlagNineCheck.Checked = true;
 			}
@@ -458,7 +458,7 @@ namespace App
 
 		private void LoadRangeSettings(ref FallbackSettings defaults)
 		{
-			if (AutoExposureCheck.Enabled && Config.toz.ump)
+			if (AutoExposureCheck.Enabled && Config.Color.Enabled)
 			{
 				AutoExposureCheck.Checked = true;
 				// This edition stores the rate in tenths and the high and low delays in
@@ -468,7 +468,7 @@ namespace App
 				{
 					try
 					{
-						RateUpDown.Value = new decimal(Config.toz.umq) * 0.1m;
+						RateUpDown.Value = new decimal(Config.Color.Brightness) * 0.1m;
 					}
 					catch
 					{
@@ -476,7 +476,7 @@ namespace App
 					}
 					try
 					{
-						DelayHighUpDown.Value = new decimal(Config.toz.umr) * 0.01m;
+						DelayHighUpDown.Value = new decimal(Config.Color.Contrast) * 0.01m;
 					}
 					catch
 					{
@@ -484,7 +484,7 @@ namespace App
 					}
 					try
 					{
-						DelayMidUpDown.Value = new decimal(Config.toz.ums);
+						DelayMidUpDown.Value = new decimal(Config.Color.Saturation);
 					}
 					catch
 					{
@@ -492,7 +492,7 @@ namespace App
 					}
 					try
 					{
-						DelayLowUpDown.Value = new decimal(Config.toz.umt) * 0.01m;
+						DelayLowUpDown.Value = new decimal(Config.Color.Hue) * 0.01m;
 					}
 					catch
 					{
@@ -504,7 +504,7 @@ namespace App
 					// Other editions store all four values unscaled.
 					try
 					{
-						RateUpDown.Value = new decimal(Config.toz.umq);
+						RateUpDown.Value = new decimal(Config.Color.Brightness);
 					}
 					catch
 					{
@@ -512,7 +512,7 @@ namespace App
 					}
 					try
 					{
-						DelayHighUpDown.Value = new decimal(Config.toz.umr);
+						DelayHighUpDown.Value = new decimal(Config.Color.Contrast);
 					}
 					catch
 					{
@@ -520,7 +520,7 @@ namespace App
 					}
 					try
 					{
-						DelayMidUpDown.Value = new decimal(Config.toz.ums);
+						DelayMidUpDown.Value = new decimal(Config.Color.Saturation);
 					}
 					catch
 					{
@@ -528,7 +528,7 @@ namespace App
 					}
 					try
 					{
-						DelayLowUpDown.Value = new decimal(Config.toz.umt);
+						DelayLowUpDown.Value = new decimal(Config.Color.Hue);
 					}
 					catch
 					{
@@ -536,47 +536,47 @@ namespace App
 					}
 				}
 			}
-			if (ValueThreeCheck.Enabled && Config.Filter.tzu == 1)
+			if (ValueThreeCheck.Enabled && Config.Filter.StrengthMode == 1)
 			{
 				ValueThreeCheck.Checked = true;
 				try
 				{
-					ValueThreeUpDown.Value = Config.Filter.tzv;
+					ValueThreeUpDown.Value = Config.Filter.Strength;
 				}
 				catch
 				{
-					ValueThreeUpDown.Value = defaults.tzv;
+					ValueThreeUpDown.Value = defaults.Strength;
 				}
 			}
-			if (ValueFourCheck.Enabled && Config.Filter.tzw == 1)
+			if (ValueFourCheck.Enabled && Config.Filter.ThresholdMode == 1)
 			{
 				ValueFourCheck.Checked = true;
 				try
 				{
-					ValueFourUpDown.Value = Config.Filter.tzx;
+					ValueFourUpDown.Value = Config.Filter.Threshold;
 				}
 				catch
 				{
-					ValueFourUpDown.Value = defaults.tzx;
+					ValueFourUpDown.Value = defaults.Threshold;
 				}
 			}
-			if (LimitCheck.Enabled && Config.Filter.tzy == 1)
+			if (LimitCheck.Enabled && Config.Filter.ScaleMode == 1)
 			{
 				LimitCheck.Checked = true;
 				try
 				{
-					LimitUpDown.Value = Config.Filter.tzz;
+					LimitUpDown.Value = (decimal)Config.Filter.Scale;
 				}
 				catch
 				{
-					LimitUpDown.Value = defaults.tzz;
+					LimitUpDown.Value = (decimal)defaults.Scale;
 				}
 			}
-			if (FlagEightCheck.Enabled && Config.Filter.uak == 1)
+			if (FlagEightCheck.Enabled && Config.Filter.Iterations == 1)
 			{
 				FlagEightCheck.Checked = true;
 			}
-			if (FlagSevenCheck.Enabled && Config.Filter.uaa == 1)
+			if (FlagSevenCheck.Enabled && Config.Filter.Passes == 1)
 			{
 				FlagSevenCheck.Checked = true;
 			}
@@ -584,14 +584,14 @@ namespace App
 
 		private void LoadLegacySettings()
 		{
-			if (AutoExposureCheck.Enabled && Config.toz.ump)
+			if (AutoExposureCheck.Enabled && Config.Color.Enabled)
 			{
 				AutoExposureCheck.Checked = true;
 				if (Edition == EditionKind.wfo)
 				{
 					try
 					{
-						RateUpDown.Value = new decimal(Config.toz.umq) * 0.1m;
+						RateUpDown.Value = new decimal(Config.Color.Brightness) * 0.1m;
 					}
 					catch
 					{
@@ -599,7 +599,7 @@ namespace App
 					}
 					try
 					{
-						DelayHighUpDown.Value = new decimal(Config.toz.umr) * 0.01m;
+						DelayHighUpDown.Value = new decimal(Config.Color.Contrast) * 0.01m;
 					}
 					catch
 					{
@@ -607,7 +607,7 @@ namespace App
 					}
 					try
 					{
-						DelayMidUpDown.Value = new decimal(Config.toz.ums);
+						DelayMidUpDown.Value = new decimal(Config.Color.Saturation);
 					}
 					catch
 					{
@@ -615,7 +615,7 @@ namespace App
 					}
 					try
 					{
-						DelayLowUpDown.Value = new decimal(Config.toz.umt) * 0.01m;
+						DelayLowUpDown.Value = new decimal(Config.Color.Hue) * 0.01m;
 					}
 					catch
 					{
@@ -626,7 +626,7 @@ namespace App
 				{
 					try
 					{
-						RateUpDown.Value = new decimal(Config.toz.umq);
+						RateUpDown.Value = new decimal(Config.Color.Brightness);
 					}
 					catch
 					{
@@ -634,7 +634,7 @@ namespace App
 					}
 					try
 					{
-						DelayHighUpDown.Value = new decimal(Config.toz.umr);
+						DelayHighUpDown.Value = new decimal(Config.Color.Contrast);
 					}
 					catch
 					{
@@ -642,7 +642,7 @@ namespace App
 					}
 					try
 					{
-						DelayMidUpDown.Value = new decimal(Config.toz.ums);
+						DelayMidUpDown.Value = new decimal(Config.Color.Saturation);
 					}
 					catch
 					{
@@ -650,7 +650,7 @@ namespace App
 					}
 					try
 					{
-						DelayLowUpDown.Value = new decimal(Config.toz.umt);
+						DelayLowUpDown.Value = new decimal(Config.Color.Hue);
 					}
 					catch
 					{
@@ -666,7 +666,7 @@ namespace App
 				{
 					try
 					{
-						Choice3Combo.SelectedIndex = Config.Filter.uar;
+						Choice3Combo.SelectedIndex = Config.Filter.Width;
 					}
 					catch
 					{
@@ -675,12 +675,12 @@ namespace App
 					// The dependent choices and flags are restored only when the first choice is
 					// above its first entry. The fourth choice and the value below are restored
 					// either way.
-					if (Config.Filter.uar > 0)
+					if (Config.Filter.Width > 0)
 					{
-						switch (Config.Offsets._)
+						switch (Config.Offsets.Radius)
 						{
 						default:
-							if (Config.Offsets._ == 8)
+							if (Config.Offsets.Radius == 8)
 							{
 								Choice2Combo.SelectedItem = LevelNames[4];
 							}
@@ -699,7 +699,7 @@ namespace App
 							Choice2Combo.SelectedItem = LevelNames[0];
 							break;
 						}
-						switch (Config.Offsets.tzl)
+						switch (Config.Offsets.Size)
 						{
 						case 2:
 							Choice1Combo.SelectedItem = Level2Names[3];
@@ -714,39 +714,39 @@ namespace App
 							Choice1Combo.SelectedItem = Level2Names[1];
 							break;
 						}
-						if (Config.Offsets.tzm == 1)
+						if (Config.Offsets.Luma == 1)
 						{
 							MirrorCheck.Checked = true;
 						}
-						if (Config.Offsets.tzn == 1)
+						if (Config.Offsets.Chroma == 1)
 						{
 							AutoFocusCheck.Checked = true;
 						}
-						if (Config.Offsets.tzo == 1)
+						if (Config.Offsets.Detail == 1)
 						{
 							Option2Check.Checked = true;
 						}
-						if (Config.Offsets.tzq == 1)
+						if (Config.Offsets.Limit == 1)
 						{
 							HorizontalFlipCheck.Checked = true;
 						}
 					}
 					try
 					{
-						Choice4Combo.SelectedIndex = Config.Filter.uas;
+						Choice4Combo.SelectedIndex = Config.Filter.Height;
 					}
 					catch
 					{
 						Choice4Combo.SelectedIndex = 0;
 					}
-					ValueInput.Value = Config.Filter.uat;
+					ValueInput.Value = Config.Filter.InputValue;
 					return;
 				}
 			}
 			else
 			{
 				// Codes 1 and 2 select named entries. Any other code selects the first entry.
-				switch (Config.Offsets.tzl)
+				switch (Config.Offsets.Size)
 				{
 				case 1:
 					Choice1Combo.SelectedItem = Level2Names[2];
@@ -758,7 +758,7 @@ namespace App
 					Choice1Combo.SelectedItem = Level2Names[0];
 					break;
 				}
-				if (Config.Offsets.tzn == 1)
+				if (Config.Offsets.Chroma == 1)
 				{
 					AutoFocusCheck.Checked = true;
 				}
@@ -770,6 +770,12 @@ namespace App
 			// Starts at xfo and is raised to xfn only when a driver file of a new enough version
 			// is found.
 			Tier = CaptureMode.xfo;
+			// The driver files are Windows modules, read through Direct3D: the check runs on
+			// Windows only, and elsewhere the tier stays at xfo.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+			{
+				return;
+			}
 			FileVersionInfo fileVersionInfo = null;
 			List<string> fileNames = new List<string>();
 			// A pointer size of 4 means a 32-bit process, which looks for a different pair of file
@@ -784,7 +790,7 @@ namespace App
 				fileNames.Add(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 42, 126, 59, 58, 13, 40, 95, 91, 126, 32, 93, 59, 62, 35, 10 }));
 				fileNames.Add(ByteText.lot(new byte[] { 58, 94, 39, 95, 63, 42, 126, 59, 58, 13, 40, 123, 9, 126, 32, 93, 59, 62, 35, 10 }));
 			}
-			List<string> list = VersionReader.ReadStrings(Context.xbp, fileNames);
+			List<string> list = VersionReader.ReadStrings(Context.Adapter, fileNames);
 			string text = "";
 			// When both files are found, the second entry is preferred.
 			if (list.Count > 1)
@@ -848,7 +854,7 @@ namespace App
 			EntryGroups[0] = default(EntryGroup);
 			EntryGroups[0].vhb.vfz = "";
 			StateEntries = new CaptureItem[1];
-			StateEntries[0].vhm = (FeatureId)(-1);
+			StateEntries[0].Key = (FeatureId)(-1);
 			// The device controls are loaded only if the connection succeeds. On failure, the
 			// placeholders stay in place and the features read as absent.
 			if (IsAdvancedMode && TryConnect())
@@ -926,10 +932,10 @@ namespace App
 				{
 					ValueThreeCheck.Enabled = false;
 				}
-				ValueFourCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhe);
-				LimitCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhk);
+				ValueFourCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.ValueFour);
+				LimitCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.Limit);
 				FlagEightCheck.Enabled = CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.FlagEight);
-				FlagSevenCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.vhj);
+				FlagSevenCheck.Enabled = CameraSession.HasState(ref StateEntries, FeatureId.FlagSeven);
 				// A restricted dialog removed TimingTab and ExtrasTab at load, so they are never
 				// re-added here.
 				if (!IsRestricted && MainTabs.Controls.Contains(ExtrasTab))
@@ -982,7 +988,7 @@ namespace App
 			{
 				// Cleared here so later lookups on StateEntries find no device state in this tier.
 				StateEntries = new CaptureItem[1];
-				StateEntries[0].vhm = (FeatureId)(-1);
+				StateEntries[0].Key = (FeatureId)(-1);
 				bool flag2 = false;
 				// The dependent choices are offered only in the wfo edition or in the last mode,
 				// and only when the device reports each feature.
@@ -1097,7 +1103,7 @@ namespace App
 			// again.
 			if (System.IntPtr.Zero != deviceHandle)
 			{
-				DeviceProfile.AppContext.xfz.tdd(deviceHandle);
+				DeviceProfile.Entries.xfz.tdd(deviceHandle);
 				HandleCleanup.@_(deviceHandle);
 				deviceHandle = System.IntPtr.Zero;
 			}
@@ -1112,14 +1118,14 @@ namespace App
 			// Config is rebuilt from defaults, so any option not written by the Save methods ends
 			// up at its default rather than its old value.
 			Config = default(AppConfig);
-			Config.tpd = "";
+			Config.ProfileName = "";
 			SettingsFile.SetDefaultTuning(ref Config.Filter);
 			SettingsFile.ResetTuningOffsets(ref Config.Offsets);
 			if (IsAdvancedMode)
 			{
 				// The load path reads this flag back when the dialog reopens, to restore a
 				// non-first mode.
-				Config.Filter.tzs = true;
+				Config.Filter.Enabled = true;
 			}
 			SaveOptions();
 			// The save path must follow the same Tier split as the load path in OnFormLoad.

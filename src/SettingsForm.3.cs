@@ -42,10 +42,10 @@ namespace App
 				// flag.
 				if (width > 0u && height > 0u)
 				{
-					Config.Resolution.Enabled = true;
-					Config.Resolution.Width = width;
-					Config.Resolution.Height = height;
-					Config.Resolution.Inverted = InvertCheck.Checked;
+					Config.Resize.Enabled = true;
+					Config.Resize.Width = width;
+					Config.Resize.Height = height;
+					Config.Resize.KeepAspect = InvertCheck.Checked;
 				}
 			}
 			if (RangeCheck.Checked)
@@ -54,122 +54,122 @@ namespace App
 				// Casting to uint drops any fractional part of the boxes.
 				if (RangeMinUpDown.Value != default(decimal) || RangeMaxUpDown.Value != default(decimal) || RangeStepUpDown.Value != default(decimal) || RangeOffsetUpDown.Value != default(decimal))
 				{
-					Config.Range.Enabled = true;
-					Config.Range.Min = (uint)RangeMinUpDown.Value;
-					Config.Range.Max = (uint)RangeMaxUpDown.Value;
-					Config.Range.Step = (uint)RangeStepUpDown.Value;
-					Config.Range.Offset = (uint)RangeOffsetUpDown.Value;
+					Config.Crop.Enabled = true;
+					Config.Crop.Left = (uint)RangeMinUpDown.Value;
+					Config.Crop.Top = (uint)RangeMaxUpDown.Value;
+					Config.Crop.Right = (uint)RangeStepUpDown.Value;
+					Config.Crop.Bottom = (uint)RangeOffsetUpDown.Value;
 				}
 			}
 			if (ExtendedCheck.Checked)
 			{
-				Config.Panel.Enabled = true;
-				Config.Modes.SourceIndex = SourceCombo.SelectedIndex;
-				Config.Panel.Reverse = ReverseCheck.Checked;
+				Config.Deinterlace.Enabled = true;
+				Config.Offsets.Mode = SourceCombo.SelectedIndex;
+				Config.Deinterlace.DoubleRate = ReverseCheck.Checked;
 				if (AutoDetectCheck.Checked)
 				{
 					// The auto-detect value is stored only when the device reports that feature,
 					// but the mode is set either way.
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.AutoDetect))
 					{
-						Config.Filter.AutoDetect = 1u;
+						Config.Filter.Method = 1u;
 					}
-					Config.Modes.AutoDetectMode = 1;
+					Config.Offsets.Method = 1;
 				}
 			}
 			// A preset is stored only when one is actually selected; index -1 means none.
 			if (PresetCheck.Checked && PresetCombo.SelectedIndex != -1)
 			{
-				Config.Preset.Enabled = true;
+				Config.Trim.Enabled = true;
 				string preset = PresetCombo.SelectedItem.ToString();
 				// Frame intervals are in 100-nanosecond units: 333333 is one thirtieth of a
 				// second, about 30 frames per second. A preset that matches no entry leaves
 				// FrameInterval unchanged.
 				if (preset == ByteText.Decode(new byte[] { 95, 37, 37, 91, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 166667L;
+					Config.Trim.Start = 166667L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 33, 41, 63, 41, 60, 124, 33, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 166833L;
+					Config.Trim.Start = 166833L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 33, 37, 91, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 200000L;
+					Config.Trim.Start = 200000L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 58, 37, 91, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 333333L;
+					Config.Trim.Start = 333333L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 9, 41, 63, 41, 60, 124, 36, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 333667L;
+					Config.Trim.Start = 333667L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 9, 39, 63, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 400000L;
+					Config.Trim.Start = 400000L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 9, 39, 91, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 416667L;
+					Config.Trim.Start = 416667L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 9, 38, 63, 41, 60, 124, 36, 95, 37 }))
 				{
-					Config.Preset.FrameInterval = 417083L;
+					Config.Trim.Start = 417083L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 93, 39, 63, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 666667L;
+					Config.Trim.Start = 666667L;
 				}
 				else if (preset == ByteText.Decode(new byte[] { 95, 93, 37, 91, 41, 58, 96, 13, 95, 10 }))
 				{
-					Config.Preset.FrameInterval = 1000000L;
+					Config.Trim.Start = 1000000L;
 				}
 			}
 			if (SubsetCheck.Checked)
 			{
-				Config.Modes.SubsetIndex = SubsetCombo.SelectedIndex;
+				Config.Offsets.Level = SubsetCombo.SelectedIndex;
 				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Target))
 				{
 					// The target combo is zero-based, while the stored level starts at 1. Without
 					// the feature the level is forced to 1.
-					Config.Preset.TargetLevel = TargetCombo.SelectedIndex + 1;
+					Config.Trim.Duration = TargetCombo.SelectedIndex + 1;
 				}
 				else
 				{
-					Config.Preset.TargetLevel = 1;
+					Config.Trim.Duration = 1;
 				}
 			}
 			if (ExtraCheck.Checked)
 			{
 				if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Extra))
 				{
-					Config.Filter.ExtraEnabled = 1u;
+					Config.Filter.QualityMode = 1u;
 					// The label's Enabled state reflects whether the device supports that amount
 					// (see OnAuraToggled), so unsupported values are not saved.
 					if (ExtraLabel.Enabled)
 					{
-						Config.Filter.ExtraValue = (uint)ExtraUpDown.Value;
+						Config.Filter.Step = (uint)ExtraUpDown.Value;
 					}
 					if (LevelDLabel.Enabled)
 					{
-						Config.Filter.LevelDValue = (uint)LevelDUpDown.Value;
+						Config.Filter.Smoothing = (uint)LevelDUpDown.Value;
 					}
 					if (LevelCLabel.Enabled)
 					{
-						Config.Filter.LevelCValue = (uint)LevelCUpDown.Value;
+						Config.Filter.Quality = (uint)LevelCUpDown.Value;
 					}
 					// This -1 is always overwritten to 1 below, because the assignment after the
 					// branches runs unconditionally.
-					Config.Modes.ExtraMode = -1;
+					Config.Offsets.Quality = -1;
 				}
 				else if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.ExtraAlternate))
 				{
-					Config.Filter.ExtraEnabled = 1u;
+					Config.Filter.QualityMode = 1u;
 				}
-				Config.Modes.ExtraMode = 1;
+				Config.Offsets.Quality = 1;
 			}
-			Config.Choice5Index = Choice5Combo.SelectedIndex;
+			Config.Rotation = Choice5Combo.SelectedIndex;
 		}
 
 		/// <summary>
@@ -180,68 +180,68 @@ namespace App
 		{
 			if (LevelBCheck.Checked)
 			{
-				Config.Filter.LevelBEnabled = 1u;
-				Config.Filter.LevelBValue = (uint)LevelBUpDown.Value;
+				Config.Filter.SizeMode = 1u;
+				Config.Filter.Size = (uint)LevelBUpDown.Value;
 				string level = LevelBCombo.SelectedItem.ToString();
 				// Names are matched from the highest index downward. Any other selection,
 				// including index 0 or 1, maps to mode -1.
 				if (level == Level2Names[3])
 				{
-					Config.Modes.LevelBMode = 2;
+					Config.Offsets.Size = 2;
 				}
 				else if (level == Level2Names[2])
 				{
-					Config.Modes.LevelBMode = 1;
+					Config.Offsets.Size = 1;
 				}
 				else
 				{
-					Config.Modes.LevelBMode = -1;
+					Config.Offsets.Size = -1;
 				}
 			}
 			if (LevelACheck.Checked)
 			{
-				Config.Filter.LevelAEnabled = 1u;
-				Config.Filter.LevelAValue = (uint)LevelAUpDown.Value;
+				Config.Filter.RadiusMode = 1u;
+				Config.Filter.Radius = (uint)LevelAUpDown.Value;
 				string level = LevelACombo.SelectedItem.ToString();
 				if (level == LevelNames[4])
 				{
-					Config.Modes.LevelAMode = 8;
+					Config.Offsets.Radius = 8;
 				}
 				else if (level == LevelNames[3])
 				{
-					Config.Modes.LevelAMode = 2;
+					Config.Offsets.Radius = 2;
 				}
 				else if (level == LevelNames[2])
 				{
-					Config.Modes.LevelAMode = 1;
+					Config.Offsets.Radius = 1;
 				}
 				else
 				{
-					Config.Modes.LevelAMode = -1;
+					Config.Offsets.Radius = -1;
 				}
 			}
 			if (ValueTwoCheck.Checked)
 			{
-				Config.Modes.ValueTwoMode = -1;
-				Config.Filter.ValueTwoEnabled = 1u;
-				Config.Filter.ValueTwoValue = (uint)ValueTwoUpDown.Value;
+				Config.Offsets.Luma = -1;
+				Config.Filter.LumaMode = 1u;
+				Config.Filter.Luma = (uint)ValueTwoUpDown.Value;
 			}
 			if (ValueOneCheck.Checked)
 			{
-				Config.Modes.ValueOneMode = -1;
-				Config.Filter.ValueOneEnabled = 1u;
-				Config.Filter.ValueOneValue = (uint)ValueOneUpDown.Value;
+				Config.Offsets.Chroma = -1;
+				Config.Filter.ChromaMode = 1u;
+				Config.Filter.Chroma = (uint)ValueOneUpDown.Value;
 			}
 			if (SpeedCheck.Checked)
 			{
-				Config.Modes.SpeedMode = -1;
-				Config.Filter.SpeedEnabled = 1u;
-				Config.Filter.SpeedValue = (uint)SpeedUpDown.Value;
+				Config.Offsets.Detail = -1;
+				Config.Filter.DetailMode = 1u;
+				Config.Filter.Detail = (uint)SpeedUpDown.Value;
 			}
 			if (FlagNineCheck.Checked)
 			{
-				Config.Modes.FlagNineMode = -1;
-				Config.Filter.FlagNineEnabled = 1u;
+				Config.Offsets.Limit = -1;
+				Config.Filter.Limit = 1u;
 			}
 		}
 
@@ -252,52 +252,52 @@ namespace App
 		{
 			if (AutoExposureCheck.Checked)
 			{
-				Config.Timing.Enabled = true;
+				Config.Color.Enabled = true;
 				// The Lite edition takes values from the sliders in raw slider units, without the
 				// tenths or hundredths scaling that the number boxes use. The other editions use
 				// the number boxes.
 				if (Edition == EditionKind.Lite)
 				{
-					Config.Timing.Rate = RateTrack.Value;
-					Config.Timing.DelayHigh = DelayHighTrack.Value;
-					Config.Timing.DelayMid = DelayMidTrack.Value;
-					Config.Timing.DelayLow = DelayLowTrack.Value;
+					Config.Color.Brightness = RateTrack.Value;
+					Config.Color.Contrast = DelayHighTrack.Value;
+					Config.Color.Saturation = DelayMidTrack.Value;
+					Config.Color.Hue = DelayLowTrack.Value;
 				}
 				else
 				{
-					Config.Timing.Rate = (float)RateUpDown.Value;
-					Config.Timing.DelayHigh = (float)DelayHighUpDown.Value;
-					Config.Timing.DelayMid = (float)DelayMidUpDown.Value;
-					Config.Timing.DelayLow = (float)DelayLowUpDown.Value;
+					Config.Color.Brightness = (float)RateUpDown.Value;
+					Config.Color.Contrast = (float)DelayHighUpDown.Value;
+					Config.Color.Saturation = (float)DelayMidUpDown.Value;
+					Config.Color.Hue = (float)DelayLowUpDown.Value;
 				}
 			}
 			if (ValueThreeCheck.Checked)
 			{
-				Config.Modes.ValueThreeMode = -1;
-				Config.Filter.ValueThreeEnabled = 1u;
-				Config.Filter.ValueThreeValue = (uint)ValueThreeUpDown.Value;
+				Config.Offsets.Strength = -1;
+				Config.Filter.StrengthMode = 1u;
+				Config.Filter.Strength = (uint)ValueThreeUpDown.Value;
 			}
 			if (ValueFourCheck.Checked)
 			{
-				Config.Modes.ValueFourMode = -1;
-				Config.Filter.ValueFourEnabled = 1u;
-				Config.Filter.ValueFourValue = (uint)ValueFourUpDown.Value;
+				Config.Offsets.Threshold = -1;
+				Config.Filter.ThresholdMode = 1u;
+				Config.Filter.Threshold = (uint)ValueFourUpDown.Value;
 			}
 			if (LimitCheck.Checked)
 			{
-				Config.Modes.LimitMode = -1;
-				Config.Filter.LimitEnabled = 1u;
-				Config.Filter.LimitValue = (double)LimitUpDown.Value;
+				Config.Offsets.Scale = -1;
+				Config.Filter.ScaleMode = 1u;
+				Config.Filter.Scale = (double)LimitUpDown.Value;
 			}
 			if (FlagEightCheck.Checked)
 			{
-				Config.Modes.FlagEightMode = -1;
-				Config.Filter.FlagEightEnabled = 1u;
+				Config.Offsets.Iterations = -1;
+				Config.Filter.Iterations = 1u;
 			}
 			if (FlagSevenCheck.Checked)
 			{
-				Config.Modes.FlagSevenMode = -1;
-				Config.Filter.FlagSevenEnabled = 1u;
+				Config.Offsets.Passes = -1;
+				Config.Filter.Passes = 1u;
 			}
 		}
 
@@ -308,20 +308,20 @@ namespace App
 		{
 			if (AutoExposureCheck.Checked)
 			{
-				Config.Timing.Enabled = true;
+				Config.Color.Enabled = true;
 				if (Edition == EditionKind.Lite)
 				{
-					Config.Timing.Rate = RateTrack.Value;
-					Config.Timing.DelayHigh = DelayHighTrack.Value;
-					Config.Timing.DelayMid = DelayMidTrack.Value;
-					Config.Timing.DelayLow = DelayLowTrack.Value;
+					Config.Color.Brightness = RateTrack.Value;
+					Config.Color.Contrast = DelayHighTrack.Value;
+					Config.Color.Saturation = DelayMidTrack.Value;
+					Config.Color.Hue = DelayLowTrack.Value;
 				}
 				else
 				{
-					Config.Timing.Rate = (float)RateUpDown.Value;
-					Config.Timing.DelayHigh = (float)DelayHighUpDown.Value;
-					Config.Timing.DelayMid = (float)DelayMidUpDown.Value;
-					Config.Timing.DelayLow = (float)DelayLowUpDown.Value;
+					Config.Color.Brightness = (float)RateUpDown.Value;
+					Config.Color.Contrast = (float)DelayHighUpDown.Value;
+					Config.Color.Saturation = (float)DelayMidUpDown.Value;
+					Config.Color.Hue = (float)DelayLowUpDown.Value;
 				}
 			}
 			if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Profile))
@@ -342,69 +342,69 @@ namespace App
 				{
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice3))
 					{
-						Config.Filter.Choice3Index = Choice3Combo.SelectedIndex;
+						Config.Filter.Width = Choice3Combo.SelectedIndex;
 						// Index 0 means the sub-options are off (see OnSelectionChanged), so the
 						// level and flag modes are written only for a non-zero choice.
-						if (Config.Filter.Choice3Index > 0)
+						if (Config.Filter.Width > 0)
 						{
 							string levelA = Choice2Combo.SelectedItem.ToString();
 							// Unlike SaveCombatOptions, an unmatched name here leaves LevelAMode
 							// unchanged instead of setting -1.
 							if (levelA == LevelNames[4])
 							{
-								Config.Modes.LevelAMode = 8;
+								Config.Offsets.Radius = 8;
 							}
 							else if (levelA == LevelNames[3])
 							{
-								Config.Modes.LevelAMode = 2;
+								Config.Offsets.Radius = 2;
 							}
 							else if (levelA == LevelNames[2])
 							{
-								Config.Modes.LevelAMode = 1;
+								Config.Offsets.Radius = 1;
 							}
 							else if (levelA == LevelNames[1])
 							{
-								Config.Modes.LevelAMode = -1;
+								Config.Offsets.Radius = -1;
 							}
 							string levelB = Choice1Combo.SelectedItem.ToString();
 							if (levelB == Level2Names[3])
 							{
-								Config.Modes.LevelBMode = 2;
+								Config.Offsets.Size = 2;
 							}
 							else if (levelB == Level2Names[2])
 							{
-								Config.Modes.LevelBMode = 1;
+								Config.Offsets.Size = 1;
 							}
 							else if (levelB == Level2Names[1])
 							{
-								Config.Modes.LevelBMode = -1;
+								Config.Offsets.Size = -1;
 							}
 							if (MirrorCheck.Checked)
 							{
-								Config.Modes.ValueTwoMode = 1;
+								Config.Offsets.Luma = 1;
 							}
 							if (AutoFocusCheck.Checked)
 							{
-								Config.Modes.ValueOneMode = 1;
+								Config.Offsets.Chroma = 1;
 							}
 							if (Option2Check.Checked)
 							{
-								Config.Modes.SpeedMode = 1;
+								Config.Offsets.Detail = 1;
 							}
 							if (HorizontalFlipCheck.Checked)
 							{
-								Config.Modes.FlagNineMode = 1;
+								Config.Offsets.Limit = 1;
 							}
 						}
 					}
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Choice4))
 					{
-						Config.Filter.Choice4Index = Choice4Combo.SelectedIndex;
-						Config.Modes.FlagEightMode = -1;
-						Config.Modes.OtherMode = -1;
-						Config.Modes.ValueThreeMode = -1;
-						Config.Modes.ValueFourMode = -1;
-						Config.Modes.FlagSevenMode = -1;
+						Config.Filter.Height = Choice4Combo.SelectedIndex;
+						Config.Offsets.Iterations = -1;
+						Config.Offsets.StrengthBase = -1;
+						Config.Offsets.Strength = -1;
+						Config.Offsets.Threshold = -1;
+						Config.Offsets.Passes = -1;
 					}
 					// The manual input value applies only while automatic timing is off.
 					if (CameraSession.HasFeature(ref FeatureEntries, CameraSession.FeatureKind.Input) && !AutoExposureCheck.Checked)
@@ -650,9 +650,9 @@ namespace App
 			{
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				ExtraUpDown.Value = (decimal)defaults.ExtraValue;
-				LevelDUpDown.Value = (decimal)defaults.LevelDValue;
-				LevelCUpDown.Value = (decimal)defaults.LevelCValue;
+				ExtraUpDown.Value = (decimal)defaults.Step;
+				LevelDUpDown.Value = (decimal)defaults.Smoothing;
+				LevelCUpDown.Value = (decimal)defaults.Quality;
 				foreach (Control item in SubGroup.Controls)
 				{
 					if (item == ExtraCheck)
@@ -758,7 +758,7 @@ namespace App
 				LevelBCombo.SelectedIndex = -1;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				LevelBUpDown.Value = (decimal)defaults.LevelBValue;
+				LevelBUpDown.Value = (decimal)defaults.Size;
 				LevelBValueLabel.Enabled = false;
 				LevelBTrack.Enabled = false;
 				LevelBUpDown.Enabled = false;
@@ -837,7 +837,7 @@ namespace App
 				LevelACombo.SelectedIndex = -1;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				LevelAUpDown.Value = (decimal)defaults.LevelAValue;
+				LevelAUpDown.Value = (decimal)defaults.Radius;
 				LevelAValueLabel.Enabled = false;
 				LevelATrack.Enabled = false;
 				LevelAUpDown.Enabled = false;
@@ -907,7 +907,7 @@ namespace App
 				ValueTwoUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				ValueTwoUpDown.Value = (decimal)defaults.ValueTwoValue;
+				ValueTwoUpDown.Value = (decimal)defaults.Luma;
 			}
 			if (ValueTwoCheck.Checked)
 			{
@@ -938,7 +938,7 @@ namespace App
 				ValueOneUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				ValueOneUpDown.Value = (decimal)defaults.ValueOneValue;
+				ValueOneUpDown.Value = (decimal)defaults.Chroma;
 			}
 			if (ValueOneCheck.Checked)
 			{
@@ -969,7 +969,7 @@ namespace App
 				SpeedUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				SpeedUpDown.Value = (decimal)defaults.SpeedValue;
+				SpeedUpDown.Value = (decimal)defaults.Detail;
 			}
 			if (SpeedCheck.Checked)
 			{
@@ -1098,7 +1098,7 @@ namespace App
 				ValueThreeUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				ValueThreeUpDown.Value = (decimal)defaults.ValueThreeValue;
+				ValueThreeUpDown.Value = (decimal)defaults.Strength;
 			}
 			if (ValueThreeCheck.Checked)
 			{
@@ -1131,7 +1131,7 @@ namespace App
 				ValueFourUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				ValueFourUpDown.Value = (decimal)defaults.ValueFourValue;
+				ValueFourUpDown.Value = (decimal)defaults.Threshold;
 			}
 			if (ValueFourCheck.Checked)
 			{
@@ -1162,7 +1162,7 @@ namespace App
 				LimitUpDown.Enabled = false;
 				FallbackSettings defaults = default(FallbackSettings);
 				SettingsFile.SetDefaultTuning(ref defaults);
-				LimitUpDown.Value = (decimal)defaults.LimitValue;
+				LimitUpDown.Value = (decimal)defaults.Scale;
 			}
 			if (LimitCheck.Checked)
 			{
