@@ -71,5 +71,13 @@ namespace App
 			}
 			return false;
 		}
+
+		/// <summary>
+		/// Ends the session with the device. The settings dialog opens none (see
+		/// SettingsForm.TryConnect), so there is nothing to release.
+		/// </summary>
+		internal void vou()
+		{
+		}
 	}
 }

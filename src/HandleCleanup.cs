@@ -24,5 +24,13 @@ namespace App
 
 		[DllImport("kernel32.dll", EntryPoint = "GetModuleFileNameW", CharSet = CharSet.Unicode, SetLastError = true)]
 		internal static extern uint GetModuleFileName(IntPtr module, StringBuilder fileName, int size);
+
+		/// <summary>
+		/// CloseHandle. The name is the code's; that it is CloseHandle is inferred from the class's
+		/// role and from its caller, which releases a device handle with it.
+		/// </summary>
+		[DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		internal static extern bool @_(IntPtr handle);
 	}
 }
