@@ -1,0 +1,5 @@
+using Xunit;
+
+// The form tests share the display and its focus: a dialog that opens while another test's menu
+// is showing closes that menu. The tests therefore run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
