@@ -770,12 +770,6 @@ namespace App
 			// Starts at xfo and is raised to xfn only when a driver file of a new enough version
 			// is found.
 			Tier = CaptureMode.xfo;
-			// The driver files are Windows modules, read through Direct3D: the check runs on
-			// Windows only, and elsewhere the tier stays at xfo.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
-			{
-				return;
-			}
 			FileVersionInfo fileVersionInfo = null;
 			List<string> fileNames = new List<string>();
 			// A pointer size of 4 means a 32-bit process, which looks for a different pair of file
