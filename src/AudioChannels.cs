@@ -20,6 +20,8 @@ namespace App
 		Qqhd = 10,
 		Hd72001280 = 11,
 		Hd108019201440 = 12,
+		// The options dialog's name for 0, no channel setting.
+		None = 0,
 	}
 
 	/// <summary>

@@ -17,6 +17,10 @@ namespace App
 		internal EncoderSlot PrimarySlot;
 		internal EncoderSlot SecondarySlot;
 		internal EncoderSlot xbu;
+		/// <summary>
+		/// What the device reports about capture; the options dialog reads it.
+		/// </summary>
+		internal DeviceCaps Caps;
 
 		/// <summary>
 		/// A copy of this entry, so that callers can change it without changing the profile.

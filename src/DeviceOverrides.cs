@@ -8,5 +8,9 @@ namespace App
 		internal bool Enabled;
 		internal RenderFlags Flags;
 		internal string Name;
+		/// <summary>
+		/// The channel layout chosen in the options dialog.
+		/// </summary>
+		internal ChannelLayout Layout;
 	}
 }

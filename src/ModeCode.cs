@@ -25,6 +25,11 @@ namespace App
 	/// </summary>
 	internal enum PresetCode
 	{
+		// The options dialog's three option rows, one bit each (values inferred); the third bit
+		// is set when its option is off.
+		OptionA = 1,
+		OptionB = 2,
+		NoOptionC = 4,
 	}
 
 	/// <summary>

@@ -41,15 +41,23 @@ namespace App
             return                 Color.White;
         }
         private void OnFormLoad(object b,EventArgs d){
-    // For a source of kind 0, an automatic channel mode is replaced with mode 0 before the lists
+    // For a source of kind 0, a Regular rate mode is replaced with mode 0 before the lists
     // are filled from it.
-    if((int)(this.CurrentSource.Encoder)==0&&(this.CurrentSource.RateMode==ChannelMode.Auto)) 
+    if((int)(this.CurrentSource.Encoder)==0&&(this.CurrentSource.RateMode==ChannelMode.Regular)) 
             {
                 this.CurrentSource.RateMode=(ChannelMode)0;
             }
             // Sets a non-public instance property of the result list, named by a decoded string,
             // to true through reflection. If the property lookup returns null, this line throws.
-            typeof(ListView).GetProperty(ByteText.Decode(new byte[]{ 0x9, 0x3e, 0x24, 0x24, 0x7d, 0x25, 0x20, 0x3a, 0x3a, 0x22, 0x60, 0x7b, 0x7d, 0x26, 0x20, 0x5f, 0x3a, 0x22, 0x26, 0x5f, 0x7d, 0x26, 0xa }), BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.ResultList,true,null);
+            // The stand-in's token names no property, so the lookup gives null and the call throws;
+            // the list then keeps its default drawing.
+            try
+            {
+                typeof(ListView).GetProperty(ByteText.Decode(new byte[]{ 0x9, 0x3e, 0x24, 0x24, 0x7d, 0x25, 0x20, 0x3a, 0x3a, 0x22, 0x60, 0x7b, 0x7d, 0x26, 0x20, 0x5f, 0x3a, 0x22, 0x26, 0x5f, 0x7d, 0x26, 0xa }), BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this.ResultList,true,null);
+            }
+            catch (NullReferenceException)
+            {
+            }
             ResultList.SmallImageList=new ImageList();
             // A 1-pixel-wide image list is used only to force the row height so an inline combo
             // box fits over a row with 2 pixels to spare.
@@ -530,7 +538,7 @@ namespace App
             index=0;
             while(index<itemList.Items.Count)
             {
-                if(itemList.Items[index].Text==labels.Quality)
+                if(itemList.Items[index].Text==labels.Profile)
                 {
                     // The quality row is shown only for target 257. For other targets, its text is
                     // left as it is.
@@ -552,7 +560,7 @@ namespace App
                         break;
                     }
                 }
-                else if(itemList.Items[index].Text==labels.Encoding)
+                else if(itemList.Items[index].Text==labels.RateControl)
                 {
                     // The encoding row reads a different field depending on the target: the
                     // encoding for 256, the mode for 257, and a fixed text for every other target.
@@ -703,7 +711,7 @@ namespace App
                 {
                     this.sourceCombo.SelectedIndex = 0;
                 }
-                this.sourceCheck.Checked = this.CurrentLayout.UseSource;
+                this.sourceCheck.Checked = this.CurrentLayout.UseDefault;
                 this.modeCombo.SelectedItem = this.CurrentLayout.SecondaryDevice.Name;
                 if (this.modeCombo.SelectedIndex == -1)
                 {
@@ -734,19 +742,19 @@ namespace App
                                    // A category is chosen only if the format matches and its file
                                    // path is set and exists. Formats 258 and 259 both use the
                                    // third path and map to category 3.
-                                   if ((this.CurrentOptions.Format == (PixelFormat)256) && (((this.CurrentOptions.FirstPath != null) && (this.CurrentOptions.FirstPath != "")) && File.Exists(this.CurrentOptions.FirstPath)))
+                                   if ((this.CurrentOptions.Format == (PixelFormat)256) && (((this.CurrentOptions.Folder != null) && (this.CurrentOptions.Folder != "")) && File.Exists(this.CurrentOptions.Folder)))
                                    {
                                        this.CategoryCombo.SelectedIndex = 1;
                                    }
-                                   else if ((this.CurrentOptions.Format == (PixelFormat)257) && (((this.CurrentOptions.SecondPath != null) && (this.CurrentOptions.SecondPath != "")) && File.Exists(this.CurrentOptions.SecondPath)))
+                                   else if ((this.CurrentOptions.Format == (PixelFormat)257) && (((this.CurrentOptions.Prefix != null) && (this.CurrentOptions.Prefix != "")) && File.Exists(this.CurrentOptions.Prefix)))
                                    {
                                        this.CategoryCombo.SelectedIndex = 2;
                                    }
-                                   else if ((this.CurrentOptions.Format == (PixelFormat)258) && (((this.CurrentOptions.ThirdPath != null) && (this.CurrentOptions.ThirdPath != "")) && File.Exists(this.CurrentOptions.ThirdPath)))
+                                   else if ((this.CurrentOptions.Format == (PixelFormat)258) && (((this.CurrentOptions.Suffix != null) && (this.CurrentOptions.Suffix != "")) && File.Exists(this.CurrentOptions.Suffix)))
                                    {
                                        this.CategoryCombo.SelectedIndex = 3;
                                    }
-                                   else if ((this.CurrentOptions.Format == (PixelFormat)259) && (((this.CurrentOptions.ThirdPath != null) && (this.CurrentOptions.ThirdPath != "")) && File.Exists(this.CurrentOptions.ThirdPath)))
+                                   else if ((this.CurrentOptions.Format == (PixelFormat)259) && (((this.CurrentOptions.Suffix != null) && (this.CurrentOptions.Suffix != "")) && File.Exists(this.CurrentOptions.Suffix)))
                                    {
                                        this.CategoryCombo.SelectedIndex = 3;
                                    }
@@ -764,11 +772,11 @@ namespace App
                 // above, and both only for format 7.
                 if ((DeviceProfile.OsLevel == (FontWeight)2) && (this.CurrentOptions.Format == (PixelFormat)7))
                 {
-                    this.extraCheck.Checked = this.CurrentOptions.Extra;
+                    this.extraCheck.Checked = this.CurrentOptions.Preview;
                 }
                 if ((int)DeviceProfile.OsLevel >= 3 && (this.CurrentOptions.Format == (PixelFormat)7))
                 {
-                    this.modeCombo2.SelectedIndex = this.CurrentOptions.ModeIndex;
+                    this.modeCombo2.SelectedIndex = this.CurrentOptions.Index;
                 }
             }
         }

@@ -33,11 +33,11 @@ namespace App
             foreach (ListViewItem listViewItem in ResultList.Items)
             {
                 text = listViewItem.SubItems[1].Text;
-                if (listViewItem.Text == labels.Kind)
+                if (listViewItem.Text == labels.Encoder)
                 {
                     CurrentSource.Encoder = this.ReadKind();
                 }
-                else if (listViewItem.Text == labels.Type)
+                else if (listViewItem.Text == labels.Format)
                 {
                     CurrentSource.Style = this.ReadResultCode();
                 }
@@ -47,17 +47,17 @@ namespace App
                     // cleared it.
                     if (text == SecondaryValue)
                     {
-                        CurrentSource.OptionEnabled = true;
+                        CurrentSource.LowLatency = true;
                     }
                 }
                 else if (listViewItem.Text == labels.Limit)
                 {
                     if (text != placeholderText)
                     {
-                        CurrentSource.Limit = Convert.ToUInt32(text);
+                        CurrentSource.FrameRate = Convert.ToUInt32(text);
                     }
                 }
-                else if (listViewItem.Text == labels.Channel)
+                else if (listViewItem.Text == labels.RateControl)
                 {
                     CurrentSource.RateMode = this.ReadMode();
                 }
@@ -65,51 +65,51 @@ namespace App
                 {
                     if (CurrentSource.Encoder == SourceKind.Amd)
                     {
-                        CurrentSource.Tier = this.ResolveTierA(text);
+                        CurrentSource.Shade = this.ResolveTierA(text);
                     }
                     else
                     {
-                        CurrentSource.Tier = this.ResolveTierB(text);
+                        CurrentSource.Shade = this.ResolveTierB(text);
                     }
                 }
                 else if (listViewItem.Text == labels.Toggle)
                 {
                     if (text == ByteText.Decode(new byte[] { 94, 33 }) || text == DefaultValue)
                     {
-                        CurrentSource.ToggleState = 0;
+                        CurrentSource.Opacity = 0;
                     }
                     else
                     {
-                        CurrentSource.ToggleState = 1;
+                        CurrentSource.Opacity = 1;
                     }
                 }
-                else if (listViewItem.Text == labels.Duration)
+                else if (listViewItem.Text == labels.Bitrate)
                 {
                     // The row holds whole units and the field stores thousandths. For example, a
                     // leading number of 5 is stored as 5000. The product is uint arithmetic, so it
                     // wraps silently above about 4.29 million units.
-                    CurrentSource.Duration = this.ParseLeadingNumber(text) * 1000u;
+                    CurrentSource.Bitrate = this.ParseLeadingNumber(text) * 1000u;
                 }
-                else if (listViewItem.Text == labels.SecondDuration)
+                else if (listViewItem.Text == labels.MinBitrate)
                 {
-                    CurrentSource.SecondDuration = this.ParseLeadingNumber(text) * 1000u;
+                    CurrentSource.AverageBitrate = this.ParseLeadingNumber(text) * 1000u;
                 }
-                else if (listViewItem.Text == labels.NextDuration)
+                else if (listViewItem.Text == labels.MaxBitrate)
                 {
-                    CurrentSource.NextDuration = this.ParseLeadingNumber(text) * 1000u;
+                    CurrentSource.PeakBitrate = this.ParseLeadingNumber(text) * 1000u;
                 }
-                else if (listViewItem.Text == labels.ExtraDuration)
+                else if (listViewItem.Text == labels.BufferSize)
                 {
                     // Same scaling as Duration, but this parser variant is used for this row.
-                    CurrentSource.ExtraDuration = this.ParseLeadingNumberOrZero(text) * 1000u;
+                    CurrentSource.BufferSize = this.ParseLeadingNumberOrZero(text) * 1000u;
                 }
-                else if (listViewItem.Text == labels.PrimaryValues)
+                else if (listViewItem.Text == labels.MinQuantizer)
                 {
                     if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
                         // In the Advanced kind family base, the row holds three values for the
                         // triple. In other kinds one value is copied to all three components.
-                        this.ParseTriple(text, out CurrentSource.PrimaryTriple.First, out CurrentSource.PrimaryTriple.Second, out CurrentSource.PrimaryTriple.Third);
+                        this.ParseTriple(text, out CurrentSource.MinQp.IFrame, out CurrentSource.MinQp.PFrame, out CurrentSource.MinQp.BFrame);
                     }
                     else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
@@ -117,44 +117,44 @@ namespace App
                         {
                             // The placeholder becomes -1 in every component. Convert.ToInt16
                             // accepts only -32768 to 32767.
-                            CurrentSource.PrimaryTriple.First = -1;
+                            CurrentSource.MinQp.IFrame = -1;
                         }
                         else
                         {
-                            CurrentSource.PrimaryTriple.First = Convert.ToInt16(text);
+                            CurrentSource.MinQp.IFrame = Convert.ToInt16(text);
                         }
-                        CurrentSource.PrimaryTriple.Second = CurrentSource.PrimaryTriple.First;
-                        CurrentSource.PrimaryTriple.Third = CurrentSource.PrimaryTriple.First;
+                        CurrentSource.MinQp.PFrame = CurrentSource.MinQp.IFrame;
+                        CurrentSource.MinQp.BFrame = CurrentSource.MinQp.IFrame;
                     }
                 }
-                else if (listViewItem.Text == labels.SecondaryValues)
+                else if (listViewItem.Text == labels.MaxQuantizer)
                 {
                     if (CurrentSource.Encoder == SourceKind.AmdAlt)
                     {
-                        this.ParseTriple(text, out CurrentSource.SecondaryTriple.First, out CurrentSource.SecondaryTriple.Second, out CurrentSource.SecondaryTriple.Third);
+                        this.ParseTriple(text, out CurrentSource.MaxQp.IFrame, out CurrentSource.MaxQp.PFrame, out CurrentSource.MaxQp.BFrame);
                     }
                     else if (CurrentSource.RateMode != ChannelMode.Separate)
                     {
                         if (text == placeholderText)
                         {
-                            CurrentSource.SecondaryTriple.First = -1;
+                            CurrentSource.MaxQp.IFrame = -1;
                         }
                         else
                         {
-                            CurrentSource.SecondaryTriple.First = Convert.ToInt16(text);
+                            CurrentSource.MaxQp.IFrame = Convert.ToInt16(text);
                         }
-                        CurrentSource.SecondaryTriple.Second = CurrentSource.SecondaryTriple.First;
-                        CurrentSource.SecondaryTriple.Third = CurrentSource.SecondaryTriple.First;
+                        CurrentSource.MaxQp.PFrame = CurrentSource.MaxQp.IFrame;
+                        CurrentSource.MaxQp.BFrame = CurrentSource.MaxQp.IFrame;
                     }
                 }
-                else if (listViewItem.Text == labels.Count)
+                else if (listViewItem.Text == labels.Quality)
                 {
                     if (text != ByteText.Decode(new byte[] { 94, 33 }))
                     {
-                        CurrentSource.Count = Convert.ToInt32(text);
+                        CurrentSource.Quality = Convert.ToInt32(text);
                     }
                 }
-                else if (listViewItem.Text == labels.TertiaryValues)
+                else if (listViewItem.Text == labels.Quantizer)
                 {
                     // The row is parsed as three values when the kind reports the per-component
                     // capability through either flag query. Otherwise a single value is copied to
@@ -165,20 +165,20 @@ namespace App
                     {
                         if ((itemFlags & ExtendedPropertyFlags.PerComponent) == ExtendedPropertyFlags.PerComponent || extendedFlags != 0)
                         {
-                            this.ParseTriple(text, out CurrentSource.TertiaryTriple.First, out CurrentSource.TertiaryTriple.Second, out CurrentSource.TertiaryTriple.Third);
+                            this.ParseTriple(text, out CurrentSource.Qp.IFrame, out CurrentSource.Qp.PFrame, out CurrentSource.Qp.BFrame);
                         }
                         else
                         {
                             if (text == placeholderText)
                             {
-                                CurrentSource.TertiaryTriple.First = -1;
+                                CurrentSource.Qp.IFrame = -1;
                             }
                             else
                             {
-                                CurrentSource.TertiaryTriple.First = Convert.ToInt16(text);
+                                CurrentSource.Qp.IFrame = Convert.ToInt16(text);
                             }
-                            CurrentSource.TertiaryTriple.Second = CurrentSource.TertiaryTriple.First;
-                            CurrentSource.TertiaryTriple.Third = CurrentSource.TertiaryTriple.First;
+                            CurrentSource.Qp.PFrame = CurrentSource.Qp.IFrame;
+                            CurrentSource.Qp.BFrame = CurrentSource.Qp.IFrame;
                         }
                     }
                 }
@@ -189,22 +189,22 @@ namespace App
                         // The placeholder maps to -13 for both offsets, and the Adjust rows below
                         // use -11 in the same way. These sentinels must match the values that the
                         // list display turns back into the placeholder.
-                        CurrentSource.OffsetA = -13;
+                        CurrentSource.LowThreshold = -13;
                     }
                     else
                     {
-                        CurrentSource.OffsetA = Convert.ToInt32(text);
+                        CurrentSource.LowThreshold = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.OffsetB)
                 {
                     if (text == placeholderText)
                     {
-                        CurrentSource.OffsetB = -13;
+                        CurrentSource.HighThreshold = -13;
                     }
                     else
                     {
-                        CurrentSource.OffsetB = Convert.ToInt32(text);
+                        CurrentSource.HighThreshold = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.Severity)
@@ -213,107 +213,107 @@ namespace App
                     // non-negative number.
                     if (text == severities.Low)
                     {
-                        CurrentSource.Severity = 0u;
+                        CurrentSource.Usage = 0u;
                     }
                     else if (text == severities.Medium)
                     {
-                        CurrentSource.Severity = 1u;
+                        CurrentSource.Usage = 1u;
                     }
                     else if (text == severities.High)
                     {
-                        CurrentSource.Severity = 2u;
+                        CurrentSource.Usage = 2u;
                     }
                     else
                     {
-                        CurrentSource.Severity = Convert.ToUInt32(text);
+                        CurrentSource.Usage = Convert.ToUInt32(text);
                     }
                 }
-                else if (listViewItem.Text == labels.CountLimit)
+                else if (listViewItem.Text == labels.KeyInterval)
                 {
                     if (text != placeholderText)
                     {
-                        CurrentSource.CountLimit = Convert.ToUInt32(text);
+                        CurrentSource.KeyFrameInterval = Convert.ToUInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.ExtraA)
                 {
                     if (text != placeholderText)
                     {
-                        CurrentSource.ExtraA = Convert.ToInt32(text);
+                        CurrentSource.Delay = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.ExtraB)
                 {
                     if (text != placeholderText)
                     {
-                        CurrentSource.ExtraB = Convert.ToInt32(text);
+                        CurrentSource.Margin = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.Reference)
                 {
                     // There is no placeholder check here, so this row must always hold a number.
-                    CurrentSource.Reference = Convert.ToUInt32(text);
+                    CurrentSource.GopLength = Convert.ToUInt32(text);
                 }
                 else if (listViewItem.Text == labels.AdjustA)
                 {
                     if (text == placeholderText)
                     {
-                        CurrentSource.AdjustA = -11;
+                        CurrentSource.TargetLevel = -11;
                     }
                     else
                     {
-                        CurrentSource.AdjustA = Convert.ToInt32(text);
+                        CurrentSource.TargetLevel = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.Index)
                 {
                     if (text == placeholderText)
                     {
-                        CurrentSource.Index = -1;
+                        CurrentSource.ThreadCount = -1;
                     }
                     else
                     {
-                        CurrentSource.Index = Convert.ToInt32(text);
+                        CurrentSource.ThreadCount = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.SecondaryOption)
                 {
                     if (text == SecondaryValue)
                     {
-                        CurrentSource.SecondaryEnabled = true;
+                        CurrentSource.AutoDetect = true;
                     }
                     else
                     {
-                        CurrentSource.SecondaryEnabled = false;
+                        CurrentSource.AutoDetect = false;
                     }
                 }
                 else if (listViewItem.Text == labels.AdjustB)
                 {
                     if (text == placeholderText)
                     {
-                        CurrentSource.AdjustB = -11;
+                        CurrentSource.PeakLevel = -11;
                     }
                     else
                     {
-                        CurrentSource.AdjustB = Convert.ToInt32(text);
+                        CurrentSource.PeakLevel = Convert.ToInt32(text);
                     }
                 }
                 else if (listViewItem.Text == labels.Customized)
                 {
                     if (text == DefaultValue)
                     {
-                        CurrentSource.Customized = false;
+                        CurrentSource.Normalize = false;
                     }
                     else
                     {
-                        CurrentSource.Customized = true;
+                        CurrentSource.Normalize = true;
                     }
                 }
                 else if (listViewItem.Text == labels.Toggles)
                 {
-                    this.ParseToggles(text, out CurrentSource.ToggleA, out CurrentSource.ToggleB);
+                    this.ParseToggles(text, out CurrentSource.ShowOverlay, out CurrentSource.ShowCursor);
                 }
-                else if (listViewItem.Text == labels.Code)
+                else if (listViewItem.Text == labels.AdaptiveQuant)
                 {
                     if (text == kinds2.First)
                     {
@@ -332,17 +332,17 @@ namespace App
                         CurrentSource.Kind = KindCode.None;
                     }
                 }
-                else if (listViewItem.Text == labels.Pair)
+                else if (listViewItem.Text == labels.AspectRatio)
                 {
                     // The same row is read as a range or as a pair, depending on the radio button.
                     // PopulateSettingsList forces pair mode for the Custom kind.
                     if (ModeOnRadio.Checked)
                     {
-                        this.ParseRange(text, out CurrentSource.RangeStart, out CurrentSource.RangeEnd);
+                        this.ParseRange(text, out CurrentSource.FrameWidth, out CurrentSource.FrameHeight);
                     }
                     else
                     {
-                        this.ParsePair(text, out CurrentSource.PairFirst, out CurrentSource.PairSecond);
+                        this.ParsePair(text, out CurrentSource.AspectX, out CurrentSource.AspectY);
                     }
                 }
                 else if (listViewItem.Text == labels.Mode)
@@ -350,23 +350,23 @@ namespace App
                     // Text that matches no known mode leaves Mode at its reset value.
                     if (text == placeholderText)
                     {
-                        CurrentSource.Mode = ModeCode.None;
+                        CurrentSource.Profile = ModeCode.None;
                     }
                     else if (text == modes.First)
                     {
-                        CurrentSource.Mode = ModeCode.First;
+                        CurrentSource.Profile = ModeCode.First;
                     }
                     else if (text == modes.Second)
                     {
-                        CurrentSource.Mode = ModeCode.Second;
+                        CurrentSource.Profile = ModeCode.Second;
                     }
                     else if (text == modes.Third)
                     {
-                        CurrentSource.Mode = ModeCode.Third;
+                        CurrentSource.Profile = ModeCode.Third;
                     }
                     else if (text == modes.Fourth)
                     {
-                        CurrentSource.Mode = ModeCode.Fourth;
+                        CurrentSource.Profile = ModeCode.Fourth;
                     }
                 }
                 else if (listViewItem.Text == labels.FlagA)
@@ -376,21 +376,21 @@ namespace App
                     // default text sets the NoOptionC bit.
                     if (text == SecondaryValue)
                     {
-                        CurrentSource.Flags |= EncodeFlags.OptionA;
+                        CurrentSource.Preset |= PresetCode.OptionA;
                     }
                 }
                 else if (listViewItem.Text == labels.FlagB)
                 {
                     if (text == SecondaryValue)
                     {
-                        CurrentSource.Flags |= EncodeFlags.OptionB;
+                        CurrentSource.Preset |= PresetCode.OptionB;
                     }
                 }
                 else if (listViewItem.Text == labels.FlagC)
                 {
                     if (text == DefaultValue)
                     {
-                        CurrentSource.Flags |= EncodeFlags.NoOptionC;
+                        CurrentSource.Preset |= PresetCode.NoOptionC;
                     }
                 }
                 else if (listViewItem.Text == labels.Profile)
@@ -407,15 +407,15 @@ namespace App
                         case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 124, 96, 33, 35, 60, 39, 96, 10, 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 13 }))
                             {
-                                CurrentSource.Profile = 100;
+                                CurrentSource.DeviceIndex = 100;
                             }
                             else if (text == ByteText.Decode(new byte[] { 124, 34, 13, 35, 63, 40, 62, 10, 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 13 }))
                             {
-                                CurrentSource.Profile = 77;
+                                CurrentSource.DeviceIndex = 77;
                             }
                             else
                             {
-                                CurrentSource.Profile = 66;
+                                CurrentSource.DeviceIndex = 66;
                             }
                             break;
                         case SourceKind.AmdAlt:
@@ -425,21 +425,21 @@ namespace App
                         case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 124, 34, 13, 35, 63, 40, 62, 10, 95, 93, 37, 91, 10, 33, 92, 63, 59, 42, 32, 95, 63, 40, 92, 94, 10 }))
                             {
-                                CurrentSource.Profile = 2;
+                                CurrentSource.DeviceIndex = 2;
                             }
                             else
                             {
-                                CurrentSource.Profile = 1;
+                                CurrentSource.DeviceIndex = 1;
                             }
                             break;
                         case SourceKind.SoftwareLegacy:
                             if (text == ByteText.Decode(new byte[] { 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 63, 10, 58, 13 }))
                             {
-                                CurrentSource.Profile = 2;
+                                CurrentSource.DeviceIndex = 2;
                             }
                             else
                             {
-                                CurrentSource.Profile = 1;
+                                CurrentSource.DeviceIndex = 1;
                             }
                             break;
                     }
@@ -459,71 +459,71 @@ namespace App
                         case SourceKind.SystemPrimary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 10;
+                                CurrentSource.DisplayIndex = 10;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 11;
+                                CurrentSource.DisplayIndex = 11;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 12;
+                                CurrentSource.DisplayIndex = 12;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 95 }))
                             {
-                                CurrentSource.Preset = 13;
+                                CurrentSource.DisplayIndex = 13;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 9, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 20;
+                                CurrentSource.DisplayIndex = 20;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 9, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 21;
+                                CurrentSource.DisplayIndex = 21;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 9, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 22;
+                                CurrentSource.DisplayIndex = 22;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 58, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 30;
+                                CurrentSource.DisplayIndex = 30;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 58, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 31;
+                                CurrentSource.DisplayIndex = 31;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 58, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 32;
+                                CurrentSource.DisplayIndex = 32;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 13, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 40;
+                                CurrentSource.DisplayIndex = 40;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 13, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 41;
+                                CurrentSource.DisplayIndex = 41;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 13, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 42;
+                                CurrentSource.DisplayIndex = 42;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 50;
+                                CurrentSource.DisplayIndex = 50;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 51;
+                                CurrentSource.DisplayIndex = 51;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 52;
+                                CurrentSource.DisplayIndex = 52;
                             }
                             else
                             {
-                                CurrentSource.Preset = -1;
+                                CurrentSource.DisplayIndex = -1;
                             }
                             break;
                         case SourceKind.AmdAlt:
@@ -533,59 +533,59 @@ namespace App
                         case SourceKind.SystemSecondary:
                             if (text == ByteText.Decode(new byte[] { 95, 93, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 30;
+                                CurrentSource.DisplayIndex = 30;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 9, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 60;
+                                CurrentSource.DisplayIndex = 60;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 9, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 63;
+                                CurrentSource.DisplayIndex = 63;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 58, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 90;
+                                CurrentSource.DisplayIndex = 90;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 58, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 93;
+                                CurrentSource.DisplayIndex = 93;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 13, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 120;
+                                CurrentSource.DisplayIndex = 120;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 13, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 123;
+                                CurrentSource.DisplayIndex = 123;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 150;
+                                CurrentSource.DisplayIndex = 150;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 153;
+                                CurrentSource.DisplayIndex = 153;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 33, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 156;
+                                CurrentSource.DisplayIndex = 156;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 37, 36, 92, 10 }))
                             {
-                                CurrentSource.Preset = 180;
+                                CurrentSource.DisplayIndex = 180;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 37, 36, 92, 91 }))
                             {
-                                CurrentSource.Preset = 183;
+                                CurrentSource.DisplayIndex = 183;
                             }
                             else if (text == ByteText.Decode(new byte[] { 95, 37, 36, 92, 93 }))
                             {
-                                CurrentSource.Preset = 186;
+                                CurrentSource.DisplayIndex = 186;
                             }
                             else
                             {
-                                CurrentSource.Preset = -1;
+                                CurrentSource.DisplayIndex = -1;
                             }
                             break;
                         default:
@@ -598,11 +598,11 @@ namespace App
                 {
                     if (text == SecondaryValue)
                     {
-                        CurrentSource.ExtraOption = true;
+                        CurrentSource.AllowFallback = true;
                     }
                     else
                     {
-                        CurrentSource.ExtraOption = false;
+                        CurrentSource.AllowFallback = false;
                     }
                 }
             }
@@ -641,7 +641,7 @@ namespace App
         private void CollectOutputSettings()
         {
             string text = "";
-            DetailRecord detailRecord = default(DetailRecord);
+            CaptureContext detailRecord = default(CaptureContext);
             FileDetails fileDetails = default(FileDetails);
             ConfigSnapshot configSnapshot = default(ConfigSnapshot);
             FrameSettings frameSettings = default(FrameSettings);
@@ -684,33 +684,33 @@ namespace App
                 if (System.IO.File.Exists(PathBox.Text))
                 {
                     CurrentModules.Kind = TargetKind.CustomFirst;
-                    CurrentModules.CustomPath = PathBox.Text;
+                    CurrentModules.EncoderName = PathBox.Text;
                 }
             }
-            else if (targetKind == TargetKind.BuiltinFirst)
+            else if (targetKind == TargetKind.Input2)
             {
                 // Built-in targets need no path when DeviceProfile reports them as available. If
                 // they are not available, they fall back to an existing file in PathBox.
                 if (DeviceProfile.IsInitialized)
                 {
-                    CurrentModules.Kind = TargetKind.BuiltinFirst;
+                    CurrentModules.Kind = TargetKind.Input2;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Kind = TargetKind.BuiltinFirst;
-                    CurrentModules.FirstPath = PathBox.Text;
+                    CurrentModules.Kind = TargetKind.Input2;
+                    CurrentModules.InputName = PathBox.Text;
                 }
             }
-            else if (targetKind == TargetKind.BuiltinSecond)
+            else if (targetKind == TargetKind.Input3)
             {
                 if (DeviceProfile.IsLoaded)
                 {
-                    CurrentModules.Kind = TargetKind.BuiltinSecond;
+                    CurrentModules.Kind = TargetKind.Input3;
                 }
                 else if (System.IO.File.Exists(PathBox.Text))
                 {
-                    CurrentModules.Kind = TargetKind.BuiltinSecond;
-                    CurrentModules.SecondPath = PathBox.Text;
+                    CurrentModules.Kind = TargetKind.Input3;
+                    CurrentModules.OutputName = PathBox.Text;
                 }
             }
             else if (targetKind == TargetKind.CustomSecond)
@@ -718,7 +718,7 @@ namespace App
                 if (System.IO.File.Exists(PathBox.Text))
                 {
                     CurrentModules.Kind = TargetKind.CustomSecond;
-                    CurrentModules.ThirdPath = PathBox.Text;
+                    CurrentModules.QualityName = PathBox.Text;
                 }
             }
             else if (targetKind == TargetKind.CustomThird)
@@ -726,7 +726,7 @@ namespace App
                 if (System.IO.File.Exists(PathBox.Text))
                 {
                     CurrentModules.Kind = TargetKind.CustomThird;
-                    CurrentModules.FourthPath = PathBox.Text;
+                    CurrentModules.ModeName = PathBox.Text;
                 }
             }
             else
@@ -756,7 +756,7 @@ namespace App
                         }
                     }
                 }
-                else if (listViewItem.Text == labels.Channel)
+                else if (listViewItem.Text == labels.RateControl)
                 {
                     if (CurrentModules.Kind == TargetKind.CustomFirst)
                     {
@@ -795,11 +795,11 @@ namespace App
                     {
                         CurrentModules.Channels = AudioChannelKind.Auto;
                     }
-                    else if (text == choiceLabels.First)
+                    else if (text == choiceLabels.Mono)
                     {
                         CurrentModules.Channels = AudioChannelKind.Mono;
                     }
-                    else if (text == choiceLabels.Second)
+                    else if (text == choiceLabels.Stereo)
                     {
                         CurrentModules.Channels = AudioChannelKind.Stereo;
                     }
@@ -830,7 +830,7 @@ namespace App
                 else if (listViewItem.Text == rowLabels.Bitrate)
                 {
                     // Built-in targets always store a bitrate of 0, whatever the row says.
-                    if (CurrentModules.Kind == TargetKind.BuiltinFirst || CurrentModules.Kind == TargetKind.BuiltinSecond)
+                    if (CurrentModules.Kind == TargetKind.Input2 || CurrentModules.Kind == TargetKind.Input3)
                     {
                         CurrentModules.Bitrate = 0u;
                     }
@@ -967,7 +967,7 @@ namespace App
                 CurrentLayout.PrimaryDevice.Id = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Id;
                 CurrentLayout.PrimaryDevice.Path = DeviceProfile.PrimaryRules[sourceCombo.SelectedIndex - 1].Path;
             }
-            CurrentLayout.PrimaryEnabled = sourceCheck.Checked;
+            CurrentLayout.UseDefault = sourceCheck.Checked;
             if (modeCombo.SelectedIndex <= 0)
             {
                 CurrentLayout.SecondaryDevice.Name = "";
@@ -1064,8 +1064,8 @@ namespace App
                 if (System.IO.File.Exists(pathTextBox.Text))
                 {
                     CurrentOptions.Format = PixelFormat.CustomThird;
-                    CurrentOptions.ThirdFile = pathTextBox.Text;
-                    CurrentOptions.UseOption = optionCheck.Checked;
+                    CurrentOptions.Suffix = pathTextBox.Text;
+                    CurrentOptions.Enabled = optionCheck.Checked;
                     return;
                 }
             }
@@ -1076,20 +1076,20 @@ namespace App
                 if (CategoryCombo.SelectedIndex == 1 && System.IO.File.Exists(pathTextBox.Text))
                 {
                     CurrentOptions.Format = PixelFormat.CustomFirst;
-                    CurrentOptions.FirstFile = pathTextBox.Text;
-                    CurrentOptions.UseOption = optionCheck.Checked;
+                    CurrentOptions.Folder = pathTextBox.Text;
+                    CurrentOptions.Enabled = optionCheck.Checked;
                 }
                 else if (CategoryCombo.SelectedIndex == 2 && System.IO.File.Exists(pathTextBox.Text))
                 {
                     CurrentOptions.Format = PixelFormat.CustomSecond;
-                    CurrentOptions.SecondFile = pathTextBox.Text;
-                    CurrentOptions.UseOption = optionCheck.Checked;
+                    CurrentOptions.Prefix = pathTextBox.Text;
+                    CurrentOptions.Enabled = optionCheck.Checked;
                 }
                 else if (CategoryCombo.SelectedIndex == 3 && System.IO.File.Exists(pathTextBox.Text))
                 {
                     CurrentOptions.Format = PixelFormat.CustomThird;
-                    CurrentOptions.ThirdFile = pathTextBox.Text;
-                    CurrentOptions.UseOption = optionCheck.Checked;
+                    CurrentOptions.Suffix = pathTextBox.Text;
+                    CurrentOptions.Enabled = optionCheck.Checked;
                 }
                 else
                 {
@@ -1098,20 +1098,20 @@ namespace App
                 // The extra option applies only at exactly the Medium OS level. The secondary mode
                 // applies at SemiBold or above. Both need Automatic format and are otherwise
                 // reset.
-                if (DeviceProfile.OsLevel == FontWeight.Medium && CurrentOptions.Format == PixelFormat.Automatic)
+                if (DeviceProfile.OsLevel == FontWeight.Level2 && CurrentOptions.Format == PixelFormat.Automatic)
                 {
-                    CurrentOptions.ExtraEnabled = extraCheck.Checked;
+                    CurrentOptions.Preview = extraCheck.Checked;
                 }
                 else
                 {
-                    CurrentOptions.ExtraEnabled = false;
+                    CurrentOptions.Preview = false;
                 }
-                if (DeviceProfile.OsLevel >= FontWeight.SemiBold && CurrentOptions.Format == PixelFormat.Automatic)
+                if (DeviceProfile.OsLevel >= FontWeight.Level3 && CurrentOptions.Format == PixelFormat.Automatic)
                 {
-                    CurrentOptions.SecondaryMode = modeCombo2.SelectedIndex;
+                    CurrentOptions.Index = modeCombo2.SelectedIndex;
                     return;
                 }
-                CurrentOptions.SecondaryMode = 0;
+                CurrentOptions.Index = 0;
             }
         }
 
@@ -1144,7 +1144,7 @@ namespace App
             ResultList.Items.Clear();
             ResultList.Items.Add(new ListViewItem(new string[]
 			{
-				labels.Kind,
+				labels.Encoder,
 				this.GetKindName(kind),
 				""
 			}));
@@ -1156,21 +1156,21 @@ namespace App
             {
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.Type,
+					labels.Format,
 					this.GetTypeLabel(CurrentSource.Style),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Slot,
-					this.GetSlotText(CurrentSource.Slot),
+					this.GetSlotText(CurrentSource.Channels),
 					""
 				}));
-                if (CurrentSource.Slot == SlotKind.None)
+                if (CurrentSource.Channels == AudioChannels.None)
                 {
                     ResultList.Items.Add(new ListViewItem(new string[]
 					{
-						labels.SlotLevel,
+						labels.Level,
 						ByteText.Decode(new byte[] { 94, 33 }),
 						""
 					}));
@@ -1179,45 +1179,45 @@ namespace App
                 {
                     ResultList.Items.Add(new ListViewItem(new string[]
 					{
-						labels.SlotLevel,
-						this.GetLevelText(CurrentSource.SlotLevel),
+						labels.Level,
+						this.GetLevelText(CurrentSource.Level),
 						""
 					}));
                 }
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.Channel,
+					labels.RateControl,
 					this.GetStatusText(CurrentSource.RateMode),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.Duration,
-					this.FormatDuration(CurrentSource.Duration),
+					labels.Bitrate,
+					this.FormatDuration(CurrentSource.Bitrate),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.NextDuration,
-					this.FormatNextDuration(CurrentSource.NextDuration),
+					labels.MaxBitrate,
+					this.FormatNextDuration(CurrentSource.PeakBitrate),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Severity,
-					CurrentSource.Severity.ToString(),
+					CurrentSource.Usage.ToString(),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.CountLimit,
-					this.FormatCount(CurrentSource.CountLimit),
+					labels.KeyInterval,
+					this.FormatCount(CurrentSource.KeyFrameInterval),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Reference,
-					CurrentSource.Reference.ToString(),
+					CurrentSource.GopLength.ToString(),
 					""
 				}));
                 // The Custom kind shows the Pair row in pair mode only, so range mode is turned
@@ -1227,17 +1227,17 @@ namespace App
                 ModeOffRadio.Checked = true;
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
-					labels.Pair,
-					this.FormatPair(true, CurrentSource.PairFirst, CurrentSource.PairSecond),
+					labels.AspectRatio,
+					this.FormatPair(true, CurrentSource.AspectX, CurrentSource.AspectY),
 					""
 				}));
                 ResultList.Items.Add(new ListViewItem(new string[]
 				{
 					labels.Mode,
-					this.GetModeText(CurrentSource.Mode),
+					this.GetModeText(CurrentSource.Profile),
 					""
 				}));
-                if ((CurrentSource.Flags & EncodeFlags.OptionA) == EncodeFlags.OptionA)
+                if ((CurrentSource.Preset & PresetCode.OptionA) == PresetCode.OptionA)
                 {
                     ResultList.Items.Add(new ListViewItem(new string[]
 					{
@@ -1255,7 +1255,7 @@ namespace App
 						""
 					}));
                 }
-                if ((CurrentSource.Flags & EncodeFlags.OptionB) == EncodeFlags.OptionB)
+                if ((CurrentSource.Preset & PresetCode.OptionB) == PresetCode.OptionB)
                 {
                     ResultList.Items.Add(new ListViewItem(new string[]
 					{
@@ -1274,7 +1274,7 @@ namespace App
 					}));
                 }
                 // FlagC is shown inverted because the stored bit means the option is off.
-                if ((CurrentSource.Flags & EncodeFlags.NoOptionC) == EncodeFlags.NoOptionC)
+                if ((CurrentSource.Preset & PresetCode.NoOptionC) == PresetCode.NoOptionC)
                 {
                     ResultList.Items.Add(new ListViewItem(new string[]
 					{

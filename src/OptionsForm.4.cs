@@ -9,239 +9,239 @@ namespace App
 		/// appended, never cleared here, so the row order is the order of the steps below and any
 		/// reordering changes what the user sees.
 		/// </summary>
-		private void PopulateDetails(FolderKind kind)
+		private void PopulateDetails(SourceKind kind)
 		{
-			ItemFlags itemFlags;
-			EncoderFeatureFlags extraFlags;
+			ExtendedPropertyFlags itemFlags;
+			PropertyFlags extraFlags;
 			// Both masks come from DeviceProfile by the same kind grouping; a kind outside every
 			// group leaves them at zero, so only the unconditional rows are added.
 			itemFlags = this.ReadItemFlags(kind);
 			extraFlags = this.ReadExtraFlags(kind);
-			// The first row's value depends on the kind: video kinds show tnd.Description, audio kinds
-			// show the placeholder, and Normal, SelectiveClip and VitcAndTelopSuperimposing get no
+			// The first row's value depends on the kind: adapter kinds show Adapter.Description, the combined
+			// kinds show the placeholder, and the three software kinds get no
 			// row at all.
 			switch (kind)
 			{
-				case FolderKind.Caption:
-				case FolderKind.Thumbnail:
-				case FolderKind.Longgop:
-				case FolderKind.Clip:
-				case FolderKind.SelectiveThumbnail:
-				case FolderKind.Intra:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.CurrentSource.Adapter.Description, "" }));
+				case SourceKind.Amd:
+				case SourceKind.Intel:
+				case SourceKind.Nvidia:
+				case SourceKind.AmdAlt:
+				case SourceKind.IntelAlt:
+				case SourceKind.NvidiaAlt:
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Device, this.CurrentSource.Adapter.Description, "" }));
 					break;
-				case FolderKind.Aac:
-				case FolderKind.Mp3:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zld, this.placeholderText, "" }));
+				case SourceKind.SystemPrimary:
+				case SourceKind.SystemSecondary:
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Device, this.placeholderText, "" }));
 					break;
 			}
-			if ((itemFlags & ItemFlags.PixelFormat) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property02) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlf, this.FormatCount(this.CurrentSource.tnh), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Limit, this.FormatCount(this.CurrentSource.FrameRate), "" }));
 			}
-			if ((itemFlags & ItemFlags.PixelAspectRatio) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property01) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zli, this.GetStatusText(this.CurrentSource.RateMode), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.RateControl, this.GetStatusText(this.CurrentSource.RateMode), "" }));
 			}
-			// When tnj is Dynamic the adjust row shows the fixed text from StringDecoder instead
-			// of tok; only Caption uses FormatToggleState, every other kind uses FormatToggleMode.
-			if ((itemFlags & ItemFlags.PixelAspectRatioAdjust) != 0)
+			// When RateMode is Dynamic the adjust row shows the fixed text from StringDecoder instead
+			// of Shade; only Amd uses FormatToggleState, every other kind uses FormatToggleMode.
+			if ((itemFlags & ExtendedPropertyFlags.Property03) != 0)
 			{
 				if (this.CurrentSource.RateMode == ChannelMode.Dynamic)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmo, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Tier, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
 				}
-				else if (kind == FolderKind.Caption)
+				else if (kind == SourceKind.Amd)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmo, this.FormatToggleState(this.CurrentSource.tok), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Tier, this.FormatToggleState(this.CurrentSource.Shade), "" }));
 				}
 				else
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmo, this.FormatToggleMode(this.CurrentSource.tok), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Tier, this.FormatToggleMode(this.CurrentSource.Shade), "" }));
 				}
 			}
-			// Same Dynamic rule as the row above, but the value is tol read as a zero/non-zero
+			// Same Dynamic rule as the row above, but the value is Opacity read as a zero/non-zero
 			// flag.
-			if ((itemFlags & ItemFlags.PixelAspectRatioAdjust2) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property05) != 0)
 			{
 				if (this.CurrentSource.RateMode == ChannelMode.Dynamic)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmp, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Toggle, StringDecoder.lot(new byte[] { 94, 33 }), "" }));
 				}
 				else
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmp, this.FormatZeroFlag(this.CurrentSource.tol), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Toggle, this.FormatZeroFlag(this.CurrentSource.Opacity), "" }));
 				}
 			}
 			// This row is added for every kind, whatever the item flags say.
-			this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlj, this.FormatDuration(this.CurrentSource.tnk), "" }));
-			if ((itemFlags & ItemFlags.CbrVbrKbps) != 0)
+			this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Bitrate, this.FormatDuration(this.CurrentSource.Bitrate), "" }));
+			if ((itemFlags & ExtendedPropertyFlags.Property06) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zll, this.FormatNextDuration(this.CurrentSource.tnm), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.MaxBitrate, this.FormatNextDuration(this.CurrentSource.PeakBitrate), "" }));
 			}
-			// The flag alone is not enough: the row appears only for Caption and Clip.
-			if ((itemFlags & ItemFlags.Framerate) != 0)
+			// The flag alone is not enough: the row appears only for Amd and AmdAlt.
+			if ((itemFlags & ExtendedPropertyFlags.Property07) != 0)
 			{
-				if (kind == FolderKind.Caption || kind == FolderKind.Clip)
+				if (kind == SourceKind.Amd || kind == SourceKind.AmdAlt)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmg, this.FormatDelay(this.CurrentSource.tnn), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.BufferSize, this.FormatDelay(this.CurrentSource.BufferSize), "" }));
 				}
 			}
-			// Clip shows all three parts of the range; every other kind shows only the first part.
-			if ((itemFlags & ItemFlags.Yuv420Size) != 0)
+			// AmdAlt shows all three parts of the range; every other kind shows only the first part.
+			if ((itemFlags & ExtendedPropertyFlags.Property08) != 0)
 			{
-				if (kind == FolderKind.Clip)
+				if (kind == SourceKind.AmdAlt)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zln, this.FormatFullRange(this.CurrentSource.tno), "" }));
-				}
-				else
-				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zln, this.FormatSingleValue(this.CurrentSource.tno), "" }));
-				}
-			}
-			if ((itemFlags & ItemFlags.Yuv422Size) != 0)
-			{
-				if (kind == FolderKind.Clip)
-				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlo, this.FormatFullRange(this.CurrentSource.tnp), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.MinQuantizer, this.FormatFullRange(this.CurrentSource.MinQp), "" }));
 				}
 				else
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlo, this.FormatSingleValue(this.CurrentSource.tnp), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.MinQuantizer, this.FormatSingleValue(this.CurrentSource.MinQp), "" }));
 				}
 			}
-			// FrameSize2, FrameSize and FrameSize3 are checked in this order and only the first
-			// match adds a row, so a mask with several of them still yields one frame size row.
-			// FrameSize3 uses a different label and reads tnr instead of tnq.
-			if ((itemFlags & ItemFlags.FrameSize2) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property10) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlq, this.FormatEditableRange(this.CurrentSource.tnq), "" }));
+				if (kind == SourceKind.AmdAlt)
+				{
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.MaxQuantizer, this.FormatFullRange(this.CurrentSource.MaxQp), "" }));
+				}
+				else
+				{
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.MaxQuantizer, this.FormatSingleValue(this.CurrentSource.MaxQp), "" }));
+				}
 			}
-			else if ((itemFlags & ItemFlags.FrameSize) != 0)
+			// Property09, Property04 and Property11 are checked in this order and only the first
+			// match adds a row, so a mask with several of them still yields one quantizer row.
+			// Property11 uses a different label and reads Quality instead of Qp.
+			if ((itemFlags & ExtendedPropertyFlags.Property09) != 0)
 			{
-				// Any one of these three feature bits switches FrameSize to the three-part range;
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Quantizer, this.FormatEditableRange(this.CurrentSource.Qp), "" }));
+			}
+			else if ((itemFlags & ExtendedPropertyFlags.Property04) != 0)
+			{
+				// Any one of these three feature bits switches Property04 to the three-part range;
 				// otherwise only the minimum is shown.
-				if ((extraFlags & (EncoderFeatureFlags.Uyvy422 | EncoderFeatureFlags.Uyvy420 | EncoderFeatureFlags.Yc)) != 0)
+				if ((extraFlags & (PropertyFlags.PackedFirst | PropertyFlags.PackedSecond | PropertyFlags.PackedThird)) != 0)
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlq, this.FormatEditableRange(this.CurrentSource.tnq), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Quantizer, this.FormatEditableRange(this.CurrentSource.Qp), "" }));
 				}
 				else
 				{
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlq, this.FormatMinValue(this.CurrentSource.tnq), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Quantizer, this.FormatMinValue(this.CurrentSource.Qp), "" }));
 				}
 			}
-			else if ((itemFlags & ItemFlags.FrameSize3) != 0)
+			else if ((itemFlags & ExtendedPropertyFlags.Property11) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlp, this.FormatOffset(this.CurrentSource.tnr), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Quality, this.FormatOffset(this.CurrentSource.Quality), "" }));
 			}
-			if ((itemFlags & ItemFlags.SplitFrameCount) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property12) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zls, this.GetSeverityText(this.CurrentSource.tns), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Severity, this.GetSeverityText(this.CurrentSource.Usage), "" }));
 			}
-			// Added for Caption and Clip regardless of item flags.
-			if (kind == FolderKind.Caption || kind == FolderKind.Clip)
+			// Added for Amd and AmdAlt regardless of item flags.
+			if (kind == SourceKind.Amd || kind == SourceKind.AmdAlt)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmk, this.FormatFlagPair(this.CurrentSource.toi, this.CurrentSource.toj), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Toggles, this.FormatFlagPair(this.CurrentSource.ShowOverlay, this.CurrentSource.ShowCursor), "" }));
 			}
-			if ((itemFlags & ItemFlags.VbvBufSize) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property13) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlt, this.FormatCount(this.CurrentSource.tnt), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.KeyInterval, this.FormatCount(this.CurrentSource.KeyFrameInterval), "" }));
 			}
-			if ((itemFlags & ItemFlags.NominalRate) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property14) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlu, this.CurrentSource.tnu.ToString(), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Reference, this.CurrentSource.GopLength.ToString(), "" }));
 			}
-			// These Caption-only rows depend on the NominalRate flag and are split so they sit on
-			// either side of the VbvBufOccupyRate row.
-			if (kind == FolderKind.Caption && (itemFlags & ItemFlags.NominalRate) != 0)
+			// These Amd-only rows depend on the Property14 flag and are split so they sit on
+			// either side of the Property15 row.
+			if (kind == SourceKind.Amd && (itemFlags & ExtendedPropertyFlags.Property14) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmh, this.FormatOptionalInt(this.CurrentSource.tof), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.AdjustA, this.FormatOptionalInt(this.CurrentSource.TargetLevel), "" }));
 			}
-			if ((itemFlags & ItemFlags.VbvBufOccupyRate) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property15) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlv, this.FormatNullableInt(this.CurrentSource.tnv), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Index, this.FormatNullableInt(this.CurrentSource.ThreadCount), "" }));
 			}
-			if (kind == FolderKind.Caption && (itemFlags & ItemFlags.NominalRate) != 0)
+			if (kind == SourceKind.Amd && (itemFlags & ExtendedPropertyFlags.Property14) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmj, this.ToYesNo(this.CurrentSource.tog), "" }));
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmi, this.FormatOptionalInt(this.CurrentSource.toh), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Customized, this.ToYesNo(this.CurrentSource.Normalize), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.AdjustB, this.FormatOptionalInt(this.CurrentSource.PeakLevel), "" }));
 			}
-			if ((itemFlags & ItemFlags.MaxFalGop) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property16) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zma, this.ToYesNo(this.CurrentSource.tob), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.SecondaryOption, this.ToYesNo(this.CurrentSource.AutoDetect), "" }));
 			}
-			if ((itemFlags & ItemFlags.SpsId) != 0)
+			if ((itemFlags & ExtendedPropertyFlags.Property17) != 0)
 			{
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zmb, this.ToYesNo(this.CurrentSource.toe), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.ExtraOption, this.ToYesNo(this.CurrentSource.AllowFallback), "" }));
 			}
 			// ModeOnRadio is set before FormatPair runs because FormatPair reads
 			// ModeOnRadio.Checked to pick its suffix. Moving these assignments after the Add calls
 			// would append the text of the previous selection.
 			this.ModeOnRadio.Enabled = true;
-			// Both tnz and toa must be non-zero to use that pair and select ModeOffRadio; if
-			// either is zero the tnx/tny pair is shown with ModeOnRadio selected.
-			if (this.CurrentSource.tnz != 0u && this.CurrentSource.toa != 0u)
+			// Both AspectX and AspectY must be non-zero to use that pair and select ModeOffRadio; if
+			// either is zero the FrameWidth/FrameHeight pair is shown with ModeOnRadio selected.
+			if (this.CurrentSource.AspectX != 0u && this.CurrentSource.AspectY != 0u)
 			{
 				this.ModeOnRadio.Checked = false;
 				this.ModeOffRadio.Checked = true;
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlx, this.FormatPair(true, this.CurrentSource.tnz, this.CurrentSource.toa), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.AspectRatio, this.FormatPair(true, this.CurrentSource.AspectX, this.CurrentSource.AspectY), "" }));
 			}
 			else
 			{
 				this.ModeOnRadio.Checked = true;
 				this.ModeOffRadio.Checked = false;
-				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlx, this.FormatPair(true, this.CurrentSource.tnx, this.CurrentSource.tny), "" }));
+				this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.AspectRatio, this.FormatPair(true, this.CurrentSource.FrameWidth, this.CurrentSource.FrameHeight), "" }));
 			}
-			// toc and tod are decoded with different tables per kind group;
-			// VitcAndTelopSuperimposing gets only the toc row, and kinds not listed get neither.
+			// DeviceIndex and DisplayIndex are decoded with different tables per kind group;
+			// SoftwareLegacy gets only the DeviceIndex row, and kinds not listed get neither.
 			switch (kind)
 			{
-				case FolderKind.Caption:
-				case FolderKind.Thumbnail:
-				case FolderKind.Normal:
-				case FolderKind.Longgop:
-				case FolderKind.Aac:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zly, this.GetRecordText(this.CurrentSource.toc), "" }));
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlz, this.GetCodeGroupText(this.CurrentSource.tod), "" }));
+				case SourceKind.Amd:
+				case SourceKind.Intel:
+				case SourceKind.Software:
+				case SourceKind.Nvidia:
+				case SourceKind.SystemPrimary:
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Profile, this.GetRecordText(this.CurrentSource.DeviceIndex), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Preset, this.GetCodeGroupText(this.CurrentSource.DisplayIndex), "" }));
 					break;
-				case FolderKind.Clip:
-				case FolderKind.SelectiveThumbnail:
-				case FolderKind.SelectiveClip:
-				case FolderKind.Intra:
-				case FolderKind.Mp3:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zly, this.GetVariantText(this.CurrentSource.toc), "" }));
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zlz, this.GetCodeRangeText(this.CurrentSource.tod), "" }));
+				case SourceKind.AmdAlt:
+				case SourceKind.IntelAlt:
+				case SourceKind.SoftwareAlt:
+				case SourceKind.NvidiaAlt:
+				case SourceKind.SystemSecondary:
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Profile, this.GetVariantText(this.CurrentSource.DeviceIndex), "" }));
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Preset, this.GetCodeRangeText(this.CurrentSource.DisplayIndex), "" }));
 					break;
-				case FolderKind.VitcAndTelopSuperimposing:
-					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.zly, this.GetPrefixKindText(this.CurrentSource.toc), "" }));
+				case SourceKind.SoftwareLegacy:
+					this.ResultList.Items.Add(new ListViewItem(new string[] { this.labels.Profile, this.GetPrefixKindText(this.CurrentSource.DeviceIndex), "" }));
 					break;
 			}
 		}
 		/// <summary>
-		/// Picks the item mask source by kind; only the video kinds pass tnd to the lookup. Returns
+		/// Picks the item mask source by kind; only the adapter kinds pass Adapter to the lookup. Returns
 		/// 0 for kinds not listed, such as None.
 		/// </summary>
-		private ItemFlags ReadItemFlags(FolderKind kind)
+		private ExtendedPropertyFlags ReadItemFlags(SourceKind kind)
 		{
-			ItemFlags itemFlags;
+			ExtendedPropertyFlags itemFlags;
 			itemFlags = 0;
 			switch (kind)
 			{
-				case FolderKind.Caption:
-				case FolderKind.Thumbnail:
-				case FolderKind.Longgop:
-				case FolderKind.Clip:
-				case FolderKind.SelectiveThumbnail:
-				case FolderKind.Intra:
+				case SourceKind.Amd:
+				case SourceKind.Intel:
+				case SourceKind.Nvidia:
+				case SourceKind.AmdAlt:
+				case SourceKind.IntelAlt:
+				case SourceKind.NvidiaAlt:
 					itemFlags = DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter);
 					break;
-				case FolderKind.Normal:
-				case FolderKind.SelectiveClip:
-				case FolderKind.VitcAndTelopSuperimposing:
+				case SourceKind.Software:
+				case SourceKind.SoftwareAlt:
+				case SourceKind.SoftwareLegacy:
 					itemFlags = DeviceProfile.FindMaskByType(kind);
 					break;
-				case FolderKind.Aac:
-				case FolderKind.Mp3:
+				case SourceKind.SystemPrimary:
+				case SourceKind.SystemSecondary:
 					itemFlags = DeviceProfile.CombineMasks(kind);
 					break;
 			}
@@ -251,27 +251,27 @@ namespace App
 		/// Mirrors ReadItemFlags with the same kind grouping; both must stay in step or masks and
 		/// features would describe different presets.
 		/// </summary>
-		private EncoderFeatureFlags ReadExtraFlags(FolderKind kind)
+		private PropertyFlags ReadExtraFlags(SourceKind kind)
 		{
-			EncoderFeatureFlags extraFlags;
+			PropertyFlags extraFlags;
 			extraFlags = 0;
 			switch (kind)
 			{
-				case FolderKind.Caption:
-				case FolderKind.Thumbnail:
-				case FolderKind.Longgop:
-				case FolderKind.Clip:
-				case FolderKind.SelectiveThumbnail:
-				case FolderKind.Intra:
+				case SourceKind.Amd:
+				case SourceKind.Intel:
+				case SourceKind.Nvidia:
+				case SourceKind.AmdAlt:
+				case SourceKind.IntelAlt:
+				case SourceKind.NvidiaAlt:
 					extraFlags = DeviceProfile.FindPrimaryIndex(kind, this.CurrentSource.Adapter);
 					break;
-				case FolderKind.Normal:
-				case FolderKind.SelectiveClip:
-				case FolderKind.VitcAndTelopSuperimposing:
+				case SourceKind.Software:
+				case SourceKind.SoftwareAlt:
+				case SourceKind.SoftwareLegacy:
 					extraFlags = DeviceProfile.FindIndexByType(kind);
 					break;
-				case FolderKind.Aac:
-				case FolderKind.Mp3:
+				case SourceKind.SystemPrimary:
+				case SourceKind.SystemSecondary:
 					extraFlags = DeviceProfile.CombineIndexes(kind);
 					break;
 			}
@@ -280,78 +280,78 @@ namespace App
 		/// <summary>
 		/// Returns an empty string for kinds without a text, such as None.
 		/// </summary>
-		private string GetKindName(FolderKind kind)
+		private string GetKindName(SourceKind kind)
 		{
 			switch (kind)
 			{
-				case FolderKind.Caption:
-					return this.kindTexts.zmv;
-				case FolderKind.Clip:
-					return this.kindTexts.zmw;
-				case FolderKind.Thumbnail:
-					return this.kindTexts.zmx;
-				case FolderKind.SelectiveThumbnail:
-					return this.kindTexts.zmy;
-				case FolderKind.Normal:
-					return this.kindTexts.zmz;
-				case FolderKind.SelectiveClip:
-					return this.kindTexts.zna;
-				case FolderKind.VitcAndTelopSuperimposing:
-					return this.kindTexts.znb;
-				case FolderKind.Longgop:
-					return this.kindTexts.znc;
-				case FolderKind.Intra:
-					return this.kindTexts._;
-				case FolderKind.Aac:
-					return this.kindTexts.znd;
-				case FolderKind.Mp3:
-					return this.kindTexts.zne;
+				case SourceKind.Amd:
+					return this.kindTexts.PrimaryA;
+				case SourceKind.AmdAlt:
+					return this.kindTexts.SecondaryA;
+				case SourceKind.Intel:
+					return this.kindTexts.PrimaryB;
+				case SourceKind.IntelAlt:
+					return this.kindTexts.SecondaryB;
+				case SourceKind.Software:
+					return this.kindTexts.TypedA;
+				case SourceKind.SoftwareAlt:
+					return this.kindTexts.TypedB;
+				case SourceKind.SoftwareLegacy:
+					return this.kindTexts.TypedWide;
+				case SourceKind.Nvidia:
+					return this.kindTexts.PrimaryC;
+				case SourceKind.NvidiaAlt:
+					return this.kindTexts.SecondaryC;
+				case SourceKind.SystemPrimary:
+					return this.kindTexts.CombinedA;
+				case SourceKind.SystemSecondary:
+					return this.kindTexts.CombinedB;
 			}
 			return "";
 		}
 		/// <summary>
-		/// Type30 and Type31 share one text, as do Type40, Type43, Type44 and TypeOther; any
+		/// aacA and aacM share one text, as do flacA, flacB, flacC and flacD; any
 		/// unlisted value falls through to the final text.
 		/// </summary>
-		private string GetTypeLabel(CaptureKind kind)
+		private string GetTypeLabel(EditorStyle kind)
 		{
 			switch (kind)
 			{
-				case CaptureKind.Type00:
+				case EditorStyle.packet:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 93 });
-				case CaptureKind.Type01:
+				case EditorStyle.frame:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 93, 13, 91, 13, 34, 32, 124, 58, 62, 63, 35, 44, 13, 39, 93, 94, 93 });
-				case CaptureKind.Type10:
+				case EditorStyle.mkv:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 9 });
-				case CaptureKind.Type11:
+				case EditorStyle.mp4:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 9, 13, 91, 13, 33, 39, 35, 9, 59, 91, 91, 63 });
-				case CaptureKind.Type12:
+				case EditorStyle.avi:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 9, 13, 91, 13, 62, 91, 35, 9, 13, 33, 13 });
-				case CaptureKind.Type20:
+				case EditorStyle.webm:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 13, 13, 91, 13, 62, 40, 94, 59, 38, 63, 36, 93, 39, 126, 92, 94, 93 });
-				case CaptureKind.Type21:
+				case EditorStyle.ogg:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 13, 13, 91, 13, 13, 125, 35, 124, 93, 33, 13 });
-				case CaptureKind.Type22:
+				case EditorStyle.gif:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 13, 13, 91, 13, 33, 40, 61, 59, 38, 41, 63, 10, 33, 91, 32, 125, 10, 33, 13 });
-				case CaptureKind.Type30:
-				case CaptureKind.Type31:
+				case EditorStyle.aacA:
+				case EditorStyle.aacM:
 					return StringDecoder.lot(new byte[] { 125, 42, 95, 34, 58, 60, 9 });
-				case CaptureKind.Type32:
+				case EditorStyle.aac:
 					return StringDecoder.lot(new byte[] { 125, 42, 95, 34, 58, 60, 124, 10, 94, 96, 126, 93, 95, 126, 124, 62, 94, 93 });
-				case CaptureKind.Type40:
-				case CaptureKind.Type43:
-				case CaptureKind.Type44:
-				case CaptureKind.TypeOther:
+				case EditorStyle.flacA:
+				case EditorStyle.flacB:
+				case EditorStyle.flacC:
+				case EditorStyle.flacD:
 					return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 93, 10, 33, 93, 60, 38, 126, 60, 58, 34, 38, 95, 63, 37, 38, 124, 10 });
-				case CaptureKind.Type41:
+				case EditorStyle.flacM:
 					return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 93, 10, 33, 93, 91, 34, 63, 124, 94, 93 });
-				case CaptureKind.Type42:
+				case EditorStyle.ape:
 					return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 93, 10, 33, 94, 95, 40, 40, 60, 61, 93, 13, 94, 10, 33, 39, 13, 94, 93 });
-				case CaptureKind.Type60:
+				case EditorStyle.oga:
 					return StringDecoder.lot(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 9, 13, 91, 13, 13, 63, 93, 124, 34, 126, 91, 63 });
-				case CaptureKind.Type61:
+				case EditorStyle.mp3:
 					return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 93, 10, 33, 93, 93, 62, 91, 59, 125, 37, 33, 13 });
-				case CaptureKind.Type62:
+				case EditorStyle.m4a:
 					return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 93, 10, 33, 93, 13, 62, 91, 93, 125, 38, 91, 91, 63 });
 			}
 			return StringDecoder.lot(new byte[] { 124, 10, 36, 92, 93, 59, 62, 33, 10 });
@@ -367,13 +367,13 @@ namespace App
 				case AudioChannels.Invalid:
 					return this.placeholderText;
 				case AudioChannels.Halflan:
-					return this.extras.znf;
+					return this.extras.Menu1;
 				case AudioChannels.Qqhd:
-					return this.extras.zng;
+					return this.extras.Menu2;
 				case AudioChannels.Hd72001280:
-					return this.extras.znh;
+					return this.extras.Menu3;
 				case AudioChannels.Hd108019201440:
-					return this.extras.zni;
+					return this.extras.Menu4;
 			}
 			return StringDecoder.lot(new byte[] { 94, 33 });
 		}
@@ -385,13 +385,13 @@ namespace App
 			switch (level)
 			{
 				case LevelKind.MinRate:
-					return this.levelTexts.znj;
+					return this.levelTexts.Low;
 				case LevelKind.MaxRate:
-					return this.levelTexts.znk;
+					return this.levelTexts.Medium;
 				case LevelKind.FullMaxRate:
-					return this.levelTexts.znl;
+					return this.levelTexts.High;
 			}
-			return this.levelTexts.znk;
+			return this.levelTexts.Medium;
 		}
 		/// <summary>
 		/// Zero is shown as the placeholder rather than "0".
@@ -406,76 +406,76 @@ namespace App
 		}
 		/// <summary>
 		/// With no kind selected, Keep and Manual share one text and Dynamic gets the fallback
-		/// text. With a kind, Dynamic is split by whether the kind's mask has FrameSize2 or
-		/// FrameSize.
+		/// text. With a kind, Dynamic is split by whether the kind's mask has Property09 or
+		/// Property04.
 		/// </summary>
 		private string GetStatusText(ChannelMode mode)
 		{
-			FolderKind kind;
+			SourceKind kind;
 			kind = this.ReadKind();
-			if (kind == FolderKind.None)
+			if (kind == SourceKind.Default)
 			{
 				switch (mode)
 				{
 					case ChannelMode.Regular:
-						return this.kinds.znm;
+						return this.kinds.ConstantRate;
 					case ChannelMode.Keep:
 					case ChannelMode.Manual:
-						return this.kinds._;
+						return this.kinds.AverageRate;
 				}
 				return StringDecoder.lot(new byte[] { 94, 33 });
 			}
 			switch (mode)
 			{
 				case ChannelMode.Regular:
-					return this.kinds.znm;
+					return this.kinds.ConstantRate;
 				case ChannelMode.Manual:
-					return this.kinds._;
+					return this.kinds.AverageRate;
 				case ChannelMode.Keep:
-					return this.kinds.znn;
+					return this.kinds.VariableRate;
 				case ChannelMode.Dynamic:
 					{
 						bool hasFrameSize = false;
 						// The mask is read with the same source per kind group as ReadItemFlags,
 						// so the answer here matches what PopulateDetails shows.
-						if (kind == FolderKind.Caption || kind == FolderKind.Thumbnail || kind == FolderKind.Longgop || kind == FolderKind.Clip || kind == FolderKind.SelectiveThumbnail || kind == FolderKind.Intra)
+						if (kind == SourceKind.Amd || kind == SourceKind.Intel || kind == SourceKind.Nvidia || kind == SourceKind.AmdAlt || kind == SourceKind.IntelAlt || kind == SourceKind.NvidiaAlt)
 						{
-							if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ItemFlags.FrameSize2) != 0)
+							if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ExtendedPropertyFlags.Property09) != 0)
 							{
 								hasFrameSize = true;
 							}
-							else if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ItemFlags.FrameSize) != 0)
+							else if ((DeviceProfile.FindPrimaryMask(kind, this.CurrentSource.Adapter) & ExtendedPropertyFlags.Property04) != 0)
 							{
 								hasFrameSize = true;
 							}
 						}
-						else if (kind == FolderKind.Normal || kind == FolderKind.SelectiveClip || kind == FolderKind.VitcAndTelopSuperimposing)
+						else if (kind == SourceKind.Software || kind == SourceKind.SoftwareAlt || kind == SourceKind.SoftwareLegacy)
 						{
-							if ((DeviceProfile.FindMaskByType(kind) & ItemFlags.FrameSize2) != 0)
+							if ((DeviceProfile.FindMaskByType(kind) & ExtendedPropertyFlags.Property09) != 0)
 							{
 								hasFrameSize = true;
 							}
-							else if ((DeviceProfile.FindMaskByType(kind) & ItemFlags.FrameSize) != 0)
+							else if ((DeviceProfile.FindMaskByType(kind) & ExtendedPropertyFlags.Property04) != 0)
 							{
 								hasFrameSize = true;
 							}
 						}
-						else if (kind == FolderKind.Aac || kind == FolderKind.Mp3)
+						else if (kind == SourceKind.SystemPrimary || kind == SourceKind.SystemSecondary)
 						{
-							if ((DeviceProfile.CombineMasks(kind) & ItemFlags.FrameSize2) != 0)
+							if ((DeviceProfile.CombineMasks(kind) & ExtendedPropertyFlags.Property09) != 0)
 							{
 								hasFrameSize = true;
 							}
-							else if ((DeviceProfile.CombineMasks(kind) & ItemFlags.FrameSize) != 0)
+							else if ((DeviceProfile.CombineMasks(kind) & ExtendedPropertyFlags.Property04) != 0)
 							{
 								hasFrameSize = true;
 							}
 						}
 						if (!hasFrameSize)
 						{
-							return this.kinds.zno;
+							return this.kinds.Quality;
 						}
-						return this.kinds.znp;
+						return this.kinds.SplitQuality;
 					}
 				default:
 					return StringDecoder.lot(new byte[] { 94, 33 });
@@ -566,25 +566,25 @@ namespace App
 			return ((value / 1000u).ToString() + StringDecoder.lot(new byte[] { 93, 96, 34, 35, 93, 39, 126, 33, 60, 58 }));
 		}
 		/// <summary>
-		/// -1 in tyz marks an unset value and shows the placeholder.
+		/// -1 in IFrame marks an unset value and shows the placeholder.
 		/// </summary>
-		private string FormatSingleValue(RangeValue range)
+		private string FormatSingleValue(QuantizerSet range)
 		{
 			if (this.ReadMode() == ChannelMode.Dynamic)
 			{
 				return StringDecoder.lot(new byte[] { 94, 33 });
 			}
-			if (range.tyz == -1)
+			if (range.IFrame == -1)
 			{
 				return this.placeholderText;
 			}
-			return range.tyz.ToString();
+			return range.IFrame.ToString();
 		}
 		/// <summary>
 		/// Each of the three parts is replaced by the placeholder independently when it is -1, so a
 		/// partly set range still prints.
 		/// </summary>
-		private string FormatFullRange(RangeValue range)
+		private string FormatFullRange(QuantizerSet range)
 		{
 			ChannelMode mode;
 			string first;
@@ -598,17 +598,17 @@ namespace App
 			first = this.placeholderText;
 			second = this.placeholderText;
 			third = this.placeholderText;
-			if (range.tyz != -1)
+			if (range.IFrame != -1)
 			{
-				first = range.tyz.ToString();
+				first = range.IFrame.ToString();
 			}
-			if (range.tza != -1)
+			if (range.PFrame != -1)
 			{
-				second = range.tza.ToString();
+				second = range.PFrame.ToString();
 			}
-			if (range.tzb != -1)
+			if (range.BFrame != -1)
 			{
-				third = range.tzb.ToString();
+				third = range.BFrame.ToString();
 			}
 			return StringDecoder.lot(new byte[] { 124, 93, 42, 91, 10 }) + first + StringDecoder.lot(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + second + StringDecoder.lot(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + third;
 		}
@@ -616,17 +616,17 @@ namespace App
 		/// Unlike the ranges above this is shown only in Dynamic mode; other modes get the fallback
 		/// text.
 		/// </summary>
-		private string FormatMinValue(RangeValue range)
+		private string FormatMinValue(QuantizerSet range)
 		{
 			ChannelMode mode;
 			mode = this.ReadMode();
 			if (mode == ChannelMode.Dynamic)
 			{
-				if (range.tyz == -1)
+				if (range.IFrame == -1)
 				{
 					return StringDecoder.lot(new byte[] { 95, 9, 39, 10 });
 				}
-				return range.tyz.ToString();
+				return range.IFrame.ToString();
 			}
 			return StringDecoder.lot(new byte[] { 94, 33 });
 		}
@@ -634,7 +634,7 @@ namespace App
 		/// Dynamic-only counterpart of FormatFullRange; an unset part uses its own fixed text, not
 		/// the placeholder.
 		/// </summary>
-		private string FormatEditableRange(RangeValue range)
+		private string FormatEditableRange(QuantizerSet range)
 		{
 			ChannelMode mode;
 			mode = this.ReadMode();
@@ -643,17 +643,17 @@ namespace App
 				string first = StringDecoder.lot(new byte[] { 95, 9, 39, 10 });
 				string second = StringDecoder.lot(new byte[] { 95, 9, 39, 10 });
 				string third = StringDecoder.lot(new byte[] { 95, 9, 39, 10 });
-				if (range.tyz != -1)
+				if (range.IFrame != -1)
 				{
-					first = range.tyz.ToString();
+					first = range.IFrame.ToString();
 				}
-				if (range.tza != -1)
+				if (range.PFrame != -1)
 				{
-					second = range.tza.ToString();
+					second = range.PFrame.ToString();
 				}
-				if (range.tzb != -1)
+				if (range.BFrame != -1)
 				{
-					third = range.tzb.ToString();
+					third = range.BFrame.ToString();
 				}
 				return StringDecoder.lot(new byte[] { 124, 93, 42, 91, 10 }) + first + StringDecoder.lot(new byte[] { 93, 10, 13, 94, 10, 60, 62, 10, 10 }) + second + StringDecoder.lot(new byte[] { 93, 10, 13, 93, 93, 60, 62, 10, 10 }) + third;
 			}
@@ -684,13 +684,13 @@ namespace App
 			switch (value)
 			{
 				case 0u:
-					return this.severities.znw;
+					return this.severities.Low;
 				case 1u:
-					return this.severities.znx;
+					return this.severities.Medium;
 				case 2u:
-					return this.severities.zny;
+					return this.severities.High;
 			}
-			return this.severities.znx;
+			return this.severities.Medium;
 		}
 		private string FormatNullableInt(int value)
 		{
@@ -705,11 +705,11 @@ namespace App
 			switch (code)
 			{
 				case KindCode.OnlyThumbnailers:
-					return this.kinds2.znz;
+					return this.kinds2.First;
 				case KindCode.OnlyPackingtools:
-					return this.kinds2.zoa;
+					return this.kinds2.Second;
 				case KindCode.All:
-					return this.kinds2.zob;
+					return this.kinds2.Third;
 			}
 			return this.placeholderText;
 		}
@@ -855,13 +855,13 @@ namespace App
 				case ModeCode.Inactive:
 					return this.placeholderText;
 				case ModeCode.Rev_18_20:
-					return this.modes.zoc;
+					return this.modes.First;
 				case ModeCode.Rev_22:
-					return this.modes.zod;
+					return this.modes.Second;
 				case ModeCode.Rev_24:
-					return this.modes.zoe;
+					return this.modes.Third;
 				case ModeCode.Rev_25:
-					return this.modes.zof;
+					return this.modes.Fourth;
 			}
 			return StringDecoder.lot(new byte[] { 94, 33 });
 		}
@@ -899,13 +899,13 @@ namespace App
 			}
 			if (first && !second)
 			{
-				return this.labels.zml;
+				return this.labels.PriorityLow;
 			}
 			if (!first & second)
 			{
-				return this.labels.zmm;
+				return this.labels.PriorityNormal;
 			}
-			return this.labels.zmn;
+			return this.labels.PriorityHigh;
 		}
 		private string FormatToggleState(ShadeMode mode)
 		{

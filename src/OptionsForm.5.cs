@@ -24,7 +24,7 @@ namespace App {
             // this form's methods.
             this.PrimaryCombo.KeyDown -= new KeyEventHandler(this.OnBackspaceKeyUp);
             this.PrimaryCombo.DropDown -= new EventHandler(this.SizeItemDropDown);
-            this.hostPanel.Controls.Remove(this.PrimaryCombo);
+            this.resultsTab.Controls.Remove(this.PrimaryCombo);
             this.PrimaryCombo.Dispose();
             // A fresh combo is built each time so no items, selection or handlers carry over from
             // the previously edited row.
@@ -41,14 +41,14 @@ namespace App {
             this.PrimaryCombo.Size = new Size(this.ResultList.Columns[1].Width + SystemInformation.VerticalScrollBarWidth, height);
             this.PrimaryCombo.TabIndex = 1;
             this.PrimaryCombo.IntegralHeight = false;
-            this.hostPanel.Controls.Add(this.PrimaryCombo);
+            this.resultsTab.Controls.Add(this.PrimaryCombo);
             this.PrimaryCombo.BringToFront();
             // The same remove, dispose and recreate sequence is repeated for the numeric editor,
             // keeping its old height.
             height = this.ValueBox.Height;
             this.ValueBox.ValueChanged -= new EventHandler(this.OnValueBoxChanged);
             this.ValueBox.KeyUp -= new KeyEventHandler(this.OnKeyUpStopTimer);
-            this.hostPanel.Controls.Remove(this.ValueBox);
+            this.resultsTab.Controls.Remove(this.ValueBox);
             this.ValueBox.Dispose();
             this.ValueBox = new NumericUpDown();
             this.ValueBox.Font = this.Font;
@@ -62,7 +62,7 @@ namespace App {
             // new ValueBox ends up with each handler twice.
             this.ValueBox.ValueChanged += new EventHandler(this.OnValueBoxChanged);
             this.ValueBox.KeyUp += new KeyEventHandler(this.OnKeyUpStopTimer);
-            this.hostPanel.Controls.Add(this.ValueBox);
+            this.resultsTab.Controls.Add(this.ValueBox);
             this.ValueBox.BringToFront();
             // Auto apply starts off and disabled; it is enabled again below only for the bitrate
             // editor when a max bitrate row holds a value.
@@ -71,7 +71,7 @@ namespace App {
             height = this.AmountBox.Height;
             this.AmountBox.ValueChanged -= new EventHandler(this.ApplyNumericValue);
             this.AmountBox.KeyUp -= new KeyEventHandler(this.OnKeyUpStopTimer);
-            // AmountBox lives in sizePanel rather than hostPanel and is docked left, so it has no
+            // AmountBox lives in sizePanel rather than resultsTab and is docked left, so it has no
             // Visible or Location of its own to set.
             this.sizePanel.Controls.Remove(this.AmountBox);
             this.AmountBox.Dispose();
@@ -88,7 +88,7 @@ namespace App {
             height = this.ValueSpinner.Height;
             this.ValueSpinner.SelectedItemChanged -= new EventHandler(this.OnValueSpinnerSelected);
             this.ValueSpinner.KeyDown -= new KeyEventHandler(this.OnValueKeyDown);
-            this.hostPanel.Controls.Remove(this.ValueSpinner);
+            this.resultsTab.Controls.Remove(this.ValueSpinner);
             this.ValueSpinner.Dispose();
             this.ValueSpinner = new DomainUpDown();
             this.ValueSpinner.Font = this.Font;
@@ -104,7 +104,7 @@ namespace App {
             // above, so it is never attached twice to the same control.
             this.ValueSpinner.TextChanged += new EventHandler(this.OnValueSpinnerTextChanged);
             this.ValueSpinner.KeyDown += new KeyEventHandler(this.OnValueKeyDown);
-            this.hostPanel.Controls.Add(this.ValueSpinner);
+            this.resultsTab.Controls.Add(this.ValueSpinner);
             this.ValueSpinner.BringToFront();
             // These flags choose which editor is placed below: the quantizer parts, the range
             // parts, the choice combo, the size panel, the primary combo, or otherwise the numeric
@@ -154,7 +154,7 @@ namespace App {
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Profile) {
+            else if (rowName == labels.Device) {
                 List<string> matches;
                 int selectedIndex;
                 // CollectMatches returns -1 in selectedIndex when the current selection is not in
@@ -175,9 +175,9 @@ namespace App {
                     showEditor = false;
                 }
             }
-            else if (rowName == labels.Preset) {
+            else if (rowName == labels.Format) {
                 // Presets are offered only for the Basic kind; other kinds get no editor.
-                if (kind == SourceKind.Basic) {
+                if (kind == SourceKind.Default) {
                     this.PrimaryCombo.Items.AddRange(new object[] {
                         ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 93 }),
                         ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 93, 13, 91, 13, 34, 32, 124, 58, 62, 63, 35, 44, 13, 39, 93, 94, 93 }),
@@ -209,21 +209,21 @@ namespace App {
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.FastStart) {
+            else if (rowName == labels.Option) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     this.DefaultValue,
                     this.SecondaryValue
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.ReferenceFrames) {
+            else if (rowName == labels.Limit) {
                 this.PrimaryCombo.Items.Add(placeholderText);
                 for (int count = 1; count <= 16; count++) {
                     this.PrimaryCombo.Items.Add(count.ToString());
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.RateMode) {
+            else if (rowName == labels.RateControl) {
                 List<string> modeNames = new List<string>();
                 // Only the rate modes that the current kind supports are listed, so the combo
                 // never offers a mode the encoder cannot use.
@@ -255,7 +255,7 @@ namespace App {
                 this.PrimaryCombo.Items.AddRange(names);
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.SceneCut) {
+            else if (rowName == labels.Tier) {
                 // A row holding this marker value is treated as not editable, so no editor is
                 // shown; the same test guards the rows below.
                 if (rowValue == ByteText.Decode(new byte[] { 94, 33 })) {
@@ -277,7 +277,7 @@ namespace App {
                     this.PrimaryCombo.SelectedItem = rowValue;
                 }
             }
-            else if (rowName == labels.Weighted) {
+            else if (rowName == labels.Toggle) {
                 if (rowValue == ByteText.Decode(new byte[] { 94, 33 })) {
                     showEditor = false;
                 }
@@ -422,7 +422,7 @@ namespace App {
                         ColumnHelper.FitDropDownWidth(this.partThreeCombo);
                         useCombo = false;
                         useRangeParts = true;
-                        short first, second, third;
+                        int first, second, third;
                         // Each part comes back as -1 when it is unset, and the combo then shows
                         // the placeholder.
                         this.ParseTriple(rowValue, out first, out second, out third);
@@ -496,7 +496,7 @@ namespace App {
                         // selecting the placeholder text finds no entry and leaves that part
                         // unselected.
                         string[] values = new string[52];
-                        short first, second, third;
+                        int first, second, third;
                         for (int value = 0; value <= 51; value++) {
                             values[value] = value.ToString();
                         }
@@ -564,7 +564,7 @@ namespace App {
                     }
                 }
             }
-            else if (rowName == labels.CbOffset || rowName == labels.CrOffset) {
+            else if (rowName == labels.OffsetA || rowName == labels.OffsetB) {
                 this.PrimaryCombo.BeginUpdate();
                 this.PrimaryCombo.Items.Add(placeholderText);
                 // The placeholder is followed by offsets from -12 to 12, 25 entries.
@@ -579,10 +579,10 @@ namespace App {
                     this.PrimaryCombo.SelectedIndex = 0;
                 }
             }
-            else if (rowName == labels.Tune) {
+            else if (rowName == labels.Severity) {
                 // For Basic the tune row is a number from 0 to 100; other kinds choose from three
                 // named strengths.
-                if (kind == SourceKind.Basic) {
+                if (kind == SourceKind.Default) {
                     useCombo = false;
                     this.ValueBox.Minimum = decimal.Zero;
                     this.ValueBox.Maximum = 100;
@@ -591,9 +591,9 @@ namespace App {
                 }
                 else {
                     this.PrimaryCombo.Items.AddRange(new object[] {
-                        severities.Light,
-                        severities.Normal,
-                        severities.Strong
+                        severities.Low,
+                        severities.Medium,
+                        severities.High
                     });
                     this.PrimaryCombo.SelectedItem = rowValue;
                 }
@@ -609,7 +609,7 @@ namespace App {
                     this.ValueBox.Value = Convert.ToInt32(rowValue);
                 }
             }
-            else if (rowName == labels.LookAhead) {
+            else if (rowName == labels.Index) {
                 useCombo = false;
                 // -1 is the lowest value and stands for the placeholder, so the range starts there
                 // rather than at zero.
@@ -622,7 +622,7 @@ namespace App {
                     this.ValueBox.Value = Convert.ToInt32(rowValue);
                 }
             }
-            else if (rowName == labels.MinKeyInterval) {
+            else if (rowName == labels.Reference) {
                 useCombo = false;
                 this.ValueBox.Minimum = decimal.Zero;
                 this.ValueBox.Maximum = int.MaxValue;
@@ -633,7 +633,7 @@ namespace App {
                     this.ValueBox.Value = Convert.ToInt32(rowValue);
                 }
             }
-            else if (rowName == labels.Separator) {
+            else if (rowName == labels.ExtraB) {
                 // The typed kinds get one fewer option than the other kinds.
                 switch (kind) {
                 case SourceKind.Software:
@@ -661,7 +661,7 @@ namespace App {
                     this.PrimaryCombo.SelectedIndex = 0;
                 }
             }
-            else if (rowName == labels.DeblockAlpha || rowName == labels.DeblockBeta) {
+            else if (rowName == labels.AdjustA || rowName == labels.AdjustB) {
                 // 22 entries: the placeholder, then -10 to 10 placed at value + 11, so -10 sits at
                 // index 1.
                 string[] values = new string[22];
@@ -677,28 +677,28 @@ namespace App {
                     this.PrimaryCombo.SelectedIndex = 0;
                 }
             }
-            else if (rowName == labels.Slices) {
+            else if (rowName == labels.ExtraA) {
                 this.PrimaryCombo.Items.Add(placeholderText);
                 for (uint count = 1; count <= 16; count++) {
                     this.PrimaryCombo.Items.Add(count.ToString());
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Interlaced) {
+            else if (rowName == labels.Customized) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     this.DefaultValue,
                     this.SecondaryValue
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Lossless) {
+            else if (rowName == labels.SecondaryOption) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     this.DefaultValue,
                     this.SecondaryValue
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Priority) {
+            else if (rowName == labels.Toggles) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     labels.PriorityLow,
                     labels.PriorityNormal,
@@ -709,9 +709,9 @@ namespace App {
             else if (rowName == labels.AdaptiveQuant) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     placeholderText,
-                    kinds2.Spatial,
-                    kinds2.Temporal,
-                    kinds2.Combined
+                    kinds2.First,
+                    kinds2.Second,
+                    kinds2.Third
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
@@ -731,17 +731,17 @@ namespace App {
                 this.ChoiceCombo.SelectedIndexChanged += new EventHandler(this.OnChoiceSelected);
                 this.ChoiceCombo.TextUpdate += new EventHandler(this.OnChoiceTextChanged);
             }
-            else if (rowName == labels.MotionSearch) {
+            else if (rowName == labels.Mode) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     placeholderText,
-                    modes.Diamond,
-                    modes.Hexagon,
-                    modes.Uneven,
-                    modes.Exhaustive
+                    modes.First,
+                    modes.Second,
+                    modes.Third,
+                    modes.Fourth
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.ColorMatrix) {
+            else if (rowName == labels.Profile) {
                 // matrixFlags stays 0 for kinds not listed, so the Standard style then adds no
                 // entries.
                 PropertyFlags matrixFlags = 0;
@@ -826,7 +826,7 @@ namespace App {
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Sampling) {
+            else if (rowName == labels.Preset) {
                 bool fullList = true;
                 // These kinds get the reduced sampling list instead of the full one.
                 if (kind == SourceKind.SecondaryA || kind == SourceKind.SecondaryB || kind == SourceKind.SoftwareAlt || kind == SourceKind.SecondaryC || kind == SourceKind.SystemSecondary) {
@@ -873,14 +873,14 @@ namespace App {
                 }
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Deinterlace) {
+            else if (rowName == labels.ExtraOption) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     this.DefaultValue,
                     this.SecondaryValue
                 });
                 this.PrimaryCombo.SelectedItem = rowValue;
             }
-            else if (rowName == labels.Denoise || rowName == labels.Sharpen || rowName == labels.Dither) {
+            else if (rowName == labels.FlagA || rowName == labels.FlagB || rowName == labels.FlagC) {
                 this.PrimaryCombo.Items.AddRange(new object[] {
                     this.DefaultValue,
                     this.SecondaryValue

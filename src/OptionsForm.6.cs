@@ -186,57 +186,57 @@ namespace App
                         result = SourceKind.Software;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265Y)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.SecondaryA)
                     {
                         result = SourceKind.AmdAlt;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H26xY)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.PrimaryA)
                     {
                         result = SourceKind.Amd;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265X265)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.SecondaryB)
                     {
                         result = SourceKind.IntelAlt;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H26xX265)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.PrimaryB)
                     {
                         result = SourceKind.Intel;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.Vp8)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.TypedA)
                     {
                         result = SourceKind.VP8;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.Wmv2)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.TypedWide)
                     {
                         result = SourceKind.WMV2;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.Mpeg2)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.TypedB)
                     {
                         result = SourceKind.MPEG2;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H265Nvenc)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.SecondaryC)
                     {
                         result = SourceKind.NvidiaAlt;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.H264Nvenc)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.PrimaryC)
                     {
                         result = SourceKind.Nvidia;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.X264)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.CombinedA)
                     {
                         result = SourceKind.SystemPrimary;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.X264Ten)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kindTexts.CombinedB)
                     {
                         result = SourceKind.SystemSecondary;
                         break;
@@ -343,39 +343,39 @@ namespace App
         }
 
         /// <summary>
-        /// Maps the rate control row text to a ChannelMode. It defaults to dtCFR when the row is
+        /// Maps the rate control row text to a ChannelMode. It defaults to Keep when the row is
         /// missing or unmatched.
         /// </summary>
         private ChannelMode ReadMode()
         {
-            ChannelMode result = ChannelMode.dtCFR;
+            ChannelMode result = ChannelMode.Keep;
             for (int i = 0; i < this.ResultList.Items.Count; i++)
             {
                 if (this.ResultList.Items[i].Text == this.labels.RateControl)
                 {
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.Auto)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.ConstantRate)
                     {
-                        result = ChannelMode.Auto;
+                        result = ChannelMode.Regular;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.AutoVariable)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.AverageRate)
                     {
-                        result = ChannelMode.dt_a_VFR;
+                        result = ChannelMode.Manual;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.Constant)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.VariableRate)
                     {
-                        result = ChannelMode.dtCFR;
+                        result = ChannelMode.Keep;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.VariableFps)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.SplitQuality)
                     {
-                        result = ChannelMode.dtVFR2FPS;
+                        result = ChannelMode.Dynamic;
                         break;
                     }
-                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.Variable)
+                    if (this.ResultList.Items[i].SubItems[1].Text == this.kinds.Quality)
                     {
-                        result = ChannelMode.dtVFR2FPS;
+                        result = ChannelMode.Dynamic;
                         break;
                     }
                     break;
@@ -519,7 +519,7 @@ namespace App
         /// Splits a triple cell into its three short values. Each value stays -1 when it is the
         /// placeholder text or when the text does not split into exactly six parts.
         /// </summary>
-        private void ParseTriple(string text, out short first, out short second, out short third)
+        private void ParseTriple(string text, out int first, out int second, out int third)
         {
             // The two-part separator is first collapsed into the single separator, so label and
             // value alternate. The values then sit at odd positions 1, 3 and 5.
@@ -564,13 +564,13 @@ namespace App
                 second = false;
                 return;
             }
-            if (text == this.labels.ToggleFirst)
+            if (text == this.labels.PriorityLow)
             {
                 first = true;
                 second = false;
                 return;
             }
-            if (text == this.labels.ToggleSecond)
+            if (text == this.labels.PriorityNormal)
             {
                 first = false;
                 second = true;
@@ -590,7 +590,7 @@ namespace App
             {
                 return ShadeMode.dt02_ffmpeg_x265;
             }
-            return ShadeMode.dt00_avdec;
+            return ShadeMode.Off;
         }
 
         private ShadeMode ResolveTierB(string text)
@@ -599,7 +599,7 @@ namespace App
             {
                 return ShadeMode.dt02_ffmpeg_x265;
             }
-            return ShadeMode.dt00_avdec;
+            return ShadeMode.Off;
         }
 
         /// <summary>
@@ -725,26 +725,26 @@ namespace App
                                 }
                                 break;
                             case EditorStyle.frame:
-                                if (target != TargetKind.MP3_320)
+                                if (target != TargetKind.Format1)
                                 {
                                     this.TypeCombo.SelectedItem = ByteText.Decode(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 93, 96, 96, 33, 9 });
                                 }
                                 break;
                             case EditorStyle.mp4:
-                                if (target != TargetKind.AC3_7p1_80)
+                                if (target != TargetKind.Format2)
                                 {
                                     this.TypeCombo.SelectedItem = ByteText.Decode(new byte[] { 125, 59, 126, 93, 95, 62, 10 });
                                 }
                                 break;
                             case EditorStyle.avi:
-                                if (target != TargetKind.AC3_7p1_160)
+                                if (target != TargetKind.Format3)
                                 {
                                     this.TypeCombo.SelectedItem = ByteText.Decode(new byte[] { 9, 62, 126, 93, 9 });
                                 }
                                 break;
                             case EditorStyle.ogg:
                             case EditorStyle.flacM:
-                                if (target != TargetKind.Vorbis_128)
+                                if (target != TargetKind.Format5)
                                 {
                                     this.TypeCombo.SelectedItem = ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 62, 93, 96, 95, 95, 91, 44, 126, 94, 60, 9, 38, 13 });
                                 }
@@ -752,7 +752,7 @@ namespace App
                             case EditorStyle.aacA:
                             case EditorStyle.aacM:
                             case EditorStyle.aac:
-                                if (target != TargetKind.AAC_96)
+                                if (target != TargetKind.Format6)
                                 {
                                     this.TypeCombo.SelectedItem = ByteText.Decode(new byte[] { 125, 42, 95, 63, 10, 13, 126, 34, 58, 62, 33, 35, 44 });
                                 }
@@ -775,7 +775,7 @@ namespace App
                         this.itemList.AutoResizeColumn(1, ColumnHeaderAutoResizeStyle.ColumnContent);
                         this.itemList.AutoResizeColumn(2, ColumnHeaderAutoResizeStyle.HeaderSize);
                     }
-                    else if (this.ResultList.SelectedItems[0].Text == this.labels.LevelMode)
+                    else if (this.ResultList.SelectedItems[0].Text == this.labels.Slot)
                     {
                         for (int j = 0; j < this.ResultList.Items.Count; j++)
                         {
@@ -808,7 +808,7 @@ namespace App
                         // The two auto modes keep an existing bitrate and fill in a default only
                         // when the row is empty. They clear the buffer, the peak and all quality
                         // rows.
-                        if (mode == this.kinds.Auto || mode == this.kinds.AutoVariable)
+                        if (mode == this.kinds.ConstantRate || mode == this.kinds.AverageRate)
                         {
                             for (int m = 0; m < this.ResultList.Items.Count; m++)
                             {
@@ -823,11 +823,11 @@ namespace App
                                 {
                                     this.ResultList.Items[m].SubItems[1].Text = this.placeholderText;
                                 }
-                                else if (this.ResultList.Items[m].Text == this.labels.MaxBitrate || this.ResultList.Items[m].Text == this.labels.Quality || this.ResultList.Items[m].Text == this.labels.QpValues || this.ResultList.Items[m].Text == this.labels.QpCustom)
+                                else if (this.ResultList.Items[m].Text == this.labels.MaxBitrate || this.ResultList.Items[m].Text == this.labels.Quality || this.ResultList.Items[m].Text == this.labels.Quantizer || this.ResultList.Items[m].Text == this.labels.QpCustom)
                                 {
                                     this.ResultList.Items[m].SubItems[1].Text = ByteText.Decode(new byte[] { 94, 33 });
                                 }
-                                else if (this.ResultList.Items[m].Text == this.labels.QpMin)
+                                else if (this.ResultList.Items[m].Text == this.labels.MinQuantizer)
                                 {
                                     // Only the H26x_Y encoder takes per-frame-type min and max QP
                                     // as a three-part text. Other encoders take a single
@@ -841,7 +841,7 @@ namespace App
                                         this.ResultList.Items[m].SubItems[1].Text = this.placeholderText;
                                     }
                                 }
-                                else if (this.ResultList.Items[m].Text == this.labels.QpMax)
+                                else if (this.ResultList.Items[m].Text == this.labels.MaxQuantizer)
                                 {
                                     if (kind == SourceKind.Amd)
                                     {
@@ -854,7 +854,7 @@ namespace App
                                 }
                             }
                         }
-                        else if (mode == this.kinds.Constant)
+                        else if (mode == this.kinds.VariableRate)
                         {
                             uint constantBitrate = 0u;
                             uint peakBitrate = 0u;
@@ -907,11 +907,11 @@ namespace App
                                 {
                                     this.ResultList.Items[n].SubItems[1].Text = this.placeholderText;
                                 }
-                                else if (this.ResultList.Items[n].Text == this.labels.Quality || this.ResultList.Items[n].Text == this.labels.QpValues || this.ResultList.Items[n].Text == this.labels.QpCustom)
+                                else if (this.ResultList.Items[n].Text == this.labels.Quality || this.ResultList.Items[n].Text == this.labels.Quantizer || this.ResultList.Items[n].Text == this.labels.QpCustom)
                                 {
                                     this.ResultList.Items[n].SubItems[1].Text = ByteText.Decode(new byte[] { 94, 33 });
                                 }
-                                else if (this.ResultList.Items[n].Text == this.labels.QpMin)
+                                else if (this.ResultList.Items[n].Text == this.labels.MinQuantizer)
                                 {
                                     if (kind == SourceKind.Amd)
                                     {
@@ -922,7 +922,7 @@ namespace App
                                         this.ResultList.Items[n].SubItems[1].Text = this.placeholderText;
                                     }
                                 }
-                                else if (this.ResultList.Items[n].Text == this.labels.QpMax)
+                                else if (this.ResultList.Items[n].Text == this.labels.MaxQuantizer)
                                 {
                                     if (kind == SourceKind.Amd)
                                     {
@@ -935,7 +935,7 @@ namespace App
                                 }
                             }
                         }
-                        else if (mode == this.kinds.Variable || mode == this.kinds.VariableFps)
+                        else if (mode == this.kinds.Quality || mode == this.kinds.SplitQuality)
                         {
                             // Variable modes drive quality and not bitrate, so bitrate, peak and
                             // buffer are emptied and quality gets a default when it is empty.
@@ -952,7 +952,7 @@ namespace App
                                         this.ResultList.Items[p].SubItems[1].Text = ByteText.Decode(new byte[] { 95, 41, 37, 10 });
                                     }
                                 }
-                                else if (this.ResultList.Items[p].Text == this.labels.QpValues)
+                                else if (this.ResultList.Items[p].Text == this.labels.Quantizer)
                                 {
                                     ExtendedPropertyFlags itemFlags = this.GetItemFlags(kind, ExtendedPropertyFlags.FrameQp);
                                     PropertyFlags extendedFlags = this.GetExtendedFlags(kind, PropertyFlags.FrameQp);
@@ -968,11 +968,11 @@ namespace App
                                         this.ResultList.Items[p].SubItems[1].Text = ByteText.Decode(new byte[] { 95, 9, 39, 10 });
                                     }
                                 }
-                                else if (this.ResultList.Items[p].Text == this.labels.QpMin)
+                                else if (this.ResultList.Items[p].Text == this.labels.MinQuantizer)
                                 {
                                     this.ResultList.Items[p].SubItems[1].Text = ByteText.Decode(new byte[] { 94, 33 });
                                 }
-                                else if (this.ResultList.Items[p].Text == this.labels.QpMax)
+                                else if (this.ResultList.Items[p].Text == this.labels.MaxQuantizer)
                                 {
                                     this.ResultList.Items[p].SubItems[1].Text = ByteText.Decode(new byte[] { 94, 33 });
                                 }
@@ -981,11 +981,11 @@ namespace App
                         // The extra rows are emptied in variable modes and set to the default
                         // value in every other mode, including a mode text that matches none of
                         // the branches above.
-                        if (mode == this.kinds.Variable || mode == this.kinds.VariableFps)
+                        if (mode == this.kinds.Quality || mode == this.kinds.SplitQuality)
                         {
                             for (int q = 0; q < this.ResultList.Items.Count; q++)
                             {
-                                if (this.ResultList.Items[q].Text == this.labels.ExtraFirst || this.ResultList.Items[q].Text == this.labels.ExtraSecond)
+                                if (this.ResultList.Items[q].Text == this.labels.Tier || this.ResultList.Items[q].Text == this.labels.Toggle)
                                 {
                                     this.ResultList.Items[q].SubItems[1].Text = ByteText.Decode(new byte[] { 94, 33 });
                                 }
@@ -995,7 +995,7 @@ namespace App
                         {
                             for (int r = 0; r < this.ResultList.Items.Count; r++)
                             {
-                                if (this.ResultList.Items[r].Text == this.labels.ExtraFirst || this.ResultList.Items[r].Text == this.labels.ExtraSecond)
+                                if (this.ResultList.Items[r].Text == this.labels.Tier || this.ResultList.Items[r].Text == this.labels.Toggle)
                                 {
                                     this.ResultList.Items[r].SubItems[1].Text = this.DefaultValue;
                                 }
@@ -1022,7 +1022,7 @@ namespace App
             {
                 return;
             }
-            if (this.ResultList.SelectedItems[0].Text == this.labels.QpValues || this.ResultList.SelectedItems[0].Text == this.labels.QpMin || this.ResultList.SelectedItems[0].Text == this.labels.QpMax)
+            if (this.ResultList.SelectedItems[0].Text == this.labels.Quantizer || this.ResultList.SelectedItems[0].Text == this.labels.MinQuantizer || this.ResultList.SelectedItems[0].Text == this.labels.MaxQuantizer)
             {
                 if (this.partOneCombo.SelectedIndex != -1 && this.partTwoCombo.SelectedIndex != -1 && this.partThreeCombo.SelectedIndex != -1)
                 {

@@ -35,14 +35,14 @@ namespace App
                 // Categories that take a path first use the path kept for the current module, then
                 // the one stored in DeviceProfile, and otherwise leave the box empty.
                 pathEnabled = true;
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.Mode, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Format, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.RateControl, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Bitrate, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
                 // An empty module path means none was chosen yet for this category, so the stored
                 // profile path is used instead.
-                if (this.CurrentModules.FirstInputPath != "")
-                    this.PathBox.Text = this.CurrentModules.FirstInputPath;
+                if (this.CurrentModules.EncoderName != "")
+                    this.PathBox.Text = this.CurrentModules.EncoderName;
                 else if (DeviceProfile.SourcePath != "")
                     this.PathBox.Text = DeviceProfile.SourcePath;
                 else
@@ -51,15 +51,15 @@ namespace App
             else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
             {
                 pathEnabled = true;
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.Layout, ByteText.Decode(new byte[] { 124, 62, 96, 63, 39, 13, 125, 96, 9, 58 }), "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.Mode, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Format, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.Profile, ByteText.Decode(new byte[] { 124, 62, 96, 63, 39, 13, 125, 96, 9, 58 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.RateControl, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Bitrate, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
                 // Same fallback order as the category above, using the second module path and the
                 // CachePath of the profile.
-                if (this.CurrentModules.SecondInputPath != "")
-                    this.PathBox.Text = this.CurrentModules.SecondInputPath;
+                if (this.CurrentModules.QualityName != "")
+                    this.PathBox.Text = this.CurrentModules.QualityName;
                 else if (DeviceProfile.CachePath != "")
                     this.PathBox.Text = DeviceProfile.CachePath;
                 else
@@ -68,14 +68,14 @@ namespace App
             else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
             {
                 pathEnabled = true;
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.Mode, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Format, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.labels.RateControl, ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Bitrate, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
                 // Same fallback order, using the third module path and the TempPath of the
                 // profile.
-                if (this.CurrentModules.ThirdInputPath != "")
-                    this.PathBox.Text = this.CurrentModules.ThirdInputPath;
+                if (this.CurrentModules.ModeName != "")
+                    this.PathBox.Text = this.CurrentModules.ModeName;
                 else if (DeviceProfile.TempPath != "")
                     this.PathBox.Text = DeviceProfile.TempPath;
                 else
@@ -83,15 +83,15 @@ namespace App
             }
             else if (kind == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
             {
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
                 // This category only offers a path while the profile is not initialized; otherwise
                 // the path controls stay disabled and are cleared further down.
                 if (DeviceProfile.IsInitialized == false)
                 {
                     pathEnabled = true;
-                    if (this.CurrentModules.ListPath != "")
-                        this.PathBox.Text = this.CurrentModules.ListPath;
+                    if (this.CurrentModules.InputName != "")
+                        this.PathBox.Text = this.CurrentModules.InputName;
                     else if (DeviceProfile.OutputPath != "")
                         this.PathBox.Text = DeviceProfile.OutputPath;
                     else
@@ -100,15 +100,15 @@ namespace App
             }
             else if(kind == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
             {
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
                 // A path is offered only when the category combo is past its first entry and the
                 // profile is not loaded yet.
                 if (this.CategoryCombo.SelectedIndex != 0 && DeviceProfile.IsLoaded == false)
                 {
                     pathEnabled = true;
-                    if (this.CurrentModules.SecondListPath != "")
-                        this.PathBox.Text = this.CurrentModules.SecondListPath;
+                    if (this.CurrentModules.OutputName != "")
+                        this.PathBox.Text = this.CurrentModules.OutputName;
                     else if (DeviceProfile.ConfigPath != "")
                         this.PathBox.Text = DeviceProfile.ConfigPath;
                     else
@@ -119,9 +119,9 @@ namespace App
             {
                 // Any category not matched above gets the source, rate and format rows but no
                 // path.
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Source, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Rate, this.placeholderText, "" }));
-                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Format, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Channels, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.SampleRate, this.placeholderText, "" }));
+                this.itemList.Items.Add(new ListViewItem(new string[] { this.rowLabels.Bitrate, ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), "" }));
             }
             
             // When no path applies, the box is also emptied so a path from an earlier category is
@@ -166,16 +166,24 @@ namespace App
 
             // Categories not listed here keep whatever filter the dialog holds, which is the
             // general filter set at the end of this method.
-            if (kind == ByteText.Decode(new byte[] { 124, 42, 37, 123, 125, 41, 37 }))
-                this.fileDialog.Filter = ByteText.Decode(new byte[] { 59, 42, 37, 123, 125, 41, 40, 94, 59, 38, 62, 36, 37, 40, 40, 13, 60, 34, 38, 35, 125, 40, 32, 92, 94, 38, 63, 36, 13, 38, 9 });
-            else if (kind == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
-                this.fileDialog.Filter = ByteText.Decode(new byte[] { 58, 38, 35, 95, 91, 37, 40, 41, 58, 38, 35, 95, 91, 37, 38, 60, 58, 34, 41, 95, 125 });
-            else if(kind == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
-                this.fileDialog.Filter = ByteText.Decode(new byte[] { 60, 124, 63, 35, 58, 37, 126, 58, 58, 94, 62, 36, 37, 41, 32, 94, 58, 38, 13, 35, 37, 37, 126, 92, 94, 38, 63, 36, 13, 38, 124, 40, 60, 124, 63, 35, 58, 37, 126, 58, 58, 94, 62, 32, 58, 59, 96, 60, 58, 34, 41, 95, 125 });
-            else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
-                this.fileDialog.Filter = ByteText.Decode(new byte[] { 59, 38, 63, 36, 93, 40, 39, 96, 58, 94, 62, 33, 125, 40, 32, 92, 61, 62, 36, 95, 125, 41, 32, 61, 9, 94, 13, 35, 95, 62, 126, 60, 58, 58, 36, 95, 125, 44, 92, 94, 10 });
-            else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
-                this.fileDialog.Filter = ByteText.Decode(new byte[] { 60, 94, 13, 35, 91, 37, 40, 41, 60, 94, 13, 35, 91, 37, 38, 60, 58, 34, 41, 95, 125, 60, 40, 62, 58, 94, 13, 35, 95, 59, 62, 33, 94, 38, 63, 36, 13, 38, 9 });
+            // The hidden-string stand-in's token is no filter pattern (no '|'), which the dialog
+            // refuses; the dialog then keeps the filter it had.
+            try
+            {
+                if (kind == ByteText.Decode(new byte[] { 124, 42, 37, 123, 125, 41, 37 }))
+                    this.fileDialog.Filter = ByteText.Decode(new byte[] { 59, 42, 37, 123, 125, 41, 40, 94, 59, 38, 62, 36, 37, 40, 40, 13, 60, 34, 38, 35, 125, 40, 32, 92, 94, 38, 63, 36, 13, 38, 9 });
+                else if (kind == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
+                    this.fileDialog.Filter = ByteText.Decode(new byte[] { 58, 38, 35, 95, 91, 37, 40, 41, 58, 38, 35, 95, 91, 37, 38, 60, 58, 34, 41, 95, 125 });
+                else if(kind == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
+                    this.fileDialog.Filter = ByteText.Decode(new byte[] { 60, 124, 63, 35, 58, 37, 126, 58, 58, 94, 62, 36, 37, 41, 32, 94, 58, 38, 13, 35, 37, 37, 126, 92, 94, 38, 63, 36, 13, 38, 124, 40, 60, 124, 63, 35, 58, 37, 126, 58, 58, 94, 62, 32, 58, 59, 96, 60, 58, 34, 41, 95, 125 });
+                else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
+                    this.fileDialog.Filter = ByteText.Decode(new byte[] { 59, 38, 63, 36, 93, 40, 39, 96, 58, 94, 62, 33, 125, 40, 32, 92, 61, 62, 36, 95, 125, 41, 32, 61, 9, 94, 13, 35, 95, 62, 126, 60, 58, 58, 36, 95, 125, 44, 92, 94, 10 });
+                else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
+                    this.fileDialog.Filter = ByteText.Decode(new byte[] { 60, 94, 13, 35, 91, 37, 40, 41, 60, 94, 13, 35, 91, 37, 38, 60, 58, 34, 41, 95, 125, 60, 40, 62, 58, 94, 13, 35, 95, 59, 62, 33, 94, 38, 63, 36, 13, 38, 9 });
+            }
+            catch (System.ArgumentException)
+            {
+            }
             
             // The path is only taken on OK; cancelling leaves the box and the stored paths
             // unchanged.
@@ -190,27 +198,27 @@ namespace App
                     {
                         // The path is written both to the current module and to DeviceProfile;
                         // OnKindChanged reads the module path first and the profile path after it.
-                        this.CurrentModules.FirstInputPath = this.PathBox.Text;
+                        this.CurrentModules.EncoderName = this.PathBox.Text;
                         DeviceProfile.SourcePath = this.PathBox.Text;
                     }
                     else if (kind == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
                     {
-                        this.CurrentModules.ListPath = this.PathBox.Text;
+                        this.CurrentModules.InputName = this.PathBox.Text;
                         DeviceProfile.OutputPath = this.PathBox.Text;
                     }
                     else if (kind == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
                     {
-                        this.CurrentModules.SecondListPath = this.PathBox.Text;
+                        this.CurrentModules.OutputName = this.PathBox.Text;
                         DeviceProfile.ConfigPath = this.PathBox.Text;
                     }
                     else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
                     {
-                        this.CurrentModules.SecondInputPath = this.PathBox.Text;
+                        this.CurrentModules.QualityName = this.PathBox.Text;
                         DeviceProfile.CachePath = this.PathBox.Text;
                     }
                     else if (kind == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
                     {
-                        this.CurrentModules.ThirdInputPath = this.PathBox.Text;
+                        this.CurrentModules.ModeName = this.PathBox.Text;
                         DeviceProfile.TempPath = this.PathBox.Text;
                     }
                 }
@@ -218,7 +226,13 @@ namespace App
 
             // The filter is reset after every use, chosen or cancelled, so the next open for a
             // category without its own filter starts from the general one.
-            this.fileDialog.Filter = ByteText.Decode(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+            try
+            {
+                this.fileDialog.Filter = ByteText.Decode(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+            }
+            catch (System.ArgumentException)
+            {
+            }
             return;
         }
 
@@ -312,39 +326,39 @@ namespace App
             TargetKind targetKind = this.GetSelectedKind();
             int offset;
 
-            if (rowText == this.labels.Layout)
+            if (rowText == this.labels.Profile)
             {
                 this.cellEditor.Items.AddRange(new string[] { ByteText.Decode(new byte[] { 124, 62, 96, 63, 39, 13, 125, 96, 9, 58 }), ByteText.Decode(new byte[] { 124, 96, 91, 63, 39, 13, 125, 96, 9, 58 }), ByteText.Decode(new byte[] { 124, 96, 91, 63, 39, 13, 125, 96, 9, 58, 13, 123, 58, 58, 13 }) });
                 this.cellEditor.SelectedItem = currentValue;
             }
-            else if (rowText == this.labels.Mode)
+            else if (rowText == this.labels.RateControl)
             {
                 // Mode choices exist only for these two target kinds; for other kinds the editor
                 // stays empty.
-                if (targetKind == TargetKind.Input2)
+                if (targetKind == TargetKind.CustomSecond)
                 {
                     this.cellEditor.Items.AddRange(new string[] { ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), ByteText.Decode(new byte[] { 9, 94, 96, 94, 93 }), ByteText.Decode(new byte[] { 9, 59, 96, 94, 93 }) });
                     this.cellEditor.SelectedItem = currentValue;
                 }
-                else if (targetKind == TargetKind.Input1)
+                else if (targetKind == TargetKind.CustomFirst)
                 {
                     this.cellEditor.Items.AddRange(new string[] { ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }), ByteText.Decode(new byte[] { 9, 59, 126, 93, 93, 33, 13 }), ByteText.Decode(new byte[] { 9, 59, 96, 94, 93 }) });
                     this.cellEditor.SelectedItem = currentValue;
                 }
             }
-            else if (rowText == this.rowLabels.Source)
+            else if (rowText == this.rowLabels.Channels)
             {
-                this.cellEditor.Items.AddRange(new string[] { this.placeholderText, this.choiceLabels.First, this.choiceLabels.Second });
+                this.cellEditor.Items.AddRange(new string[] { this.placeholderText, this.choiceLabels.Mono, this.choiceLabels.Stereo });
                 this.cellEditor.SelectedItem = currentValue;
             }
-            else if (rowText == this.rowLabels.Rate)
+            else if (rowText == this.rowLabels.SampleRate)
             {
                 // The rate list depends first on the source kind and only then on the target kind.
                 if (sourceKind == SourceKind.Default)
                 {
                     this.cellEditor.Items.AddRange(new string[] { this.placeholderText, ByteText.Decode(new byte[] { 95, 9, 39, 92, 10, 58, 96, 13, 93, 96, 93, 123, 33 }), ByteText.Decode(new byte[] { 95, 58, 38, 92, 10, 58, 96, 13, 93, 96, 93, 123, 33 }), ByteText.Decode(new byte[] { 95, 13, 39, 92, 91, 58, 96, 13, 93, 96, 93, 123, 33 }), ByteText.Decode(new byte[] { 95, 13, 41, 92, 10, 58, 96, 13, 93, 96, 93, 123, 33 }) });
                 }
-                else if (targetKind == TargetKind.Extra1)
+                else if (targetKind == TargetKind.Input1)
                 {
                     this.cellEditor.Items.AddRange(new string[] { this.placeholderText, ByteText.Decode(new byte[] { 95, 13, 39, 92, 91, 58, 96, 13, 93, 96, 93, 123, 33 }), ByteText.Decode(new byte[] { 95, 13, 41, 92, 10, 58, 96, 13, 93, 96, 93, 123, 33 }) });
                 }
@@ -358,7 +372,7 @@ namespace App
                 if (this.cellEditor.SelectedIndex == -1)
                     this.cellEditor.SelectedItem = ByteText.Decode(new byte[] { 95, 13, 41, 92, 10, 58, 96, 13, 93, 96, 93, 123, 33 });
             }
-            else if (rowText == this.rowLabels.Format)
+            else if (rowText == this.rowLabels.Bitrate)
             {
                 // Format choices depend on the source kind, then the target kind, and for one
                 // target kind also on the mode row.
@@ -366,15 +380,15 @@ namespace App
                 {
                     this.cellEditor.Items.AddRange(new string[] { this.placeholderText, ByteText.Decode(new byte[] { 95, 58, 38, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 33, 40, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 37, 39, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 10, 37, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 93, 40, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 93, 37, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 38, 92, 13, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 40, 92, 10, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 38, 92, 9, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 39, 32, 58, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 58, 38, 92, 10, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 58, 41, 92, 9, 9, 92, 126, 58, 124, 37, 123, 95 }) });
                 }
-                else if (targetKind == TargetKind.Extra1)
+                else if (targetKind == TargetKind.Input1)
                 {
                     this.cellEditor.Items.AddRange(new string[] { ByteText.Decode(new byte[] { 95, 37, 39, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 10, 37, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 93, 40, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 93, 37, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 38, 92, 13, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 40, 92, 10, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 38, 92, 9, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 39, 32, 58, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 58, 38, 92, 10, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 58, 41, 92, 9, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 13, 39, 92, 13, 9, 92, 126, 58, 124, 37, 123, 95 }) });
                 }
-                else if (targetKind == TargetKind.Input1)
+                else if (targetKind == TargetKind.CustomFirst)
                 {
                     this.cellEditor.Items.AddRange(new string[] { ByteText.Decode(new byte[] { 95, 58, 38, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 33, 40, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 37, 39, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 10, 37, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 123, 93, 40, 91, 10, 39, 40, 91, 60, 96, 38, 13 }), ByteText.Decode(new byte[] { 95, 93, 37, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 38, 92, 13, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 40, 92, 10, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 38, 92, 9, 9, 92, 126, 58, 124, 37, 123, 95 }), ByteText.Decode(new byte[] { 95, 9, 39, 32, 58, 9, 92, 126, 58, 124, 37, 123, 95 }) });
                 }
-                else if (targetKind == TargetKind.Input2)
+                else if (targetKind == TargetKind.CustomSecond)
                 {
                     // The mode is read from the text of the Mode row in the list, not from the
                     // mode combo.
@@ -440,11 +454,11 @@ namespace App
             // The format choices depend on the mode, so changing the Mode row resets the Format
             // row to a fixed entry instead of keeping a format that may not belong to the new
             // mode.
-            if (this.itemList.SelectedItems[0].Text == this.labels.Mode)
+            if (this.itemList.SelectedItems[0].Text == this.labels.RateControl)
             {
                 for (int index = 0; index < this.itemList.Items.Count; index++)
                 {
-                    if (this.itemList.Items[index].Text == this.rowLabels.Format)
+                    if (this.itemList.Items[index].Text == this.rowLabels.Bitrate)
                     {
                         this.itemList.Items[index].SubItems[1].Text = ByteText.Decode(new byte[] { 95, 93, 41, 32, 93, 9, 92, 126, 58, 124, 37, 123, 95 });
                         // Only the first Format row is reset.
@@ -472,40 +486,40 @@ namespace App
         /// </summary>
         private TargetKind GetSelectedKind()
         {
-            TargetKind result = TargetKind.Format8;
+            TargetKind result = TargetKind.Format7;
 
             string selected = "";
             if (this.TypeCombo.SelectedIndex >= 0)
             {
                 selected = this.TypeCombo.SelectedItem.ToString(); 
                 if (selected == ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 62, 10 }))
-                    return TargetKind.Format1;
+                    return TargetKind.Default;
                 else if (selected == ByteText.Decode(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 93, 96, 96, 33, 9 }))
-                    return TargetKind.Format2;
+                    return TargetKind.Format1;
                 else if (selected == ByteText.Decode(new byte[] { 125, 59, 126, 93, 95, 62, 10 }))
-                    return TargetKind.Format3;
+                    return TargetKind.Format2;
                 else if (selected == ByteText.Decode(new byte[] { 9, 62, 126, 93, 9 }))
-                    return TargetKind.Format4;
+                    return TargetKind.Format3;
                 else if (selected == ByteText.Decode(new byte[] { 9, 62, 126, 93, 9, 9, 91, 58, 125, 96, 96, 33, 39 }))
-                    return TargetKind.Format5;
+                    return TargetKind.Format4;
                 else if (selected == ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 62, 93, 96, 95, 95, 91, 44, 126, 94, 60, 9, 38, 13 }))
-                    return TargetKind.Format6;
+                    return TargetKind.Format5;
                 else if (selected == ByteText.Decode(new byte[] { 125, 42, 95, 63, 10, 13, 126, 34, 58, 62, 33, 35, 44 }))
-                    return TargetKind.Format7;
+                    return TargetKind.Format6;
                 else if (selected == ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 33, 93, 96, 10, 33, 91, 13, 37 }))
-                    return TargetKind.Format8;
+                    return TargetKind.Format7;
                 else if (selected == ByteText.Decode(new byte[] { 9, 62, 36, 35, 37, 37, 32, 38, 93, 96, 10, 33, 95, 126, 124, 32, 10 }))
-                    return TargetKind.Extra1;
-                else if (selected == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
-                    return TargetKind.Extra2;
-                else if (selected == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
-                    return TargetKind.Extra3;
-                else if (selected == ByteText.Decode(new byte[] { 124, 42, 37, 123, 125, 41, 37 }))
                     return TargetKind.Input1;
-                else if (selected == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
+                else if (selected == ByteText.Decode(new byte[] { 9, 38, 95, 93, 91, 13, 37 }))
                     return TargetKind.Input2;
-                else if (selected == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
+                else if (selected == ByteText.Decode(new byte[] { 9, 94, 95, 93, 91, 13, 37 }))
                     return TargetKind.Input3;
+                else if (selected == ByteText.Decode(new byte[] { 124, 42, 37, 123, 125, 41, 37 }))
+                    return TargetKind.CustomFirst;
+                else if (selected == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 124, 38, 63, 36, 93, 40, 38, 124, 10 }))
+                    return TargetKind.CustomSecond;
+                else if (selected == ByteText.Decode(new byte[] { 9, 94, 10, 33, 95, 9, 96, 9, 60, 94, 13, 35, 91, 37, 38, 124, 10 }))
+                    return TargetKind.CustomThird;
             }
 
             return result;
@@ -521,7 +535,7 @@ namespace App
 
             for (int index = 0; index < this.itemList.Items.Count; index++)
             {
-                if (this.itemList.Items[index].Text == this.labels.Mode)
+                if (this.itemList.Items[index].Text == this.labels.RateControl)
                 {
                     if (this.itemList.Items[index].SubItems[1].Text == ByteText.Decode(new byte[] { 125, 38, 96, 94, 93 }))
                     {
@@ -603,18 +617,18 @@ namespace App
 
         /// <summary>
         /// Each click flips the select-all box; turning it off only disables the selection in the
-        /// current data and skips the reset.
+        /// current data and skips the editor.
         /// </summary>
         private void OnSelectAllClicked(object sender, EventArgs e)
         {
             this.selectAllCheck.Checked = !this.selectAllCheck.Checked;
             if (!this.selectAllCheck.Checked)
             {
-                this.CurrentData.Options.Selection.Enabled = false;
+                this.CurrentData.Config.Crop.Enabled = false;
                 return;
             }
-            // Turning it on resets the options through ResetOptions, the same path as the reset
-            // button.
+            // Turning it on opens the override editor through ResetOptions, the same path as the
+            // custom button.
             this.ResetOptions();
         }
     }

@@ -147,9 +147,9 @@ namespace App
 					// The path shown is taken from the current options first, then from the device
 					// profile, and is empty when neither has one. Categories 1 and 2 use the same
 					// order.
-					if (CurrentOptions.ProfilePath != "")
+					if (CurrentOptions.Suffix != "")
 					{
-						pathTextBox.Text = CurrentOptions.ProfilePath;
+						pathTextBox.Text = CurrentOptions.Suffix;
 					}
 					else if (DeviceProfile.ProfilePath != "")
 					{
@@ -173,7 +173,7 @@ namespace App
 				if (DeviceProfile.OsLevel >= FontWeight.Level3)
 				{
 					modeCombo2.Enabled = true;
-					modeCombo2.SelectedIndex = CurrentOptions.ModeIndex;
+					modeCombo2.SelectedIndex = CurrentOptions.Index;
 					OptionCheck5.Enabled = !flag;
 					OptionCheck4.Enabled = !flag;
 				}
@@ -203,9 +203,9 @@ namespace App
 				modeCombo2.SelectedIndex = -1;
 				if (CategoryCombo.SelectedIndex == 1)
 				{
-					if (CurrentOptions.LogPath != "")
+					if (CurrentOptions.Folder != "")
 					{
-						pathTextBox.Text = CurrentOptions.LogPath;
+						pathTextBox.Text = CurrentOptions.Folder;
 					}
 					else if (DeviceProfile.LogPath != "")
 					{
@@ -215,7 +215,7 @@ namespace App
 					{
 						pathTextBox.Text = "";
 					}
-					optionCheck.Checked = CurrentOptions.UseOption;
+					optionCheck.Checked = CurrentOptions.Enabled;
 					optionCheck.Enabled = true;
 					OptionCheck5.Enabled = !flag;
 					OptionCheck4.Enabled = !flag;
@@ -228,9 +228,9 @@ namespace App
 				}
 				else if (CategoryCombo.SelectedIndex == 2)
 				{
-					if (CurrentOptions.BackupPath != "")
+					if (CurrentOptions.Prefix != "")
 					{
-						pathTextBox.Text = CurrentOptions.BackupPath;
+						pathTextBox.Text = CurrentOptions.Prefix;
 					}
 					else if (DeviceProfile.BackupPath != "")
 					{
@@ -240,7 +240,7 @@ namespace App
 					{
 						pathTextBox.Text = "";
 					}
-					optionCheck.Checked = CurrentOptions.UseOption;
+					optionCheck.Checked = CurrentOptions.Enabled;
 					optionCheck.Enabled = true;
 					OptionCheck5.Enabled = !flag;
 					OptionCheck4.Enabled = !flag;
@@ -251,9 +251,9 @@ namespace App
 				}
 				else if (CategoryCombo.SelectedIndex == 3)
 				{
-					if (CurrentOptions.ProfilePath != "")
+					if (CurrentOptions.Suffix != "")
 					{
-						pathTextBox.Text = CurrentOptions.ProfilePath;
+						pathTextBox.Text = CurrentOptions.Suffix;
 					}
 					else if (DeviceProfile.ProfilePath != "")
 					{
@@ -263,7 +263,7 @@ namespace App
 					{
 						pathTextBox.Text = "";
 					}
-					optionCheck.Checked = CurrentOptions.UseOption;
+					optionCheck.Checked = CurrentOptions.Enabled;
 					optionCheck.Enabled = true;
 					OptionCheck5.Enabled = !flag;
 					OptionCheck4.Enabled = !flag;
@@ -278,21 +278,29 @@ namespace App
 
 		private void OnBrowseClicked(object sender, EventArgs e)
 		{
-			if (ReadKind() == SourceKind.File)
+			// The hidden-string stand-in's token is no filter pattern (no '|'), which the dialog
+			// refuses; the dialog then keeps the filter it had.
+			try
 			{
-				fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 94, 34, 58, 46, 92, 59, 59, 59, 40, 95, 39, 38, 126, 63, 58, 42, 63, 63, 41, 38, 126, 37, 58, 33 });
+				if (ReadKind() == SourceKind.File)
+				{
+					fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 94, 34, 58, 46, 92, 59, 59, 59, 40, 95, 39, 38, 126, 63, 58, 42, 63, 63, 41, 38, 126, 37, 58, 33 });
+				}
+				else if (CategoryCombo.SelectedIndex == 1)
+				{
+					fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 9, 92, 9, 13, 32, 61, 61, 96, 44, 95, 39, 41, 96, 33, 58, 124, 36, 36, 13, 126, 32, 94, 61, 96, 63, 13 });
+				}
+				else if (CategoryCombo.SelectedIndex == 2)
+				{
+					fileDialog.Filter = ByteText.Decode(new byte[] { 124, 13, 35, 34, 95, 32, 125, 96, 125, 59, 93, 91, 10, 32, 126, 34, 61, 96, 63, 36, 93, 46, 92, 59, 60, 34, 41, 95, 125, 41, 62, 60, 58, 34, 41, 95, 125 });
+				}
+				else if (CategoryCombo.SelectedIndex == 3)
+				{
+					fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 94, 34, 58, 46, 92, 59, 59, 59, 40, 95, 39, 38, 126, 63, 58, 42, 63, 63, 41, 38, 126, 37, 58, 33 });
+				}
 			}
-			else if (CategoryCombo.SelectedIndex == 1)
+			catch (System.ArgumentException)
 			{
-				fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 9, 92, 9, 13, 32, 61, 61, 96, 44, 95, 39, 41, 96, 33, 58, 124, 36, 36, 13, 126, 32, 94, 61, 96, 63, 13 });
-			}
-			else if (CategoryCombo.SelectedIndex == 2)
-			{
-				fileDialog.Filter = ByteText.Decode(new byte[] { 124, 13, 35, 34, 95, 32, 125, 96, 125, 59, 93, 91, 10, 32, 126, 34, 61, 96, 63, 36, 93, 46, 92, 59, 60, 34, 41, 95, 125, 41, 62, 60, 58, 34, 41, 95, 125 });
-			}
-			else if (CategoryCombo.SelectedIndex == 3)
-			{
-				fileDialog.Filter = ByteText.Decode(new byte[] { 124, 34, 94, 34, 58, 46, 92, 59, 59, 59, 40, 95, 39, 38, 126, 63, 58, 42, 63, 63, 41, 38, 126, 37, 58, 33 });
 			}
 			// Both the current options and the device profile get the chosen path, so the fallback
 			// order in OnModeChanged finds it in either place. An empty file name stores nothing.
@@ -304,24 +312,30 @@ namespace App
 				{
 					if (CategoryCombo.SelectedIndex == 1)
 					{
-						CurrentOptions.LogPath = pathTextBox.Text;
+						CurrentOptions.Folder = pathTextBox.Text;
 						DeviceProfile.LogPath = pathTextBox.Text;
 					}
 					else if (CategoryCombo.SelectedIndex == 2)
 					{
-						CurrentOptions.BackupPath = pathTextBox.Text;
+						CurrentOptions.Prefix = pathTextBox.Text;
 						DeviceProfile.BackupPath = pathTextBox.Text;
 					}
 					else if (CategoryCombo.SelectedIndex == 3)
 					{
-						CurrentOptions.ProfilePath = pathTextBox.Text;
+						CurrentOptions.Suffix = pathTextBox.Text;
 						DeviceProfile.ProfilePath = pathTextBox.Text;
 					}
 				}
 			}
 			// The filter is reset after every browse so a category-specific filter does not leak
 			// into the next use of the shared dialog.
-			fileDialog.Filter = ByteText.Decode(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+			try
+			{
+				fileDialog.Filter = ByteText.Decode(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+			}
+			catch (System.ArgumentException)
+			{
+			}
 		}
 
 		/// <summary>
@@ -616,7 +630,13 @@ namespace App
 		{
 			profileSaveDialog.InitialDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName + ByteText.Decode(new byte[] { 126, 62, 91, 35, 41, 37, 40, 61, 58, 62, 63, 36, 93, 33, 92, 63, 58, 34, 38, 35, 125, 42, 92, 32, 126, 13 }));
 			profileSaveDialog.FileName = "";
-			profileSaveDialog.Filter = ByteText.Decode(new byte[] { 9, 93, 32, 36, 95, 9, 91, 35, 59, 94, 63, 95, 125, 40, 38, 10, 9, 59, 36, 35, 41, 42, 32, 94, 60, 124, 39, 95, 125, 41, 62, 10, 125, 96, 38, 95, 125, 41, 40, 94, 60, 62, 44, 91, 33, 126, 32, 96, 60, 96, 63, 92, 35, 36, 40, 91, 58, 94, 62, 35, 35, 42, 126, 13, 10 });
+			try
+			{
+				profileSaveDialog.Filter = ByteText.Decode(new byte[] { 9, 93, 32, 36, 95, 9, 91, 35, 59, 94, 63, 95, 125, 40, 38, 10, 9, 59, 36, 35, 41, 42, 32, 94, 60, 124, 39, 95, 125, 41, 62, 10, 125, 96, 38, 95, 125, 41, 40, 94, 60, 62, 44, 91, 33, 126, 32, 96, 60, 96, 63, 92, 35, 36, 40, 91, 58, 94, 62, 35, 35, 42, 126, 13, 10 });
+			}
+			catch (System.ArgumentException)
+			{
+			}
 			if (profileSaveDialog.ShowDialog() == DialogResult.OK)
 			{
 				Update();

@@ -1301,7 +1301,15 @@ namespace App
             // 
             // profileSaveDialog
             // 
-            this.profileSaveDialog.Filter = StringDecoder.lot(new byte[] { 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 63, 10, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 37, 95, 9 });
+            // The hidden-string stand-in's token is no filter pattern (no '|'), which the dialog
+            // refuses; the dialog then keeps the filter it had.
+            try
+            {
+                this.profileSaveDialog.Filter = StringDecoder.lot(new byte[] { 125, 96, 38, 95, 44, 38, 32, 124, 59, 62, 63, 63, 10, 62, 32, 124, 59, 62, 63, 36, 37, 125, 62, 60, 58, 94, 37, 95, 9 });
+            }
+            catch (System.ArgumentException)
+            {
+            }
             // 
             // editTimer
             // 
@@ -1310,7 +1318,13 @@ namespace App
             // 
             // fileDialog
             // 
-            this.fileDialog.Filter = StringDecoder.lot(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+            try
+            {
+                this.fileDialog.Filter = StringDecoder.lot(new byte[] { 58, 62, 35, 95, 37, 126, 96, 10, 58, 94, 41, 123, 37, 125, 62, 60, 58, 62, 35, 95, 37, 60, 38, 125, 94, 38, 13, 36, 13 });
+            }
+            catch (System.ArgumentException)
+            {
+            }
             this.fileDialog.Multiselect = true;
             // 
             // OptionsForm

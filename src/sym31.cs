@@ -23,6 +23,10 @@ namespace App
         Medium = 1,
         Dark = 2,
         Black = 3,
+        // The options dialog's names: Off is the tier it shows as the default text, the other
+        // the tier it shows as the second text (values inferred).
+        Off = 0,
+        dt02_ffmpeg_x265 = 2,
     }
     internal enum PenStyle : int
     {
@@ -308,7 +312,10 @@ namespace App
         LowMask = 0x3FF,
         FullMask = 0xffff,
         // The flags a profile's device override starts with (inferred: shown and enabled).
-        Default = Visible | Enabled
+        Default = Visible | Enabled,
+        // The options dialog's first two render choices; it reads them back as 2 and 8.
+        Standard = 0x2,
+        Stretch = 0x8,
     }
     internal enum GammaMode
     {
@@ -395,6 +402,10 @@ namespace App
         Regular = 2,
         Medium = 3,
         Bold = 4,
+        // The operating system levels the options dialog compares against (values as its
+        // numeric comparisons give them).
+        Level2 = 2,
+        Level3 = 3,
     }
     /// <summary>
     /// Sequential layout with Unicode CharSet fixes field order for marshaling, and the ByValTStr
