@@ -176,7 +176,7 @@ namespace App {
                 }
             }
             else if (rowName == labels.Format) {
-                // Presets are offered only for the Basic kind; other kinds get no editor.
+                // Presets are offered only for the Default kind; other kinds get no editor.
                 if (kind == SourceKind.Default) {
                     this.PrimaryCombo.Items.AddRange(new object[] {
                         ByteText.Decode(new byte[] { 124, 34, 9, 93, 125, 62, 38, 59, 95, 93 }),
@@ -580,8 +580,8 @@ namespace App {
                 }
             }
             else if (rowName == labels.Severity) {
-                // For Basic the tune row is a number from 0 to 100; other kinds choose from three
-                // named strengths.
+                // For the Default kind the tune row is a number from 0 to 100; other kinds choose
+                // from three named strengths.
                 if (kind == SourceKind.Default) {
                     useCombo = false;
                     this.ValueBox.Minimum = decimal.Zero;

@@ -582,7 +582,7 @@ namespace App
 
         /// <summary>
         /// Only the secondary value selects the x265 mode. Every other text, including empty text,
-        /// gives avdec.
+        /// gives Off.
         /// </summary>
         private ShadeMode ResolveTierA(string text)
         {

@@ -1,0 +1,170 @@
+#pragma warning disable CS0197, CS1690 // The dialog's Current… fields are read and passed by ref the way its opener does.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+	public class OptionsFormTests
+	{
+		/// <summary>
+		/// A dialog holding a new profile, as the main window hands it in; the main window also
+		/// has the filter lists ready by then.
+		/// </summary>
+		private static OptionsForm NewDialog()
+		{
+			DeviceProfile.PrimaryRules = new List<DeviceEntry>();
+			DeviceProfile.PreferredRules = new List<DeviceEntry>();
+			DeviceProfile.SecondaryRules = new List<DeviceEntry>();
+			DeviceProfile.DeferredRules = new List<DeviceEntry>();
+			DeviceProfile.TertiaryRules = new List<DeviceEntry>();
+			DeviceProfile.RetiredRules = new List<DeviceEntry>();
+			OptionsForm form = new OptionsForm();
+			SettingsFile.ResetDefaults(ref form.CurrentSource, ref form.CurrentModules, ref form.CurrentLayout, ref form.CurrentData, ref form.CurrentOptions, ref form.CurrentExtras);
+			return form;
+		}
+
+		private static T Get<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		private static object Call(OptionsForm form, string name, params object[] arguments)
+		{
+			MethodInfo method = typeof(OptionsForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+			method.Invoke(form, arguments);
+			return arguments;
+		}
+
+		private static string RowValue(OptionsForm form, string caption)
+		{
+			foreach (ListViewItem row in Get<ListView>(form, "ResultList").Items)
+			{
+				if (row.Text == caption)
+				{
+					return row.SubItems[1].Text;
+				}
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OpensWithTheValuesItIsGiven()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.CurrentSource.Bitrate = 4000000;
+				form.CurrentModules.Kind = TargetKind.Input1;
+				form.CurrentLayout.UseDefault = true;
+				form.CurrentExtras.DepthIndex = 2;
+				form.Show();
+				Application.DoEvents();
+				string bitrateCaption = Get<string>(Get<LabelStrings>(form, "labels"), "Bitrate");
+				Assert.StartsWith("4000", RowValue(form, bitrateCaption));
+				Assert.Equal(8, Get<ComboBox>(form, "TypeCombo").SelectedIndex);
+				Assert.True(Get<CheckBox>(form, "sourceCheck").Checked);
+				Assert.Equal(2, Get<ComboBox>(form, "depthCombo").SelectedIndex);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void OkStoresTheEditedChoicesAndKeepsTheRowValues()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.Show();
+				Application.DoEvents();
+				Get<ComboBox>(form, "TypeCombo").SelectedIndex = 1;
+				Get<CheckBox>(form, "sourceCheck").Checked = true;
+				Get<ComboBox>(form, "depthCombo").SelectedIndex = 3;
+				Get<RadioButton>(form, "x64Radio2").Checked = true;
+				Get<Button>(form, "confirmButton").PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal(TargetKind.Format1, form.CurrentModules.Kind);
+				Assert.Equal(192000u, form.CurrentModules.Bitrate);
+				Assert.True(form.CurrentLayout.UseDefault);
+				Assert.Equal(3, form.CurrentExtras.DepthIndex);
+				Assert.Equal(IntPtr.Size == 8, form.CurrentExtras.UseNativeHelper);
+				Assert.Equal(SourceKind.Software, form.CurrentSource.Encoder);
+				Assert.Equal(6000000u, form.CurrentSource.Bitrate);
+				Assert.Equal(-1, form.CurrentSource.DisplayIndex);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void CancelLeavesTheValuesAsTheyWere()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.Show();
+				Application.DoEvents();
+				AppConfig config = form.CurrentData.Config;
+				ExtraData extras = form.CurrentExtras;
+				CaptureTarget modules = form.CurrentModules;
+				Get<ComboBox>(form, "depthCombo").SelectedIndex = 3;
+				Get<ComboBox>(form, "TypeCombo").SelectedIndex = 2;
+				// What the override editor would hand back while the dialog is open.
+				form.CurrentData.Config.Enabled = true;
+				form.CurrentData.Config.Rotation = 90;
+				Get<Button>(form, "cancelButton").PerformClick();
+				Assert.Equal(DialogResult.Cancel, form.DialogResult);
+				Assert.Equal(config, form.CurrentData.Config);
+				Assert.Equal(extras, form.CurrentExtras);
+				Assert.Equal(modules, form.CurrentModules);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void DeviceOverrideRoundTripsThroughOk()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.CurrentData.Overrides.Enabled = true;
+				form.CurrentData.Overrides.Flags = RenderFlags.Stretch;
+				form.CurrentData.Overrides.Layout = (ChannelLayout)1;
+				form.CurrentData.Overrides.Name = "device";
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(1, Get<ComboBox>(form, "layoutCombo").SelectedIndex);
+				Get<Button>(form, "confirmButton").PerformClick();
+				Assert.True(form.CurrentData.Overrides.Enabled);
+				Assert.Equal(RenderFlags.Stretch, form.CurrentData.Overrides.Flags);
+				Assert.Equal((ChannelLayout)1, form.CurrentData.Overrides.Layout);
+				Assert.Equal("device", form.CurrentData.Overrides.Name);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void ParseRulesReadGoodTextAndTurnBadTextIntoZero()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				MethodInfo format = typeof(OptionsForm).GetMethod("FormatPair", BindingFlags.NonPublic | BindingFlags.Instance);
+				MethodInfo leading = typeof(OptionsForm).GetMethod("ParseLeadingNumber", BindingFlags.NonPublic | BindingFlags.Instance);
+				string pair = (string)format.Invoke(form, new object[] { true, 1280u, 720u });
+
+				object[] range = (object[])Call(form, "ParseRange", pair, 0u, 0u);
+				Assert.Equal(new object[] { 1280u, 720u }, new[] { range[1], range[2] });
+				object[] aspect = (object[])Call(form, "ParsePair", pair, (ushort)0, (ushort)0);
+				Assert.Equal(new object[] { (ushort)1280, (ushort)720 }, new[] { aspect[1], aspect[2] });
+				Assert.Equal(128u, leading.Invoke(form, new object[] { "128" + ByteText.Decode(new byte[] { 93, 96, 34, 35, 93, 41, 92, 32, 10 }) }));
+
+				// No separator, a zero side, a side too large for the aspect pair, no digits.
+				range = (object[])Call(form, "ParseRange", "1280", 5u, 5u);
+				Assert.Equal(new object[] { 0u, 0u }, new[] { range[1], range[2] });
+				range = (object[])Call(form, "ParseRange", "0" + ((string)format.Invoke(form, new object[] { false, 1u, 720u })).Substring(1), 5u, 5u);
+				Assert.Equal(new object[] { 0u, 0u }, new[] { range[1], range[2] });
+				aspect = (object[])Call(form, "ParsePair", (string)format.Invoke(form, new object[] { false, 70000u, 9u }), (ushort)5, (ushort)5);
+				Assert.Equal(new object[] { (ushort)0, (ushort)0 }, new[] { aspect[1], aspect[2] });
+				Assert.Equal(0u, leading.Invoke(form, new object[] { ByteText.Decode(new byte[] { 94, 33 }) }));
+				Assert.Equal(0u, leading.Invoke(form, new object[] { "99999999999" }));
+			}
+		}
+	}
+}
