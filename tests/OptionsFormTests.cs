@@ -141,6 +141,38 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void TheOverrideButtonEditsTheConfigInTheSettingsForm()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.CurrentData.Config.Crop.Enabled = true;
+				form.Show();
+				Application.DoEvents();
+				Timer answer = new Timer { Interval = 50 };
+				answer.Tick += (sender, e) =>
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open is SettingsForm editor && editor.Visible)
+						{
+							answer.Stop();
+							((NumericUpDown)editor.Controls.Find("RangeMaxUpDown", true)[0]).Value = 25;
+							((Button)editor.Controls.Find("OkButton", true)[0]).PerformClick();
+							return;
+						}
+					}
+				};
+				answer.Start();
+				// The button's group is disabled without a capture-capable adapter; its handler is the
+				// same path.
+				Call(form, "OnResetClicked", form, EventArgs.Empty);
+				answer.Dispose();
+				Assert.Equal(25u, form.CurrentData.Config.Crop.Top);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void ParseRulesReadGoodTextAndTurnBadTextIntoZero()
 		{
 			using (OptionsForm form = NewDialog())
