@@ -53,5 +53,11 @@ namespace App
 		internal int HighThreshold;
 		internal int Delay;
 		internal int Margin;
+		/// <summary>
+		/// The encoder's extra steps (0 for none) and its surround flag, handed to the encoder
+		/// filter's parameter blocks. Settings files do not keep them.
+		/// </summary>
+		internal int ExtraSteps;
+		internal bool IsSurround;
 	}
 }

@@ -10,10 +10,10 @@ namespace App
 	{
 		private void StartJob2(MuxJob b)
 		{
-			// Output is redirected for Mkv, or when the device profile mode is non-zero. The same
+			// Output is redirected for the segmented format, or when the device profile mode is non-zero. The same
 			// condition later decides whether BeginOutputReadLine is called, so the two checks
 			// must stay in step.
-			if (this.Session.Settings.Target == PixelFormat.Mkv || DeviceProfile.Mode != 0)
+			if (this.Session.Settings.Format == PixelFormat.Segmented || DeviceProfile.Mode != 0)
 			{
 				b.ConfigureProcess(true);
 			}
@@ -98,9 +98,9 @@ namespace App
 					60,
 					13
 				}));
-				if (this.Session.Settings.Target == PixelFormat.Mkv)
+				if (this.Session.Settings.Format == PixelFormat.Segmented)
 				{
-					// The Mkv target runs the tool twice for one job. Only the first pass counts
+					// The segmented target runs the tool twice for one job. Only the first pass counts
 					// the job as active and bumps StartCount, so the single decrement in FinishJob
 					// balances it.
 					if (b.PassNumber == 0)
@@ -112,7 +112,7 @@ namespace App
 					// restarts the job while it is still 1.
 					b.PassNumber++;
 				}
-				else if (this.Session.Settings.Target == PixelFormat.Mp4)
+				else if (this.Session.Settings.Format == PixelFormat.Container)
 				{
 					this.activeJobs++;
 					b.StartCount++;
@@ -122,14 +122,14 @@ namespace App
 				backgroundWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.OnJobProgressChanged);
 				backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnJobCompleted);
 				backgroundWorker.WorkerReportsProgress = true;
-				// With no timestamps, the Mp4 target with chapter mode on only applies audio
+				// With no timestamps, the container target with chapter mode on only applies audio
 				// delays, and any other case leaves FileName empty, which sends the job straight
 				// to FinishJob.
 				if (b.Timestamps.Count > 0)
 				{
-					if (this.Session.Settings.Target == PixelFormat.Mkv)
+					if (this.Session.Settings.Format == PixelFormat.Segmented)
 					{
-						b.SetToolPath(this.Session.Settings.MuxerPath);
+						b.SetToolPath(this.Session.Settings.Folder);
 						// The first pass only processes InputPath. The chapter rewrite, audio and
 						// output arguments are added on the second pass, after the temp folder
 						// exists.
@@ -451,7 +451,7 @@ namespace App
 							}
 						}
 					}
-					else if (this.Session.Settings.Target == PixelFormat.Mp4)
+					else if (this.Session.Settings.Format == PixelFormat.Container)
 					{
 						string report = CaptureUtil.BuildTimestampReport(b.Timestamps);
 						b.ChapterFile = Path.Combine(Path.GetDirectoryName(this.Session.SourcePath), Path.GetFileNameWithoutExtension(this.Session.SourcePath)) + ByteText.Decode(new byte[]
@@ -465,7 +465,7 @@ namespace App
 							10
 						});
 						File.WriteAllText(b.ChapterFile, report, Encoding.ASCII);
-						b.SetToolPath(Path.Combine(Path.GetDirectoryName(this.Session.Settings.HelperToolPath), ByteText.Decode(new byte[]
+						b.SetToolPath(Path.Combine(Path.GetDirectoryName(this.Session.Settings.Prefix), ByteText.Decode(new byte[]
 						{
 							60,
 							62,
@@ -565,9 +565,9 @@ namespace App
 						});
 					}
 				}
-				else if (this.Session.Settings.Target == PixelFormat.Mp4 && this.GetChapterMode() != 0)
+				else if (this.Session.Settings.Format == PixelFormat.Container && this.GetChapterMode() != 0)
 				{
-					b.SetToolPath(Path.Combine(Path.GetDirectoryName(this.Session.Settings.HelperToolPath), ByteText.Decode(new byte[]
+					b.SetToolPath(Path.Combine(Path.GetDirectoryName(this.Session.Settings.Prefix), ByteText.Decode(new byte[]
 					{
 						60,
 						62,
@@ -759,14 +759,14 @@ namespace App
 						9
 					}) + b.ToolProcess.StartInfo.Arguments);
 					b.ToolProcess.Start();
-					if (this.Session.Settings.Target == PixelFormat.Mkv || DeviceProfile.Mode != 0)
+					if (this.Session.Settings.Format == PixelFormat.Segmented || DeviceProfile.Mode != 0)
 					{
 						b.ReadingOutput = true;
 						b.ToolProcess.BeginOutputReadLine();
 						b.ToolProcess.BeginErrorReadLine();
 					}
 					// The worker polls until the process exits. Its completion handler calls
-					// FinishJob, which starts pass two for Mkv.
+					// FinishJob, which starts pass two for the segmented format.
 					backgroundWorker.RunWorkerAsync(b);
 				}
 				else
@@ -801,9 +801,9 @@ namespace App
 					System.Threading.Thread.Sleep(50);
 					if (job.ToolProcess.HasExited)
 					{
-						// The first Mkv pass covers 0–50% of the bar, and the second covers
+						// The first segmented pass covers 0–50% of the bar, and the second covers
 						// 50–100%.
-						if (this.Session.Settings.Target == PixelFormat.Mkv && job.PassNumber == 1)
+						if (this.Session.Settings.Format == PixelFormat.Segmented && job.PassNumber == 1)
 						{
 							backgroundWorker.ReportProgress(50, job);
 						}
@@ -817,7 +817,7 @@ namespace App
 					{
 						stopwatch.Reset();
 						stopwatch.Start();
-						if (this.Session.Settings.Target == PixelFormat.Mkv)
+						if (this.Session.Settings.Format == PixelFormat.Segmented)
 						{
 							doneLength = 0L;
 							if (job.PassNumber == 1)
@@ -965,9 +965,9 @@ namespace App
 
 		private void FinishJob(MuxJob b)
 		{
-			// Mkv jobs whose first pass has just finished are restarted for pass two, with no
+			// Segmented jobs whose first pass has just finished are restarted for pass two, with no
 			// cleanup and no change to the active count.
-			if (this.Session.Settings.Target == PixelFormat.Mkv && b.PassNumber == 1)
+			if (this.Session.Settings.Format == PixelFormat.Segmented && b.PassNumber == 1)
 			{
 				this.StartJob2(b);
 				return;
@@ -995,7 +995,7 @@ namespace App
 			if (b.ChapterFile != "")
 			{
 				File.Delete(b.ChapterFile);
-				if (this.Session.Settings.Target == PixelFormat.Mkv)
+				if (this.Session.Settings.Format == PixelFormat.Segmented)
 				{
 					File.Delete(b.ChapterFile.Replace(ByteText.Decode(new byte[]
 					{
@@ -1046,7 +1046,7 @@ namespace App
 					})));
 				}
 			}
-			if (this.Session.Settings.Target == PixelFormat.Mkv)
+			if (this.Session.Settings.Format == PixelFormat.Segmented)
 			{
 				if (this.jobs != null)
 				{

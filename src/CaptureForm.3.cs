@@ -367,12 +367,12 @@ public partial class CaptureForm : System.Windows.Forms.Form
 		}
 		else
 		{
-			if (Session.Edit.Settings.Crop.Enabled)
+			if (Session.Edit.Config.Crop.Enabled)
 			{
-				margins.Top = (int)Session.Edit.Settings.Crop.Top;
-				margins.Left = (int)Session.Edit.Settings.Crop.Left;
-				margins.Right = (int)Session.Edit.Settings.Crop.Right;
-				margins.Bottom = (int)Session.Edit.Settings.Crop.Bottom;
+				margins.Top = (int)Session.Edit.Config.Crop.Top;
+				margins.Left = (int)Session.Edit.Config.Crop.Left;
+				margins.Right = (int)Session.Edit.Config.Crop.Right;
+				margins.Bottom = (int)Session.Edit.Config.Crop.Bottom;
 			}
 			if (MediaAttributeHelper.GetAperture(inputType, out aperture) == 0)
 			{
@@ -468,25 +468,25 @@ public partial class CaptureForm : System.Windows.Forms.Form
 		attributes.SetGuid(GuidKeys.Subtype, EncoderGuidSet.Nv12);
 		if (Display.Mode == CaptureForm.DisplayMode.Default2 || Display.Mode == CaptureForm.DisplayMode.Stretch)
 		{
-			if (Session.Edit.Settings.Resize.Enabled)
+			if (Session.Edit.Config.Resize.Enabled)
 			{
 				// A resize dimension of zero keeps the current value for that axis, so width and
 				// height can be overridden independently.
-				if (Session.Edit.Settings.Resize.Width != 0u)
+				if (Session.Edit.Config.Resize.Width != 0u)
 				{
-					width = Session.Edit.Settings.Resize.Width;
+					width = Session.Edit.Config.Resize.Width;
 				}
-				if (Session.Edit.Settings.Resize.Height != 0u)
+				if (Session.Edit.Config.Resize.Height != 0u)
 				{
-					height = Session.Edit.Settings.Resize.Height;
+					height = Session.Edit.Config.Resize.Height;
 				}
 			}
-			else if (Session.Edit.Settings.Crop.Enabled)
+			else if (Session.Edit.Config.Crop.Enabled)
 			{
 				// Without a resize, the output shrinks by the crop on each axis. The crop must not
 				// exceed the frame size, or the unsigned subtraction wraps around.
-				width -= Session.Edit.Settings.Crop.Left + Session.Edit.Settings.Crop.Right;
-				height -= Session.Edit.Settings.Crop.Top + Session.Edit.Settings.Crop.Bottom;
+				width -= Session.Edit.Config.Crop.Left + Session.Edit.Config.Crop.Right;
+				height -= Session.Edit.Config.Crop.Top + Session.Edit.Config.Crop.Bottom;
 			}
 			// The output pixel aspect is chosen so that the new frame size still shows the display
 			// aspect computed from the input.
@@ -495,15 +495,15 @@ public partial class CaptureForm : System.Windows.Forms.Form
 		}
 		else
 		{
-			if (Session.Edit.Settings.Resize.Enabled)
+			if (Session.Edit.Config.Resize.Enabled)
 			{
-				if (Session.Edit.Settings.Resize.Width != 0u)
+				if (Session.Edit.Config.Resize.Width != 0u)
 				{
-					width = Session.Edit.Settings.Resize.Width;
+					width = Session.Edit.Config.Resize.Width;
 				}
-				if (Session.Edit.Settings.Resize.Height != 0u)
+				if (Session.Edit.Config.Resize.Height != 0u)
 				{
-					height = Session.Edit.Settings.Resize.Height;
+					height = Session.Edit.Config.Resize.Height;
 				}
 				ErrorFormatter.GetPixelAspect(width, height, displayNumerator, displayDenominator, out ratioNumerator, out ratioDenominator);
 			}
@@ -522,17 +522,17 @@ public partial class CaptureForm : System.Windows.Forms.Form
 		// NV12 stores a full-size luma plane plus chroma at half the height, so a frame is width ×
 		// height × 1.5 bytes. For example, 1920×1080 gives 1920 × (1080 + 540) = 3,110,400.
 		hr = attributes.SetUInt32(GuidKeys.SampleSize, width * (height + height / 2u));
-		if (Session.Edit.Settings.Deinterlace.Enabled)
+		if (Session.Edit.Config.Deinterlace.Enabled)
 		{
 			// Interlace mode 2 is written when deinterlacing is enabled, so the output is marked
 			// with that mode rather than the input's.
 			hr = attributes.SetUInt32(GuidKeys.InterlaceMode, 2u);
 		}
-		if (Session.Edit.Settings.FrameRate.Enabled)
+		if (Session.Edit.Config.Trim.Enabled)
 		{
 			// The frame rate is derived from the configured frame duration and is applied only
 			// when that conversion returns exactly zero.
-			hr = FactoryProvider.FrameRateFromDuration((ulong)Session.Edit.Settings.FrameRate.Duration, out rateNumerator, out rateDenominator);
+			hr = FactoryProvider.FrameRateFromDuration((ulong)Session.Edit.Config.Trim.Start, out rateNumerator, out rateDenominator);
 			if (hr == 0)
 			{
 				hr = MediaAttributeHelper.SetRatio(outputType, GuidKeys.FrameRate, rateNumerator, rateDenominator);
@@ -543,14 +543,14 @@ public partial class CaptureForm : System.Windows.Forms.Form
 		{
 			// The edit settings are cleared only once the output type is accepted. If it fails
 			// they stay enabled, so the next attempt applies them again.
-			Session.Edit.Settings.Crop.Enabled = false;
-			Session.Edit.Settings.Deinterlace.Enabled = false;
-			Session.Edit.Settings.Effect.Enabled = false;
-			Session.Edit.Settings.Changed = false;
-			Session.Edit.Settings.FrameRate.Enabled = false;
-			Session.Edit.Settings.Filter.Enabled = false;
-			Session.Edit.Settings.Overlay.Enabled = false;
-			Session.Edit.Settings.Resize.Enabled = false;
+			Session.Edit.Config.Crop.Enabled = false;
+			Session.Edit.Config.Deinterlace.Enabled = false;
+			Session.Edit.Config.Tint.Enabled = false;
+			Session.Edit.Config.Enabled = false;
+			Session.Edit.Config.Trim.Enabled = false;
+			Session.Edit.Config.Balance.Enabled = false;
+			Session.Edit.Config.Color.Enabled = false;
+			Session.Edit.Config.Resize.Enabled = false;
 		}
 		else
 		{
@@ -1014,14 +1014,14 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			// do not enable it.
 			if (hr == 0)
 			{
-				switch (Session.Source.Kind)
+				switch (Session.Source.Encoder)
 				{
-				case SourceKind.Desktop:
-				case SourceKind.DesktopRgb:
+				case SourceKind.Amd:
+				case SourceKind.AmdAlt:
 					graph.SetUInt32(GuidKeys.LowLatency, 1u);
 					break;
-				case SourceKind.Window:
-				case SourceKind.WindowRgb:
+				case SourceKind.Intel:
+				case SourceKind.IntelAlt:
 					// The Basic edition does not get low latency for window capture, and the same
 					// edition check gates hardware acceleration further down.
 					if (Session.Edition != EditionKind.Basic)
@@ -1029,8 +1029,8 @@ public partial class CaptureForm : System.Windows.Forms.Form
 						graph.SetUInt32(GuidKeys.LowLatency, 1u);
 					}
 					break;
-				case SourceKind.Device:
-				case SourceKind.DeviceRgb:
+				case SourceKind.Nvidia:
+				case SourceKind.NvidiaAlt:
 					graph.SetUInt32(GuidKeys.LowLatency, 1u);
 					break;
 				}
@@ -1196,23 +1196,23 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			}
 			PropertyBag outputAttributes = new PropertyBag(outputType);
 			hr = outputAttributes.SetGuid(GuidKeys.MajorType, SubtypeIds.Video);
-			switch (Session.Source.Kind)
+			switch (Session.Source.Encoder)
 			{
-			case SourceKind.Desktop:
-			case SourceKind.Window:
-			case SourceKind.Area:
-			case SourceKind.Device:
-				// The output subtype follows the source kind. The plain kinds get NV12, the Rgb
-				// kinds get RGB32, and Stream gets YUY2. Any other kind leaves the subtype unset.
+			case SourceKind.Amd:
+			case SourceKind.Intel:
+			case SourceKind.Software:
+			case SourceKind.Nvidia:
+				// The output subtype follows the source kind. The primary kinds get NV12, the Alt
+				// kinds get RGB32, and SoftwareLegacy gets YUY2. Any other kind leaves the subtype unset.
 				hr = outputAttributes.SetGuid(GuidKeys.Subtype, SubtypeIds.Nv12);
 				break;
-			case SourceKind.DesktopRgb:
-			case SourceKind.WindowRgb:
-			case SourceKind.AreaRgb:
-			case SourceKind.DeviceRgb:
+			case SourceKind.AmdAlt:
+			case SourceKind.IntelAlt:
+			case SourceKind.SoftwareAlt:
+			case SourceKind.NvidiaAlt:
 				hr = outputAttributes.SetGuid(GuidKeys.Subtype, SubtypeIds.Rgb32);
 				break;
-			case SourceKind.Stream:
+			case SourceKind.SoftwareLegacy:
 				hr = outputAttributes.SetGuid(GuidKeys.Subtype, SubtypeIds.Yuy2);
 				break;
 			}
@@ -1270,7 +1270,7 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			}
 			hr = MediaAttributeHelper.SetSize(outputType, GuidKeys.FrameSize, first, second);
 			// For desktop capture, the host learns the negotiated frame size.
-			if (Session.Source.Kind == SourceKind.Desktop && Host != null)
+			if (Session.Source.Encoder == SourceKind.Amd && Host != null)
 			{
 				Host.FrameSize.Width = (int)first;
 				Host.FrameSize.Height = (int)second;
@@ -1283,15 +1283,15 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			}
 			hr = MediaAttributeHelper.GetRatio(inputType, GuidKeys.PixelAspectRatio, ref first, ref second);
 			hr = MediaAttributeHelper.SetRatio(outputType, GuidKeys.PixelAspectRatio, first, second);
-			if (Session.Orientation.Rotation == 1)
+			if (Session.Edit.Config.Rotation == 1)
 			{
 				hr = outputAttributes.SetUInt32(GuidKeys.VideoRotation, 90u);
 			}
-			else if (Session.Orientation.Rotation == 2)
+			else if (Session.Edit.Config.Rotation == 2)
 			{
 				hr = outputAttributes.SetUInt32(GuidKeys.VideoRotation, 180u);
 			}
-			else if (Session.Orientation.Rotation == 3)
+			else if (Session.Edit.Config.Rotation == 3)
 			{
 				hr = outputAttributes.SetUInt32(GuidKeys.VideoRotation, 270u);
 			}
@@ -1300,11 +1300,11 @@ public partial class CaptureForm : System.Windows.Forms.Form
 			// The input interlace mode is recorded, and for desktop capture a non-progressive
 			// input marks the host as interlaced.
 			Display.InterlaceMode = (ChangeKind)first;
-			if (Session.Source.Kind == SourceKind.Desktop && Host != null && Display.InterlaceMode != ChangeKind.Progressive)
+			if (Session.Source.Encoder == SourceKind.Amd && Host != null && Display.InterlaceMode != ChangeKind.Progressive)
 			{
 				Host.Interlaced = true;
 			}
-			if (Session.Source.Kind == SourceKind.Stream)
+			if (Session.Source.Encoder == SourceKind.SoftwareLegacy)
 			{
 				hr = outputAttributes.SetUInt32(GuidKeys.AverageBitrate, (uint)Session.Source.Bitrate);
 			}
@@ -1317,35 +1317,35 @@ public partial class CaptureForm : System.Windows.Forms.Form
 					hr = outputAttributes.SetUInt32(GuidKeys.QualityLevel, (uint)Session.Source.Quality);
 				}
 			}
-			if (Session.Source.Kind == SourceKind.Desktop && Display.InterlaceMode != ChangeKind.Progressive)
+			if (Session.Source.Encoder == SourceKind.Amd && Display.InterlaceMode != ChangeKind.Progressive)
 			{
-				if (Session.Source.Channels == ChannelMode.Disabled)
+				if (Session.Source.RateMode == ChannelMode.Disabled)
 				{
 					hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, 0u);
 				}
-				else if (Session.Source.Channels == ChannelMode.Mono)
+				else if (Session.Source.RateMode == ChannelMode.Mono)
 				{
-					hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.ChannelRate);
+					hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.KeyFrameInterval);
 				}
 				else
 				{
 					// Interlaced desktop capture in stereo uses twice the channel rate. Mono uses
 					// the rate itself, and disabled uses zero.
-					hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.ChannelRate * 2u);
+					hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.KeyFrameInterval * 2u);
 				}
 			}
-			else if (Session.Source.Channels == ChannelMode.Disabled)
+			else if (Session.Source.RateMode == ChannelMode.Disabled)
 			{
 				hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, 0u);
 			}
 			else
 			{
-				hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.ChannelRate);
+				hr = outputAttributes.SetUInt32(GuidKeys.ChannelSetting, Session.Source.KeyFrameInterval);
 			}
-			switch (Session.Source.Kind)
+			switch (Session.Source.Encoder)
 			{
-			case SourceKind.Desktop:
-			case SourceKind.DesktopRgb:
+			case SourceKind.Amd:
+			case SourceKind.AmdAlt:
 				// Acceleration is attempted per source kind. A failure is only logged and does not
 				// stop the build.
 				ComHelpers.EnablePolicy(transformPointer);
@@ -1441,8 +1441,8 @@ public partial class CaptureForm : System.Windows.Forms.Form
 					}));
 				}
 				break;
-			case SourceKind.Window:
-			case SourceKind.WindowRgb:
+			case SourceKind.Intel:
+			case SourceKind.IntelAlt:
 				ComHelpers.EnablePolicy(transformPointer);
 				if (Session.Edition != EditionKind.Basic)
 				{
@@ -1539,8 +1539,8 @@ public partial class CaptureForm : System.Windows.Forms.Form
 					}
 				}
 				break;
-			case SourceKind.Device:
-			case SourceKind.DeviceRgb:
+			case SourceKind.Nvidia:
+			case SourceKind.NvidiaAlt:
 				ComHelpers.EnablePolicy(transformPointer);
 				hr = this.EnableAcceleration(transformPointer);
 				if (hr == 0)

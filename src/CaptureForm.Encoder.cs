@@ -42,7 +42,7 @@ namespace App
                 ComObjectWrapper config = new ComObjectWrapper(configPtr);
                 record.Identifier.Tag = ResourceId.Cdop;
                 record.Identifier.Size = (UInt32)Marshal.SizeOf(typeof(LargeRecord));
-                if (Session.Encoding.IsSurround)
+                if (Session.Source.IsSurround)
                 {
                     record.Flags = BlockInfo.Surround;
                 }
@@ -73,7 +73,7 @@ namespace App
                     minRange.Primary.Kind = EntryInfo.Raw;
                     // Quality 1 gives Raw and 2 gives Planar. Quality 0 and any other value give
                     // Auto.
-                    switch (Session.Encoding.Quality)
+                    switch (Session.Source.Quality)
                     {
                         case 0:
                             maxRange.Primary.Kind = EntryInfo.Auto;
@@ -91,30 +91,30 @@ namespace App
                     // With ExtraSteps 0 both Steps fields stay 0. Otherwise the range runs from 1
                     // to ExtraSteps + 1, for example 3 gives 1..4. The cast to UInt16 truncates
                     // values above 65534.
-                    if (Session.Encoding.ExtraSteps != 0)
+                    if (Session.Source.ExtraSteps != 0)
                     {
                         minRange.Primary.Steps = 1;
-                        maxRange.Primary.Steps = (UInt16)(Session.Encoding.ExtraSteps + 1);
+                        maxRange.Primary.Steps = (UInt16)(Session.Source.ExtraSteps + 1);
                     }
-                    if (Session.Encoding.Channels == ChannelMode.Custom)
+                    if (Session.Source.RateMode == ChannelMode.Custom)
                     {
                         // A dimension of -1 leaves both bounds at their zeroed default. Any other
                         // value gives the range 1..value. These dimensions are only applied in
                         // Custom channel mode.
-                        if (Session.Encoding.Dimensions.Horizontal != -1)
+                        if (Session.Source.Qp.IFrame != -1)
                         {
                             minRange.Primary.Horizontal = 1;
-                            maxRange.Primary.Horizontal = (UInt16)Session.Encoding.Dimensions.Horizontal;
+                            maxRange.Primary.Horizontal = (UInt16)Session.Source.Qp.IFrame;
                         }
-                        if (Session.Encoding.Dimensions.Vertical != -1)
+                        if (Session.Source.Qp.PFrame != -1)
                         {
                             minRange.Primary.Vertical = 1;
-                            maxRange.Primary.Vertical = (UInt16)Session.Encoding.Dimensions.Vertical;
+                            maxRange.Primary.Vertical = (UInt16)Session.Source.Qp.PFrame;
                         }
-                        if (Session.Encoding.Dimensions.Depth != -1)
+                        if (Session.Source.Qp.BFrame != -1)
                         {
                             minRange.Primary.Depth = 1;
-                            maxRange.Primary.Depth = (UInt16)Session.Encoding.Dimensions.Depth;
+                            maxRange.Primary.Depth = (UInt16)Session.Source.Qp.BFrame;
                         }
                     }
 
@@ -139,7 +139,7 @@ namespace App
                     minRangeWide.Primary.Kind = EntryInfo.Raw;
 					// Same mapping as the 4-byte branch: 1 gives Raw, 2 gives Planar, and
 					// everything else gives Auto.
-					switch (Session.Encoding.Quality)
+					switch (Session.Source.Quality)
                     {
                         case 0:
                             maxRangeWide.Primary.Kind = EntryInfo.Auto;
@@ -154,27 +154,27 @@ namespace App
                             maxRangeWide.Primary.Kind = EntryInfo.Auto;
                             break;
                     }
-                    if (Session.Encoding.ExtraSteps != 0)
+                    if (Session.Source.ExtraSteps != 0)
                     {
                         minRangeWide.Primary.Steps = 1;
-                        maxRangeWide.Primary.Steps = (UInt16)(Session.Encoding.ExtraSteps + 1);
+                        maxRangeWide.Primary.Steps = (UInt16)(Session.Source.ExtraSteps + 1);
                     }
-					if (Session.Encoding.Channels == ChannelMode.Custom)
+					if (Session.Source.RateMode == ChannelMode.Custom)
                     {
-                        if (Session.Encoding.Dimensions.Horizontal != -1)
+                        if (Session.Source.Qp.IFrame != -1)
                         {
                             minRangeWide.Primary.Horizontal = 1;
-                            maxRangeWide.Primary.Horizontal = (UInt16)Session.Encoding.Dimensions.Horizontal;
+                            maxRangeWide.Primary.Horizontal = (UInt16)Session.Source.Qp.IFrame;
                         }
-                        if (Session.Encoding.Dimensions.Vertical != -1)
+                        if (Session.Source.Qp.PFrame != -1)
                         {
                             minRangeWide.Primary.Vertical = 1;
-                            maxRangeWide.Primary.Vertical = (UInt16)Session.Encoding.Dimensions.Vertical;
+                            maxRangeWide.Primary.Vertical = (UInt16)Session.Source.Qp.PFrame;
                         }
-                        if (Session.Encoding.Dimensions.Depth != -1)
+                        if (Session.Source.Qp.BFrame != -1)
                         {
                             minRangeWide.Primary.Depth = 1;
-                            maxRangeWide.Primary.Depth = (UInt16)Session.Encoding.Dimensions.Depth;
+                            maxRangeWide.Primary.Depth = (UInt16)Session.Source.Qp.BFrame;
                         }
                     }
 
@@ -257,10 +257,10 @@ namespace App
                             ByteText.Decode(new byte[] { 93, 96, 96, 35, 44, 38, 92, 94, 58, 59, 93, 35, 41, 38, 32, 61, 10 }) + System.Environment.NewLine
                             + ByteText.Decode(new byte[] { 93, 10, 13, 93, 63, 40, 32, 124, 60, 62, 124, 36, 9, 37, 126, 33, 60, 34, 38, 32, 33, 9, 10 }) + metrics.Total.ToString() + System.Environment.NewLine
                             + ByteText.Decode(new byte[] { 93, 10, 13, 93, 63, 40, 63, 95, 60, 124, 13, 35, 39, 38, 124, 39, 93, 10 }) + metrics.Width.ToString() + System.Environment.NewLine
-                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 63, 40, 63, 95, 60, 124, 13, 35, 39, 38, 125, 33, 61, 94, 37, 95, 125, 60, 62, 10, 95, 96, 41, 10 }) + metrics.Height.ToString(ByteText.Decode(new byte[] { 126, 10 })) + System.Environment.NewLine
+                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 63, 40, 63, 95, 60, 124, 13, 35, 39, 38, 125, 33, 61, 94, 37, 95, 125, 60, 62, 10, 95, 96, 41, 10 }) + metrics.Flags.ToString(ByteText.Decode(new byte[] { 126, 10 })) + System.Environment.NewLine
                             + ByteText.Decode(new byte[] { 93, 10, 13, 93, 44, 42, 126, 33, 9, 38, 38, 95, 91, 40, 126, 94, 123, 9, 13, 10 }) + metrics.Reserved.ToString() + System.Environment.NewLine
-                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 44, 42, 126, 33, 9, 38, 38, 95, 91, 40, 126, 94, 125, 62, 41, 36, 10, 38, 124, 39, 93, 10, 37, 123, 13 }) + metrics.Interval.ToString(ByteText.Decode(new byte[] { 126, 10 })) + System.Environment.NewLine
-                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 125, 41, 32, 63, 59, 42, 38, 94, 95, 42, 92, 96, 60, 62, 39, 36, 95, 60, 62, 10, 10 }) + metrics.Stride.ToString() + System.Environment.NewLine
+                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 44, 42, 126, 33, 9, 38, 38, 95, 91, 40, 126, 94, 125, 62, 41, 36, 10, 38, 124, 39, 93, 10, 37, 123, 13 }) + metrics.Options.ToString(ByteText.Decode(new byte[] { 126, 10 })) + System.Environment.NewLine
+                            + ByteText.Decode(new byte[] { 93, 10, 13, 93, 125, 41, 32, 63, 59, 42, 38, 94, 95, 42, 92, 96, 60, 62, 39, 36, 95, 60, 62, 10, 10 }) + metrics.Count.ToString() + System.Environment.NewLine
                             + ByteText.Decode(new byte[] { 93, 10, 13, 93, 13, 41, 63, 94, 60, 124, 38, 95, 44, 41, 63, 32, 60, 62, 13, 36, 9, 42, 126, 32, 123, 9, 13, 92, 10, 44, 10 }) + metrics.Limit.ToString(ByteText.Decode(new byte[] { 126, 10 })) + System.Environment.NewLine
                             + ByteText.Decode(new byte[] { 93, 10, 13, 93, 125, 41, 32, 63, 59, 42, 38, 94, 93, 38, 126, 32, 58, 34, 39, 93, 95, 40, 40, 34, 59, 38, 39, 92, 33, 9, 10 }) + metrics.Cap.ToString());
                     }
@@ -292,7 +292,7 @@ namespace App
             try
             {
                 CaptureGraph graph = new CaptureGraph(source);
-                hr = graph.GetInner(out inner);
+                hr = graph.GetTransform(out inner);
                 if (hr < 0)
                 {
                     return hr;
@@ -349,15 +349,15 @@ namespace App
 
                 hr = output.SetGuid(GuidKeys.MajorType, SubtypeIds.Audio);
                 // Any target other than Mp3, Flac or Alac is encoded as AAC.
-                if (Session.Audio.Target == TargetKind.Mp3)
+                if (Session.Audio.Kind == TargetKind.Mp3)
                 {
                     hr = output.SetGuid(GuidKeys.Subtype, SubtypeIds.Mp3);
                 }
-                else if (Session.Audio.Target == TargetKind.Flac)
+                else if (Session.Audio.Kind == TargetKind.Flac)
                 {
                     hr = output.SetGuid(GuidKeys.Subtype, SubtypeIds.Flac);
                 }
-                else if (Session.Audio.Target == TargetKind.Alac)
+                else if (Session.Audio.Kind == TargetKind.Alac)
                 {
                     hr = output.SetGuid(GuidKeys.Subtype, SubtypeIds.Alac);
                 }
@@ -389,12 +389,12 @@ namespace App
                 }
 
                 //Bitrate
-                if ((Session.Audio.Target != TargetKind.Flac) && (Session.Audio.Target != TargetKind.Alac))
+                if ((Session.Audio.Kind != TargetKind.Flac) && (Session.Audio.Kind != TargetKind.Alac))
                 {
                     // These limits overwrite Session.Audio.Bitrate itself, so the adjusted value
                     // persists beyond this call. Mono MP3 is capped at 256000. MP3 with any other
                     // channel count is raised to at least 128000.
-                    if (Session.Audio.Target == TargetKind.Mp3)
+                    if (Session.Audio.Kind == TargetKind.Mp3)
                     {
                         if (channels == 1)
                         {
@@ -420,7 +420,7 @@ namespace App
 
                 // Payload type 1 is only set for AAC in a container for which IsSpecialFormat
                 // returns true, and only when OsLevel is 3 or higher.
-                if ((Session.Audio.Target == TargetKind.Aac) && CaptureUtil.IsSpecialFormat(Session.Container) && (int)DeviceProfile.OsLevel >= 3)
+                if ((Session.Audio.Kind == TargetKind.Aac) && CaptureUtil.IsSpecialFormat(Session.Settings) && (int)DeviceProfile.OsLevel >= 3)
                 {
                     hr = output.SetUInt32(GuidKeys.PayloadType, 1);
                 }

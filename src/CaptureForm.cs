@@ -26,14 +26,14 @@ namespace App
         {
             if (DeviceProfile.Mode != 0)
             {
-                job.xer(true);
+                job.ConfigureProcess(true);
             }
             else
             {
-                job.xer(false);
+                job.ConfigureProcess(false);
             }
-            job.xeh = ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 10 });
-            job.xej++;
+            job.Title = ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 10 });
+            job.StartCount++;
             try
             {
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 126, 59, 91, 36, 13, 42, 92, 94, 60, 124, 36, 95, 91, 40, 91, 59, 60, 34, 41, 94, 39 }));
@@ -44,27 +44,27 @@ namespace App
                 // An empty path means that stream was not recorded. The job is skipped if every
                 // stream that should exist is missing on disk, or if neither stream was recorded
                 // at all.
-                if ((job.xdy != "") && (job.xdz != ""))
+                if ((job.InputPath != "") && (job.AudioPath != ""))
                 {
                     // When both streams are expected, the job is skipped only if both files are
                     // missing. If one of them exists, muxing goes ahead.
-                    if (!File.Exists(job.xdy) && !File.Exists(job.xdz))
+                    if (!File.Exists(job.InputPath) && !File.Exists(job.AudioPath))
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 91, 40, 32, 93, 93, 96, 10, 36, 125, 38, 92, 124, 59, 42, 124, 36, 9, 41, 32, 94, 58, 94, 35, 63, 10, 40, 32, 61, 60, 13, 13, 95, 58, 40, 40, 34, 59, 38, 63, 91, 91 }));
                         missing = true;
                     }
                 }
-                else if (job.xdy != "")
+                else if (job.InputPath != "")
                 {
-                    if (!File.Exists(job.xdy))
+                    if (!File.Exists(job.InputPath))
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 38, 33, 35, 9, 38, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 41, 40, 40, 33, 93, 96, 32, 95, 44, 42, 126, 60, 58, 13, 13, 13 }));
                         missing = true;
                     }
                 }
-                else if (job.xdz != "")
+                else if (job.AudioPath != "")
                 {
-                    if (!File.Exists(job.xdz))
+                    if (!File.Exists(job.AudioPath))
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 39, 35, 9, 39, 126, 61, 125, 59, 39, 123, 93, 38, 126, 96, 59, 33, 13, 95, 41, 40, 40, 33, 93, 96, 32, 95, 44, 42, 126, 60, 58, 13, 13, 13 }));
                         missing = true;
@@ -82,102 +82,102 @@ namespace App
                 {
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(this.MonitorProgress);
-                    worker.ProgressChanged += new ProgressChangedEventHandler(this.xvi);
+                    worker.ProgressChanged += new ProgressChangedEventHandler(this.OnJobProgressChanged);
                     worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
                     worker.WorkerReportsProgress = true;
                     string empty = "";
-                    if (this.Session.acjj.Format == PixelFormat.Segmented)
+                    if (this.Session.Settings.Format == PixelFormat.Segmented)
                     {
-                        job.xeu(this.Session.acjj.ura);
+                        job.SetToolPath(this.Session.Settings.Folder);
                         // Gives a unique temp subfolder for segment output. The random name's
                         // extension is dropped so it can be used as a directory name.
-                        job.xeb = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()));
-                        Directory.CreateDirectory(job.xeb);
-                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 9, 40, 126, 13, 93, 10, 62, 10 }) + job.xeb + ByteText.lot(new byte[] { 93, 9 });
-                        if (job.xdy != "")
+                        job.TempFolder = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()));
+                        Directory.CreateDirectory(job.TempFolder);
+                        job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 9, 40, 126, 13, 93, 10, 62, 10 }) + job.TempFolder + ByteText.lot(new byte[] { 93, 9 });
+                        if (job.InputPath != "")
                         {
-                            decimal rate = this.Display.yde;
+                            decimal rate = this.Display.AspectRatio;
                             // For sources other than screen, window or region capture, an active
                             // display change doubles the rate. For example, 29.97 becomes 59.94.
-                            if ((this.Display.yct != ChangeKind.None) && ((this.Session.acjg.Encoder != SourceKind.Screen) && ((this.Session.acjg.Encoder != SourceKind.Window) && (this.Session.acjg.Encoder != SourceKind.Region))))
+                            if ((this.Display.InterlaceMode != ChangeKind.Progressive) && ((this.Session.Source.Encoder != SourceKind.Amd) && ((this.Session.Source.Encoder != SourceKind.Intel) && (this.Session.Source.Encoder != SourceKind.Software))))
                             {
                                 rate *= 2M;
                             }
                             // The rate is formatted with a fixed culture so that the decimal
                             // separator stays a dot whatever the user's locale.
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.xdy + ByteText.lot(new byte[] { 123, 124, 32, 123, 10, 41, 38, 42, 10 }) + rate.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + empty + ByteText.lot(new byte[] { 93, 9 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.InputPath + ByteText.lot(new byte[] { 123, 124, 32, 123, 10, 41, 38, 42, 10 }) + rate.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + empty + ByteText.lot(new byte[] { 93, 9 });
                         }
                         // Flagged formats are first written to an intermediate file, and
                         // CleanUpJob remuxes it in a second pass. Because of that, audio tracks
                         // and delays are not added here.
-                        if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                        if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
                         {
                             job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
                         }
                         else
                         {
-                            if (job.xdz != "")
+                            if (job.AudioPath != "")
                             {
-                                if (this.Session.aciz[0].acjz.Count > 1)
+                                if (this.Session.Titles[0].Tracks.Count > 1)
                                 {
                                     // With several audio tracks, every job's audio file is added
                                     // to this command line. The other jobs are presumed not to be
                                     // muxed separately.
                                     for (int j = 0; j < this.jobs.Count; j++)
                                     {
-                                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + this.jobs[j].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                        job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + this.jobs[j].AudioPath + ByteText.lot(new byte[] { 93, 9 });
                                     }
                                 }
                                 else
                                 {
-                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
+                                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.AudioPath + ByteText.lot(new byte[] { 93, 9 });
                                 }
                             }
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
-                            if ((job.xdz != "") && (this.xvf() != 0))
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.OutputPath + ByteText.lot(new byte[] { 93, 9 });
+                            if ((job.AudioPath != "") && (this.GetChapterMode() != 0))
                             {
                                 // Track numbers in the output start after the video track. Audio
                                 // is track 1 when there is no video, otherwise it starts at 2.
                                 int trackIndex = 1;
-                                if (job.xdy != "")
+                                if (job.InputPath != "")
                                 {
                                     trackIndex = 2;
                                 }
-                                for (int k = 0; k < this.Session.aciz[0].acjz.Count; k++)
+                                for (int k = 0; k < this.Session.Titles[0].Tracks.Count; k++)
                                 {
                                     // The delay is stored in 100 ns ticks, and dividing by 10000
                                     // gives milliseconds. For example, 2500000 ticks becomes 250
                                     // ms.
-                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 9, 38, 126, 58, 58, 94, 41, 63, 10 }) + trackIndex.ToString() + ByteText.lot(new byte[] { 123, 33 }) + ((this.Session.aciz[0].acjz[k].wyr / ((long)0x2710L))).ToString();
+                                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 9, 38, 126, 58, 58, 94, 41, 63, 10 }) + trackIndex.ToString() + ByteText.lot(new byte[] { 123, 33 }) + ((this.Session.Titles[0].Tracks[k].Delay / ((long)0x2710L))).ToString();
                                     trackIndex++;
                                 }
                             }
                         }
                     }
-                    else if (this.Session.acjj.Format == PixelFormat.Container)
+                    else if (this.Session.Settings.Format == PixelFormat.Container)
                     {
                         bool sameExtension = false;
                         // The extension is compared so that video already in the target container
                         // gets the adjusted tool arguments and no forced rate option.
-                        if (Path.GetExtension(job.xdy).ToLower() == ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }))
+                        if (Path.GetExtension(job.InputPath).ToLower() == ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }))
                         {
                             sameExtension = true;
                         }
                         if (sameExtension)
                         {
-                            job.xeu(this.Session.acjj.urb.Replace(ByteText.lot(new byte[] { 59, 34, 39, 36, 13, 38, 126, 63, 94, 38, 63, 36, 13, 38, 9 }), ByteText.lot(new byte[] { 60, 124, 63, 35, 39, 42, 126, 37, 58, 34, 38, 91, 41, 38, 126, 37, 58, 33 })));
+                            job.SetToolPath(this.Session.Settings.Prefix.Replace(ByteText.lot(new byte[] { 59, 34, 39, 36, 13, 38, 126, 63, 94, 38, 63, 36, 13, 38, 9 }), ByteText.lot(new byte[] { 60, 124, 63, 35, 39, 42, 126, 37, 58, 34, 38, 91, 41, 38, 126, 37, 58, 33 })));
                         }
                         else
                         {
-                            job.xeu(this.Session.acjj.urb);
+                            job.SetToolPath(this.Session.Settings.Prefix);
                         }
-                        if (job.xdy != "")
+                        if (job.InputPath != "")
                         {
                             // The rate is scaled by 100 and truncated to an integer key so it can
                             // be matched exactly. For example, 29.97 gives 2997 (0xbb5), and
                             // 23.976 gives 2397 (0x95d).
-                            int rateKey = (int)(this.Display.yde * 100M);
+                            int rateKey = (int)(this.Display.AspectRatio * 100M);
                             string rateOption = "";
                             switch (rateKey)
                             {
@@ -239,94 +239,94 @@ namespace App
                             {
                                 rateOption = ByteText.lot(new byte[] { 123, 42, 32, 123, 10, 41, 38, 42, 10 }) + rateOption + empty;
                             }
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.xdy + ByteText.lot(new byte[] { 93, 9 }) + rateOption;
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.InputPath + ByteText.lot(new byte[] { 93, 9 }) + rateOption;
                         }
-                        if (job.xdz != "")
+                        if (job.AudioPath != "")
                         {
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
-                            if (this.Session.aciz[0].acjz.Count > 1)
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + job.AudioPath + ByteText.lot(new byte[] { 93, 9 });
+                            if (this.Session.Titles[0].Tracks.Count > 1)
                             {
                                 // Starts at index 1 because jobs[0]'s audio is presumed to be the
-                                // xdz file added just above.
+                                // AudioPath file added just above.
                                 for (int m = 1; m < this.jobs.Count; m++)
                                 {
-                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + this.jobs[m].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 63, 9, 96, 91, 10 }) + this.jobs[m].AudioPath + ByteText.lot(new byte[] { 93, 9 });
                                 }
                             }
                         }
                         // Audio delays cannot be applied in this pass, so that case also goes
                         // through the intermediate file and the second pass.
-                        if (CaptureUtil.IsFlaggedFormat(this.Session.acjj) || ((job.xdz != "") && (this.xvf() != 0)))
+                        if (CaptureUtil.IsFlaggedFormat(this.Session.Settings) || ((job.AudioPath != "") && (this.GetChapterMode() != 0)))
                         {
                             job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
                         }
                         else
                         {
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.OutputPath + ByteText.lot(new byte[] { 93, 9 });
                         }
                     }
-                    else if ((this.Session.acjj.Format == PixelFormat.Stream) || (this.Session.acjj.Format == PixelFormat.StreamCompat))
+                    else if ((this.Session.Settings.Format == PixelFormat.Stream) || (this.Session.Settings.Format == PixelFormat.StreamCompat))
                     {
-                        job.xeu(this.Session.acjj.urc);
-                        if (this.Session.acjj.Format == PixelFormat.StreamCompat)
+                        job.SetToolPath(this.Session.Settings.Suffix);
+                        if (this.Session.Settings.Format == PixelFormat.StreamCompat)
                         {
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 60 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 36, 60 });
                         }
-                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xdx + ByteText.lot(new byte[] { 93, 9 });
-                        if (job.xdy != "")
+                        job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.OutputPath + ByteText.lot(new byte[] { 93, 9 });
+                        if (job.InputPath != "")
                         {
                             // When timestamps were collected, they are written to a UTF-8 file
                             // next to the session output and passed to the tool in place of a
                             // fixed rate.
-                            if (CaptureUtil.IsFlaggedFormat(this.Session.acjj) && (job.xec.Count > 0))
+                            if (CaptureUtil.IsFlaggedFormat(this.Session.Settings) && (job.Timestamps.Count > 0))
                             {
-                                string report = CaptureUtil.BuildTimestampReport(job.xec);
-                                job.xed = Path.Combine(Path.GetDirectoryName(this.Session.@_), Path.GetFileNameWithoutExtension(job.xdy)) + ByteText.lot(new byte[] { 94, 38, 39, 123, 13, 42, 10 });
-                                File.WriteAllText(job.xed, report, Encoding.UTF8);
+                                string report = CaptureUtil.BuildTimestampReport(job.Timestamps);
+                                job.ChapterFile = Path.Combine(Path.GetDirectoryName(this.Session.SourcePath), Path.GetFileNameWithoutExtension(job.InputPath)) + ByteText.lot(new byte[] { 94, 38, 39, 123, 13, 42, 10 });
+                                File.WriteAllText(job.ChapterFile, report, Encoding.UTF8);
                                 DiagnosticLog.WriteLog(BorderFlags.Detail, ByteText.lot(new byte[] { 126, 59, 91, 36, 13, 42, 92, 94, 60, 124, 36, 95, 91, 40, 91, 59, 60, 34, 41, 95, 125, 41, 63, 33, 59, 94, 35, 35, 125, 13, 40, 61, 58, 62, 63, 34, 39 }) + Environment.NewLine + report);
-                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 42, 92, 124, 59, 34, 63, 35, 95, 40, 40, 93, 58, 34, 38, 63, 10, 58, 96, 39, 10 }) + ByteText.lot(new byte[] { 93, 9 }) + job.xed + ByteText.lot(new byte[] { 93, 9 });
+                                job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 42, 92, 124, 59, 34, 63, 35, 95, 40, 40, 93, 58, 34, 38, 63, 10, 58, 96, 39, 10 }) + ByteText.lot(new byte[] { 93, 9 }) + job.ChapterFile + ByteText.lot(new byte[] { 93, 9 });
                             }
                             else
                             {
-                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 38, 92, 94, 58, 38, 13, 36, 125, 40, 92, 33, 94, 34, 63, 123, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 10, 95, 10, 42, 10 }) + this.Display.yde.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + ByteText.lot(new byte[] { 58, 38, 37, 123, 95 });
+                                job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 38, 92, 94, 58, 38, 13, 36, 125, 40, 92, 33, 94, 34, 63, 123, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 10, 95, 10, 42, 10 }) + this.Display.AspectRatio.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + ByteText.lot(new byte[] { 58, 38, 37, 123, 95 });
                             }
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.xdy + ByteText.lot(new byte[] { 93, 9 });
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.InputPath + ByteText.lot(new byte[] { 93, 9 });
                         }
-                        if (job.xdz != "")
+                        if (job.AudioPath != "")
                         {
-                            if (this.xvf() != 0)
+                            if (this.GetChapterMode() != 0)
                             {
                                 // Each delay option goes directly before the audio input it
                                 // applies to, so the order of these appends matters.
-                                job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.aciz[0].acjz[0].wyr / ((long)0x2710L))).ToString();
+                                job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.Titles[0].Tracks[0].Delay / ((long)0x2710L))).ToString();
                             }
-                            job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.xdz + ByteText.lot(new byte[] { 93, 9 });
-                            if (this.Session.aciz[0].acjz.Count > 1)
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.AudioPath + ByteText.lot(new byte[] { 93, 9 });
+                            if (this.Session.Titles[0].Tracks.Count > 1)
                             {
                                 for (int n = 1; n < this.jobs.Count; n++)
                                 {
-                                    if (this.xvf() != 0)
+                                    if (this.GetChapterMode() != 0)
                                     {
-                                        job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.aciz[0].acjz[n].wyr / ((long)0x2710L))).ToString();
+                                        job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 41, 40, 38, 59, 38, 62, 63, 10, 58, 96, 39, 10 }) + ((this.Session.Titles[0].Tracks[n].Delay / ((long)0x2710L))).ToString();
                                     }
-                                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + this.jobs[n].xdz + ByteText.lot(new byte[] { 93, 9 });
+                                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + this.jobs[n].AudioPath + ByteText.lot(new byte[] { 93, 9 });
                                 }
                             }
                         }
                     }
                     // Every fragment is appended with a leading separator, so the first one is
                     // trimmed here to leave no stray leading character.
-                    job.xdv.StartInfo.Arguments = job.xdv.StartInfo.Arguments.TrimStart(new char[] { Convert.ToChar(ByteText.lot(new byte[] { 93, 10 })) });
-                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 10, 36, 93, 38, 38, 42, 10 }) + Path.GetFileName(job.xdv.StartInfo.FileName) + ByteText.lot(new byte[] { 93, 10 }) + job.xdv.StartInfo.Arguments);
-                    job.xdv.Start();
-                    // Output is read asynchronously only in this device mode. xeo tells CleanUpJob
+                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments.TrimStart(new char[] { Convert.ToChar(ByteText.lot(new byte[] { 93, 10 })) });
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 10, 36, 93, 38, 38, 42, 10 }) + Path.GetFileName(job.ToolProcess.StartInfo.FileName) + ByteText.lot(new byte[] { 93, 10 }) + job.ToolProcess.StartInfo.Arguments);
+                    job.ToolProcess.Start();
+                    // Output is read asynchronously only in this device mode. ReadingOutput tells CleanUpJob
                     // to wait for both reader flags before closing the process.
                     if (DeviceProfile.Mode != 0)
                     {
-                        job.xeo = true;
-                        job.xdv.BeginOutputReadLine();
-                        job.xdv.BeginErrorReadLine();
+                        job.ReadingOutput = true;
+                        job.ToolProcess.BeginOutputReadLine();
+                        job.ToolProcess.BeginErrorReadLine();
                     }
                     // Started only after Process.Start, so the monitor never polls HasExited on a
                     // process that has not been started.
@@ -357,34 +357,34 @@ namespace App
             try
             {
                 // Flagged formats write to the intermediate file xea first, so that file is the
-                // one that grows. Every other path writes straight to xdx.
-                if ((this.Session.acjj.Format == PixelFormat.Segmented) || (this.Session.acjj.Format == PixelFormat.Container))
+                // one that grows. Every other path writes straight to OutputPath.
+                if ((this.Session.Settings.Format == PixelFormat.Segmented) || (this.Session.Settings.Format == PixelFormat.Container))
                 {
-                    if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                    if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
                     {
                         path = job.xea;
                     }
                     else
                     {
-                        path = job.xdx;
+                        path = job.OutputPath;
                     }
                 }
                 else
                 {
-                    path = job.xdx;
+                    path = job.OutputPath;
                 }
-                if (job.xdy != "")
+                if (job.InputPath != "")
                 {
-                    FileInfo videoInfo = new FileInfo(job.xdy);
+                    FileInfo videoInfo = new FileInfo(job.InputPath);
                     totalSize = videoInfo.Length;
                 }
                 // With several audio tracks every track file counts toward the total. Otherwise
                 // only this job's audio is counted.
                 if (this.jobs == null)
                 {
-                    if (job.xdz != "")
+                    if (job.AudioPath != "")
                     {
-                        FileInfo audioInfo = new FileInfo(job.xdz);
+                        FileInfo audioInfo = new FileInfo(job.AudioPath);
                         totalSize += audioInfo.Length;
                     }
                 }
@@ -392,9 +392,9 @@ namespace App
                 {
                     for (int i = 0; i < this.jobs.Count; i++)
                     {
-                        if (this.jobs[i].xdz != "")
+                        if (this.jobs[i].AudioPath != "")
                         {
-                            FileInfo trackInfo = new FileInfo(this.jobs[i].xdz);
+                            FileInfo trackInfo = new FileInfo(this.jobs[i].AudioPath);
                             totalSize += trackInfo.Length;
                         }
                     }
@@ -406,13 +406,13 @@ namespace App
                     Thread.Sleep(50);
                     // Only the process exiting yields 100, so the user never sees "done" while the
                     // tool is still writing.
-                    if (job.xdv.HasExited)
+                    if (job.ToolProcess.HasExited)
                     {
                         percent = 100;
                         worker.ReportProgress(percent, job);
                         break;
                     }
-                    if (this.Session.acjj.Format == PixelFormat.Segmented)
+                    if (this.Session.Settings.Format == PixelFormat.Segmented)
                     {
                         // Segmented output grows in two places: the part file in the temp folder
                         // and the final file. Their sizes are added together and measured against
@@ -428,7 +428,7 @@ namespace App
                             // measured.
                             if (partFile == "")
                             {
-                                string[] files = Directory.GetFiles(job.xeb);
+                                string[] files = Directory.GetFiles(job.TempFolder);
                                 if ((files != null) && (files.Length == 1))
                                 {
                                     partFile = files[0];
@@ -528,29 +528,29 @@ namespace App
         /// </summary>
         private void CleanUpJob(MuxJob job)
         {
-            if (job.xdv != null)
+            if (job.ToolProcess != null)
             {
-                if (job.xeo)
+                if (job.ReadingOutput)
                 {
-                    // When output was redirected, the process is closed only after both xep and
-                    // xeq are set. The loop has no timeout, so it blocks until both flags are set.
-                    while (!job.xep || !job.xeq)
+                    // When output was redirected, the process is closed only after both OutputDone and
+                    // ErrorDone are set. The loop has no timeout, so it blocks until both flags are set.
+                    while (!job.OutputDone || !job.ErrorDone)
                     {
                         Thread.Sleep(50);
                     }
                 }
-                job.xdv.Close();
-                job.xdv.Dispose();
-                job.xdv = null;
+                job.ToolProcess.Close();
+                job.ToolProcess.Dispose();
+                job.ToolProcess = null;
             }
-            if (job.xdy != "")
+            if (job.InputPath != "")
             {
-                File.Delete(job.xdy);
+                File.Delete(job.InputPath);
             }
             bool remux = false;
-            if ((this.Session.acjj.Format == PixelFormat.Segmented) || (this.Session.acjj.Format == PixelFormat.Container))
+            if ((this.Session.Settings.Format == PixelFormat.Segmented) || (this.Session.Settings.Format == PixelFormat.Container))
             {
-                if (CaptureUtil.IsFlaggedFormat(this.Session.acjj))
+                if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
                 {
                     remux = true;
                 }
@@ -559,12 +559,12 @@ namespace App
             {
                 // The intermediate file written by the first pass becomes the input of the second
                 // pass. xea is cleared so it is not treated as a separate temporary.
-                job.xdy = job.xea;
+                job.InputPath = job.xea;
                 job.xea = "";
                 // In the container path the audio tracks are already inside the intermediate file,
                 // so they are deleted now. In the segmented path they are kept, because the second
                 // pass may still read them.
-                if (this.Session.acjj.Format == PixelFormat.Container)
+                if (this.Session.Settings.Format == PixelFormat.Container)
                 {
                     if (this.jobs != null)
                     {
@@ -572,15 +572,15 @@ namespace App
                         // audio file is deleted just below.
                         for (int i = 1; i < this.jobs.Count; i++)
                         {
-                            if (this.jobs[i].xdz != "")
+                            if (this.jobs[i].AudioPath != "")
                             {
-                                File.Delete(this.jobs[i].xdz);
+                                File.Delete(this.jobs[i].AudioPath);
                             }
                         }
                     }
-                    if (job.xdz != "")
+                    if (job.AudioPath != "")
                     {
-                        File.Delete(job.xdz);
+                        File.Delete(job.AudioPath);
                     }
                 }
             }
@@ -590,37 +590,37 @@ namespace App
                 {
                     for (int j = 1; j < this.jobs.Count; j++)
                     {
-                        if (this.jobs[j].xdz != "")
+                        if (this.jobs[j].AudioPath != "")
                         {
-                            File.Delete(this.jobs[j].xdz);
+                            File.Delete(this.jobs[j].AudioPath);
                         }
                     }
                 }
-                if (job.xdz != "")
+                if (job.AudioPath != "")
                 {
-                    File.Delete(job.xdz);
+                    File.Delete(job.AudioPath);
                 }
                 // The timestamp file written for stream output is no longer needed once muxing has
                 // finished.
-                if (job.xed != "")
+                if (job.ChapterFile != "")
                 {
-                    File.Delete(job.xed);
+                    File.Delete(job.ChapterFile);
                 }
             }
             // The segment folder is removed with its contents. A failure is swallowed so that a
             // locked file cannot stop follow-up work.
-            if (job.xeb != "")
+            if (job.TempFolder != "")
             {
                 try
                 {
-                    Directory.Delete(job.xeb, true);
+                    Directory.Delete(job.TempFolder, true);
                 }
                 catch
                 {
                 }
             }
             // A chained job keeps running in StartJob2, so this job's count is given back here.
-            // The non-chained path leaves the decrement to xvh.
+            // The non-chained path leaves the decrement to FinishJob.
             if (remux)
             {
                 this.StartJob2(job);
@@ -628,7 +628,7 @@ namespace App
             }
             else
             {
-                this.xvh(job);
+                this.FinishJob(job);
             }
         }
     }

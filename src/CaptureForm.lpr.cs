@@ -28,33 +28,33 @@ namespace App
 				DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 124, 96, 40, 34, 10, 41, 32, 94, 60, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 35, 44, 41, 13 }));
 				bool needsReset = false;
 				// A reset applies to the primary kinds always, and to the default and fallback
-				// kinds only when tqc is 4098. It runs only if tzs is set and the session is
+				// kinds only when the adapter's vendor id is 4098. It runs only if the filter is on and the session is
 				// running.
-				if (this.Session.acjg.Encoder == SourceKind.Primary || this.Session.acjg.Encoder == SourceKind.PrimaryAlt)
+				if (this.Session.Source.Encoder == SourceKind.Amd || this.Session.Source.Encoder == SourceKind.AmdAlt)
 				{
 					needsReset = true;
 				}
-				else if (this.Session.acjg.Encoder == SourceKind.Default || this.Session.acjg.Encoder == SourceKind.Fallback || this.Session.acjg.Encoder == SourceKind.FallbackAlt || this.Session.acjg.Encoder == SourceKind.FallbackExtra)
+				else if (this.Session.Source.Encoder == SourceKind.Default || this.Session.Source.Encoder == SourceKind.Software || this.Session.Source.Encoder == SourceKind.SoftwareAlt || this.Session.Source.Encoder == SourceKind.SoftwareLegacy)
 				{
-					if (this.Session.acjg.Adapter.VendorId == 4098u)
+					if (this.Session.Source.Adapter.VendorId == 4098u)
 					{
 						needsReset = true;
 					}
 				}
-				if (needsReset && this.Session.acji.wxs.tpe.tzs && this.Session.acjo == RunState.Running)
+				if (needsReset && this.Session.Edit.Config.Filter.Enabled && this.Session.acjo == RunState.Running)
 				{
 					this.xtc();
 				}
 				// Every early return still goes through the finally block, so any pointer obtained
 				// before the failure is released.
 				CaptureGraph graph = new CaptureGraph(source);
-				hr = graph.rgd(out graphPointer);
+				hr = graph.GetTransform(out graphPointer);
 				if (hr < 0)
 				{
 					result = hr;
 					return result;
 				}
-				hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
+				hr = ComInterop.QueryInterface(graphPointer, FilterIds.Transform, out filterPointer);
 				if (hr < 0)
 				{
 					result = hr;
@@ -75,10 +75,10 @@ namespace App
 				// The start mode depends on the edition. Advanced picks Primary or Secondary from
 				// the same 4098 test as the reset above, and any other edition falls back to
 				// Primary.
-				switch (this.Session.acjn)
+				switch (this.Session.Edition)
 				{
 				case EditionKind.Advanced:
-					if (this.Session.acjg.Adapter.VendorId == 4098u)
+					if (this.Session.Source.Adapter.VendorId == 4098u)
 					{
 						hr = native.CallStructIn(StartMode.Primary);
 					}
@@ -103,7 +103,7 @@ namespace App
 				// line shows the one-based value.
 				native.CallIntB(this.columnIndex - 1);
 				DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 93, 41, 42, 126, 59, 124, 42, 32, 94, 9, 39, 92, 63, 58, 34, 13, 35, 9, 41, 38, 39, 93, 10 }) + this.columnIndex);
-				hr = this.yaj(graphPointer);
+				hr = this.EnableAcceleration(graphPointer);
 				if (hr == 0)
 				{
 					DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 9, 62, 63, 36, 58, 32, 126, 96, 59, 38, 13, 35, 60, 38, 126, 63, 123, 9, 13, 93, 44, 63, 37 }));
@@ -113,19 +113,19 @@ namespace App
 					DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 9, 62, 63, 36, 58, 32, 126, 96, 59, 38, 13, 35, 60, 38, 126, 63, 123, 9, 13, 93, 58, 37, 126, 124, 59, 62, 63, 35, 9, 125, 10 })
 						+ hr.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
 				}
-				graph.rdk(GuidKeys.LowLatency, 1u);
+				graph.SetUInt32(GuidKeys.LowLatency, 1u);
 				// Scaling stays off if a window area or crop is set, and it is always off for
 				// fallback sources. On a fallback source the CallQueryAlt result is not kept in
 				// hr.
 				bool scaleOutput = false;
 				mediaProperties.@_(GuidKeys.Subtype, out subtype);
 				native.CallQuery(RenderFlags.All);
-				switch (this.Session.acjg.Encoder)
+				switch (this.Session.Source.Encoder)
 				{
-				case SourceKind.Primary:
-				case SourceKind.PrimaryAlt:
+				case SourceKind.Amd:
+				case SourceKind.AmdAlt:
 					native.CallSevenArgs(DrawStage.First, System.IntPtr.Zero, 0, false, false, 0);
-					if (this.Session.acji.wxt.wya.wzo || this.Session.acji.wxt.wxv.wzl)
+					if (this.Session.Edit.Runtime.Color.Enabled || this.Session.Edit.Runtime.Resize.Enabled)
 					{
 						scaleOutput = false;
 					}
@@ -135,10 +135,10 @@ namespace App
 					}
 					hr = native.CallQueryAlt(RenderFlags.Default);
 					break;
-				case SourceKind.Tertiary:
-				case SourceKind.@_:
+				case SourceKind.Nvidia:
+				case SourceKind.NvidiaAlt:
 					native.CallSevenArgs(DrawStage.Third, System.IntPtr.Zero, 0, false, false, 0);
-					if (this.Session.acji.wxt.wya.wzo || this.Session.acji.wxt.wxv.wzl)
+					if (this.Session.Edit.Runtime.Color.Enabled || this.Session.Edit.Runtime.Resize.Enabled)
 					{
 						scaleOutput = false;
 					}
@@ -148,10 +148,10 @@ namespace App
 					}
 					hr = native.CallQueryAlt(RenderFlags.Default);
 					break;
-				case SourceKind.Secondary:
-				case SourceKind.SecondaryAlt:
+				case SourceKind.Intel:
+				case SourceKind.IntelAlt:
 					native.CallSevenArgs(DrawStage.Second, System.IntPtr.Zero, 0, false, false, 0);
-					if (this.Session.acji.wxt.wya.wzo || this.Session.acji.wxt.wxv.wzl)
+					if (this.Session.Edit.Runtime.Color.Enabled || this.Session.Edit.Runtime.Resize.Enabled)
 					{
 						scaleOutput = false;
 					}
@@ -161,9 +161,9 @@ namespace App
 					}
 					hr = native.CallQueryAlt(RenderFlags.Default);
 					break;
-				case SourceKind.Fallback:
-				case SourceKind.FallbackAlt:
-				case SourceKind.FallbackExtra:
+				case SourceKind.Software:
+				case SourceKind.SoftwareAlt:
+				case SourceKind.SoftwareLegacy:
 					native.CallSevenArgs(DrawStage.Fourth, System.IntPtr.Zero, 0, false, false, 0);
 					scaleOutput = false;
 					native.CallQueryAlt(RenderFlags.Default);
@@ -174,16 +174,16 @@ namespace App
 				if (scaleOutput)
 				{
 					// Both sides of the condition test the same value, so in effect this only
-					// checks toc == 2.
-					if (this.Session.acjg.toc == 2 || this.Session.acjg.toc == 2)
+					// checks DeviceIndex == 2.
+					if (this.Session.Source.DeviceIndex == 2 || this.Session.Source.DeviceIndex == 2)
 					{
 						native.CallQueryAlt(RenderFlags.HighDetail);
 					}
 				}
-				// 0 means the setting is off; otherwise wyu chooses 2 over 1.
-				if (this.Session.acji.wxs.tow.wys)
+				// 0 means the setting is off; otherwise DoubleRate chooses 2 over 1.
+				if (this.Session.Edit.Config.Deinterlace.Enabled)
 				{
-					if (this.Session.acji.wxs.tow.wyu)
+					if (this.Session.Edit.Config.Deinterlace.DoubleRate)
 					{
 						hr = native.CallIntAlt(2);
 					}
@@ -196,31 +196,31 @@ namespace App
 				{
 					hr = native.CallIntAlt(0);
 				}
-				if (this.Session.acji.wxs.tov.unn)
+				if (this.Session.Edit.Config.Crop.Enabled)
 				{
-					margins.lvp = (int)this.Session.acji.wxs.tov.uno;
-					margins.lvo = (int)this.Session.acji.wxs.tov.unp;
-					margins.lvq = (int)this.Session.acji.wxs.tov.unq;
-					margins.lvr = (int)this.Session.acji.wxs.tov.unr;
+					margins.Top = (int)this.Session.Edit.Config.Crop.Top;
+					margins.Left = (int)this.Session.Edit.Config.Crop.Left;
+					margins.Right = (int)this.Session.Edit.Config.Crop.Right;
+					margins.Bottom = (int)this.Session.Edit.Config.Crop.Bottom;
 					// A target extent from the margins is computed only when no explicit area is
 					// set, because the area branch below overwrites the extent anyway.
-					if (!this.Session.acji.wxs.tou.uns)
+					if (!this.Session.Edit.Config.Resize.Enabled)
 					{
-						this.ComputeOffsetRect(mediaType, margins.lvo + margins.lvq, margins.lvp + margins.lvr, out targetWidth, out targetHeight);
-						extent.lvw = (int)targetWidth;
-						extent.lvx = (int)targetHeight;
+						this.ComputeOffsetRect(mediaType, margins.Left + margins.Right, margins.Top + margins.Bottom, out targetWidth, out targetHeight);
+						extent.Width = (int)targetWidth;
+						extent.Height = (int)targetHeight;
 					}
 				}
-				if (this.Session.acji.wxs.tou.uns)
+				if (this.Session.Edit.Config.Resize.Enabled)
 				{
-					area.lvq = (int)this.Session.acji.wxs.tou.unt;
-					area.lvr = (int)this.Session.acji.wxs.tou.unu;
-					this.ComputeScaledRect(mediaType, (uint)area.lvq, (uint)area.lvr, out targetWidth, out targetHeight);
-					extent.lvw = (int)targetWidth;
-					extent.lvx = (int)targetHeight;
-					if (this.Session.acji.wxs.toy != 0)
+					area.Right = (int)this.Session.Edit.Config.Resize.Width;
+					area.Bottom = (int)this.Session.Edit.Config.Resize.Height;
+					this.ComputeScaledRect(mediaType, (uint)area.Right, (uint)area.Bottom, out targetWidth, out targetHeight);
+					extent.Width = (int)targetWidth;
+					extent.Height = (int)targetHeight;
+					if (this.Session.Edit.Config.Rotation != 0)
 					{
-						hr = native.CallIntC(this.Session.acji.wxs.toy);
+						hr = native.CallIntC(this.Session.Edit.Config.Rotation);
 					}
 				}
 				else
@@ -228,42 +228,42 @@ namespace App
 					this.GetCurrentSize(mediaType, out sourceWidth, out sourceHeight);
 					// With no explicit area, the area is the source size minus the margins. For
 					// example, a 1920x1080 source with left and right margins of 10 each gives an
-					// area width of 1900. Margins stay zero unless unn is set.
-					area.lvq = (int)sourceWidth - (margins.lvo + margins.lvq);
-					area.lvr = (int)sourceHeight - (margins.lvp + margins.lvr);
-					if (this.Session.acji.wxs.toy != 0)
+					// area width of 1900. Margins stay zero unless the crop is on.
+					area.Right = (int)sourceWidth - (margins.Left + margins.Right);
+					area.Bottom = (int)sourceHeight - (margins.Top + margins.Bottom);
+					if (this.Session.Edit.Config.Rotation != 0)
 					{
 						// Only values other than 0 and 2 swap width and height, so 2 keeps the
 						// original orientation. The swap happens before the value is passed to
 						// CallIntC, so the area already matches the turned frame.
-						if (this.Session.acji.wxs.toy != 2)
+						if (this.Session.Edit.Config.Rotation != 2)
 						{
-							int swap = area.lvq;
-							area.lvq = area.lvr;
-							area.lvr = swap;
+							int swap = area.Right;
+							area.Right = area.Bottom;
+							area.Bottom = swap;
 						}
-						hr = native.CallIntC(this.Session.acji.wxs.toy);
+						hr = native.CallIntC(this.Session.Edit.Config.Rotation);
 					}
 				}
-				// When yan returns true, its size overrides any extent set from margins or area,
+				// When TryGetAspectOverride returns true, its size overrides any extent set from margins or area,
 				// so it has the final say on output size.
-				if (this.yan(mediaType, out targetWidth, out targetHeight))
+				if (this.TryGetAspectOverride(mediaType, out targetWidth, out targetHeight))
 				{
-					extent.lvw = (int)targetWidth;
-					extent.lvx = (int)targetHeight;
+					extent.Width = (int)targetWidth;
+					extent.Height = (int)targetHeight;
 				}
 				hr = native.CallThreeStructs(margins, area, extent);
-				if (this.Session.acji.wxs.tox.wyv)
+				if (this.Session.Edit.Config.Trim.Enabled)
 				{
-					native.CallLong(this.Session.acji.wxs.tox.wyw);
-					// The z-order is set only when wyx is positive, and only after a wyv value has
+					native.CallLong(this.Session.Edit.Config.Trim.Start);
+					// The z-order is set only when the trim duration is positive, and only after a trim start has
 					// been applied.
-					if (this.Session.acji.wxs.tox.wyx > 0)
+					if (this.Session.Edit.Config.Trim.Duration > 0)
 					{
-						native.CallStructBool(ZOrderKind.Topmost, this.Session.acji.wxs.tox.wyy);
+						native.CallStructBool(ZOrderKind.Topmost, this.Session.Edit.Config.Trim.Precise);
 					}
 				}
-				if (this.Session.acjn == EditionKind.Premium || this.Session.acjn == EditionKind.Advanced)
+				if (this.Session.Edition == EditionKind.Premium || this.Session.Edition == EditionKind.Advanced)
 				{
 					// int.MaxValue marks a crop or range value as not set, so the native side can
 					// tell a disabled setting from a real zero.
@@ -273,25 +273,25 @@ namespace App
 					int cropD = 2147483647;
 					int rangeLimit = 2147483647;
 					int secondRangeLimit = 2147483647;
-					if (this.Session.acji.wxs.toz.ump)
+					if (this.Session.Edit.Config.Color.Enabled)
 					{
-						cropA = (int)this.Session.acji.wxs.toz.umq;
-						cropB = (int)this.Session.acji.wxs.toz.umr;
-						cropC = (int)this.Session.acji.wxs.toz.ums;
-						cropD = (int)this.Session.acji.wxs.toz.umt;
+						cropA = (int)this.Session.Edit.Config.Color.Brightness;
+						cropB = (int)this.Session.Edit.Config.Color.Contrast;
+						cropC = (int)this.Session.Edit.Config.Color.Saturation;
+						cropD = (int)this.Session.Edit.Config.Color.Hue;
 					}
-					if (this.Session.acji.wxs.tpa.umu)
+					if (this.Session.Edit.Config.Balance.Enabled)
 					{
-						rangeLimit = (int)this.Session.acji.wxs.tpa.umy;
+						rangeLimit = (int)this.Session.Edit.Config.Balance.RedOffset;
 					}
-					if (this.Session.acji.wxs.tpb.unb)
+					if (this.Session.Edit.Config.Tint.Enabled)
 					{
-						secondRangeLimit = (int)this.Session.acji.wxs.tpb.unf;
+						secondRangeLimit = (int)this.Session.Edit.Config.Tint.RedOffset;
 					}
 					// The first argument is always -1, and tpc is converted to an unsigned value
 					// here; Convert.ToUInt32 throws on a negative or out-of-range value instead of
 					// wrapping it.
-					hr = native.CallEightInts(-1, Convert.ToUInt32(this.Session.acji.wxs.tpc), cropA, cropB, cropC, cropD, rangeLimit, secondRangeLimit);
+					hr = native.CallEightInts(-1, Convert.ToUInt32(this.Session.Edit.Config.Mode), cropA, cropB, cropC, cropD, rangeLimit, secondRangeLimit);
 				}
 				else
 				{
@@ -302,36 +302,36 @@ namespace App
 					ColorRange secondRange = default(ColorRange);
 					ColorRange thirdRange = default(ColorRange);
 					ColorRange fourthRange = default(ColorRange);
-					if (this.Session.acji.wxs.toz.ump)
+					if (this.Session.Edit.Config.Color.Enabled)
 					{
-						crop.qcc = ColorConverter.plr(this.Session.acji.wxs.toz.umq);
-						crop.qcd = ColorConverter.plr(this.Session.acji.wxs.toz.umr);
-						crop.qce = ColorConverter.plr(this.Session.acji.wxs.toz.ums);
-						crop.qcf = ColorConverter.plr(this.Session.acji.wxs.toz.umt);
+						crop.qcc = ColorConverter.plr(this.Session.Edit.Config.Color.Brightness);
+						crop.qcd = ColorConverter.plr(this.Session.Edit.Config.Color.Contrast);
+						crop.qce = ColorConverter.plr(this.Session.Edit.Config.Color.Saturation);
+						crop.qcf = ColorConverter.plr(this.Session.Edit.Config.Color.Hue);
 					}
-					if (this.Session.acji.wxs.tpa.umu)
+					if (this.Session.Edit.Config.Balance.Enabled)
 					{
-						firstRange.qcg = ColorConverter.plr(this.Session.acji.wxs.tpa.umy);
-						firstRange.qci = ColorConverter.plr(this.Session.acji.wxs.tpa.una);
-						firstRange.qch = ColorConverter.plr(this.Session.acji.wxs.tpa.umz);
-						secondRange.qcg = ColorConverter.plr(this.Session.acji.wxs.tpa.umv);
-						secondRange.qci = ColorConverter.plr(this.Session.acji.wxs.tpa.umx);
-						secondRange.qch = ColorConverter.plr(this.Session.acji.wxs.tpa.umw);
+						firstRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Balance.RedOffset);
+						firstRange.qci = ColorConverter.plr(this.Session.Edit.Config.Balance.BlueOffset);
+						firstRange.qch = ColorConverter.plr(this.Session.Edit.Config.Balance.GreenOffset);
+						secondRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Balance.RedGain);
+						secondRange.qci = ColorConverter.plr(this.Session.Edit.Config.Balance.BlueGain);
+						secondRange.qch = ColorConverter.plr(this.Session.Edit.Config.Balance.GreenGain);
 					}
-					if (this.Session.acji.wxs.tpb.unb)
+					if (this.Session.Edit.Config.Tint.Enabled)
 					{
-						thirdRange.qcg = ColorConverter.plr(this.Session.acji.wxs.tpb.unf);
-						thirdRange.qci = ColorConverter.plr(this.Session.acji.wxs.tpb.unh);
-						thirdRange.qch = ColorConverter.plr(this.Session.acji.wxs.tpb.ung);
-						fourthRange.qcg = ColorConverter.plr(this.Session.acji.wxs.tpb.unc);
-						fourthRange.qci = ColorConverter.plr(this.Session.acji.wxs.tpb.une);
-						fourthRange.qch = ColorConverter.plr(this.Session.acji.wxs.tpb.und);
+						thirdRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Tint.RedOffset);
+						thirdRange.qci = ColorConverter.plr(this.Session.Edit.Config.Tint.BlueOffset);
+						thirdRange.qch = ColorConverter.plr(this.Session.Edit.Config.Tint.GreenOffset);
+						fourthRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Tint.RedGain);
+						fourthRange.qci = ColorConverter.plr(this.Session.Edit.Config.Tint.BlueGain);
+						fourthRange.qch = ColorConverter.plr(this.Session.Edit.Config.Tint.GreenGain);
 					}
 					hr = native.CallFiveStructs(ref crop, ref firstRange, ref secondRange, ref thirdRange, ref fourthRange);
 				}
 				// The extra call is made only when no window, crop, margin, rotation, colour or
 				// range setting is active, that is, when the frame goes through unchanged.
-				if (!SettingsFile.HasWindowOverrides(this.Session.acji.wxt) && !this.Session.acji.wxs.tot && !this.Session.acji.wxs.tou.uns && !this.Session.acji.wxs.tov.unn && !this.Session.acji.wxs.tow.wys && !this.Session.acji.wxs.toz.ump && !this.Session.acji.wxs.tpa.umu && !this.Session.acji.wxs.tpb.unb)
+				if (!SettingsFile.HasWindowOverrides(this.Session.Edit.Runtime) && !this.Session.Edit.Config.Enabled && !this.Session.Edit.Config.Resize.Enabled && !this.Session.Edit.Config.Crop.Enabled && !this.Session.Edit.Config.Deinterlace.Enabled && !this.Session.Edit.Config.Color.Enabled && !this.Session.Edit.Config.Balance.Enabled && !this.Session.Edit.Config.Tint.Enabled)
 				{
 					DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 125, 38, 37, 94, 10, 37, 126, 32, 60, 59, 125, 95, 13, 41, 32, 61, 60, 34, 32, 35, 13 }));
 					native.CallBoolA(true);
@@ -339,14 +339,14 @@ namespace App
 				// This applies only when a display change is recorded, and only for the three
 				// listed source kinds. It is skipped if any window override or rotation setting is
 				// active.
-				if (this.Display.ycy != ChangeKind.@_)
+				if (this.Display.InterlaceMode != ChangeKind.Progressive)
 				{
-					switch (this.Session.acjg.Encoder)
+					switch (this.Session.Source.Encoder)
 					{
-					case SourceKind.Tertiary:
-					case SourceKind.PrimaryAlt:
-					case SourceKind.@_:
-						if (!SettingsFile.HasWindowOverrides(this.Session.acji.wxt) && !this.Session.acji.wxs.tow.wys)
+					case SourceKind.Nvidia:
+					case SourceKind.AmdAlt:
+					case SourceKind.NvidiaAlt:
+						if (!SettingsFile.HasWindowOverrides(this.Session.Edit.Runtime) && !this.Session.Edit.Config.Deinterlace.Enabled)
 						{
 							DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 93, 58, 40, 40, 63, 58, 59, 63, 33, 44, 42, 126, 33, 60, 96, 39, 36, 9, 13, 126, 32, 125, 96, 38, 95, 44, 38, 40, 63, 58, 34, 38, 36, 95, 39, 126, 35, 58, 33 }));
 							native.CallBoolB(true);
@@ -375,20 +375,20 @@ namespace App
 					}
 					// The one-shot session settings are cleared once the output is attached, so
 					// the next start does not apply them again. This runs whenever the first sink
-					// call succeeded, even if rlq failed.
-					this.Session.acjg.tnx = 0u;
-					this.Session.acjg.tny = 0u;
-					this.Session.acjg.tnz = 0;
-					this.Session.acjg.toa = 0;
-					this.Session.acji.wxs.tov.unn = false;
-					this.Session.acji.wxs.tow.wys = false;
-					this.Session.acji.wxs.tpb.unb = false;
-					this.Session.acji.wxs.tot = false;
-					this.Session.acji.wxs.tox.wyv = false;
-					this.Session.acji.wxs.tpa.umu = false;
-					this.Session.acji.wxs.toz.ump = false;
-					this.Session.acji.wxs.tou.uns = false;
-					this.Session.acji.wxs.toy = 0;
+					// call succeeded, even if GetOutputCurrentType failed.
+					this.Session.Source.FrameWidth = 0u;
+					this.Session.Source.FrameHeight = 0u;
+					this.Session.Source.AspectX = 0;
+					this.Session.Source.AspectY = 0;
+					this.Session.Edit.Config.Crop.Enabled = false;
+					this.Session.Edit.Config.Deinterlace.Enabled = false;
+					this.Session.Edit.Config.Tint.Enabled = false;
+					this.Session.Edit.Config.Enabled = false;
+					this.Session.Edit.Config.Trim.Enabled = false;
+					this.Session.Edit.Config.Balance.Enabled = false;
+					this.Session.Edit.Config.Color.Enabled = false;
+					this.Session.Edit.Config.Resize.Enabled = false;
+					this.Session.Edit.Config.Rotation = 0;
 					// Only after a successful hookup is the reader handle kept: any handle from a
 					// previous start is released first, then the new one gets its own AddRef so it
 					// outlives the Release of nativePointer in the finally block.
@@ -439,13 +439,13 @@ namespace App
             {
                 DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 125, 59, 40, 34, 10, 41, 32, 94, 60, 96, 38, 95, 44, 37, 37 }));
                 CaptureGraph graph = new CaptureGraph(source);
-                hr = graph.rgd(out graphPointer);
+                hr = graph.GetTransform(out graphPointer);
                 if (hr < 0)
                 {
                     result = hr;
                     return result;
                 }
-                hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
+                hr = ComInterop.QueryInterface(graphPointer, FilterIds.Transform, out filterPointer);
                 if (hr < 0)
                 {
                     result = hr;
@@ -453,7 +453,7 @@ namespace App
                 }
                 FrameSink sink = new FrameSink(filterPointer);
                 ComHelpers.EnablePolicy(filterPointer);
-                hr = yaj(graphPointer);
+                hr = EnableAcceleration(graphPointer);
                 if (hr == 0)
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 94, 95, 38, 126, 33, 9, 62, 63, 36, 58, 32, 126, 96, 59, 38, 13, 35, 60, 38, 126, 63, 123, 9, 13, 93, 44, 63, 37 }));
@@ -473,72 +473,72 @@ namespace App
                 }
                 native.CallIntB(this.columnIndex - 1);
                 DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 93, 41, 42, 126, 59, 124, 42, 32, 94, 9, 39, 92, 63, 58, 34, 13, 35, 9, 41, 38, 39, 93, 10 }) + this.columnIndex);
-                if (this.Session.acji.wxt.wya.wzo)
+                if (this.Session.Edit.Runtime.Color.Enabled)
                 {
-                    native.CallFourInts(this.Session.acji.wxt.wya.wzp, this.Session.acji.wxt.wya.wzq, this.Session.acji.wxt.wya.wzr, this.Session.acji.wxt.wya.wzs);
+                    native.CallFourInts(this.Session.Edit.Runtime.Color.Brightness, this.Session.Edit.Runtime.Color.Contrast, this.Session.Edit.Runtime.Color.Saturation, this.Session.Edit.Runtime.Color.Hue);
                 }
-                if (this.Session.acji.wxt.wxw.unn)
+                if (this.Session.Edit.Runtime.Crop.Enabled)
                 {
-                    margins.lvp = (int)this.Session.acji.wxt.wxw.uno;
-                    margins.lvo = (int)this.Session.acji.wxt.wxw.unp;
-                    margins.lvq = (int)this.Session.acji.wxt.wxw.unq;
-                    margins.lvr = (int)this.Session.acji.wxt.wxw.unr;
-                    if (!this.Session.acji.wxt.wxv.wzl)
+                    margins.Top = (int)this.Session.Edit.Runtime.Crop.Top;
+                    margins.Left = (int)this.Session.Edit.Runtime.Crop.Left;
+                    margins.Right = (int)this.Session.Edit.Runtime.Crop.Right;
+                    margins.Bottom = (int)this.Session.Edit.Runtime.Crop.Bottom;
+                    if (!this.Session.Edit.Runtime.Resize.Enabled)
                     {
-                        this.ComputeOffsetRect(mediaType, margins.lvo + margins.lvq, margins.lvp + margins.lvr, out targetWidth, out targetHeight);
-                        extent.lvw = (int)targetWidth;
-                        extent.lvx = (int)targetHeight;
+                        this.ComputeOffsetRect(mediaType, margins.Left + margins.Right, margins.Top + margins.Bottom, out targetWidth, out targetHeight);
+                        extent.Width = (int)targetWidth;
+                        extent.Height = (int)targetHeight;
                     }
                 }
-                if (this.Session.acji.wxt.wxv.wzl)
+                if (this.Session.Edit.Runtime.Resize.Enabled)
                 {
-                    area.lvq = (int)this.Session.acji.wxt.wxv.wzm;
-                    area.lvr = (int)this.Session.acji.wxt.wxv.wzn;
-                    this.ComputeScaledRect(mediaType, (uint)area.lvq, (uint)area.lvr, out targetWidth, out targetHeight);
-                    extent.lvw = (int)targetWidth;
-                    extent.lvx = (int)targetHeight;
-                    if (this.Session.acji.wxt.wxz != 0)
+                    area.Right = (int)this.Session.Edit.Runtime.Resize.Width;
+                    area.Bottom = (int)this.Session.Edit.Runtime.Resize.Height;
+                    this.ComputeScaledRect(mediaType, (uint)area.Right, (uint)area.Bottom, out targetWidth, out targetHeight);
+                    extent.Width = (int)targetWidth;
+                    extent.Height = (int)targetHeight;
+                    if (this.Session.Edit.Runtime.Rotation != 0)
                     {
-                        hr = native.CallIntC(this.Session.acji.wxt.wxz);
+                        hr = native.CallIntC(this.Session.Edit.Runtime.Rotation);
                     }
                 }
                 else
                 {
                     this.GetCurrentSize(mediaType, out sourceWidth, out sourceHeight);
-                    area.lvq = (int)sourceWidth - (margins.lvo + margins.lvq);
-                    area.lvr = (int)sourceHeight - (margins.lvp + margins.lvr);
-                    if (this.Session.acji.wxt.wxz != 0)
+                    area.Right = (int)sourceWidth - (margins.Left + margins.Right);
+                    area.Bottom = (int)sourceHeight - (margins.Top + margins.Bottom);
+                    if (this.Session.Edit.Runtime.Rotation != 0)
                     {
                         // Same rule as the screen path: any non-zero value other than 2 swaps area
                         // width and height before CallIntC.
-                        if (this.Session.acji.wxt.wxz != 2)
+                        if (this.Session.Edit.Runtime.Rotation != 2)
                         {
-                            int swap = area.lvq;
-                            area.lvq = area.lvr;
-                            area.lvr = swap;
+                            int swap = area.Right;
+                            area.Right = area.Bottom;
+                            area.Bottom = swap;
                         }
-                        hr = native.CallIntC(this.Session.acji.wxt.wxz);
+                        hr = native.CallIntC(this.Session.Edit.Runtime.Rotation);
                     }
                 }
-                if (this.yan(mediaType, out targetWidth, out targetHeight))
+                if (this.TryGetAspectOverride(mediaType, out targetWidth, out targetHeight))
                 {
-                    extent.lvw = (int)targetWidth;
-                    extent.lvx = (int)targetHeight;
+                    extent.Width = (int)targetWidth;
+                    extent.Height = (int)targetHeight;
                 }
                 native.CallThreeStructs(margins, area, extent);
-                switch (this.Session.acjg.Encoder)
+                switch (this.Session.Source.Encoder)
                 {
-                    case SourceKind.Primary:
-                    case SourceKind.Tertiary:
-                    case SourceKind.PrimaryAlt:
-                    case SourceKind.SecondaryAlt:
-                    case SourceKind.@_:
+                    case SourceKind.Amd:
+                    case SourceKind.Nvidia:
+                    case SourceKind.AmdAlt:
+                    case SourceKind.IntelAlt:
+                    case SourceKind.NvidiaAlt:
                         native.CallBool(true);
                         break;
-                    case SourceKind.Secondary:
+                    case SourceKind.Intel:
                         // A Secondary source is scaled in every edition except Basic. Source kinds
                         // not listed get no call at all.
-                        if (this.Session.acjn != EditionKind.Basic)
+                        if (this.Session.Edition != EditionKind.Basic)
                         {
                             native.CallBool(true);
                         }
@@ -548,18 +548,18 @@ namespace App
                         }
                         break;
                 }
-                if (this.Session.acji.wxt.wxx.wyv)
+                if (this.Session.Edit.Runtime.Trim.Enabled)
                 {
-                    native.CallLong(this.Session.acji.wxt.wxx.wyw);
+                    native.CallLong(this.Session.Edit.Runtime.Trim.Start);
                 }
-                // This applies only when wxy is set and the OS level is 3 or higher; otherwise no
+                // This applies only when deinterlacing is set and the OS level is 3 or higher; otherwise no
                 // call is made.
-                if (this.Session.acji.wxt.wxy && (int)DeviceProfile.OsLevel >= 3)
+                if (this.Session.Edit.Runtime.Deinterlace && (int)DeviceProfile.OsLevel >= 3)
                 {
                     native.CallIntAlt(1);
                 }
-                // A toc value of 2 adds the high-detail flag on top of the default.
-                if (this.Session.acjg.toc == 2 || this.Session.acjg.toc == 2)
+                // A DeviceIndex value of 2 adds the high-detail flag on top of the default.
+                if (this.Session.Source.DeviceIndex == 2 || this.Session.Source.DeviceIndex == 2)
                 {
                     hr = native.CallQueryAlt(RenderFlags.HighDetail | RenderFlags.Default);
                 }
@@ -567,14 +567,14 @@ namespace App
                 {
                     hr = native.CallQueryAlt(RenderFlags.Default);
                 }
-                if (this.Display.ycy != ChangeKind.@_)
+                if (this.Display.InterlaceMode != ChangeKind.Progressive)
                 {
-                    switch (this.Session.acjg.Encoder)
+                    switch (this.Session.Source.Encoder)
                     {
-                        case SourceKind.Tertiary:
-                        case SourceKind.PrimaryAlt:
-                        case SourceKind.@_:
-                            if (!this.Session.acji.wxs.tow.wys && !this.Session.acji.wxt.wxy)
+                        case SourceKind.Nvidia:
+                        case SourceKind.AmdAlt:
+                        case SourceKind.NvidiaAlt:
+                            if (!this.Session.Edit.Config.Deinterlace.Enabled && !this.Session.Edit.Runtime.Deinterlace)
                             {
                                 DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 93, 58, 40, 40, 63, 58, 59, 63, 33, 44, 42, 126, 33, 60, 96, 39, 36, 9, 13, 126, 32, 125, 96, 38, 95, 44, 38, 40, 63, 58, 34, 38, 36, 95, 39, 126, 35, 58, 33 }));
                                 native.CallBoolB(true);
@@ -600,18 +600,18 @@ namespace App
                             + hr.ToString(ByteText.lot(new byte[] { 126, 10 })));
                     }
                     // One-shot window settings are cleared once the output step has been
-                    // attempted. wxy is set to false twice; once is enough for the result.
-                    this.Session.acjg.tnx = 0u;
-                    this.Session.acjg.tny = 0u;
-                    this.Session.acjg.tnz = 0;
-                    this.Session.acjg.toa = 0;
-                    this.Session.acji.wxt.wya.wzo = false;
-                    this.Session.acji.wxt.wxw.unn = false;
-                    this.Session.acji.wxt.wxy = false;
-                    this.Session.acji.wxt.wxx.wyv = false;
-                    this.Session.acji.wxt.wxv.wzl = false;
-                    this.Session.acji.wxt.wxy = false;
-                    this.Session.acji.wxt.wxz = 0;
+                    // attempted. Deinterlace is set to false twice; once is enough for the result.
+                    this.Session.Source.FrameWidth = 0u;
+                    this.Session.Source.FrameHeight = 0u;
+                    this.Session.Source.AspectX = 0;
+                    this.Session.Source.AspectY = 0;
+                    this.Session.Edit.Runtime.Color.Enabled = false;
+                    this.Session.Edit.Runtime.Crop.Enabled = false;
+                    this.Session.Edit.Runtime.Deinterlace = false;
+                    this.Session.Edit.Runtime.Trim.Enabled = false;
+                    this.Session.Edit.Runtime.Resize.Enabled = false;
+                    this.Session.Edit.Runtime.Deinterlace = false;
+                    this.Session.Edit.Runtime.Rotation = 0;
                     // Same ownership rule as the screen path: the field holds its own reference,
                     // so the earlier one is released before the new pointer is stored and
                     // AddRef'd.
@@ -659,7 +659,7 @@ namespace App
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 40, 61, 59, 62, 36, 36, 93, 13, 40, 61, 59, 38, 40, 95, 125, 41, 32, 33, 58, 34, 38, 10 }));
 				CaptureGraph graph = new CaptureGraph(source);
-				hr = graph.rgd(out graphPointer);
+				hr = graph.GetTransform(out graphPointer);
 				// There is no early return here: failures set result directly, and the finally
 				// block releases whatever was obtained.
 				if (hr < 0)
@@ -668,7 +668,7 @@ namespace App
 				}
 				else
 				{
-					hr = ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
+					hr = ComInterop.QueryInterface(graphPointer, FilterIds.Transform, out filterPointer);
 					if (hr < 0)
 					{
 						result = hr;
@@ -760,7 +760,7 @@ namespace App
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Error, ByteText.lot(new byte[] { 126, 59, 124, 35, 125, 42, 91, 96, 60, 34, 63, 95, 63, 40, 39, 13, 60, 124, 36, 35, 95, 38, 126, 32, 60, 59, 36, 36, 93, 36, 9 }));
 				CaptureGraph graph = new CaptureGraph(source);
-				hr = graph.rgd(out graphPointer);
+				hr = graph.GetTransform(out graphPointer);
 				if (hr < 0)
 				{
 					result = hr;
@@ -779,12 +779,12 @@ namespace App
 						native.CallInt(frameValue);
 						DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 93, 10, 13, 93, 39, 62, 63, 96, 60, 96, 37, 93, 91, 40, 92, 58, 59, 42, 62, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + frameValue);
 					}
-					// In modes other than Encode, CallUintLong is used only when the stream's wyr
+					// In modes other than Encode, CallUintLong is used only when the stream's Delay
 					// value is non-zero.
 					if (this.Mode != CaptureForm.CaptureMode.Encode)
 					{
 						native.CallBoolC(true);
-						if (CaptureUtil.IsSpecialFormat(this.Session.acjj))
+						if (CaptureUtil.IsSpecialFormat(this.Session.Settings))
 						{
 							PropertyBag properties = new PropertyBag(mediaType);
 							Guid subtype = Guid.Empty;
@@ -794,14 +794,14 @@ namespace App
 								native.CallBoolD(true);
 							}
 						}
-						if (this.Session.aciz[this.Session.aciy].acjz[this.streamIndex].wyr != 0L)
+						if (this.Session.Titles[this.Session.TitleIndex].Tracks[this.streamIndex].Delay != 0L)
 						{
-							native.CallUintLong(0u, 0u, 0u, this.Session.aciz[this.Session.aciy].acjz[this.streamIndex].wyr);
+							native.CallUintLong(0u, 0u, 0u, this.Session.Titles[this.Session.TitleIndex].Tracks[this.streamIndex].Delay);
 						}
 					}
 					else
 					{
-						if (this.Session.acjh.wxh == TargetKind.StereoDevice && CaptureUtil.IsSpecialFormat(this.Session.acjj) && DeviceProfile.OsLevel == FontWeight.Medium)
+						if (this.Session.Audio.Kind == TargetKind.StereoDevice && CaptureUtil.IsSpecialFormat(this.Session.Settings) && DeviceProfile.OsLevel == FontWeight.Medium)
 						{
 							native.CallBoolD(true);
 						}
@@ -809,11 +809,11 @@ namespace App
 						audioProperties.GetUInt32(GuidKeys.SamplesPerSecond, out sampleRate);
 						// An explicit rate setting wins. Otherwise the source rate is rounded to
 						// 44100 or 48000: 22050 becomes 44100, and 96000 becomes 48000.
-						if (this.Session.acjh.wxj == SampleRateKind.Rate44100)
+						if (this.Session.Audio.SampleRate == SampleRateKind.Rate44100)
 						{
 							sampleRate = 44100u;
 						}
-						else if (this.Session.acjh.wxj == SampleRateKind.Rate48000)
+						else if (this.Session.Audio.SampleRate == SampleRateKind.Rate48000)
 						{
 							sampleRate = 48000u;
 						}
@@ -829,17 +829,17 @@ namespace App
 						// An explicit channel setting wins. Otherwise stereo targets are capped at
 						// 2 channels, and a blocked surround target at 6; anything else keeps the
 						// source count, so 8 channels stay 8 on an unblocked surround target.
-						if (this.Session.acjh.wxi == AudioChannelKind.Mono)
+						if (this.Session.Audio.Channels == AudioChannelKind.Mono)
 						{
 							channels = 1u;
 						}
-						else if (this.Session.acjh.wxi == AudioChannelKind.Stereo)
+						else if (this.Session.Audio.Channels == AudioChannelKind.Stereo)
 						{
 							channels = 2u;
 						}
 						else
 						{
-							switch (this.Session.acjh.wxh)
+							switch (this.Session.Audio.Kind)
 							{
 							case TargetKind.StereoDevice:
 								if (channels >= 2u)
@@ -854,7 +854,7 @@ namespace App
 								}
 								break;
 							case TargetKind.Surround:
-								if (CaptureUtil.IsBlockedTarget(this.Session.acjh) && channels > 6u)
+								if (CaptureUtil.IsBlockedTarget(this.Session.Audio) && channels > 6u)
 								{
 									channels = 6u;
 								}
@@ -863,9 +863,9 @@ namespace App
 						}
 						// The first argument is fixed at 16, while rate and channels come from the
 						// values normalised above.
-						native.CallUintLong(16u, sampleRate, channels, this.Session.aciz[this.Session.aciy].acjz[this.streamIndex].wyr);
+						native.CallUintLong(16u, sampleRate, channels, this.Session.Titles[this.Session.TitleIndex].Tracks[this.streamIndex].Delay);
 					}
-					ComInterop.QueryInterface(graphPointer, FilterIds.qns, out filterPointer);
+					ComInterop.QueryInterface(graphPointer, FilterIds.Transform, out filterPointer);
 					FrameSink sink = new FrameSink(filterPointer);
 					hr = sink.SetInputType(0u, mediaType, 0u);
 					if (hr >= 0)
@@ -883,7 +883,7 @@ namespace App
 						// DeviceProfile.Mode.
 						if ((DeviceProfile.Mode & BorderFlags.Error) == BorderFlags.Error)
 						{
-							this.xws(mediaType, ByteText.lot(new byte[] { 93, 10, 13, 10 }));
+							this.LogMediaType(mediaType, ByteText.lot(new byte[] { 93, 10, 13, 10 }));
 						}
 					}
 					if (hr >= 0)

@@ -25,5 +25,32 @@ namespace App
 			}
 			return report.ToString();
 		}
+
+		/// <summary>
+		/// Whether the profile's output is flagged for a second pass: such output is muxed into an
+		/// intermediate file first and remuxed with the collected timestamps.
+		/// </summary>
+		internal static bool IsFlaggedFormat(FrameSettings settings)
+		{
+			return settings.Enabled;
+		}
+
+		/// <summary>
+		/// Whether the output is a raw stream (Stream or StreamCompat), for which AAC audio is
+		/// written with its ADTS headers.
+		/// </summary>
+		internal static bool IsSpecialFormat(FrameSettings settings)
+		{
+			return settings.Format == PixelFormat.Stream || settings.Format == PixelFormat.StreamCompat;
+		}
+
+		/// <summary>
+		/// Whether the audio target's options are locked, which caps a surround target at six
+		/// channels.
+		/// </summary>
+		internal static bool IsBlockedTarget(CaptureTarget target)
+		{
+			return target.Lock != LockState.None;
+		}
 	}
 }

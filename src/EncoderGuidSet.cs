@@ -25,5 +25,16 @@ namespace App
 		internal static readonly Guid ExtraSettingsId = Guid.Empty;
 		internal static readonly Guid WindowSettingsId = Guid.Empty;
 		internal static readonly Guid AudioSettingsId = Guid.Empty;
+
+		// The output codecs the capture filter can be set to; each picks one of its render flags.
+		// The code does not give their values, so they are empty here and every codec takes the
+		// first (default) flag.
+		internal static readonly Guid ttg = Guid.Empty;
+		internal static readonly Guid tth = Guid.Empty;
+		internal static readonly Guid tti = Guid.Empty;
+		internal static readonly Guid ttk = Guid.Empty;
+		internal static readonly Guid ttm = Guid.Empty;
+		internal static readonly Guid ttq = Guid.Empty;
+		internal static readonly Guid ttr = Guid.Empty;
 	}
 }

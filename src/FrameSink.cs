@@ -46,6 +46,12 @@ namespace App
 			return ((MessageProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot23, typeof(MessageProc))).Invoke(this.nativePointer, message, parameter);
 		}
 
+		/// <summary>GetInputCurrentType: the stream's input type, which the caller releases.</summary>
+		internal int GetInputCurrentType(uint streamId, out IntPtr mediaType)
+		{
+			return ((GetTypeProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot17, typeof(GetTypeProc))).Invoke(this.nativePointer, streamId, out mediaType);
+		}
+
 		private delegate int GetPointerProc([In] IntPtr self, out IntPtr result);
 
 		private delegate int SetTypeProc([In] IntPtr self, [In] uint streamId, [In] IntPtr mediaType, [In] uint flags);

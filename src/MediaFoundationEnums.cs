@@ -19,6 +19,8 @@ namespace App
 		aic = 0x10000001,
 		/// <summary>MFT_MESSAGE_NOTIFY_START_OF_STREAM (inferred).</summary>
 		_ = 0x10000003,
+		/// <summary>MFT_MESSAGE_SET_D3D_MANAGER.</summary>
+		SetD3DManager = 2,
 	}
 
 	/// <summary>Variant types (VARTYPE) of the values passed to ICodecAPI.</summary>

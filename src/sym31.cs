@@ -288,6 +288,10 @@ namespace App
         Screen = 2,
         Overlay = 3,
         Additive = 4,
+        // The capture code's names for the state it hands its source filters: paused and
+        // running (values inferred from DirectShow's FILTER_STATE).
+        Paused = 1,
+        Running = 2,
     }
     /// <summary>
     /// Flag values combine with bitwise OR. LowMask is 0x3FF and covers Visible through Padding
@@ -308,7 +312,17 @@ namespace App
         LowMask = 0x3FF,
         FullMask = 0xffff,
         // The flags a profile's device override starts with (inferred: shown and enabled).
-        Default = Visible | Enabled
+        Default = Visible | Enabled,
+        // The capture filter's render options (values inferred): every flag, the high-detail
+        // flag added for device 2, and one flag for each output codec next to Default and
+        // Padding.
+        All = FullMask,
+        Alternate = 0x20,
+        Compact = 0x40,
+        Detailed = 0x80,
+        Fast = 0x400,
+        Extended = 0x800,
+        HighDetail = 0x2000,
     }
     internal enum GammaMode
     {
@@ -365,6 +379,12 @@ namespace App
         Paint = 2,
         Composite = 3,
         End = 4,
+        // The capture filter's stages, one for each encoder vendor (values inferred from their
+        // order).
+        First = 1,
+        Second = 2,
+        Third = 3,
+        Fourth = 4,
     }
     /// <summary>
     /// None is 0 and cannot be tested with HasFlag. All is 0xff, so it also sets bits that no named

@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace App
+{
+	/// <summary>
+	/// Calls a node of the capture topology (IMFTopologyNode) by vtable slot: the object the node
+	/// holds, and the attributes (IMFAttributes, slots 3 to 32) it carries. It does not own the
+	/// pointer. Each method returns the HRESULT.
+	/// </summary>
+	internal class CaptureGraph
+	{
+		private IntPtr nativePointer;
+
+		internal CaptureGraph(IntPtr pointer)
+		{
+			this.nativePointer = pointer;
+		}
+
+		internal IntPtr Handle
+		{
+			get
+			{
+				return this.nativePointer;
+			}
+		}
+
+		/// <summary>SetUINT32.</summary>
+		internal int SetUInt32(Guid key, uint value)
+		{
+			return ((SetUInt32Proc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot21, typeof(SetUInt32Proc))).Invoke(this.nativePointer, ref key, value);
+		}
+
+		/// <summary>GetObject: the transform the node holds, which the caller releases.</summary>
+		internal int GetTransform(out IntPtr transform)
+		{
+			return ((GetObjectProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot34, typeof(GetObjectProc))).Invoke(this.nativePointer, out transform);
+		}
+
+		private delegate int SetUInt32Proc([In] IntPtr self, [In] ref Guid key, [In] uint value);
+
+		private delegate int GetObjectProc([In] IntPtr self, out IntPtr result);
+	}
+}
