@@ -708,14 +708,22 @@ namespace App
 				// is trimmed here before the tool starts.
 				if (b.ToolProcess.StartInfo.FileName != "")
 				{
-					b.ToolProcess.StartInfo.Arguments = b.ToolProcess.StartInfo.Arguments.TrimStart(new char[]
+					// The separator is a hidden string; a token that is not one character cannot be
+					// converted, and the arguments then keep their leading separator.
+					try
 					{
-						Convert.ToChar(ByteText.Decode(new byte[]
+						b.ToolProcess.StartInfo.Arguments = b.ToolProcess.StartInfo.Arguments.TrimStart(new char[]
 						{
-							93,
-							10
-						}))
-					});
+							Convert.ToChar(ByteText.Decode(new byte[]
+							{
+								93,
+								10
+							}))
+						});
+					}
+					catch (FormatException)
+					{
+					}
 					DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.Decode(new byte[]
 					{
 						9,

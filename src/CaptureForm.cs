@@ -105,7 +105,15 @@ namespace App
                             }
                             // The rate is formatted with a fixed culture so that the decimal
                             // separator stays a dot whatever the user's locale.
-                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.InputPath + ByteText.lot(new byte[] { 123, 124, 32, 123, 10, 41, 38, 42, 10 }) + rate.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + empty + ByteText.lot(new byte[] { 93, 9 });
+                            // The culture name is a hidden string, which no culture answers to; the
+                            // video input and its rate are then left out of the command line.
+                            try
+                            {
+                                job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 91, 38, 92, 93, 93, 10, 62, 10 }) + job.InputPath + ByteText.lot(new byte[] { 123, 124, 32, 123, 10, 41, 38, 42, 10 }) + rate.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + empty + ByteText.lot(new byte[] { 93, 9 });
+                            }
+                            catch (CultureNotFoundException)
+                            {
+                            }
                         }
                         // Flagged formats are first written to an intermediate file, and
                         // CleanUpJob remuxes it in a second pass. Because of that, audio tracks
@@ -289,7 +297,14 @@ namespace App
                             }
                             else
                             {
-                                job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 38, 92, 94, 58, 38, 13, 36, 125, 40, 92, 33, 94, 34, 63, 123, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 10, 95, 10, 42, 10 }) + this.Display.AspectRatio.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + ByteText.lot(new byte[] { 58, 38, 37, 123, 95 });
+                                // The culture name is a hidden string; the rate option is then left out.
+                                try
+                                {
+                                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 63, 39, 38, 92, 94, 58, 38, 13, 36, 125, 40, 92, 33, 94, 34, 63, 123, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 10, 95, 10, 42, 10 }) + this.Display.AspectRatio.ToString(ByteText.lot(new byte[] { 95, 10, 36, 92, 10, 58, 96, 13, 95, 10, 37, 92, 10, 58, 10 }), new CultureInfo(ByteText.lot(new byte[] { 58, 34, 36, 91, 39, 34, 125, 32, 10 }))) + ByteText.lot(new byte[] { 58, 38, 37, 123, 95 });
+                                }
+                                catch (CultureNotFoundException)
+                                {
+                                }
                             }
                             job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 62, 10 }) + job.InputPath + ByteText.lot(new byte[] { 93, 9 });
                         }
@@ -317,7 +332,15 @@ namespace App
                     }
                     // Every fragment is appended with a leading separator, so the first one is
                     // trimmed here to leave no stray leading character.
-                    job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments.TrimStart(new char[] { Convert.ToChar(ByteText.lot(new byte[] { 93, 10 })) });
+                    // The separator is a hidden string; a token that is not one character cannot be
+                    // converted, and the arguments then keep their leading separator.
+                    try
+                    {
+                        job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments.TrimStart(new char[] { Convert.ToChar(ByteText.lot(new byte[] { 93, 10 })) });
+                    }
+                    catch (FormatException)
+                    {
+                    }
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 10, 36, 93, 38, 38, 42, 10 }) + Path.GetFileName(job.ToolProcess.StartInfo.FileName) + ByteText.lot(new byte[] { 93, 10 }) + job.ToolProcess.StartInfo.Arguments);
                     job.ToolProcess.Start();
                     // Output is read asynchronously only in this device mode. ReadingOutput tells CleanUpJob
@@ -356,11 +379,12 @@ namespace App
             string partFile = "";
             try
             {
-                // Flagged formats write to the intermediate file xea first, so that file is the
-                // one that grows. Every other path writes straight to OutputPath.
+                // A first pass that goes through the intermediate file xea (flagged formats, and
+                // container output with audio delays) writes there, so that file is the one that
+                // grows. Every other path writes straight to OutputPath.
                 if ((this.Session.Settings.Format == PixelFormat.Segmented) || (this.Session.Settings.Format == PixelFormat.Container))
                 {
-                    if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
+                    if (job.xea != "")
                     {
                         path = job.xea;
                     }
@@ -550,7 +574,9 @@ namespace App
             bool remux = false;
             if ((this.Session.Settings.Format == PixelFormat.Segmented) || (this.Session.Settings.Format == PixelFormat.Container))
             {
-                if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
+                // Every first pass that wrote the intermediate file is remuxed, container output
+                // with audio delays as well as flagged formats.
+                if (job.xea != "")
                 {
                     remux = true;
                 }
