@@ -10,9 +10,9 @@ namespace App
 	{
 		private void StartJob2(MuxJob b)
 		{
-			// Output is redirected for the segmented format, or when the device profile mode is non-zero. The same
-			// condition later decides whether BeginOutputReadLine is called, so the two checks
-			// must stay in step.
+			// Output is redirected for the segmented format, or when the device profile mode is
+			// non-zero. The same condition later decides whether BeginOutputReadLine is called, so
+			// the two checks must stay in step.
 			if (this.Session.Settings.Format == PixelFormat.Segmented || DeviceProfile.Mode != 0)
 			{
 				b.ConfigureProcess(true);

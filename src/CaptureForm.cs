@@ -343,8 +343,8 @@ namespace App
                     }
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 34, 41, 123, 9, 38, 126, 63, 59, 38, 13, 35, 37, 32, 126, 34, 61, 96, 10, 36, 93, 38, 38, 42, 10 }) + Path.GetFileName(job.ToolProcess.StartInfo.FileName) + ByteText.lot(new byte[] { 93, 10 }) + job.ToolProcess.StartInfo.Arguments);
                     job.ToolProcess.Start();
-                    // Output is read asynchronously only in this device mode. ReadingOutput tells CleanUpJob
-                    // to wait for both reader flags before closing the process.
+                    // Output is read asynchronously only in this device mode. ReadingOutput tells
+                    // CleanUpJob to wait for both reader flags before closing the process.
                     if (DeviceProfile.Mode != 0)
                     {
                         job.ReadingOutput = true;

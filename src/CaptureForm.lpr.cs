@@ -28,8 +28,8 @@ namespace App
 				DiagnosticLog.WriteLog(BorderFlags.Verbose, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 58, 60, 34, 63, 36, 95, 39, 40, 38, 124, 96, 40, 34, 10, 41, 32, 94, 60, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 35, 44, 41, 13 }));
 				bool needsReset = false;
 				// A reset applies to the primary kinds always, and to the default and fallback
-				// kinds only when the adapter's vendor id is 4098. It runs only if the filter is on and the session is
-				// running.
+				// kinds only when the adapter's vendor id is 4098. It runs only if the filter is on
+				// and the session is running.
 				if (this.Session.Source.Encoder == SourceKind.Amd || this.Session.Source.Encoder == SourceKind.AmdAlt)
 				{
 					needsReset = true;
@@ -245,8 +245,8 @@ namespace App
 						hr = native.CallIntC(this.Session.Edit.Config.Rotation);
 					}
 				}
-				// When TryGetAspectOverride returns true, its size overrides any extent set from margins or area,
-				// so it has the final say on output size.
+				// When TryGetAspectOverride returns true, its size overrides any extent set from
+				// margins or area, so it has the final say on output size.
 				if (this.TryGetAspectOverride(mediaType, out targetWidth, out targetHeight))
 				{
 					extent.Width = (int)targetWidth;
