@@ -202,8 +202,8 @@ namespace App
 			if (Config.Crop.Enabled)
 			{
 				RangeCheck.Checked = true;
-				RangeMinUpDown.Value = Config.Crop.Left;
-				RangeMaxUpDown.Value = Config.Crop.Top;
+				RangeMinUpDown.Value = Config.Crop.Top;
+				RangeMaxUpDown.Value = Config.Crop.Left;
 				RangeStepUpDown.Value = Config.Crop.Right;
 				RangeOffsetUpDown.Value = Config.Crop.Bottom;
 			}

@@ -55,8 +55,8 @@ namespace App
 				if (RangeMinUpDown.Value != default(decimal) || RangeMaxUpDown.Value != default(decimal) || RangeStepUpDown.Value != default(decimal) || RangeOffsetUpDown.Value != default(decimal))
 				{
 					Config.Crop.Enabled = true;
-					Config.Crop.Left = (uint)RangeMinUpDown.Value;
-					Config.Crop.Top = (uint)RangeMaxUpDown.Value;
+					Config.Crop.Top = (uint)RangeMinUpDown.Value;
+					Config.Crop.Left = (uint)RangeMaxUpDown.Value;
 					Config.Crop.Right = (uint)RangeStepUpDown.Value;
 					Config.Crop.Bottom = (uint)RangeOffsetUpDown.Value;
 				}

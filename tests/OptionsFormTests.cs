@@ -167,7 +167,7 @@ namespace App.Tests
 				// same path.
 				Call(form, "OnResetClicked", form, EventArgs.Empty);
 				answer.Dispose();
-				Assert.Equal(25u, form.CurrentData.Config.Crop.Top);
+				Assert.Equal(25u, form.CurrentData.Config.Crop.Left);
 				form.Close();
 			}
 		}

@@ -13,8 +13,8 @@ namespace App.Tests
 			AppConfig config = default(AppConfig);
 			config.ProfileName = "p";
 			config.Crop.Enabled = true;
-			config.Crop.Left = 10;
-			config.Crop.Top = 20;
+			config.Crop.Top = 10;
+			config.Crop.Left = 20;
 			config.Crop.Right = 30;
 			config.Crop.Bottom = 40;
 			config.Deinterlace.Enabled = true;
@@ -76,7 +76,7 @@ namespace App.Tests
 				});
 				Assert.Equal(DialogResult.OK, result);
 				AppConfig config = form.Config;
-				Assert.Equal(new uint[] { 10, 25, 30, 40 }, new[] { config.Crop.Left, config.Crop.Top, config.Crop.Right, config.Crop.Bottom });
+				Assert.Equal(new uint[] { 10, 25, 30, 40 }, new[] { config.Crop.Top, config.Crop.Left, config.Crop.Right, config.Crop.Bottom });
 				Assert.True(config.Crop.Enabled && config.Deinterlace.Enabled && config.Trim.Enabled);
 				Assert.False(config.Deinterlace.DoubleRate);
 				Assert.Equal(166667L, config.Trim.Start);
