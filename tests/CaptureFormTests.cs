@@ -254,22 +254,14 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// The job either gets the host's failure back and returns it with no output, or, while
-		/// no Windows stand-in answers, stops at the missing library.
+		/// The job gets the host's failure back and returns it with no output.
 		/// </summary>
 		private void AssertHostRefuses(string method, params object[] args)
 		{
-			try
+			Assert.True((int)Invoke(method, args) < 0);
+			if (args.Length > 0)
 			{
-				Assert.True((int)Invoke(method, args) < 0);
-				if (args.Length > 0)
-				{
-					Assert.Equal(IntPtr.Zero, (IntPtr)args[args.Length - 1]);
-				}
-			}
-			catch (TargetInvocationException e)
-			{
-				Assert.IsType<DllNotFoundException>(e.InnerException);
+				Assert.Equal(IntPtr.Zero, (IntPtr)args[args.Length - 1]);
 			}
 		}
 	}
