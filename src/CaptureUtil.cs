@@ -25,5 +25,14 @@ namespace App
 			}
 			return report.ToString();
 		}
+
+		/// <summary>
+		/// The file extension of the output format. The code ties one extension to an output
+		/// format, that of the container format, and no other, so every format gets it.
+		/// </summary>
+		internal static string GetFormatLabel(PixelFormat format)
+		{
+			return ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 });
+		}
 	}
 }

@@ -25,6 +25,11 @@ namespace App
 		{
 			return (DeviceContext)this.MemberwiseClone();
 		}
+
+		/// <summary>
+		/// What the vendor probes found out about this device, and whether GPU use is off for it.
+		/// </summary>
+		internal DeviceOptions Options;
 	}
 
 	/// <summary>

@@ -25,5 +25,28 @@ namespace App
 		internal static readonly Guid ExtraSettingsId = Guid.Empty;
 		internal static readonly Guid WindowSettingsId = Guid.Empty;
 		internal static readonly Guid AudioSettingsId = Guid.Empty;
+
+		// The encoder classes the main window probes: four H.264 and four H.265 encoders and two
+		// others, and by the short names the encoders it probes per vendor (AMD tsa and trz,
+		// Intel tse and tsf, NVIDIA tsh and __, no adapter tsb and tsc). The code does not give
+		// their class ids, so they are empty here: creating them finds no component.
+		internal static readonly Guid H264EncoderA = Guid.Empty;
+		internal static readonly Guid H264EncoderB = Guid.Empty;
+		internal static readonly Guid H264EncoderC = Guid.Empty;
+		internal static readonly Guid H264EncoderD = Guid.Empty;
+		internal static readonly Guid H265EncoderA = Guid.Empty;
+		internal static readonly Guid H265EncoderB = Guid.Empty;
+		internal static readonly Guid H265EncoderC = Guid.Empty;
+		internal static readonly Guid H265EncoderD = Guid.Empty;
+		internal static readonly Guid OtherEncoderA = Guid.Empty;
+		internal static readonly Guid OtherEncoderB = Guid.Empty;
+		internal static readonly Guid trz = Guid.Empty;
+		internal static readonly Guid tsa = Guid.Empty;
+		internal static readonly Guid tsb = Guid.Empty;
+		internal static readonly Guid tsc = Guid.Empty;
+		internal static readonly Guid tse = Guid.Empty;
+		internal static readonly Guid tsf = Guid.Empty;
+		internal static readonly Guid tsh = Guid.Empty;
+		internal static readonly Guid __ = Guid.Empty;
 	}
 }

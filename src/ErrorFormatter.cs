@@ -102,5 +102,13 @@ namespace App
 		{
 			return Application.ExecutablePath;
 		}
+
+		/// <summary>
+		/// Called by a 64-bit process before it picks its components. The code gives it no step
+		/// of its own, so nothing is done.
+		/// </summary>
+		internal static void tat()
+		{
+		}
 	}
 }

@@ -12,5 +12,9 @@ namespace App
 		internal bool Mirror;
 		internal DeviceEntry SecondaryDevice;
 		internal DeviceEntry OutputDevice;
+		/// <summary>
+		/// Set when the source is cut to a part; the queue shows such rows half-checked.
+		/// </summary>
+		internal bool IsTrimmed;
 	}
 }

@@ -13,5 +13,9 @@ namespace App
 		internal string Prefix;
 		internal string Suffix;
 		internal int Index;
+		/// <summary>
+		/// The file the intermediate format is written to.
+		/// </summary>
+		internal string urb;
 	}
 }

@@ -24,5 +24,12 @@ namespace App
 
 		[DllImport("kernel32.dll", EntryPoint = "GetModuleFileNameW", CharSet = CharSet.Unicode, SetLastError = true)]
 		internal static extern uint GetModuleFileName(IntPtr module, StringBuilder fileName, int size);
+
+		/// <summary>
+		/// SetThreadExecutionState: tells the system the thread needs it (or the display) now,
+		/// which resets the idle timers. Returns the previous state, 0 on failure.
+		/// </summary>
+		[DllImport("kernel32.dll", EntryPoint = "SetThreadExecutionState")]
+		internal static extern ExecutionState nmw(ExecutionState flags);
 	}
 }

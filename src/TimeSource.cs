@@ -10,5 +10,27 @@ namespace App
 	{
 		[DllImport("user32.dll")]
 		internal static extern IntPtr GetDesktopWindow();
+
+		[DllImport("user32.dll", EntryPoint = "FindWindowW", CharSet = CharSet.Unicode)]
+		internal static extern IntPtr FindWindow(string className, string windowName);
+
+		/// <summary>
+		/// Sends a WM_COPYDATA message; the block is passed by pointer and must stay valid until
+		/// the call returns.
+		/// </summary>
+		[DllImport("user32.dll", EntryPoint = "SendMessageW")]
+		internal static extern IntPtr SendMessage(IntPtr window, int message, IntPtr wParam, NativeMessage lParam);
+
+		[DllImport("user32.dll", EntryPoint = "PostMessageW")]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		internal static extern bool PostMessage(IntPtr window, int message, IntPtr wParam, IntPtr lParam);
+
+		/// <summary>
+		/// EWX_SHUTDOWN (0x1) with EWX_FORCE (0x4) shuts the system down without asking the
+		/// programs.
+		/// </summary>
+		[DllImport("user32.dll", SetLastError = true)]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		internal static extern bool ExitWindowsEx(uint flags, uint reason);
 	}
 }
