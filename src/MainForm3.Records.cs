@@ -1,0 +1,32 @@
+using System.Drawing;
+
+namespace App
+{
+    public partial class MainForm3
+    {
+        /// <summary>
+        /// What a job's worker gets: the row and the priority its helper process runs at.
+        /// </summary>
+        internal struct WorkerArgs
+        {
+            internal int abzr;
+            internal System.Diagnostics.ProcessPriorityClass abzs;
+        }
+
+        /// <summary>
+        /// The window's place and size before a helper asked it to hide.
+        /// </summary>
+        internal struct ProgressInfo
+        {
+            internal Point acas;
+            internal Size acat;
+        }
+
+        /// <summary>
+        /// An entry of the form's file list.
+        /// </summary>
+        internal class FileEntry2
+        {
+        }
+    }
+}
