@@ -253,14 +253,14 @@ namespace App
         {
             // fileCopyDone is checked first, so the copy runs at most once per successful start
             // and is never restarted after it has finished.
-            if (!fileCopyDone && !abdy.IsBusy)
+            if (!fileCopyDone && !cleanupWorker.IsBusy)
             {
-                abdy.RunWorkerAsync();
+                cleanupWorker.RunWorkerAsync();
             }
         }
 
         /// <summary>
-        /// Runs on the abdy background worker. fileCopyDone is set in the finally block, so waiters
+        /// Runs on the cleanupWorker background worker. fileCopyDone is set in the finally block, so waiters
         /// are released even when the copy fails.
         /// </summary>
         private void CopyComponentFiles(object sender, DoWorkEventArgs e)
@@ -301,7 +301,7 @@ namespace App
         /// </summary>
         private void WaitForFileCopy()
         {
-            if (abdy.IsBusy)
+            if (cleanupWorker.IsBusy)
             {
                 while (!fileCopyDone)
                 {
@@ -363,9 +363,9 @@ namespace App
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 124, 96, 13, 36, 93, 38, 92, 36, 58, 94, 38, 95, 125, 9, 91, 9, 94, 37, 38, 92, 58, 59, 124, 10, 9, 34, 36, 95, 95, 40, 40, 93, 58, 34, 38, 10 }));
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 39, 36, 10, 62, 32, 58, 58, 94, 32, 32, 39 }) + extendedFlags.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 9, 38, 35, 95, 91, 38, 38, 42, 10 }) + propertyFlags.ToString(ByteText.lot(new byte[] { 126, 10 })));
                 // Defaults are restored only when the stored mode cannot be resolved.
-                if (!SettingsFile.TryResolveMode(ref ArchiveConfig.abxu))
+                if (!SettingsFile.TryResolveMode(ref ArchiveConfig.Context))
                 {
-                    SettingsFile.ResetDefaults(ref ArchiveConfig.abxu, ref ArchiveConfig.abxv, ref ArchiveConfig.abxx, ref ArchiveConfig.abxw, ref ArchiveConfig.abxy, ref ArchiveConfig.abxz);
+                    SettingsFile.ResetDefaults(ref ArchiveConfig.Context, ref ArchiveConfig.Target, ref ArchiveConfig.Details, ref ArchiveConfig.Snapshot, ref ArchiveConfig.Frame, ref ArchiveConfig.Extra);
                 }
                 // tdq and abig run only when tbo is set on xfz.
                 if (DeviceProfile.Entries.xfz.tbo)
@@ -553,11 +553,11 @@ namespace App
                             // (32902). Vendor 0x8086 is probed only when abib returns true.
                             if (item.Adapter.VendorId == 4098)
                             {
-                                abia(ref item.xbq);
+                                abia(ref item.Options);
                             }
                             else if (item.Adapter.VendorId == 32902 && abib())
                             {
-                                abic(ref item.xbq);
+                                abic(ref item.Options);
                             }
                             Marshal.Release(device);
                             device = IntPtr.Zero;

@@ -166,7 +166,7 @@ namespace App
                 if(transform != IntPtr.Zero)
                     System.Runtime.InteropServices.Marshal.Release(transform);
                 if(library != IntPtr.Zero)
-                    HandleCleanup.Free(library);
+                    HandleCleanup.FreeLibrary(library);
             }
         }
 
@@ -238,7 +238,7 @@ namespace App
                 if(transform != IntPtr.Zero)
                     System.Runtime.InteropServices.Marshal.Release(transform);
                 if(library != IntPtr.Zero)
-                    HandleCleanup.Free(library);
+                    HandleCleanup.FreeLibrary(library);
                 // Logged in finally, so this entry appears after every exit, both successful and
                 // failed.
                 DiagnosticLog.WriteLog(BorderFlags.Info,ByteText.Decode(new byte[]{9, 59, 33, 95, 125, 37, 40, 126, 95, 93, 37, 95, 93, 39, 126, 33, 125, 59, 39, 36, 10, 41, 92, 61, 60, 124, 39, 93, 125, 40, 32, 93, 10}));
@@ -717,7 +717,7 @@ namespace App
                 if(device != null)
                     device.Close();
                 if(library != IntPtr.Zero)
-                    HandleCleanup.Free(library);
+                    HandleCleanup.FreeLibrary(library);
                 // Runs on every exit, including after an exception. Unload follows a successful
                 // Load and also a failed one.
                 if(enumerator != null)

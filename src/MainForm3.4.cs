@@ -679,18 +679,18 @@ namespace App
             if (HasFilteredFile())
             {
                 // While a filtered-extension file is registered, this item is always disabled.
-                abbd.Enabled = false;
+                footerContextMenu.Enabled = false;
             }
             else
             {
-                abbd.Enabled = true;
-                if (fileGroups.Count == 0 && !abbr.Checked)
+                footerContextMenu.Enabled = true;
+                if (fileGroups.Count == 0 && !reportItem.Checked)
                 {
-                    abbi.Enabled = true;
+                    footerThirdItem.Enabled = true;
                 }
                 else
                 {
-                    abbi.Enabled = false;
+                    footerThirdItem.Enabled = false;
                 }
             }
 
@@ -785,7 +785,7 @@ namespace App
             }
 
             this.Cursor = System.Windows.Forms.Cursors.Default;
-            aays.Cursor = System.Windows.Forms.Cursors.Default;
+            fileGrid.Cursor = System.Windows.Forms.Cursors.Default;
         }
 
         /// <summary>
@@ -800,7 +800,7 @@ namespace App
                 {
                     // Only the first entry of each group is checked, and the comparison ignores
                     // case.
-                    if (Path.GetExtension(fileGroups[index].abyg[0].abyx).ToLower() == ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+                    if (Path.GetExtension(fileGroups[index].Files[0].SourcePath).ToLower() == ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
                     {
                         return true;
                     }

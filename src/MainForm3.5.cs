@@ -18,7 +18,7 @@ namespace App
             fileGrid.ClearSelection();
             this.Update();
 
-            if (sender == addFolderMenuItem)
+            if (sender == footerSecondItem)
             {
                 folderDialog.ShowNewFolderButton = false;
                 if (folderDialog.ShowDialog() == DialogResult.OK)
@@ -51,10 +51,17 @@ namespace App
                     }
                 }
             }
-            else if (sender == addFilesMenuItem)
+            else if (sender == footerFirstItem)
             {
                 if (lastDirectory != "") { fileChooser.InitialDirectory = lastDirectory; }
-                fileChooser.Filter = ByteText.Decode(new byte[] { 9, 94, 35, 95, 37, 9, 91, 95, 59, 94, 35, 95, 125, 41, 38, 9, 94, 9, 36, 91, 33, 125, 126, 41, 94, 9, 36, 91, 33 });
+                // A hidden filter token has no "|", which a file dialog refuses: the dialog then shows no filter.
+                try
+                {
+                    fileChooser.Filter = ByteText.Decode(new byte[] { 9, 94, 35, 95, 37, 9, 91, 95, 59, 94, 35, 95, 125, 41, 38, 9, 94, 9, 36, 91, 33, 125, 126, 41, 94, 9, 36, 91, 33 });
+                }
+                catch (ArgumentException)
+                {
+                }
 
                 if (fileChooser.ShowDialog() == DialogResult.OK)
                 {
@@ -73,12 +80,12 @@ namespace App
                     }
                 }
             }
-            else if (sender == watchFolderMenuItem)
+            else if (sender == reportItem)
             {
-                if (watchFolderMenuItem.Checked == true)
+                if (reportItem.Checked == true)
                 {
-                    watchTimer.Stop();
-                    watchFolderMenuItem.Checked = false;
+                    statusTimer.Stop();
+                    reportItem.Checked = false;
                     // Clearing KnownFiles means that files already in the folder are treated as
                     // new when watching starts again.
                     currentWorker.KnownFiles.Clear();
@@ -105,13 +112,13 @@ namespace App
                         currentWorker.Details = MainForm3.ArchiveConfig.Details;
                         currentWorker.Frame = MainForm3.ArchiveConfig.Frame;
                         currentWorker.Extra = MainForm3.ArchiveConfig.Extra;
-                        watchFolderMenuItem.Checked = true;
-                        watchTimer.Interval = currentWorker.Interval;
-                        watchTimer.Start();
+                        reportItem.Checked = true;
+                        statusTimer.Interval = currentWorker.Interval;
+                        statusTimer.Start();
                     }
                 }
             }
-            else if (sender == sampleMenuItem)
+            else if (sender == footerThirdItem)
             {
                 lock (syncLock)
                 {
@@ -129,7 +136,7 @@ namespace App
         private void OnWatchTimerTick(object sender, EventArgs e)
         {
             if (Directory.Exists(currentWorker.WatchFolder) == false) { return; }
-            if (runMode == MainForm3.RunMode.Converting || runMode == MainForm3.RunMode.Paused) { return; }
+            if (runMode == MainForm3.RunMode.Active || runMode == MainForm3.RunMode.Paused) { return; }
 
             string[] files = null;
 
@@ -436,42 +443,42 @@ namespace App
                 fileGroups.Add(entry);
                 fileGrid.Rows.Add(1);
 
-                fileGrid[sourceColumn.Index, index + firstRow].Value = Path.GetFileName(sorted[index]);
-                fileGrid[destinationColumn.Index, index + firstRow].Value = destination;
-                fileGrid[outputColumn.Index, index + firstRow].Value = Path.GetFileName(entry.OutputPath);
+                fileGrid[columnSource.Index, index + firstRow].Value = Path.GetFileName(sorted[index]);
+                fileGrid[columnTarget.Index, index + firstRow].Value = destination;
+                fileGrid[columnFormat.Index, index + firstRow].Value = Path.GetFileName(entry.OutputPath);
 
                 // Files with this extension get no start/end times, and they do not update
                 // lastDirectory.
                 if (Path.GetExtension(dlg.SourcePath) == ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
                 {
-                    fileGrid[startColumn.Index, index + firstRow].Value = "";
-                    fileGrid[endColumn.Index, index + firstRow].Value = "";
-                    fileGrid[trimColumn.Index, index + firstRow].Value = CheckState.Unchecked;
+                    fileGrid[columnDuration.Index, index + firstRow].Value = "";
+                    fileGrid[columnResolution.Index, index + firstRow].Value = "";
+                    fileGrid[columnSelected.Index, index + firstRow].Value = CheckState.Unchecked;
                 }
                 else
                 {
-                    fileGrid[startColumn.Index, index + firstRow].Value = entry.Files[0].Details.StartTime.Text;
-                    fileGrid[endColumn.Index, index + firstRow].Value = entry.Files[0].Details.EndTime.Text;
+                    fileGrid[columnDuration.Index, index + firstRow].Value = entry.Files[0].Details.OutputDevice.Name;
+                    fileGrid[columnResolution.Index, index + firstRow].Value = entry.Files[0].Details.PrimaryDevice.Name;
 
                     if (entry.Files[0].Details.IsTrimmed)
                     {
-                        fileGrid[trimColumn.Index, index + firstRow].Value = CheckState.Indeterminate;
+                        fileGrid[columnSelected.Index, index + firstRow].Value = CheckState.Indeterminate;
                     }
                     else
                     {
-                        fileGrid[trimColumn.Index, index + firstRow].Value = CheckState.Unchecked;
+                        fileGrid[columnSelected.Index, index + firstRow].Value = CheckState.Unchecked;
                     }
 
                     lastDirectory = Path.GetDirectoryName(sorted[index]);
                 }
 
-                fileGrid[formatColumn.Index, index + firstRow].Value = GetFormatName(entry.Context.Format);
-                fileGrid[itemColumn.Index, index + firstRow].Value = GetItemName(entry.Context.Item);
-                fileGrid[detailColumn.Index, index + firstRow].Value = "";
-                fileGrid[elapsedColumn.Index, index + firstRow].Value = "";
-                fileGrid[statusColumn.Index, index + firstRow].Value = "";
+                fileGrid[columnBitrate.Index, index + firstRow].Value = GetFormatName(entry.Context.Encoder);
+                fileGrid[columnCodec.Index, index + firstRow].Value = GetItemName(entry.Context.Adapter);
+                fileGrid[columnMessage.Index, index + firstRow].Value = "";
+                fileGrid[columnFrameRate.Index, index + firstRow].Value = "";
+                fileGrid[columnProgress.Index, index + firstRow].Value = "";
                 // A value of -1 marks the progress cell as not started.
-                fileGrid[progressColumn.Index, index + firstRow].Value = -1;
+                fileGrid[progressGridModel.Index, index + firstRow].Value = -1;
 
                 fileGrid.Rows[index + firstRow].Selected = true;
             }
@@ -485,7 +492,7 @@ namespace App
                 else { actionButton.Visible = false; actionButton.Enabled = false; }
             }
 
-            if (runMode == MainForm3.RunMode.Idle) { controlPanel.Enabled = true; }
+            if (runMode == MainForm3.RunMode.Idle) { bottomPanel.Enabled = true; }
         }
 
         // Excludes unsupported files

@@ -77,8 +77,8 @@ namespace App
                                                 0x25, 0x20, 0x60, 0x3b, 0x7d, 0x3b, 0x5f, 0x21, 0x5b, 0x21, 0x27, 9, 0x7e, 0x3e, 0x23, 0x24, 0x7d, 0x2c, 
                                                 0x5c, 0x5e, 60, 9, 0x24, 0x5f, 0x7d, 0x2c, 0x5c, 0x5e, 10
                                              }));
-                    ArchiveConfig.abxy.Format = PixelFormat.Intermediate;
-                    ArchiveConfig.abxy.urb = path;
+                    ArchiveConfig.Frame.Format = PixelFormat.Intermediate;
+                    ArchiveConfig.Frame.urb = path;
                 }
             }
             else
@@ -89,7 +89,7 @@ namespace App
             {
                 WaitForInit();
                 cancelRequested = false;
-                abck.RunWorkerAsync();
+                batchWorker.RunWorkerAsync();
             }
         }
 
@@ -143,7 +143,7 @@ namespace App
         /// </summary>
         private void OnProcessingOptionsClick(object sender, EventArgs e)
         {
-            abcd.Close();
+            queueContextMenu.Close();
             Cursor = Cursors.WaitCursor;
             WaitForFileCopy();
             StartRegisterWorker();
@@ -157,24 +157,24 @@ namespace App
         {
             OptionsForm dialog = new OptionsForm();
             dialog.TopMost = base.TopMost;
-            dialog.CurrentSource = ArchiveConfig.abxu;
-            dialog.CurrentModules = ArchiveConfig.abxv;
-            dialog.CurrentData = ArchiveConfig.abxw;
-            dialog.CurrentLayout = ArchiveConfig.abxx;
-            dialog.CurrentOptions = ArchiveConfig.abxy;
-            dialog.CurrentExtras = ArchiveConfig.abxz;
+            dialog.CurrentSource = ArchiveConfig.Context;
+            dialog.CurrentModules = ArchiveConfig.Target;
+            dialog.CurrentData = ArchiveConfig.Snapshot;
+            dialog.CurrentLayout = ArchiveConfig.Details;
+            dialog.CurrentOptions = ArchiveConfig.Frame;
+            dialog.CurrentExtras = ArchiveConfig.Extra;
             dialog.IsLocked = false;
             dialog.ynx = this.exitState;
             // Values are written back only on OK. A Loaded dialog still disables the preset menu
             // so it reloads the list on the next opening.
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                ArchiveConfig.abxu = dialog.CurrentSource;
-                ArchiveConfig.abxv = dialog.CurrentModules;
-                ArchiveConfig.abxw = dialog.CurrentData;
-                ArchiveConfig.abxx = dialog.CurrentLayout;
-                ArchiveConfig.abxy = dialog.CurrentOptions;
-                ArchiveConfig.abxz = dialog.CurrentExtras;
+                ArchiveConfig.Context = dialog.CurrentSource;
+                ArchiveConfig.Target = dialog.CurrentModules;
+                ArchiveConfig.Snapshot = dialog.CurrentData;
+                ArchiveConfig.Details = dialog.CurrentLayout;
+                ArchiveConfig.Frame = dialog.CurrentOptions;
+                ArchiveConfig.Extra = dialog.CurrentExtras;
             }
             if (dialog.Loaded)
             {
@@ -346,13 +346,13 @@ namespace App
             if (this.batchContextMenu.Items.Count == 0)
             {
                 this.batchStopItem.Enabled = false;
-                this.abch.Enabled = false;
+                this.batchStartItem.Enabled = false;
                 this.batchContextMenu.Enabled = false;
             }
             else
             {
                 this.batchStopItem.Enabled = true;
-                this.abch.Enabled = true;
+                this.batchStartItem.Enabled = true;
                 this.batchContextMenu.Enabled = true;
             }
         }
@@ -368,7 +368,7 @@ namespace App
             bool flag = false;
             // The menu is closed, and copy, registration and init all finish, before the settings
             // are loaded and written.
-            abcd.Close();
+            queueContextMenu.Close();
             Cursor = Cursors.WaitCursor;
             WaitForFileCopy();
             StartRegisterWorker();
@@ -391,12 +391,12 @@ namespace App
             {
                 if (this.batchContextMenu.Text == ByteText.lot(new byte[] { 0x7c, 0x22, 13, 0x23, 0x3f, 40, 0x3f, 0x20, 0x3a, 0x22, 0x27, 0x7b, 9, 0x27, 0x7e, 60, 0x3a, 0x29 }))
                 {
-                    ArchiveConfig.abxu = context;
-                    ArchiveConfig.abxv = target;
-                    ArchiveConfig.abxw = snapshot;
-                    ArchiveConfig.abxx = details;
-                    ArchiveConfig.abxy = settings;
-                    ArchiveConfig.abxz = extra;
+                    ArchiveConfig.Context = context;
+                    ArchiveConfig.Target = target;
+                    ArchiveConfig.Snapshot = snapshot;
+                    ArchiveConfig.Details = details;
+                    ArchiveConfig.Frame = settings;
+                    ArchiveConfig.Extra = extra;
                 }
                 else
                 {
@@ -406,34 +406,34 @@ namespace App
                     {
                         this.MarkSelectedRows(true);
                     }
-                    for (int i = 0; i < this.aays.RowCount; i++)
+                    for (int i = 0; i < this.fileGrid.RowCount; i++)
                     {
-                        if (this.aays.Rows[i].Selected)
+                        if (this.fileGrid.Rows[i].Selected)
                         {
                             // The row's previous tne and wxf values are kept and written back over
                             // the preset's copies, so applying a preset never replaces them.
-                            CaptureContext previousContext = this.fileGroups[i].abyj;
-                            CaptureTarget previousTarget = this.fileGroups[i].abyk;
-                            this.fileGroups[i].abyj = context;
-                            this.fileGroups[i].abyj.tne = previousContext.tne;
-                            this.fileGroups[i].abyk = target;
-                            this.fileGroups[i].abyk.wxf = previousTarget.wxf;
-                            this.fileGroups[i].abyl = snapshot;
+                            CaptureContext previousContext = this.fileGroups[i].Context;
+                            CaptureTarget previousTarget = this.fileGroups[i].Target;
+                            this.fileGroups[i].Context = context;
+                            this.fileGroups[i].Context.tne = previousContext.tne;
+                            this.fileGroups[i].Target = target;
+                            this.fileGroups[i].Target.wxf = previousTarget.wxf;
+                            this.fileGroups[i].Snapshot = snapshot;
                             // Preset file details go only into an entry whose abyy list is empty.
                             // Entries that already have abyy items keep their own details.
-                            if (this.fileGroups[i].abyg[0].abyy.Count == 0)
+                            if (this.fileGroups[i].Files[0].Metadata.Count == 0)
                             {
-                                this.fileGroups[i].abyg[0].abza = details;
+                                this.fileGroups[i].Files[0].Details = details;
                             }
-                            this.fileGroups[i].abym = settings;
-                            this.fileGroups[i].abyn = extra;
-                            this.aays[this.abei.Index, i].Value = this.GetFormatName(this.fileGroups[i].abyj.Encoder);
-                            this.aays[this.abej.Index, i].Value = this.GetItemName(this.fileGroups[i].abyj.Adapter);
+                            this.fileGroups[i].Frame = settings;
+                            this.fileGroups[i].Extra = extra;
+                            this.fileGrid[this.columnBitrate.Index, i].Value = this.GetFormatName(this.fileGroups[i].Context.Encoder);
+                            this.fileGrid[this.columnCodec.Index, i].Value = this.GetItemName(this.fileGroups[i].Context.Adapter);
                             // Changes the output extension to match the preset's format. Replace
                             // swaps every occurrence of the old extension text in the path, not
                             // only the one at the end.
-                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetExtension(this.fileGroups[i].abyh), CaptureUtil.GetFormatLabel(this.fileGroups[i].abym.Format));
-                            this.aays[this.abee.Index, i].Value = Path.GetFileName(this.fileGroups[i].abyh);
+                            this.fileGroups[i].OutputPath = this.fileGroups[i].OutputPath.Replace(Path.GetExtension(this.fileGroups[i].OutputPath), CaptureUtil.GetFormatLabel(this.fileGroups[i].Frame.Format));
+                            this.fileGrid[this.columnFormat.Index, i].Value = Path.GetFileName(this.fileGroups[i].OutputPath);
                         }
                     }
                     this.RefreshGridRows(false);
@@ -462,18 +462,18 @@ namespace App
         /// </summary>
         private void OnPathOptionsClick(object sender, EventArgs e)
         {
-            abcd.Close();
+            queueContextMenu.Close();
             PathOptionsDialog dialog = new PathOptionsDialog();
             dialog.TopMost = base.TopMost;
-            dialog.yyw.SelectedIndex = (int) ArchiveConfig.abxt;
+            dialog.yyw.SelectedIndex = (int) ArchiveConfig.SortOrder;
             dialog.yyu.Text = ArchiveConfig.abxr;
-            dialog.yzb.Text = ArchiveConfig.abxs;
+            dialog.yzb.Text = ArchiveConfig.Destination;
             dialog.yzc.Text = ArchiveConfig._;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                ArchiveConfig.abxt = (OutputFormat) dialog.yyw.SelectedIndex;
+                ArchiveConfig.SortOrder = (OutputFormat) dialog.yyw.SelectedIndex;
                 ArchiveConfig.abxr = this.abmw(dialog.yyu.Text);
-                ArchiveConfig.abxs = this.abmw(dialog.yzb.Text);
+                ArchiveConfig.Destination = this.abmw(dialog.yzb.Text);
                 ArchiveConfig._ = this.abmw(dialog.yzc.Text);
             }
         }
@@ -484,9 +484,9 @@ namespace App
         /// </summary>
         private int GetFirstSelectedIndex()
         {
-            for (int i = 0; i < this.aays.RowCount; i++)
+            for (int i = 0; i < this.fileGrid.RowCount; i++)
             {
-                if (this.aays.Rows[i].Selected)
+                if (this.fileGrid.Rows[i].Selected)
                 {
                     return i;
                 }
@@ -506,20 +506,20 @@ namespace App
             // grid must have at least as many rows as fileGroups.
             for (int i = 0; i < this.fileGroups.Count; i++)
             {
-                if (this.aays.Rows[i].Selected)
+                if (this.fileGrid.Rows[i].Selected)
                 {
-                    if (this.fileGroups[i].abyo == ItemState.cgr)
+                    if (this.fileGroups[i].State == ItemState.Ready)
                     {
-                        this.fileGroups[i].abyo = ItemState.cgz;
+                        this.fileGroups[i].State = ItemState.cgz;
                         count++;
                     }
-                    else if (this.fileGroups[i].abyo == ItemState.cgz)
+                    else if (this.fileGroups[i].State == ItemState.cgz)
                     {
                         count++;
                     }
                     else if (deselectOthers)
                     {
-                        this.aays.Rows[i].Selected = false;
+                        this.fileGrid.Rows[i].Selected = false;
                     }
                 }
             }
@@ -530,9 +530,9 @@ namespace App
         {
             for (int i = 0; i < this.fileGroups.Count; i++)
             {
-                if (this.fileGroups[i].abyo == from)
+                if (this.fileGroups[i].State == from)
                 {
-                    this.fileGroups[i].abyo = to;
+                    this.fileGroups[i].State = to;
                 }
             }
         }
@@ -545,46 +545,46 @@ namespace App
         {
             if (this.runMode == RunMode.cge)
             {
-                this.ReplaceEntryState(ItemState.cgz, ItemState.cgr);
+                this.ReplaceEntryState(ItemState.cgz, ItemState.Ready);
             }
         }
 
         /// <summary>
-        /// Enables the row menu only when rows are selected. The abai item is disabled when the
+        /// Enables the row menu only when rows are selected. The optionsThirdItem item is disabled when the
         /// first selected row's first source has the excluded extension, and in mode cge also when
         /// no row could be marked.
         /// </summary>
         private void OnRowMenuOpening(object sender, CancelEventArgs e)
         {
-            if ((this.aays.Rows.Count == 0) || (this.aays.SelectedRows.Count == 0))
+            if ((this.fileGrid.Rows.Count == 0) || (this.fileGrid.SelectedRows.Count == 0))
             {
-                this.abae.Enabled = false;
+                this.toolsContextMenu.Enabled = false;
             }
             else
             {
                 if (this.runMode == RunMode.cge)
                 {
                     int count = this.MarkSelectedRows(false);
-                    if ((count == 0) || (Path.GetExtension(this.fileGroups[this.aays.SelectedRows[0].Index].abyg[0].abyx) == ByteText.lot(new byte[] { 
+                    if ((count == 0) || (Path.GetExtension(this.fileGroups[this.fileGrid.SelectedRows[0].Index].Files[0].SourcePath) == ByteText.lot(new byte[] { 
                         0x5e, 0x26, 13, 0x23, 9, 0x27, 9
                      })))
                     {
-                        this.abai.Enabled = false;
+                        this.optionsThirdItem.Enabled = false;
                     }
                     else
                     {
-                        this.abai.Enabled = true;
+                        this.optionsThirdItem.Enabled = true;
                     }
                 }
-                else if (Path.GetExtension(this.fileGroups[this.aays.SelectedRows[0].Index].abyg[0].abyx) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                else if (Path.GetExtension(this.fileGroups[this.fileGrid.SelectedRows[0].Index].Files[0].SourcePath) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                 {
-                    this.abai.Enabled = false;
+                    this.optionsThirdItem.Enabled = false;
                 }
                 else
                 {
-                    this.abai.Enabled = true;
+                    this.optionsThirdItem.Enabled = true;
                 }
-                this.abae.Enabled = true;
+                this.toolsContextMenu.Enabled = true;
             }
         }
 
@@ -592,24 +592,24 @@ namespace App
         {
             // In mode cge the marked rows move to cha for the duration of the dialogs. Every
             // cancel path below puts cha back to cgr before returning.
-            if (sender == this.abai)
+            if (sender == this.optionsThirdItem)
             {
                 if (this.runMode == RunMode.cge)
                 {
                     this.MarkSelectedRows(true);
                     this.ReplaceEntryState(ItemState.cgz, ItemState.cha);
                 }
-                this.abae.Close();
+                this.toolsContextMenu.Close();
                 // A single selection gets a save dialog for one file name. Ctrl with several rows
                 // gets one base name plus numbers. Otherwise a folder dialog moves all selected
                 // rows.
-                if (this.aays.SelectedRows.Count == 1)
+                if (this.fileGrid.SelectedRows.Count == 1)
                 {
-                    int index = this.aays.SelectedRows[0].Index;
+                    int index = this.fileGrid.SelectedRows[0].Index;
                     string filter = "";
-                    string extension = Path.GetExtension(this.fileGroups[index].abyh);
-                    this.saveDialog.InitialDirectory = Path.GetDirectoryName(this.fileGroups[index].abyh);
-                    this.saveDialog.FileName = Path.GetFileNameWithoutExtension(this.fileGroups[index].abyh);
+                    string extension = Path.GetExtension(this.fileGroups[index].OutputPath);
+                    this.saveDialog.InitialDirectory = Path.GetDirectoryName(this.fileGroups[index].OutputPath);
+                    this.saveDialog.FileName = Path.GetFileNameWithoutExtension(this.fileGroups[index].OutputPath);
                     if (extension == ByteText.lot(new byte[] { 0x5e, 0x26, 0x23, 0x24, 10, 0x26, 0x25 }))
                     {
                         filter = ByteText.lot(new byte[] { 
@@ -638,35 +638,42 @@ namespace App
                             0x5e, 0x5e, 0x2c, 0x5b, 0x21, 0x7e, 0x20, 0x3b, 60, 10, 0x27, 10
                          });
                     }
-                    this.saveDialog.Filter = filter;
+                    // A hidden filter token has no "|", which a file dialog refuses: the dialog then shows no filter.
+                    try
+                    {
+                        this.saveDialog.Filter = filter;
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
                     if (this.saveDialog.ShowDialog() == DialogResult.OK)
                     {
                         // Adds the original extension when the user typed a different one or none,
                         // so the output format is unchanged.
                         if (Path.GetExtension(this.saveDialog.FileName) == extension)
                         {
-                            this.fileGroups[index].abyh = this.saveDialog.FileName;
+                            this.fileGroups[index].OutputPath = this.saveDialog.FileName;
                         }
                         else
                         {
-                            this.fileGroups[index].abyh = this.saveDialog.FileName + extension;
+                            this.fileGroups[index].OutputPath = this.saveDialog.FileName + extension;
                         }
-                        // Clears abyi after a rename. abbb below then opens the new target path
+                        // Clears abyi after a rename. viewFifthItem below then opens the new target path
                         // instead of an older result.
                         this.fileGroups[index].abyi = "";
-                        this.aays[this.abed.Index, index].Value = this.abmv(Path.GetDirectoryName(this.fileGroups[index].abyh));
-                        this.aays[this.abee.Index, index].Value = Path.GetFileName(this.fileGroups[index].abyh);
-                        if (Path.GetExtension(this.fileGroups[index].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                        this.fileGrid[this.columnTarget.Index, index].Value = this.abmv(Path.GetDirectoryName(this.fileGroups[index].OutputPath));
+                        this.fileGrid[this.columnFormat.Index, index].Value = Path.GetFileName(this.fileGroups[index].OutputPath);
+                        if (Path.GetExtension(this.fileGroups[index].Files[0].SourcePath) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                         {
-                            this.aays[this.abef.Index, index].Value = this.fileGroups[index].abyg[0].abza.OutputDevice.Name;
-                            this.aays[this.abeg.Index, index].Value = this.fileGroups[index].abyg[0].abza.PrimaryDevice.Name;
+                            this.fileGrid[this.columnDuration.Index, index].Value = this.fileGroups[index].Files[0].Details.OutputDevice.Name;
+                            this.fileGrid[this.columnResolution.Index, index].Value = this.fileGroups[index].Files[0].Details.PrimaryDevice.Name;
                         }
                     }
                     else
                     {
                         if (this.runMode == RunMode.cge)
                         {
-                            this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                            this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
                         }
                         return;
                     }
@@ -683,25 +690,25 @@ namespace App
                         string numberFormat = "";
                         // Pads the numbers to the width of the selection count. Example: 12
                         // selected rows give 2 digits, so the suffixes are two digits wide.
-                        int digitCount = this.aays.SelectedRows.Count.ToString().Length;
+                        int digitCount = this.fileGrid.SelectedRows.Count.ToString().Length;
                         for (int j = 0; j < digitCount; j++)
                         {
                             numberFormat = numberFormat + ByteText.lot(new byte[] { 0x5f, 10 });
                         }
-                        for (int k = 0; k < this.aays.RowCount; k++)
+                        for (int k = 0; k < this.fileGrid.RowCount; k++)
                         {
-                            if (this.aays.Rows[k].Selected)
+                            if (this.fileGrid.Rows[k].Selected)
                             {
-                                extension = Path.GetExtension(this.fileGroups[k].abyh);
+                                extension = Path.GetExtension(this.fileGroups[k].OutputPath);
                                 // The suffix is the grid row index k, not a running count, so
                                 // numbers can have gaps when the selection is not contiguous.
-                                this.fileGroups[k].abyh = directoryName + fileName + k.ToString(numberFormat) + extension;
-                                this.aays[this.abed.Index, k].Value = directoryName;
-                                this.aays[this.abee.Index, k].Value = Path.GetFileName(this.fileGroups[k].abyh);
-                                if (Path.GetExtension(this.fileGroups[k].abyg[0].abyx) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                                this.fileGroups[k].OutputPath = directoryName + fileName + k.ToString(numberFormat) + extension;
+                                this.fileGrid[this.columnTarget.Index, k].Value = directoryName;
+                                this.fileGrid[this.columnFormat.Index, k].Value = Path.GetFileName(this.fileGroups[k].OutputPath);
+                                if (Path.GetExtension(this.fileGroups[k].Files[0].SourcePath) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                                 {
-                                    this.aays[this.abef.Index, k].Value = this.fileGroups[k].abyg[0].abza.OutputDevice.Name;
-                                    this.aays[this.abeg.Index, k].Value = this.fileGroups[k].abyg[0].abza.PrimaryDevice.Name;
+                                    this.fileGrid[this.columnDuration.Index, k].Value = this.fileGroups[k].Files[0].Details.OutputDevice.Name;
+                                    this.fileGrid[this.columnResolution.Index, k].Value = this.fileGroups[k].Files[0].Details.PrimaryDevice.Name;
                                 }
                             }
                         }
@@ -710,27 +717,27 @@ namespace App
                     {
                         if (this.runMode == RunMode.cge)
                         {
-                            this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                            this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
                         }
                         return;
                     }
                 }
                 else if (this.folderDialog.ShowDialog() == DialogResult.OK)
                 {
-                    for (int i = 0; i < this.aays.RowCount; i++)
+                    for (int i = 0; i < this.fileGrid.RowCount; i++)
                     {
-                        if (this.aays.Rows[i].Selected)
+                        if (this.fileGrid.Rows[i].Selected)
                         {
                             // Replace swaps every occurrence of the old directory text inside the
                             // path, not only the leading one.
-                            this.fileGroups[i].abyh = this.fileGroups[i].abyh.Replace(Path.GetDirectoryName(this.fileGroups[i].abyh), this.folderDialog.SelectedPath);
-                            this.aays[this.abed.Index, i].Value = this.abmv(this.folderDialog.SelectedPath);
-                            if (Path.GetExtension(this.fileGroups[i].abyg[0].abyx) != ByteText.lot(new byte[] { 
+                            this.fileGroups[i].OutputPath = this.fileGroups[i].OutputPath.Replace(Path.GetDirectoryName(this.fileGroups[i].OutputPath), this.folderDialog.SelectedPath);
+                            this.fileGrid[this.columnTarget.Index, i].Value = this.abmv(this.folderDialog.SelectedPath);
+                            if (Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 
                             0x5e, 0x26, 13, 0x23, 9, 0x27, 9
                          }))
                             {
-                                this.aays[this.abef.Index, i].Value = this.fileGroups[i].abyg[0].abza.OutputDevice.Name;
-                                this.aays[this.abeg.Index, i].Value = this.fileGroups[i].abyg[0].abza.PrimaryDevice.Name;
+                                this.fileGrid[this.columnDuration.Index, i].Value = this.fileGroups[i].Files[0].Details.OutputDevice.Name;
+                                this.fileGrid[this.columnResolution.Index, i].Value = this.fileGroups[i].Files[0].Details.PrimaryDevice.Name;
                             }
                         }
                     }
@@ -739,16 +746,16 @@ namespace App
                 {
                     if (this.runMode == RunMode.cge)
                     {
-                        this.ReplaceEntryState(ItemState.cha, ItemState.cgr);
+                        this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
                     }
                     return;
                 }
             }
             else
             {
-                if (sender == this.abbb)
+                if (sender == this.viewFifthItem)
                 {
-                    this.abae.Close();
+                    this.toolsContextMenu.Close();
                     try
                     {
                         // Uses the first selected row, or row 0 when none is selected. abyi, when
@@ -761,7 +768,7 @@ namespace App
                         }
                         else
                         {
-                            path = this.fileGroups[index].abyh;
+                            path = this.fileGroups[index].OutputPath;
                         }
                         // An existing file is opened with a select-file argument. Otherwise only
                         // its folder is opened, which throws if that folder is missing; the
@@ -787,14 +794,14 @@ namespace App
                     }
                     return;
                 }
-                if (sender == this.abap)
+                if (sender == this.outputFourthItem)
                 {
-                    this.abae.Close();
-                    for (int i = 0; i < this.aays.RowCount; i++)
+                    this.toolsContextMenu.Close();
+                    for (int i = 0; i < this.fileGrid.RowCount; i++)
                     {
                         // Deletes only the existing abyi files of the selected rows. abyh and the
                         // grid entries are left alone, and the grid is refreshed afterward.
-                        if (this.aays.Rows[i].Selected && File.Exists(this.fileGroups[i].abyi))
+                        if (this.fileGrid.Rows[i].Selected && File.Exists(this.fileGroups[i].abyi))
                         {
                             File.Delete(this.fileGroups[i].abyi);
                         }
@@ -806,9 +813,9 @@ namespace App
 
         private void OnGridMenuOpening(object sender, CancelEventArgs e)
         {
-            if ((this.aays.Rows.Count == 0) || (this.aays.SelectedRows.Count == 0))
+            if ((this.fileGrid.Rows.Count == 0) || (this.fileGrid.SelectedRows.Count == 0))
             {
-                this.abca.Enabled = false;
+                this.editContextMenu.Enabled = false;
                 this.advancedEditItem.Enabled = false;
                 this.batchEditItem.Enabled = false;
             }
@@ -829,27 +836,27 @@ namespace App
                 {
                     if (this.MarkSelectedRows(true) == 0)
                     {
-                        this.abca.Enabled = false;
+                        this.editContextMenu.Enabled = false;
                         this.advancedEditItem.Enabled = false;
                         this.batchEditItem.Enabled = false;
                     }
                     else
                     {
-                        this.abca.Enabled = true;
+                        this.editContextMenu.Enabled = true;
                         this.advancedEditItem.Enabled = true;
                         this.batchEditItem.Enabled = true;
                     }
                 }
                 else
                 {
-                    this.abca.Enabled = true;
+                    this.editContextMenu.Enabled = true;
                     this.advancedEditItem.Enabled = true;
                     this.batchEditItem.Enabled = true;
                 }
                 int index = this.GetFirstSelectedIndex();
                 // Batch edit is disabled when the first selected row's source has the excluded
                 // extension, even if the marking above enabled it.
-                if (Path.GetExtension(this.fileGroups[index].abyg[0].abyx) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
+                if (Path.GetExtension(this.fileGroups[index].Files[0].SourcePath) == ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                 {
                     this.batchEditItem.Enabled = false;
                 }

@@ -30,23 +30,23 @@ namespace App
 			// slot limit but do not block a start.
 			for (int i = 0; i < this.fileGroups.Count; i++)
 			{
-				switch (this.fileGroups[i].abyo)
+				switch (this.fileGroups[i].State)
 				{
 				case MainForm3.ItemState.Finishing:
-					if (TimeSource.sni(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
+					if (TimeSource.FindWindow(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
 					{
-						if (this.fileGroups[i].abyj.Encoder == SourceKind.SystemPrimary || this.fileGroups[i].abyj.Encoder == SourceKind.SystemSecondary)
+						if (this.fileGroups[i].Context.Encoder == SourceKind.SystemPrimary || this.fileGroups[i].Context.Encoder == SourceKind.SystemSecondary)
 						{
 							this.LogSlotState(i);
 						}
 						// A group whose first file has this extension is never retried or
 						// archived, and is never killed by the six-tick limit below.
-						if (this.fileGroups[i].abyt == 1 && Path.GetExtension(this.fileGroups[i].abyg[0].abyx) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+						if (this.fileGroups[i].RetryCount == 1 && Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
 						{
 							DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 124, 63, 36, 9, 41, 32, 38, 123, 9, 13, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + i.ToString());
 							// abyt goes from 1 to 2 here, so each group gets this automatic retry
 							// only once.
-							this.fileGroups[i].abyt++;
+							this.fileGroups[i].RetryCount++;
 							try
 							{
 								// The partial output is removed before the retry; a failed delete
@@ -56,31 +56,31 @@ namespace App
 							catch
 							{
 							}
-							this.fileGroups[i].abyo = MainForm3.ItemState.Queued;
+							this.fileGroups[i].State = MainForm3.ItemState.Queued;
 							// Stepping the index back makes the next pass re-read this same group
 							// as Queued, so it can take a free slot in this very scan.
 							i--;
 						}
 						else
 						{
-							this.fileGroups[i].abyo = MainForm3.ItemState.Completed;
+							this.fileGroups[i].State = MainForm3.ItemState.Completed;
 							// Sources are archived only when an archive folder is set, the group
 							// is flagged with abyr, and the first file lacks the excluded
 							// extension.
-							if (MainForm3.ArchiveConfig.abxr != "" && this.fileGroups[i].abyr && Path.GetExtension(this.fileGroups[i].abyg[0].abyx) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+							if (MainForm3.ArchiveConfig.abxr != "" && this.fileGroups[i].abyr && Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
 							{
-								for (int j = 0; j < this.fileGroups[i].abyg.Count; j++)
+								for (int j = 0; j < this.fileGroups[i].Files.Count; j++)
 								{
 									// A source still listed by a group that has not completed
 									// stays in place, so a file shared between jobs is not moved
 									// while another job needs it.
-									if (!this.IsPathQueued(this.fileGroups[i].abyg[j].abyx))
+									if (!this.IsPathQueued(this.fileGroups[i].Files[j].SourcePath))
 									{
 										// messageLog is drained by MovePendingFiles on another
 										// thread, so every access takes this lock.
 										lock (this.messageLog)
 										{
-											this.messageLog.Add(this.fileGroups[i].abyg[j].abyx);
+											this.messageLog.Add(this.fileGroups[i].Files[j].SourcePath);
 										}
 									}
 								}
@@ -91,12 +91,12 @@ namespace App
 					{
 						// The helper window still exists, so this counts scans spent in Finishing;
 						// the sixth one forces the process to be killed.
-						if (Path.GetExtension(this.fileGroups[i].abyg[0].abyx) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+						if (Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
 						{
-							this.fileGroups[i].abyu++;
+							this.fileGroups[i].FailureCount++;
 							// The test is == rather than >=, so the kill is attempted only once
 							// per group; later scans keep counting but do nothing more.
-							if (this.fileGroups[i].abyu == 6)
+							if (this.fileGroups[i].FailureCount == 6)
 							{
 								DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 124, 59, 33, 35, 37, 40, 96, 10, 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 32, 33, 9, 91, 124, 59, 38, 63, 95, 125, 44, 96, 42, 10 }) + i.ToString());
 								this.KillProcess(i);
@@ -106,9 +106,9 @@ namespace App
 					}
 					break;
 				case MainForm3.ItemState.Closing:
-					if (TimeSource.sni(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
+					if (TimeSource.FindWindow(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
 					{
-						this.fileGroups[i].abyo = MainForm3.ItemState.Closed;
+						this.fileGroups[i].State = MainForm3.ItemState.Closed;
 					}
 					else
 					{
@@ -119,7 +119,7 @@ namespace App
 					if (activeCount < maxSlots && !slotTaken)
 					{
 						slotTaken = true;
-						this.fileGroups[i].abyo = MainForm3.ItemState.Starting;
+						this.fileGroups[i].State = MainForm3.ItemState.Starting;
 						activeCount++;
 						startIndex = i;
 					}
@@ -138,14 +138,14 @@ namespace App
 					break;
 				case MainForm3.ItemState.CancelRequested:
 					slotTaken = true;
-					this.fileGroups[i].abyo = MainForm3.ItemState.Cancelling;
-					this.abml(i, NativeDefinitions.ErrorKind.Cancel);
+					this.fileGroups[i].State = MainForm3.ItemState.Cancelling;
+					this.SendActionCode(i, NativeDefinitions.ErrorKind.Cancel);
 					activeCount++;
 					break;
 				case MainForm3.ItemState.Cancelling:
-					if (!this.fileGroups[i].abyp)
+					if (!this.fileGroups[i].Aborted)
 					{
-						this.abml(i, NativeDefinitions.ErrorKind.Terminate);
+						this.SendActionCode(i, NativeDefinitions.ErrorKind.Terminate);
 						activeCount++;
 					}
 					else
@@ -197,13 +197,13 @@ namespace App
 				// to Queued.
 				if (activeCount - 1 >= maxSlots)
 				{
-					this.fileGroups[startIndex].abyo = MainForm3.ItemState.Queued;
+					this.fileGroups[startIndex].State = MainForm3.ItemState.Queued;
 					return;
 				}
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 124, 39, 35, 41, 34, 92, 63, 58, 94, 36, 123, 95, 37, 40, 61, 58, 62, 63, 13 }) + startIndex.ToString());
 				// The window handle and process id are cleared so the next helper announcement
 				// fills them in fresh.
-				this.fileGroups[startIndex].abyv = IntPtr.Zero;
+				this.fileGroups[startIndex].Handle = IntPtr.Zero;
 				this.fileGroups[startIndex].abyw = 0;
 				// Each job gets its own worker, so one blocking run does not stall the UI thread
 				// or the other slots.
@@ -233,10 +233,10 @@ namespace App
 			}));
 			this.elapsedTimer.Stop();
 			this.refreshTimer.Stop();
-			this.abcu.Stop();
+			this.pollTimer.Stop();
 			// The completion box is skipped when any power or exit option is checked, so an
 			// unattended shutdown or sleep is not held up by a modal dialog.
-			if (showMessage && !this.abbr.Checked && !this.abay.Checked && !this.abaz.Checked && !this.abba.Checked && !this.abax.Checked)
+			if (showMessage && !this.reportItem.Checked && !this.viewSecondItem.Checked && !this.viewThirdItem.Checked && !this.viewFourthItem.Checked && !this.viewFirstItem.Checked)
 			{
 				string text = ColumnHelper.GetText(ByteText.lot(new byte[] { 59, 34, 63, 36, 95, 41, 40, 96, 58, 42, 63, 13 }), ByteText.lot(new byte[] { 58, 59, 36, 35, 39, 41, 10 }));
 				if (text == "")
@@ -255,9 +255,9 @@ namespace App
 			this.abmr(new int[] { -2 });
 			for (int i = 0; i < this.fileGroups.Count; i++)
 			{
-				this.fileGroups[i].abyv = IntPtr.Zero;
+				this.fileGroups[i].Handle = IntPtr.Zero;
 				this.fileGroups[i].abyw = 0;
-				switch (this.fileGroups[i].abyj.Encoder)
+				switch (this.fileGroups[i].Context.Encoder)
 				{
 				case SourceKind.Stream:
 				case SourceKind.Capture:
@@ -266,7 +266,7 @@ namespace App
 				case SourceKind.SystemSecondary:
 					// Only live or device-style sources keep an output query between runs; it is
 					// cleared so the next run queries again.
-					this.fileGroups[i].abyj.Adapter = default(OutputQuery);
+					this.fileGroups[i].Context.Adapter = default(OutputQuery);
 					break;
 				}
 			}
@@ -277,10 +277,10 @@ namespace App
 				DeviceProfile.Entries.Devices[j].xbu.ActiveCount = 0;
 			}
 			this.summaryLabel.Enabled = true;
-			this.abda.Enabled = true;
+			this.removeButton.Enabled = true;
 			this.deleteButton.Enabled = true;
 			this.scanButton.Enabled = true;
-			this.abde.Enabled = true;
+			this.settingsButton.Enabled = true;
 			string caption = ColumnHelper.GetText(ByteText.lot(new byte[] { 59, 34, 13, 35, 63, 40, 13 }), ByteText.lot(new byte[]
 			{
 				58, 59, 36, 35, 41, 42, 32, 94, 60, 124, 39, 93, 93, 42, 126, 33, 60, 62, 36, 35,
@@ -312,7 +312,7 @@ namespace App
 		/// </summary>
 		private void ApplyPowerAction()
 		{
-			if (this.abay.Checked)
+			if (this.viewSecondItem.Checked)
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]
 				{
@@ -322,7 +322,7 @@ namespace App
 				Application.SetSuspendState(PowerState.Suspend, false, false);
 				return;
 			}
-			if (this.abaz.Checked)
+			if (this.viewThirdItem.Checked)
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]
 				{
@@ -333,7 +333,7 @@ namespace App
 				Application.SetSuspendState(PowerState.Hibernate, false, false);
 				return;
 			}
-			if (this.abba.Checked)
+			if (this.viewFourthItem.Checked)
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]
 				{
@@ -382,7 +382,7 @@ namespace App
 				Application.Exit();
 				return;
 			}
-			if (this.abax.Checked)
+			if (this.viewFirstItem.Checked)
 			{
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]
 				{
@@ -427,7 +427,7 @@ namespace App
 		{
 			// Nothing is done when the option is unchecked, so no execution-state call is made
 			// from this handler to release the earlier request.
-			if (this.abct.Checked)
+			if (this.thumbnailSaveItem.Checked)
 			{
 				try
 				{
@@ -449,11 +449,11 @@ namespace App
 		{
 			for (int i = 0; i < this.fileGroups.Count; i++)
 			{
-				if (this.fileGroups[i].abyo != MainForm3.ItemState.Completed)
+				if (this.fileGroups[i].State != MainForm3.ItemState.Completed)
 				{
-					for (int j = 0; j < this.fileGroups[i].abyg.Count; j++)
+					for (int j = 0; j < this.fileGroups[i].Files.Count; j++)
 					{
-						if (this.fileGroups[i].abyg[j].abyx == path)
+						if (this.fileGroups[i].Files[j].SourcePath == path)
 						{
 							return true;
 						}
@@ -561,20 +561,20 @@ namespace App
 			case 36890:
 				for (int i = 0; i < this.fileGroups.Count; i++)
 				{
-					if (this.fileGroups[i].abyo == MainForm3.ItemState.Starting)
+					if (this.fileGroups[i].State == MainForm3.ItemState.Starting)
 					{
-						this.fileGroups[i].abyv = m.WParam;
+						this.fileGroups[i].Handle = m.WParam;
 						this.fileGroups[i].abyw = m.LParam.ToInt32();
 						if (this.runMode == MainForm3.RunMode.Active)
 						{
 							this.abmc(i);
-							this.fileGroups[i].abyo = MainForm3.ItemState.Running;
+							this.fileGroups[i].State = MainForm3.ItemState.Running;
 							break;
 						}
 						// When the run is not Active, the new helper is sent a Start action
 						// through abml instead of the abmc call used while active.
-						this.abml(i, NativeDefinitions.ErrorKind.Start);
-						this.fileGroups[i].abyo = MainForm3.ItemState.Running;
+						this.SendActionCode(i, NativeDefinitions.ErrorKind.Start);
+						this.fileGroups[i].State = MainForm3.ItemState.Running;
 						break;
 					}
 				}
@@ -584,17 +584,17 @@ namespace App
 			case 36891:
 				for (int i = 0; i < this.fileGroups.Count; i++)
 				{
-					if (this.fileGroups[i].abyo == MainForm3.ItemState.Starting)
+					if (this.fileGroups[i].State == MainForm3.ItemState.Starting)
 					{
 						if (this.runMode == MainForm3.RunMode.Active)
 						{
 							DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 124, 39, 35, 41, 34, 92, 63, 58, 94, 36, 123, 95, 37, 40, 61, 58, 62, 63, 63, 13 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 10 })) + ByteText.lot(new byte[] { 94, 93, 42, 91, 10, 32, 92, 61, 58, 94, 63, 93, 125, 41, 32, 63, 59, 42, 38, 10 }));
-							this.fileGroups[i].abyo = MainForm3.ItemState.Finishing;
-							this.aays[this.abeq.Index, i].Value = -10;
-							this.aays[this.abeo.Index, i].Value = "";
+							this.fileGroups[i].State = MainForm3.ItemState.Finishing;
+							this.fileGrid[this.progressGridModel.Index, i].Value = -10;
+							this.fileGrid[this.columnProgress.Index, i].Value = "";
 							break;
 						}
-						this.fileGroups[i].abyo = MainForm3.ItemState.Finishing;
+						this.fileGroups[i].State = MainForm3.ItemState.Finishing;
 						break;
 					}
 				}
@@ -603,10 +603,10 @@ namespace App
 			case 74:
 				{
 					NativeMessage data = (NativeMessage)Marshal.PtrToStructure(m.LParam, typeof(NativeMessage));
-					switch (((IntPtr)data.slb).ToInt32())
+					switch (((IntPtr)data.DataId).ToInt32())
 					{
 					case 36864:
-						this.abgq(null, data.sld);
+						this.abgq(null, data.DataPointer);
 						break;
 					case 36865:
 						this.ParsePageMessage(data);
@@ -633,12 +633,12 @@ namespace App
 						this.ApplyNameUpdate(data);
 						break;
 					default:
-						string text = Marshal.PtrToStringAnsi(data.sld);
+						string text = Marshal.PtrToStringAnsi(data.DataPointer);
 						// Text ending in this marker has the numeric code appended before it is
 						// logged.
 						if (text.Substring(text.Length - 1, 1) == ByteText.lot(new byte[] { 123, 33 }))
 						{
-							DiagnosticLog.WriteLog(BorderFlags.Info, text + data.slb.ToString());
+							DiagnosticLog.WriteLog(BorderFlags.Info, text + data.DataId.ToString());
 						}
 						else
 						{

@@ -25,7 +25,7 @@ namespace App
             // Reset to -1 so a row whose kind is not Auto never keeps an index from an earlier
             // run. The log check below relies on that value.
             fileGroups[b].DeviceIndex = -1;
-            if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
+            if (fileGroups[b].Context.Encoder == SourceKind.SystemPrimary)
             {
                 for (var f = 0; f < DeviceProfile.Entries.Devices.Count; f++)
                 {
@@ -53,14 +53,14 @@ namespace App
                 // back to the first profile entry's adapter. The slot count is still charged to
                 // the chosen index.
                 if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
-                    fileGroups[b].Job.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
-                else fileGroups[b].Job.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
+                    fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
+                else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
 
                 // Counts the job against the chosen slot so the next row is steered to a less
                 // loaded adapter.
                 DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount++;
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.SystemSecondary)
+            else if (fileGroups[b].Context.Encoder == SourceKind.SystemSecondary)
             {
                 // Same least-loaded search as the primary branch, but it reads the SecondarySlot
                 // of each device.
@@ -87,17 +87,17 @@ namespace App
 
                 // Same zero-vendor fallback as the primary branch.
                 if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
-                    fileGroups[b].Job.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
-                else fileGroups[b].Job.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
+                    fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
+                else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
 
                 // Must be balanced by the SecondarySlot decrement in LogSlotState.
                 DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].SecondarySlot.ActiveCount++;
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.Software || fileGroups[b].Job.Kind == SourceKind.SoftwareAlt || fileGroups[b].Job.Kind == SourceKind.SoftwareLegacy)
+            else if (fileGroups[b].Context.Encoder == SourceKind.Software || fileGroups[b].Context.Encoder == SourceKind.SoftwareAlt || fileGroups[b].Context.Encoder == SourceKind.SoftwareLegacy)
             {
                 // Default kinds take no slot and leave DeviceIndex at -1, so no count is changed
                 // for them.
-                fileGroups[b].Job.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
+                fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
             }
 
 
@@ -111,20 +111,20 @@ namespace App
                             + ByteText.Decode(new byte[] { 94, 13, 13, 93, 125, 40, 32, 92, 59, 42, 63, 95, 125, 41, 63, 33, 61, 94, 37, 95, 125, 61, 9 })
                             + Convert.ToUInt32(d).ToString()
                             + ByteText.Decode(new byte[] { 94, 13, 13, 94, 58, 38, 126, 60, 58, 62, 36, 36, 93, 63, 125, 93, 123, 33 })
-                            + fileGroups[b].Job.Adapter.VendorId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                            + fileGroups[b].Context.Adapter.VendorId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                             + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 125, 93, 123, 33 })
-                            + fileGroups[b].Job.Adapter.DeviceId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                            + fileGroups[b].Context.Adapter.DeviceId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                             + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 124, 94, 91, 92, 39 })
-                            + fileGroups[b].Job.Adapter.SubSystemId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                            + fileGroups[b].Context.Adapter.SubSystemId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                             + ByteText.Decode(new byte[] { 94, 13, 13, 94, 93, 38, 126, 35, 123, 33 })
-                            + fileGroups[b].Job.Adapter.Revision.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                            + fileGroups[b].Context.Adapter.Revision.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                             + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 })
-                            + fileGroups[b].Job.Adapter.Identifier.ToString());
+                            + fileGroups[b].Context.Adapter.Index.ToString());
             // The slot count is logged only when an Auto branch picked a device. Any kind other
             // than AutoPrimary reaching here reports the SecondarySlot count.
             if (fileGroups[b].DeviceIndex != -1)
             {
-                if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
+                if (fileGroups[b].Context.Encoder == SourceKind.SystemPrimary)
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + fileGroups[b].DeviceIndex.ToString() +
                                 ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount.ToString());
@@ -149,11 +149,11 @@ namespace App
             DiagnosticLog.WriteLog(BorderFlags.Info,
                 ByteText.Decode(new byte[] { 126, 59, 91, 95, 125, 37, 40, 63, 58, 34, 35, 35, 125, 40, 32, 33, 9, 34, 36, 95, 95, 40, 40, 93, 58, 34, 38, 94, 125, 41, 40, 96, 58, 42, 63, 34, 39 }) + Environment.NewLine
                 + ByteText.Decode(new byte[] { 124, 62, 33, 36, 95, 42, 91, 124, 59, 38, 63, 95, 125, 44, 96, 42, 10 }) + b.ToString()
-                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 58, 38, 126, 60, 58, 62, 36, 36, 93, 63, 125, 93, 123, 33 }) + fileGroups[b].Job.Adapter.VendorId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
-                + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 125, 93, 123, 33 }) + fileGroups[b].Job.Adapter.DeviceId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
-                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 124, 94, 91, 92, 39 }) + fileGroups[b].Job.Adapter.SubSystemId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
-                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 93, 38, 126, 35, 123, 33 }) + fileGroups[b].Job.Adapter.Revision.ToString(ByteText.Decode(new byte[] { 126, 10 }))
-                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + fileGroups[b].Job.Adapter.Identifier.ToString());
+                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 58, 38, 126, 60, 58, 62, 36, 36, 93, 63, 125, 93, 123, 33 }) + fileGroups[b].Context.Adapter.VendorId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 125, 93, 123, 33 }) + fileGroups[b].Context.Adapter.DeviceId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 124, 94, 91, 92, 39 }) + fileGroups[b].Context.Adapter.SubSystemId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 93, 38, 126, 35, 123, 33 }) + fileGroups[b].Context.Adapter.Revision.ToString(ByteText.Decode(new byte[] { 126, 10 }))
+                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + fileGroups[b].Context.Adapter.Index.ToString());
             // This line reports the primary slot count even for AutoSecondary rows. The per-slot
             // count after the release is logged below.
             DiagnosticLog.WriteLog(BorderFlags.Info,
@@ -162,11 +162,11 @@ namespace App
                 + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 125, 93, 123, 33 }) + d.Adapter.DeviceId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                 + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 124, 94, 91, 92, 39 }) + d.Adapter.SubSystemId.ToString(ByteText.Decode(new byte[] { 126, 10 }))
                 + ByteText.Decode(new byte[] { 94, 13, 13, 94, 93, 38, 126, 35, 123, 33 }) + d.Adapter.Revision.ToString(ByteText.Decode(new byte[] { 126, 10 }))
-                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + d.Adapter.Identifier.ToString()
+                + ByteText.Decode(new byte[] { 94, 13, 13, 94, 95, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + d.Adapter.Index.ToString()
                 + ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + d.PrimarySlot.ActiveCount.ToString());
             // Only Auto kinds took a slot, so only they give one back. Default kinds change no
             // count.
-            if (fileGroups[b].Job.Kind == SourceKind.SystemPrimary)
+            if (fileGroups[b].Context.Encoder == SourceKind.SystemPrimary)
             {
                 d.PrimarySlot.ActiveCount--;
                 DiagnosticLog.WriteLog(BorderFlags.Info,
@@ -174,7 +174,7 @@ namespace App
                     + ByteText.Decode(new byte[] { 94, 13, 13, 93, 9, 38, 126, 35, 59, 94, 62, 35, 125, 63, 126, 60, 58, 62, 63, 36, 13, 61, 9 }) + fileGroups[b].DeviceIndex.ToString()
                     + ByteText.Decode(new byte[] { 94, 13, 13, 94, 125, 41, 40, 124, 59, 38, 32, 33, 95, 40, 40, 34, 59, 38, 39, 92, 39 }) + DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount.ToString());
             }
-            else if (fileGroups[b].Job.Kind == SourceKind.SystemSecondary)
+            else if (fileGroups[b].Context.Encoder == SourceKind.SystemSecondary)
             {
                 d.SecondarySlot.ActiveCount--;
                 DiagnosticLog.WriteLog(BorderFlags.Info,
@@ -260,30 +260,30 @@ namespace App
                         // The output path is stored on the group and only its file name goes into
                         // the grid.
                         fileGroups[d.RowIndex].OutputPath = i;
-                        aays[abee.Index, d.RowIndex].Value = Path.GetFileName(i);
+                        fileGrid[columnFormat.Index, d.RowIndex].Value = Path.GetFileName(i);
                         // Sources of one particular extension get a reduced row: no title,
                         // description, check state or progress value is set for them.
-                        if (Path.GetExtension(fileGroups[d.RowIndex].Sources[0].FilePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+                        if (Path.GetExtension(fileGroups[d.RowIndex].Files[0].SourcePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
                         {
-                            aays[abef.Index, d.RowIndex].Value = f;
-                            aays[abeg.Index, d.RowIndex].Value = g;
-                            aays[abeg.Index, d.RowIndex].ToolTipText = g;
-                            aays[abeh.Index, d.RowIndex].Value = d.IsChecked ? CheckState.Checked : CheckState.Unchecked;
+                            fileGrid[columnDuration.Index, d.RowIndex].Value = f;
+                            fileGrid[columnResolution.Index, d.RowIndex].Value = g;
+                            fileGrid[columnResolution.Index, d.RowIndex].ToolTipText = g;
+                            fileGrid[columnSelected.Index, d.RowIndex].Value = d.IsChecked ? CheckState.Checked : CheckState.Unchecked;
 
-                            aays[abek.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
-                            aays[abel.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
-                            aays[abem.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 95, 58, 41, 92, 32, 10 });
+                            fileGrid[columnFrameRate.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
+                            fileGrid[columnAudio.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
+                            fileGrid[columnChannels.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 95, 58, 41, 92, 32, 10 });
                             // A progress value of 0 marks the row as ready with nothing done yet.
                             // Negative values in this cell are status codes written by the
                             // branches below.
-                            aays[abeq.Index, d.RowIndex].Value = 0;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = 0;
                         }
                         else
                         {
-                            aays[abek.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
-                            aays[abem.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 95, 58, 41, 92, 32, 10 });
+                            fileGrid[columnFrameRate.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 42, 92, 10, 58, 10 });
+                            fileGrid[columnChannels.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 95, 58, 41, 92, 32, 10 });
                         }
-                        aays[aben.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 93, 39, 13, 13 });
+                        fileGrid[columnSampleRate.Index, d.RowIndex].Value = ByteText.Decode(new byte[] { 95, 10, 13, 93, 39, 13, 13 });
                         // Inside this case Step is always Step0, so the row becomes Ready.
                         fileGroups[d.RowIndex].State = d.Step == NativeDefinitions.StepKind.Step0 ? ItemState.Ready : ItemState.Queued;
                         break;
@@ -302,9 +302,9 @@ namespace App
                     default:
                         // Any step not handled above is treated as a failure. The description is
                         // refreshed, except for the reduced-row extension.
-                        if (Path.GetExtension(fileGroups[d.RowIndex].Sources[0].FilePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+                        if (Path.GetExtension(fileGroups[d.RowIndex].Files[0].SourcePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
                         {
-                            aays[abeg.Index, d.RowIndex].Value = g;
+                            fileGrid[columnResolution.Index, d.RowIndex].Value = g;
                         }
                         if (d.Step == NativeDefinitions.StepKind.Step1)
                         {
@@ -312,32 +312,32 @@ namespace App
                             // Each failure step writes its own negative code into the progress
                             // cell: Step1 gives -2, Step2 gives -10, Step3 gives -8, Step9 gives
                             // -6, Step10 gives -7 and Step12 gives -13.
-                            aays[abeq.Index, d.RowIndex].Value = -2;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -2;
                         }
                         else if (d.Step == NativeDefinitions.StepKind.Step2)
                         {
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 38, 36, 9, 33, 32, 94, 60, 59, 39, 35, 37, 42, 96, 9, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 62, 126, 63, 60, 124, 36, 36, 93 }));
-                            aays[abeq.Index, d.RowIndex].Value = -10;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -10;
                         }
                         else if (d.Step == NativeDefinitions.StepKind.Step3)
                         {
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 38, 36, 9, 33, 32, 94, 60, 59, 39, 35, 37, 42, 96, 9, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 34, 92, 124, 59, 34, 63, 33, 44, 42, 126, 33, 10 }));
-                            aays[abeq.Index, d.RowIndex].Value = -8;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -8;
                         }
                         else if (d.Step == NativeDefinitions.StepKind.Step9)
                         {
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 38, 36, 9, 33, 32, 94, 60, 59, 39, 35, 37, 42, 96, 9, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 62, 126, 60, 58, 59, 36, 35, 9, 38, 126, 63, 124, 38, 36, 36, 9, 62, 32, 61, 60, 34, 36, 95, 9 }));
-                            aays[abeq.Index, d.RowIndex].Value = -6;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -6;
                         }
                         else if (d.Step == NativeDefinitions.StepKind.Step10)
                         {
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 38, 36, 9, 33, 32, 94, 60, 59, 39, 35, 37, 42, 96, 9, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 62, 126, 60, 58, 59, 36, 35, 9, 38, 126, 63, 125, 38, 63, 36, 93, 41, 40, 124, 59, 42, 36, 93, 125, 41, 32, 63, 59, 42, 38, 10 }));
-                            aays[abeq.Index, d.RowIndex].Value = -7;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -7;
                         }
                         else if (d.Step == NativeDefinitions.StepKind.Step12)
                         {
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 38, 36, 9, 33, 32, 94, 60, 59, 39, 35, 37, 42, 96, 9, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 62, 126, 37, 125, 62, 35, 93, 41, 40, 40, 33, 9, 38, 36, 36, 125, 40, 32, 93, 10 }));
-                            aays[abeq.Index, d.RowIndex].Value = -13;
+                            fileGrid[progressGridModel.Index, d.RowIndex].Value = -13;
                         }
                         // Every failure step, including ones with no specific code, stops the row
                         // and answers with Error09.
@@ -367,7 +367,7 @@ namespace App
                     f[g] = Marshal.ReadByte(b.DataPointer, e);
                     e++;
                 }
-                aays[abef.Index, d.RowIndex].Value = Encoding.Unicode.GetString(f);
+                fileGrid[columnDuration.Index, d.RowIndex].Value = Encoding.Unicode.GetString(f);
             }
             if (d.DescriptionLength > 0)
             {
@@ -377,7 +377,7 @@ namespace App
                     i[l] = Marshal.ReadByte(b.DataPointer, e);
                     e++;
                 }
-                aays[abeg.Index, d.RowIndex].Value = Encoding.Unicode.GetString(i);
+                fileGrid[columnResolution.Index, d.RowIndex].Value = Encoding.Unicode.GetString(i);
             }
             if (d.ExtraLength > 0)
             {
@@ -390,7 +390,7 @@ namespace App
                 // Decoded only to move the offset past the extra field.
                 Encoding.Unicode.GetString(o);
             }
-            aays[abeh.Index, d.RowIndex].Value = d.IsChecked ? CheckState.Checked : CheckState.Unchecked;
+            fileGrid[columnSelected.Index, d.RowIndex].Value = d.IsChecked ? CheckState.Checked : CheckState.Unchecked;
         }
 
         
@@ -423,7 +423,7 @@ namespace App
                 f = Encoding.Unicode.GetString(g);
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 58, 59, 42, 36, 36, 10, 13, 40, 96, 60, 96, 39, 123, 125, 41, 32, 94, 9, 38, 33, 35, 37, 38, 125, 60, 58, 94, 35, 35, 125, 125, 10 }) + d.RowIndex.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93 }));
                 fileGroups[d.RowIndex].OutputPath = f;
-                aays[abee.Index, d.RowIndex].Value = Path.GetFileName(f);
+                fileGrid[columnFormat.Index, d.RowIndex].Value = Path.GetFileName(f);
             }
         }
 
@@ -437,14 +437,14 @@ namespace App
         {
             var d = new NativeDefinitions.NativeDetails();
             Marshal.PtrToStructure(b.DataPointer, d);
-            SetTimeCell(abek.Index, d.Index, d.Left);
+            SetTimeCell(columnFrameRate.Index, d.Index, d.Left);
             UpdateRate(d.Index, d.Rate, d.Priority);
             UpdateSizes(d.Index, d.Limit, d.Total, d.Balance);
             // The second time column and the progress bar are skipped for the reduced-row
             // extension.
-            if (Path.GetExtension(fileGroups[d.Index].Sources[0].FilePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+            if (Path.GetExtension(fileGroups[d.Index].Files[0].SourcePath) != ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
             {
-                SetTimeCell(abel.Index, d.Index, d.Top);
+                SetTimeCell(columnAudio.Index, d.Index, d.Top);
                 SetProgress(d.Index, d.Percent);
             }
         }
@@ -460,7 +460,7 @@ namespace App
             // The cast requires the cell to hold a boxed int. Negative status codes are below any
             // percent, so a real progress report replaces them. A lower percent than the one shown
             // is ignored.
-            if ((int) aays[abeq.Index, d.Index].Value <= d.Percent)
+            if ((int) fileGrid[progressGridModel.Index, d.Index].Value <= d.Percent)
             {
                 SetProgress(d.Index, d.Percent);
             }
@@ -478,7 +478,7 @@ namespace App
                     {
                         var e = -1;
                         // If the cell text does not parse, TryParse sets e to 0, not -1.
-                        int.TryParse(aays[abeq.Index, b].Value.ToString(), out e);
+                        int.TryParse(fileGrid[progressGridModel.Index, b].Value.ToString(), out e);
                         DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 39, 123, 93, 40, 40, 58, 94, 10 }) + b.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 13, 126, 91, 59, 42, 38, 123, 9, 38, 126, 93, 94, 10 }) + e.ToString() + ByteText.Decode(new byte[] { 93, 33, 33, 13 }));
                         // The row is stopped before the reply so that its state is already final
                         // when Error09 goes out.
@@ -490,10 +490,10 @@ namespace App
                         }
                         fileGroups[b].RetryCount = 2;
 
-                        if (Path.GetExtension(fileGroups[b].Sources[0].FilePath) == ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }) || fileGroups[b].RetryCount != 1)
+                        if (Path.GetExtension(fileGroups[b].Files[0].SourcePath) == ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }) || fileGroups[b].RetryCount != 1)
                         {
-                            aays[abeq.Index, b].Value = -3;
-                            aays[abeo.Index, b].Value = "";
+                            fileGrid[progressGridModel.Index, b].Value = -3;
+                            fileGrid[columnProgress.Index, b].Value = "";
                         }
                         SendActionCode(b, NativeDefinitions.ErrorKind.Error09);
                     }
@@ -503,25 +503,25 @@ namespace App
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 39, 123, 93, 40, 40, 58, 94, 10 }) + b.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 13, 40, 61, 59, 34, 37, 95, 37, 38, 126, 33, 58, 34, 63, 10 }));
                     fileGroups[b].State = ItemState.Stopped;
                     fileGroups[b].Aborted = true;
-                    aays[abeo.Index, b].Value = "";
+                    fileGrid[columnProgress.Index, b].Value = "";
                     SendActionCode(b, NativeDefinitions.ErrorKind.Error10);
                     break;
                 // Error06 writes the same -10 code that Step2 writes in ApplyFileInfoPacket.
                 case NativeDefinitions.ErrorKind.Error06:
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.Decode(new byte[] { 125, 124, 63, 35, 95, 42, 63, 33, 60, 124, 13, 35, 41, 41, 40, 92, 59, 42, 63, 95, 125, 13, 40, 61, 59, 38, 39, 123, 93, 40, 40, 58, 94, 10 }) + b.ToString(ByteText.Decode(new byte[] { 95, 10, 37, 10 })) + ByteText.Decode(new byte[] { 94, 93, 42, 91, 10, 62, 126, 63, 60, 124, 36, 36, 93 }));
                     fileGroups[b].State = ItemState.Stopped;
-                    aays[abeq.Index, b].Value = -10;
-                    aays[abeo.Index, b].Value = "";
+                    fileGrid[progressGridModel.Index, b].Value = -10;
+                    fileGrid[columnProgress.Index, b].Value = "";
                     SendActionCode(b, NativeDefinitions.ErrorKind.Error09);
                     break;
                 case NativeDefinitions.ErrorKind.Error07:
                     fileGroups[b].State = ItemState.Stopped;
                     break;
                 case NativeDefinitions.ErrorKind.Error11:
-                    aays[abeq.Index, b].Value = -12;
+                    fileGrid[progressGridModel.Index, b].Value = -12;
                     break;
                 case NativeDefinitions.ErrorKind.Error12:
-                    aays[abeq.Index, b].Value = -1;
+                    fileGrid[progressGridModel.Index, b].Value = -1;
                     break;
                 // A failure count above 2 is logged before being cleared. The count is reset on
                 // every Error14 either way.
