@@ -13,6 +13,7 @@ namespace App
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new MainForm3());
 		}
 	}
 }

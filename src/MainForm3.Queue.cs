@@ -1,0 +1,139 @@
+using System;
+using System.Windows.Forms;
+
+namespace App
+{
+    public partial class MainForm3
+    {
+        /// <summary>
+        /// The start button: starts or stops the run, under the queue's lock.
+        /// </summary>
+        private void RunLockedRefresh(object sender, EventArgs e)
+        {
+            lock (this.syncLock)
+            {
+                this.ToggleMonitoring();
+            }
+        }
+
+        /// <summary>
+        /// The sample button starts the run as the start button does.
+        /// </summary>
+        private void StartProcessing(object sender, EventArgs e)
+        {
+            this.RunLockedRefresh(sender, e);
+        }
+
+        /// <summary>
+        /// Starts a run when none is going: every Pending row is queued, the controls a run must
+        /// not change are disabled (FinishScan enables them again), the archive mover starts
+        /// when an archive folder is set, and the scan and keep-awake timers start. During a run
+        /// it stops it instead: queued rows go back to Pending and running ones are cancelled;
+        /// the run ends when their helpers are gone.
+        /// </summary>
+        private void ToggleMonitoring()
+        {
+            if (this.runMode == RunMode.Idle)
+            {
+                int queued = 0;
+                for (int i = 0; i < this.fileGroups.Count; i++)
+                {
+                    if (this.fileGroups[i].State == ItemState.Pending)
+                    {
+                        this.fileGroups[i].State = ItemState.Queued;
+                        queued++;
+                    }
+                }
+                if (queued == 0)
+                {
+                    return;
+                }
+                this.runMode = RunMode.Active;
+                this.removeButton.Enabled = false;
+                this.deleteButton.Enabled = false;
+                this.scanButton.Enabled = false;
+                this.settingsButton.Enabled = false;
+                this.exportContextMenu.Enabled = false;
+                this.isLoading = false;
+                if (MainForm3.ArchiveConfig.abxr != "" && !this.backgroundWorker.IsBusy)
+                {
+                    this.backgroundWorker.RunWorkerAsync();
+                }
+                this.elapsedTimer.Restart();
+                this.refreshTimer.Start();
+                this.pollTimer.Start();
+            }
+            else if (this.runMode == RunMode.Active)
+            {
+                for (int i = 0; i < this.fileGroups.Count; i++)
+                {
+                    switch (this.fileGroups[i].State)
+                    {
+                        case ItemState.Queued:
+                            this.fileGroups[i].State = ItemState.Pending;
+                            break;
+                        case ItemState.Starting:
+                        case ItemState.Running:
+                        case ItemState.Paused:
+                        case ItemState.Suspended:
+                            this.fileGroups[i].State = ItemState.CancelRequested;
+                            break;
+                    }
+                }
+                this.runMode = RunMode.Stopping;
+                this.summaryLabel.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// The scan tick of a run: settles and starts jobs, and shows the time the run has
+        /// taken.
+        /// </summary>
+        private void OnSampleTimerTick(object sender, EventArgs e)
+        {
+            this.ProcessQueue();
+            this.statusLabelCenter.Text = this.elapsedTimer.Elapsed.ToString(@"hh\:mm\:ss");
+        }
+
+        /// <summary>
+        /// Stops the archive mover; it ends once it sees the request.
+        /// </summary>
+        private void abgt()
+        {
+            this.backgroundWorker.CancelAsync();
+        }
+
+        /// <summary>
+        /// Asks the system to shut down, forced (ExitWindowsEx with EWX_SHUTDOWN | EWX_FORCE;
+        /// reason 0 is "other, planned" left unset).
+        /// </summary>
+        private void TryShutdown()
+        {
+            TimeSource.ExitWindowsEx(0x1 | 0x4, 0);
+        }
+
+        /// <summary>
+        /// Shows the run's overall percent in the status bar; a negative value clears it.
+        /// </summary>
+        private void abmq(int percent)
+        {
+            this.statusLabelRight.Text = percent < 0 ? "" : percent.ToString() + "%";
+        }
+
+        /// <summary>
+        /// Shows the sampled loads in the status bar; a negative first value clears them.
+        /// </summary>
+        private void abms(float[] loads)
+        {
+            this.statusLabelCenter.Text = loads[0] < 0 ? "" : string.Join(" ", Array.ConvertAll(loads, value => value.ToString("0")));
+        }
+
+        /// <summary>
+        /// Shows the jobs per device in the status bar; a negative first value clears it.
+        /// </summary>
+        private void abmr(int[] counts)
+        {
+            this.statusLabel.Text = counts[0] < 0 ? "" : string.Join(" ", Array.ConvertAll(counts, value => value.ToString()));
+        }
+    }
+}
