@@ -1,0 +1,484 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace App.Tests
+{
+	[CollectionDefinition("MainForm3", DisableParallelization = true)]
+	public class MainForm3Collection
+	{
+	}
+
+	/// <summary>
+	/// The main window's jobs, driven through its own handlers. The settings folder is a
+	/// temporary one (XDG_CONFIG_HOME), so the user's profile is not touched; modal dialogs are
+	/// handled from a timer while they are up.
+	/// </summary>
+	[Collection("MainForm3")]
+	public class MainForm3Tests : IDisposable
+	{
+		private readonly string home = Path.Combine(Path.GetTempPath(), "mf3-" + Guid.NewGuid().ToString("N"));
+		private readonly string data;
+		private MainForm3 form;
+
+		/// <summary>
+		/// The output extension (the hidden token of the container format's extension).
+		/// </summary>
+		private static readonly string Extension = CaptureUtil.GetFormatLabel(PixelFormat.Default);
+
+		public MainForm3Tests()
+		{
+			Directory.CreateDirectory(this.home);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.home);
+			this.data = Directory.CreateDirectory(Path.Combine(this.home, "data")).FullName;
+			MainForm3.ArchiveConfig.abxr = "";
+			MainForm3.ArchiveConfig.Destination = "";
+			MainForm3.ArchiveConfig._ = "";
+			MainForm3.ArchiveConfig.SortOrder = MainForm3.OutputFormat.NameAscending;
+		}
+
+		public void Dispose()
+		{
+			if (this.form != null)
+			{
+				this.form.Dispose();
+			}
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+			Directory.Delete(this.home, true);
+		}
+
+		private static FieldInfo Field(object target, string name)
+		{
+			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+		}
+
+		private T Get<T>(string name)
+		{
+			return (T)Field(this.form, name).GetValue(this.form);
+		}
+
+		private object Call(string name, params object[] args)
+		{
+			return typeof(MainForm3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.form, args);
+		}
+
+		private DataGridView Grid
+		{
+			get { return this.Get<DataGridView>("fileGrid"); }
+		}
+
+		private System.Collections.Generic.List<MainForm3.CounterEntry> Groups
+		{
+			get { return this.Get<System.Collections.Generic.List<MainForm3.CounterEntry>>("fileGroups"); }
+		}
+
+		private static void Pump(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// Opens the window and waits for its start-up workers. Without the Windows stand-in the
+		/// registration's last step throws (DllNotFoundException) before it marks itself done,
+		/// so its done flag is then set here, as a run with the stand-in sets it.
+		/// </summary>
+		private MainForm3 Open()
+		{
+			this.form = new MainForm3();
+			this.form.Show();
+			Pump(() => !this.Get<BackgroundWorker>("registerWorker").IsBusy && !this.Get<BackgroundWorker>("cleanupWorker").IsBusy);
+			Field(this.form, "isBusy").SetValue(this.form, true);
+			Pump(() => this.Get<bool>("cancelRequested") && !this.Get<BackgroundWorker>("batchWorker").IsBusy);
+			return this.form;
+		}
+
+		/// <summary>
+		/// Runs act on the first open form of type T once it is shown (from a timer, so it also
+		/// runs while a modal dialog holds the message loop).
+		/// </summary>
+		private static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+				if (dialog != null)
+				{
+					timer.Stop();
+					act(dialog);
+				}
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// Runs act on the next form other than the main window that is shown (a message box or
+		/// a file dialog).
+		/// </summary>
+		private void WhenOtherShown(Action<Form> act)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != this.form && f.Visible);
+				if (other != null)
+				{
+					timer.Stop();
+					act(other);
+				}
+			};
+			timer.Start();
+		}
+
+		private static void Click(Form dialog, string text)
+		{
+			dialog.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+		}
+
+		private string[] MakeFiles(params string[] names)
+		{
+			return names.Select(n => { string p = Path.Combine(this.data, n); File.WriteAllText(p, n); return p; }).ToArray();
+		}
+
+		private void Drop(params string[] paths)
+		{
+			DataObject drop = new DataObject(DataFormats.FileDrop, paths);
+			this.Call("OnFileDrop", this.form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+		}
+
+		[Fact]
+		public void WindowOpensWithItsGridAndMenusAndReopensWithTheSavedBoundsAndLanguage()
+		{
+			this.Open();
+			Assert.Equal(16, this.Grid.Columns.Count);
+			Assert.True(this.Grid.Visible);
+			Assert.Equal(6, this.Get<ContextMenuStrip>("footerContextMenu").Items.Count);
+			this.form.Bounds = new Rectangle(40, 30, 800, 500);
+			DeviceProfile.LookupTemplate = "lang";
+			this.form.Close();
+			DeviceProfile.LookupTemplate = "";
+			this.Open();
+			Assert.Equal(new Rectangle(40, 30, 800, 500), this.form.Bounds);
+			Assert.Equal("lang", DeviceProfile.LookupTemplate);
+		}
+
+		[Fact]
+		public void DroppedFilesGetOneRowEachWithTheOutputBesideTheSource()
+		{
+			this.Open();
+			string[] files = this.MakeFiles("b.src", "a.src");
+			this.Drop(files);
+			Assert.Equal(2, this.Grid.RowCount);
+			Assert.Equal(2, this.Groups.Count);
+			Assert.Equal("a.src", this.Grid[this.Get<DataGridViewColumn>("columnSource").Index, 0].Value);
+			Assert.Equal(Path.Combine(this.data, "a" + Extension), this.Groups[0].OutputPath);
+			Assert.Equal(MainForm3.ItemState.Pending, this.Groups[1].State);
+		}
+
+		[Fact]
+		public void FileDialogAddsTheChosenFile()
+		{
+			this.Open();
+			string file = this.MakeFiles("c.src")[0];
+			OpenFileDialog chooser = this.Get<OpenFileDialog>("fileChooser");
+			chooser.FileName = file;
+			this.WhenOtherShown(dialog => dialog.AcceptButton.PerformClick());
+			this.Call("OnMenuItemClick", this.Get<ToolStripMenuItem>("footerFirstItem"), EventArgs.Empty);
+			Assert.Equal(1, this.Grid.RowCount);
+			Assert.Equal(file, this.Groups[0].Files[0].SourcePath);
+		}
+
+		/// <summary>
+		/// The runner starts the program's own executable as the job's helper; under the test
+		/// runner that is the test host, which ends at once on these arguments, so the row then
+		/// goes on to Finishing. Only one job starts per scan.
+		/// </summary>
+		[Fact]
+		public void StartingTheQueueHandsTheFirstJobToItsRunner()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src", "b.src"));
+			this.Call("RunLockedRefresh", null, EventArgs.Empty);
+			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
+			Assert.Equal(MainForm3.RunMode.Active, this.Get<MainForm3.RunMode>("runMode"));
+			this.Call("OnSampleTimerTick", null, EventArgs.Empty);
+			Assert.Equal(MainForm3.ItemState.Starting, this.Groups[0].State);
+			Assert.Equal(MainForm3.ItemState.Queued, this.Groups[1].State);
+			Pump(() => this.Groups[0].State != MainForm3.ItemState.Starting);
+			Assert.Equal(MainForm3.ItemState.Finishing, this.Groups[0].State);
+		}
+
+		[Fact]
+		public void WatchedFolderChosenInTheSettingsDialogQueuesItsFilesUnderTheDestination()
+		{
+			this.Open();
+			string folder = Directory.CreateDirectory(Path.Combine(this.data, "watch")).FullName;
+			// The folder is searched with a hidden pattern token; under the stand-in it matches
+			// only a file of that very name.
+			string name = ByteText.Decode(new byte[] { 94, 9, 36, 91, 33 });
+			File.WriteAllText(Path.Combine(folder, name), "w");
+			WhenShown<SettingsDialog>(dialog =>
+			{
+				dialog.Controls.OfType<TextBox>().First().Text = folder;
+				dialog.Controls.OfType<NumericUpDown>().First().Value = 3;
+				dialog.Controls.OfType<CheckBox>().First().Checked = true;
+				Click(dialog, "OK");
+			});
+			ToolStripMenuItem watch = this.Get<ToolStripMenuItem>("reportItem");
+			this.Call("OnMenuItemClick", watch, EventArgs.Empty);
+			MainForm3.ExportSettings settings = this.Get<MainForm3.ExportSettings>("currentWorker");
+			System.Windows.Forms.Timer timer = this.Get<System.Windows.Forms.Timer>("statusTimer");
+			Assert.True(watch.Checked);
+			Assert.Equal(folder + Path.DirectorySeparatorChar, settings.WatchFolder);
+			Assert.True(settings.IncludeSubfolders);
+			Assert.Equal(3000, timer.Interval);
+			Assert.True(timer.Enabled);
+			timer.Stop();
+			this.Call("OnWatchTimerTick", null, EventArgs.Empty);
+			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
+			Assert.Equal(1, this.Groups.Count);
+			Assert.Equal(Path.Combine(settings.Destination, name + Extension), this.Groups[0].OutputPath);
+			Assert.StartsWith(settings.WatchFolder, settings.Destination);
+			// New files of the watched folder start a run when none is going.
+			Assert.Equal(MainForm3.RunMode.Active, this.Get<MainForm3.RunMode>("runMode"));
+		}
+
+		[Fact]
+		public void CancelInTheWatchDialogChangesNothing()
+		{
+			this.Open();
+			WhenShown<SettingsDialog>(dialog =>
+			{
+				dialog.Controls.OfType<TextBox>().First().Text = this.data;
+				Click(dialog, "Cancel");
+			});
+			this.Call("OnMenuItemClick", this.Get<ToolStripMenuItem>("reportItem"), EventArgs.Empty);
+			Assert.False(this.Get<ToolStripMenuItem>("reportItem").Checked);
+			Assert.Equal("", this.Get<MainForm3.ExportSettings>("currentWorker").WatchFolder);
+			Assert.False(this.Get<System.Windows.Forms.Timer>("statusTimer").Enabled);
+		}
+
+		[Fact]
+		public void ActionMenuRemovesTheSelectedRowsAndClearsTheRest()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src", "b.src", "c.src"));
+			this.Grid.ClearSelection();
+			this.Grid.Rows[1].Selected = true;
+			this.Call("OnActionButtonClick", this.Get<ToolStripMenuItem>("flipItem"), EventArgs.Empty);
+			Assert.Equal(new[] { "a.src", "c.src" }, this.Groups.Select(g => Path.GetFileName(g.Files[0].SourcePath)).ToArray());
+			Assert.Equal("c.src", this.Grid[0, 1].Value);
+			this.Call("OnActionButtonClick", this.Get<ToolStripMenuItem>("thumbnailItem"), EventArgs.Empty);
+			Assert.Empty(this.Groups);
+			Assert.Equal(0, this.Grid.RowCount);
+		}
+
+		[Fact]
+		public void RowMenuMovesTheSelectedOutputsToTheChosenFolder()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src", "b.src"));
+			string target = Directory.CreateDirectory(Path.Combine(this.data, "out")).FullName;
+			this.Get<FolderBrowserDialog>("folderDialog").SelectedPath = target;
+			this.WhenOtherShown(dialog => dialog.AcceptButton.PerformClick());
+			this.Call("OnRowMenuItemClicked", this.Get<ToolStripMenuItem>("optionsThirdItem"), EventArgs.Empty);
+			Assert.Equal(Path.Combine(target, "a" + Extension), this.Groups[0].OutputPath);
+			Assert.Equal(Path.Combine(target, "b" + Extension), this.Groups[1].OutputPath);
+			Assert.Equal(target + Path.DirectorySeparatorChar, this.Grid[this.Get<DataGridViewColumn>("columnTarget").Index, 1].Value);
+		}
+
+		/// <summary>
+		/// The file a helper wrote is reported in packet 36882; the row menu deletes it.
+		/// </summary>
+		[Fact]
+		public void RowMenuDeletesTheOutputTheHelperReported()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src"));
+			string written = this.MakeFiles("a.out")[0];
+			byte[] text = System.Text.Encoding.Unicode.GetBytes(written);
+			NativeDefinitions.NativeSize header = new NativeDefinitions.NativeSize();
+			header.RowIndex = 0;
+			header.NameLength = text.Length;
+			NativeMessage packet = new NativeMessage();
+			packet.DataPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(8 + text.Length);
+			System.Runtime.InteropServices.Marshal.StructureToPtr(header, packet.DataPointer, false);
+			System.Runtime.InteropServices.Marshal.Copy(text, 0, packet.DataPointer + 8, text.Length);
+			this.Call("abmm", packet);
+			System.Runtime.InteropServices.Marshal.FreeHGlobal(packet.DataPointer);
+			this.Grid.Rows[0].Selected = true;
+			this.Call("OnRowMenuItemClicked", this.Get<ToolStripMenuItem>("outputFourthItem"), EventArgs.Empty);
+			Assert.False(File.Exists(written));
+		}
+
+		/// <summary>
+		/// Opening the folder of an output whose folder is missing reports the error in a
+		/// message box.
+		/// </summary>
+		[Fact]
+		public void RowMenuReportsAMissingOutputFolder()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src"));
+			this.Groups[0].OutputPath = Path.Combine(this.data, "missing", "a");
+			bool shown = false;
+			this.WhenOtherShown(box => { shown = true; box.Close(); });
+			this.Call("OnRowMenuItemClicked", this.Get<ToolStripMenuItem>("viewFifthItem"), EventArgs.Empty);
+			Assert.True(shown);
+		}
+
+		/// <summary>
+		/// The presets are the files of the presets folder that match its pattern. Under the
+		/// hidden-string stand-in a profile never loads, so applying one takes the error path:
+		/// a message, and the rows keep their profile.
+		/// </summary>
+		[Fact]
+		public void PresetsAreListedFromTheirFolderAndAFailedLoadLeavesTheRows()
+		{
+			this.Open();
+			string product = ((AssemblyProductAttribute)typeof(MainForm3).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
+			string presets = Path.Combine(this.home, product + ByteText.lot(new byte[] { 0x7e, 0x3e, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 0x3a, 0x3e, 0x3f, 0x24, 0x5d, 0x21, 0x5c, 0x3f, 0x3a, 0x22, 0x26, 0x23, 0x7d, 0x2a, 0x5c, 0x20, 0x7e, 13 }));
+			File.WriteAllText(Path.Combine(presets, ByteText.lot(new byte[] { 0x5e, 9, 0x24, 0x5f, 0x5b, 0x29, 0x5c, 0x5d, 10 })), "");
+			this.Drop(this.MakeFiles("a.src"));
+			this.Call("OnPresetMenuOpening", null, new CancelEventArgs());
+			ContextMenuStrip list = this.Get<ContextMenuStrip>("batchContextMenu");
+			Assert.Equal(1, list.Items.Count);
+			Assert.True(this.Get<ToolStripMenuItem>("batchStartItem").Enabled);
+			this.Call("OnGridMenuOpening", null, new CancelEventArgs());
+			MainForm3.CounterEntry before = this.Groups[0];
+			CaptureContext context = before.Context;
+			bool shown = false;
+			this.WhenOtherShown(box => { shown = true; box.Close(); });
+			list.Items[0].PerformClick();
+			Assert.True(shown);
+			Assert.Equal(context.Encoder, this.Groups[0].Context.Encoder);
+			Assert.Equal(Path.Combine(this.data, "a" + Extension), this.Groups[0].OutputPath);
+		}
+
+		[Fact]
+		public void PathOptionsAreStoredOnOkAndShownAgainAndCancelKeepsThem()
+		{
+			this.Open();
+			WhenShown<PathOptionsDialog>(dialog =>
+			{
+				dialog.yyw.SelectedIndex = 3;
+				dialog.yyu.Text = " /moved ";
+				dialog.yzb.Text = "out";
+				dialog.yzc.Text = "/other";
+				dialog.AcceptButton.PerformClick();
+			});
+			this.Call("OnPathOptionsClick", null, EventArgs.Empty);
+			Assert.Equal(MainForm3.OutputFormat.CreatedDescending, MainForm3.ArchiveConfig.SortOrder);
+			Assert.Equal("/moved", MainForm3.ArchiveConfig.abxr);
+			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
+			Assert.Equal("/other", MainForm3.ArchiveConfig._);
+			string[] shown = null;
+			WhenShown<PathOptionsDialog>(dialog =>
+			{
+				shown = new[] { dialog.yyw.SelectedIndex.ToString(), dialog.yyu.Text, dialog.yzb.Text, dialog.yzc.Text };
+				dialog.yzb.Text = "changed";
+				dialog.CancelButton.PerformClick();
+			});
+			this.Call("OnPathOptionsClick", null, EventArgs.Empty);
+			Assert.Equal(new[] { "3", "/moved", "out", "/other" }, shown);
+			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
+		}
+
+		/// <summary>
+		/// A relative output folder from the path options is taken inside each file's folder.
+		/// </summary>
+		[Fact]
+		public void RelativeOutputFolderResolvesBesideTheSource()
+		{
+			this.Open();
+			MainForm3.ArchiveConfig.Destination = "out";
+			this.Drop(this.MakeFiles("a.src"));
+			Assert.Equal(Path.Combine(this.data, "out", "a" + Extension), this.Groups[0].OutputPath);
+		}
+
+		[Fact]
+		public void JobSlotChoiceLimitsHowManyJobsRunAtOnce()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src", "b.src"));
+			this.Groups[0].State = MainForm3.ItemState.Running;
+			this.Groups[1].State = MainForm3.ItemState.Paused;
+			this.Drop(this.MakeFiles("c.src"));
+			this.Groups[2].State = MainForm3.ItemState.Queued;
+			this.Call("ProcessQueue");
+			Assert.Equal(MainForm3.ItemState.Queued, this.Groups[2].State);
+			ToolStripMenuItem three = this.Get<ToolStripMenuItem>("exportThirdItem");
+			this.Call("OnRefreshRateChanged", three, EventArgs.Empty);
+			Assert.Equal(3, this.Get<int>("dividerPosition"));
+			Assert.Equal(new[] { false, false, true }, new[] { "exportFirstItem", "exportSecondItem", "exportThirdItem" }.Select(n => this.Get<ToolStripMenuItem>(n).Checked).ToArray());
+			this.Groups[0].State = MainForm3.ItemState.Paused;
+			this.Call("ProcessQueue");
+			Assert.Equal(MainForm3.ItemState.Starting, this.Groups[2].State);
+			Pump(() => this.Groups[2].State != MainForm3.ItemState.Starting);
+		}
+
+		[Fact]
+		public void PriorityAndSampleIntervalChoicesAreSingleChoices()
+		{
+			this.Open();
+			Assert.Equal(System.Diagnostics.ProcessPriorityClass.Normal, this.Call("GetSelectedPriority"));
+			this.Call("OnProcessPriorityChanged", this.Get<ToolStripMenuItem>("SortBySizeItem"), EventArgs.Empty);
+			Assert.Equal(System.Diagnostics.ProcessPriorityClass.High, this.Call("GetSelectedPriority"));
+			Assert.False(this.Get<ToolStripMenuItem>("exportCompactMenu").Checked);
+			ToolStripMenuItem first = this.Get<ToolStripMenuItem>("archiveOpenItem");
+			this.Call("OnSampleIntervalChanged", first, EventArgs.Empty);
+			Assert.Equal(new[] { first }, this.Get<ContextMenuStrip>("archiveContextMenu").Items.OfType<ToolStripMenuItem>().Where(i => i.Checked).ToArray());
+		}
+
+		/// <summary>
+		/// The end-of-run choices are exclusive; with "exit" chosen, the end of a run closes the
+		/// window without the completion message.
+		/// </summary>
+		[Fact]
+		public void ExitChosenForTheEndOfARunClosesTheWindow()
+		{
+			this.Open();
+			ToolStripMenuItem exit = this.Get<ToolStripMenuItem>("viewFirstItem");
+			ToolStripMenuItem sleep = this.Get<ToolStripMenuItem>("viewSecondItem");
+			this.Call("OnToggleOptionClicked", sleep, EventArgs.Empty);
+			this.Call("OnToggleOptionClicked", exit, EventArgs.Empty);
+			Assert.True(exit.Checked);
+			Assert.False(sleep.Checked);
+			this.Call("FinishScan", true);
+			Assert.True(this.form.IsDisposed || !this.form.Visible);
+		}
+
+		[Fact]
+		public void DroppedPackageRunsTheInitAgainOnlyWhenConfirmed()
+		{
+			this.Open();
+			string[] listed = null;
+			WhenShown<PathPromptDialog>(dialog =>
+			{
+				listed = dialog.Controls.OfType<ListBox>().First().Items.Cast<string>().ToArray();
+				dialog.CancelButton.PerformClick();
+			});
+			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1", "/x/p2" } });
+			Assert.Equal(new[] { "/x/p1", "/x/p2" }, listed);
+			Assert.True(this.Get<bool>("cancelRequested"));
+			WhenShown<PathPromptDialog>(dialog => dialog.AcceptButton.PerformClick());
+			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1" } });
+			Assert.True(this.Get<BackgroundWorker>("batchWorker").IsBusy || this.Get<bool>("cancelRequested"));
+			Pump(() => this.Get<bool>("cancelRequested"));
+			Assert.True(this.Get<bool>("cancelRequested"));
+		}
+	}
+}
