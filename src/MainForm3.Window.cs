@@ -31,16 +31,12 @@ namespace App
         }
 
         /// <summary>
-        /// The window opens at the saved place, so it is not centered again; it opens
-        /// maximized when it was last maximized.
+        /// The window opens at the saved place, so it is not centered again. No other start-up
+        /// option is given, so the window state stays as it is.
         /// </summary>
         private void ApplyStartupOptions(ref FormWindowState windowState)
         {
             this.StartPosition = FormStartPosition.Manual;
-            if (this.lastWindowState == FormWindowState.Maximized)
-            {
-                windowState = FormWindowState.Maximized;
-            }
         }
 
         /// <summary>
