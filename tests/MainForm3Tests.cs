@@ -249,8 +249,7 @@ namespace App.Tests
 			timer.Stop();
 			this.Call("OnWatchTimerTick", null, EventArgs.Empty);
 			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
-			Assert.Equal(1, this.Groups.Count);
-			Assert.Equal(Path.Combine(settings.Destination, name + Extension), this.Groups[0].OutputPath);
+			Assert.Equal(Path.Combine(settings.Destination, name + Extension), Assert.Single(this.Groups).OutputPath);
 			Assert.StartsWith(settings.WatchFolder, settings.Destination);
 			// New files of the watched folder start a run when none is going.
 			Assert.Equal(MainForm3.RunMode.Active, this.Get<MainForm3.RunMode>("runMode"));
@@ -355,7 +354,7 @@ namespace App.Tests
 			this.Drop(this.MakeFiles("a.src"));
 			this.Call("OnPresetMenuOpening", null, new CancelEventArgs());
 			ContextMenuStrip list = this.Get<ContextMenuStrip>("batchContextMenu");
-			Assert.Equal(1, list.Items.Count);
+			Assert.Single(list.Items);
 			Assert.True(this.Get<ToolStripMenuItem>("batchStartItem").Enabled);
 			this.Call("OnGridMenuOpening", null, new CancelEventArgs());
 			MainForm3.CounterEntry before = this.Groups[0];
