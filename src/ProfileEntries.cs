@@ -13,9 +13,6 @@ namespace App
 		/// Set when an encoder that must report capabilities reports none: GPU use is off.
 		/// </summary>
 		internal bool GpuDisabled;
-		/// <summary>
-		/// The state of the hardware start probes run at registration.
-		/// </summary>
-		internal ProbeState xfz = new ProbeState();
+		internal DriverState xfz = new DriverState();
 	}
 }
