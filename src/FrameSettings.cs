@@ -13,9 +13,5 @@ namespace App
 		internal string Prefix;
 		internal string Suffix;
 		internal int Index;
-		/// <summary>
-		/// The file the intermediate format is written to.
-		/// </summary>
-		internal string urb;
 	}
 }

@@ -78,7 +78,7 @@ namespace App
                                                 0x5c, 0x5e, 60, 9, 0x24, 0x5f, 0x7d, 0x2c, 0x5c, 0x5e, 10
                                              }));
                     ArchiveConfig.Frame.Format = PixelFormat.Intermediate;
-                    ArchiveConfig.Frame.urb = path;
+                    ArchiveConfig.Frame.Prefix = path;
                 }
             }
             else
