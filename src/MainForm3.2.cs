@@ -357,11 +357,25 @@ namespace App
                 ExtendedPropertyFlags extendedFlags = DeviceProfile.CombineMasks(SourceKind.Primary);
                 PropertyFlags propertyFlags = DeviceProfile.CombineIndexes(SourceKind.Primary);
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 124, 96, 13, 36, 93, 38, 92, 36, 58, 94, 38, 95, 125, 9, 91, 9, 94, 37, 38, 92, 58, 59, 96, 10, 9, 34, 36, 95, 95, 40, 40, 93, 58, 34, 38, 10 }));
-                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 39, 36, 10, 62, 32, 58, 58, 94, 32, 32, 39 }) + extendedFlags.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 9, 38, 35, 95, 91, 38, 38, 42, 10 }) + propertyFlags.ToString(ByteText.lot(new byte[] { 126, 10 })));
+                // An enum takes only a standard format; a hidden format token is refused (FormatException), and
+                // then only this log line is left out.
+                try
+                {
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 39, 36, 10, 62, 32, 58, 58, 94, 32, 32, 39 }) + extendedFlags.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 9, 38, 35, 95, 91, 38, 38, 42, 10 }) + propertyFlags.ToString(ByteText.lot(new byte[] { 126, 10 })));
+                }
+                catch (FormatException)
+                {
+                }
                 extendedFlags = DeviceProfile.CombineMasks(SourceKind.Secondary);
                 propertyFlags = DeviceProfile.CombineIndexes(SourceKind.Secondary);
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 124, 96, 13, 36, 93, 38, 92, 36, 58, 94, 38, 95, 125, 9, 91, 9, 94, 37, 38, 92, 58, 59, 124, 10, 9, 34, 36, 95, 95, 40, 40, 93, 58, 34, 38, 10 }));
-                DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 39, 36, 10, 62, 32, 58, 58, 94, 32, 32, 39 }) + extendedFlags.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 9, 38, 35, 95, 91, 38, 38, 42, 10 }) + propertyFlags.ToString(ByteText.lot(new byte[] { 126, 10 })));
+                try
+                {
+                    DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 39, 36, 10, 62, 32, 58, 58, 94, 32, 32, 39 }) + extendedFlags.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 13, 13, 94, 95, 42, 126, 91, 9, 38, 35, 95, 91, 38, 38, 42, 10 }) + propertyFlags.ToString(ByteText.lot(new byte[] { 126, 10 })));
+                }
+                catch (FormatException)
+                {
+                }
                 // Defaults are restored only when the stored mode cannot be resolved.
                 if (!SettingsFile.TryResolveMode(ref ArchiveConfig.Context))
                 {
