@@ -52,5 +52,14 @@ namespace App
 		{
 			return target.Lock != LockState.None;
 		}
+
+		/// <summary>
+		/// The file extension of the output format. The code ties one extension to an output
+		/// format, that of the container format, and no other, so every format gets it.
+		/// </summary>
+		internal static string GetFormatLabel(PixelFormat format)
+		{
+			return ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 });
+		}
 	}
 }

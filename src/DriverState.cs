@@ -3,8 +3,8 @@ using System;
 namespace App
 {
 	/// <summary>
-	/// The program's shared state for the graphics driver, kept in DeviceProfile.Entries. Only the
-	/// member the settings dialog uses is here.
+	/// The program's shared state for the graphics driver, kept in DeviceProfile.Entries: the
+	/// member the settings dialog uses, and what the main window's hardware start probes record.
 	/// </summary>
 	internal class DriverState
 	{
@@ -14,6 +14,24 @@ namespace App
 		/// </summary>
 		internal void tdd(IntPtr handle)
 		{
+		}
+
+		/// <summary>
+		/// What the hardware start probes record: whether a start was confirmed during the last
+		/// probe (tbn), whether the probes are to run (tbo) and the value the last sized or typed
+		/// start reported (tbs).
+		/// </summary>
+		internal bool tbn;
+		internal bool tbo;
+		internal uint tbs;
+
+		/// <summary>
+		/// Clears what an earlier probe recorded, before the probes run again.
+		/// </summary>
+		internal void tdq()
+		{
+			this.tbn = false;
+			this.tbs = 0;
 		}
 	}
 }
