@@ -35,6 +35,8 @@ typedef struct { uint32_t Data1; uint16_t Data2; uint16_t Data3; uint8_t Data4[8
 #define ERROR_INVALID_HANDLE  6
 #define ERROR_MOD_NOT_FOUND   126
 #define ERROR_PROC_NOT_FOUND  127
+#define ERROR_PRIVILEGE_NOT_HELD 1314
+#define ERROR_INVALID_WINDOW_HANDLE 1400
 
 static void set_null(void **out)
 {
@@ -77,11 +79,48 @@ EXPORT uint32_t GetModuleFileNameW(void *module, WCHAR *fileName, uint32_t size)
 	return 0;
 }
 
+/* No handle is ever handed out, so none can be closed. */
+EXPORT int32_t CloseHandle(void *handle)
+{
+	errno = ERROR_INVALID_HANDLE;
+	return 0;
+}
+
+/* No power management here: the request is refused (0, as Windows answers a failed call). */
+EXPORT uint32_t SetThreadExecutionState(uint32_t flags)
+{
+	return 0;
+}
+
 /* ---- user32.dll ---- */
 
 EXPORT void *GetDesktopWindow(void)
 {
 	return NULL;
+}
+
+/* No other program's windows are visible here: no window is found. */
+EXPORT void *FindWindowW(const WCHAR *className, const WCHAR *windowName)
+{
+	return NULL;
+}
+
+/* No window handle from FindWindowW exists, so no message is delivered. */
+EXPORT intptr_t SendMessageW(void *window, uint32_t message, uintptr_t wParam, void *lParam)
+{
+	return 0;
+}
+
+EXPORT int32_t PostMessageW(void *window, uint32_t message, uintptr_t wParam, intptr_t lParam)
+{
+	return 0;
+}
+
+/* The session is not the host's to end: refused, as for a caller without the privilege. */
+EXPORT int32_t ExitWindowsEx(uint32_t flags, uint32_t reason)
+{
+	errno = ERROR_PRIVILEGE_NOT_HELD;
+	return 0;
 }
 
 /* ---- ole32.dll ---- */

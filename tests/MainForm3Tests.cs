@@ -89,16 +89,13 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// Opens the window and waits for its start-up workers. Without the Windows stand-in the
-		/// registration's last step throws (DllNotFoundException) before it marks itself done,
-		/// so its done flag is then set here, as a run with the stand-in sets it.
+		/// Opens the window and waits for its start-up workers to end, registration among them.
 		/// </summary>
 		private MainForm3 Open()
 		{
 			this.form = new MainForm3();
 			this.form.Show();
 			Pump(() => !this.Get<BackgroundWorker>("registerWorker").IsBusy && !this.Get<BackgroundWorker>("cleanupWorker").IsBusy);
-			Field(this.form, "isBusy").SetValue(this.form, true);
 			Pump(() => this.Get<bool>("cancelRequested") && !this.Get<BackgroundWorker>("batchWorker").IsBusy);
 			return this.form;
 		}
