@@ -41,14 +41,15 @@ namespace App
 
 		/// <summary>
 		/// The devices the options dialog offers for each of its three device choices, in two
-		/// sets each; null until filled.
+		/// sets each (one per architecture). No part of the program fills them, so they stay empty
+		/// and the dialog offers no device beyond its default.
 		/// </summary>
-		internal static List<DeviceEntry> PrimaryRules;
-		internal static List<DeviceEntry> PreferredRules;
-		internal static List<DeviceEntry> SecondaryRules;
-		internal static List<DeviceEntry> DeferredRules;
-		internal static List<DeviceEntry> TertiaryRules;
-		internal static List<DeviceEntry> RetiredRules;
+		internal static List<DeviceEntry> PrimaryRules = new List<DeviceEntry>();
+		internal static List<DeviceEntry> PreferredRules = new List<DeviceEntry>();
+		internal static List<DeviceEntry> SecondaryRules = new List<DeviceEntry>();
+		internal static List<DeviceEntry> DeferredRules = new List<DeviceEntry>();
+		internal static List<DeviceEntry> TertiaryRules = new List<DeviceEntry>();
+		internal static List<DeviceEntry> RetiredRules = new List<DeviceEntry>();
 
 		/// <summary>
 		/// True for the kinds that use a device's secondary capabilities and slot.

@@ -393,6 +393,19 @@ namespace App.Tests
 			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
 		}
 
+		[Fact]
+		public void ProcessingOptionsAreStoredOnOk()
+		{
+			this.Open();
+			WhenShown<OptionsForm>(dialog =>
+			{
+				((ComboBox)Field(dialog, "TypeCombo").GetValue(dialog)).SelectedIndex = 1;
+				((Button)Field(dialog, "confirmButton").GetValue(dialog)).PerformClick();
+			});
+			this.Call("OnProcessingOptionsClick", null, EventArgs.Empty);
+			Assert.Equal(TargetKind.Format1, MainForm3.ArchiveConfig.Target.Kind);
+		}
+
 		/// <summary>
 		/// A relative output folder from the path options is taken inside each file's folder.
 		/// </summary>

@@ -10,17 +10,10 @@ namespace App.Tests
 	public class OptionsFormTests
 	{
 		/// <summary>
-		/// A dialog holding a new profile, as the main window hands it in; the main window also
-		/// has the filter lists ready by then.
+		/// A dialog holding a new profile, as the main window hands it in.
 		/// </summary>
 		private static OptionsForm NewDialog()
 		{
-			DeviceProfile.PrimaryRules = new List<DeviceEntry>();
-			DeviceProfile.PreferredRules = new List<DeviceEntry>();
-			DeviceProfile.SecondaryRules = new List<DeviceEntry>();
-			DeviceProfile.DeferredRules = new List<DeviceEntry>();
-			DeviceProfile.TertiaryRules = new List<DeviceEntry>();
-			DeviceProfile.RetiredRules = new List<DeviceEntry>();
 			OptionsForm form = new OptionsForm();
 			SettingsFile.ResetDefaults(ref form.CurrentSource, ref form.CurrentModules, ref form.CurrentLayout, ref form.CurrentData, ref form.CurrentOptions, ref form.CurrentExtras);
 			return form;
