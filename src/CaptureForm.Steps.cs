@@ -54,11 +54,7 @@ namespace App
 		/// </summary>
 		private void CompleteCapture()
 		{
-			this.StopSegment();
-			if (this.hostHandle != IntPtr.Zero)
-			{
-				new ComObject2(this.hostHandle).Stop();
-			}
+			this.CloseSegmentFile();
 			this.StartJob(this.jobs[0]);
 		}
 
@@ -68,11 +64,7 @@ namespace App
 		/// </summary>
 		private void AbortCapture()
 		{
-			this.StopSegment();
-			if (this.hostHandle != IntPtr.Zero)
-			{
-				new ComObject2(this.hostHandle).Stop();
-			}
+			this.CloseSegmentFile();
 			this.Close();
 		}
 
