@@ -8,9 +8,6 @@ namespace App
 {
 	public partial class CaptureForm : Form
 	{
-		/// <summary>The main window's row of the job this helper runs.</summary>
-		private int jobRow;
-
 		/// <summary>The main window, which started this helper and takes its reports.</summary>
 		private IntPtr mainWindow;
 
@@ -23,7 +20,6 @@ namespace App
 		/// </summary>
 		internal void RunAsHelper(int row, IntPtr window)
 		{
-			this.jobRow = row;
 			this.mainWindow = window;
 			this.Text = Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + row.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }));
 			this.ShowInTaskbar = false;
