@@ -18,7 +18,6 @@ namespace App
         private void InitializeForm()
         {
             this.currentWorker = new MainForm3.ExportSettings();
-            this.fileEntries = new System.Collections.Generic.List<MainForm3.FileEntry2>();
             this.elapsedTimer = new Stopwatch();
             this.dividerPosition = this.CheckedPosition(this.exportContextMenu) + 1;
             this.addButton.AttachMenu(this.footerContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
