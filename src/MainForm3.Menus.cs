@@ -214,21 +214,9 @@ namespace App
             {
                 for (int i = 0; i < this.fileGroups.Count; i++)
                 {
-                    if (!this.fileGrid.Rows[i].Selected)
+                    if (this.fileGrid.Rows[i].Selected)
                     {
-                        continue;
-                    }
-                    switch (this.fileGroups[i].State)
-                    {
-                        case ItemState.Queued:
-                            this.fileGroups[i].State = ItemState.Pending;
-                            break;
-                        case ItemState.Starting:
-                        case ItemState.Running:
-                        case ItemState.Paused:
-                        case ItemState.Suspended:
-                            this.fileGroups[i].State = ItemState.CancelRequested;
-                            break;
+                        this.CancelEntry(this.fileGroups[i]);
                     }
                 }
                 return;

@@ -67,21 +67,30 @@ namespace App
             {
                 for (int i = 0; i < this.fileGroups.Count; i++)
                 {
-                    switch (this.fileGroups[i].State)
-                    {
-                        case ItemState.Queued:
-                            this.fileGroups[i].State = ItemState.Pending;
-                            break;
-                        case ItemState.Starting:
-                        case ItemState.Running:
-                        case ItemState.Paused:
-                        case ItemState.Suspended:
-                            this.fileGroups[i].State = ItemState.CancelRequested;
-                            break;
-                    }
+                    this.CancelEntry(this.fileGroups[i]);
                 }
                 this.runMode = RunMode.Stopping;
                 this.summaryLabel.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Takes a row out of the run: a queued row goes back to Pending, and a row whose helper
+        /// is starting or running is asked to cancel.
+        /// </summary>
+        private void CancelEntry(MainForm3.CounterEntry entry)
+        {
+            switch (entry.State)
+            {
+                case ItemState.Queued:
+                    entry.State = ItemState.Pending;
+                    break;
+                case ItemState.Starting:
+                case ItemState.Running:
+                case ItemState.Paused:
+                case ItemState.Suspended:
+                    entry.State = ItemState.CancelRequested;
+                    break;
             }
         }
 
