@@ -8,8 +8,9 @@ namespace App
     public partial class MainForm3
     {
         /// <summary>
-        /// The main menu's options. The always-on-top option is turned on and off here; the
-        /// files give the other items no effect of their own.
+        /// The main menu's options. Only alwaysOnTopMenu's check is turned on and off here, and
+        /// the lock item follows it; the window's top-most state follows StartMinimizedItem
+        /// (HandleToggleTopMost). The files give the other items no effect of their own.
         /// </summary>
         private void HandleMenuItemClick(object sender, EventArgs e)
         {
