@@ -122,27 +122,22 @@ namespace App
         }
 
         /// <summary>
-        /// Shows the run's overall percent in the status bar; a negative value clears it.
+        /// The three status bar fields of a run. FinishScan, their only caller, passes a negative
+        /// value to each when a run ends, which clears the field; nothing passes a value to show.
         /// </summary>
         private void abmq(int percent)
         {
-            this.statusLabelRight.Text = percent < 0 ? "" : percent.ToString() + "%";
+            this.statusLabelRight.Text = "";
         }
 
-        /// <summary>
-        /// Shows the sampled loads in the status bar; a negative first value clears them.
-        /// </summary>
         private void abms(float[] loads)
         {
-            this.statusLabelCenter.Text = loads[0] < 0 ? "" : string.Join(" ", Array.ConvertAll(loads, value => value.ToString("0")));
+            this.statusLabelCenter.Text = "";
         }
 
-        /// <summary>
-        /// Shows the jobs per device in the status bar; a negative first value clears it.
-        /// </summary>
         private void abmr(int[] counts)
         {
-            this.statusLabel.Text = counts[0] < 0 ? "" : string.Join(" ", Array.ConvertAll(counts, value => value.ToString()));
+            this.statusLabel.Text = "";
         }
     }
 }
