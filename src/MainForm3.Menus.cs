@@ -97,17 +97,7 @@ namespace App
         /// </summary>
         private void OnToggleOptionClicked(object sender, EventArgs e)
         {
-            ToolStripMenuItem item = (ToolStripMenuItem)sender;
-            bool check = !item.Checked;
-            foreach (ToolStripItem other in this.optionsContextMenu.Items)
-            {
-                ToolStripMenuItem option = other as ToolStripMenuItem;
-                if (option != null)
-                {
-                    option.Checked = false;
-                }
-            }
-            item.Checked = check;
+            this.CheckOnly(this.optionsContextMenu, ((ToolStripMenuItem)sender).Checked ? null : sender);
         }
 
         /// <summary>
@@ -122,7 +112,8 @@ namespace App
         }
 
         /// <summary>
-        /// Checks the clicked item of a single-choice menu and unchecks the others.
+        /// Checks the clicked item of a single-choice menu and unchecks the others; null unchecks
+        /// them all.
         /// </summary>
         private void CheckOnly(ToolStrip menu, object clicked)
         {
