@@ -113,12 +113,13 @@ namespace App
         }
 
         /// <summary>
-        /// Asks the system to shut down, forced (ExitWindowsEx with EWX_SHUTDOWN | EWX_FORCE;
-        /// reason 0 is "other, planned" left unset).
+        /// Does what closing the window does (stops the workers and timers, saves the window
+        /// settings) ahead of the system shutdown that follows, for which ApplyPowerAction detaches
+        /// the closing handler.
         /// </summary>
         private void TryShutdown()
         {
-            TimeSource.ExitWindowsEx(0x1 | 0x4, 0);
+            this.OnFormClosing(this, new FormClosingEventArgs(CloseReason.WindowsShutDown, false));
         }
 
         /// <summary>

@@ -24,13 +24,5 @@ namespace App
 		[DllImport("user32.dll", EntryPoint = "PostMessageW")]
 		[return: MarshalAs(UnmanagedType.Bool)]
 		internal static extern bool PostMessage(IntPtr window, int message, IntPtr wParam, IntPtr lParam);
-
-		/// <summary>
-		/// EWX_SHUTDOWN (0x1) with EWX_FORCE (0x4) shuts the system down without asking the
-		/// programs.
-		/// </summary>
-		[DllImport("user32.dll", SetLastError = true)]
-		[return: MarshalAs(UnmanagedType.Bool)]
-		internal static extern bool ExitWindowsEx(uint flags, uint reason);
 	}
 }

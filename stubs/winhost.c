@@ -35,7 +35,6 @@ typedef struct { uint32_t Data1; uint16_t Data2; uint16_t Data3; uint8_t Data4[8
 #define ERROR_INVALID_HANDLE  6
 #define ERROR_MOD_NOT_FOUND   126
 #define ERROR_PROC_NOT_FOUND  127
-#define ERROR_PRIVILEGE_NOT_HELD 1314
 #define ERROR_INVALID_WINDOW_HANDLE 1400
 
 static void set_null(void **out)
@@ -113,13 +112,6 @@ EXPORT intptr_t SendMessageW(void *window, uint32_t message, uintptr_t wParam, v
 
 EXPORT int32_t PostMessageW(void *window, uint32_t message, uintptr_t wParam, intptr_t lParam)
 {
-	return 0;
-}
-
-/* The session is not the host's to end: refused, as for a caller without the privilege. */
-EXPORT int32_t ExitWindowsEx(uint32_t flags, uint32_t reason)
-{
-	errno = ERROR_PRIVILEGE_NOT_HELD;
 	return 0;
 }
 
