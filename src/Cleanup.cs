@@ -13,6 +13,9 @@ namespace App
 		internal static extern int CoCreateInstance([In, MarshalAs(UnmanagedType.LPStruct)] Guid classId, IntPtr outer, ClassContext2 context, [In, MarshalAs(UnmanagedType.LPStruct)] Guid interfaceId, out IntPtr result);
 
 		[DllImport("ole32.dll")]
+		internal static extern int CoGetClassObject([In, MarshalAs(UnmanagedType.LPStruct)] Guid classId, ClassContext2 context, IntPtr serverInfo, [In, MarshalAs(UnmanagedType.LPStruct)] Guid interfaceId, out IntPtr classObject);
+
+		[DllImport("ole32.dll")]
 		internal static extern int CoRegisterClassObject([In, MarshalAs(UnmanagedType.LPStruct)] Guid classId, IntPtr unknown, ClassContext2 context, ComFlags2 flags, out uint cookie);
 
 		[DllImport("ole32.dll")]

@@ -14,17 +14,11 @@ namespace App
 		/// <summary>MF_VERSION of the Windows 7 and later SDKs (MF_SDK_VERSION 2).</summary>
 		private const uint CurrentVersion = 0x00020070;
 
-		/// <summary>CLSCTX_INPROC_SERVER.</summary>
-		private const uint InprocServer = 1;
-
 		/// <summary>MFT_ENUM_FLAG_ALL.</summary>
 		private const uint EnumAll = 0x3F;
 
 		/// <summary>E_FAIL, returned when no transform of the name is found.</summary>
 		private const int Failed = unchecked((int)0x80004005);
-
-		[DllImport("ole32.dll")]
-		private static extern int CoGetClassObject([In] ref Guid classId, uint context, IntPtr serverInfo, [In] ref Guid interfaceId, out IntPtr factory);
 
 		/// <summary>
 		/// Starts Media Foundation with the version the running Windows knows: the Vista version
@@ -104,22 +98,20 @@ namespace App
 		internal static int CreateClassFactoryInstance(IntPtr outer, Guid classId, out IntPtr transform)
 		{
 			IntPtr factory;
-			Guid factoryId = CoreGuids.ClassFactoryInterface;
-			Guid transformId = CoreGuids.TransformInterface;
 			transform = IntPtr.Zero;
-			int hr = CoGetClassObject(ref classId, InprocServer, IntPtr.Zero, ref factoryId, out factory);
+			int hr = Cleanup.CoGetClassObject(classId, ClassContext2.InprocServer, IntPtr.Zero, ComInterface.ClassFactory, out factory);
 			if (hr < 0)
 			{
 				return hr;
 			}
+			ClassObjectWrapper classObject = new ClassObjectWrapper(factory);
 			try
 			{
-				CreateInstanceProc create = (CreateInstanceProc)ComInterop.GetVtableDelegate(factory, VtableSlot.Slot3, typeof(CreateInstanceProc));
-				return create(factory, outer, ref transformId, out transform);
+				return classObject.CreateInstance(outer, FilterIds.Transform, out transform);
 			}
 			finally
 			{
-				Marshal.Release(factory);
+				classObject.Release();
 			}
 		}
 
@@ -147,7 +139,7 @@ namespace App
 					string friendlyName;
 					if (transform == IntPtr.Zero && new PropertyBag(activate).GetString(GuidKeys.FriendlyName, out friendlyName) >= 0 && friendlyName == name)
 					{
-						Guid transformId = CoreGuids.TransformInterface;
+						Guid transformId = FilterIds.Transform;
 						ActivateProc activateObject = (ActivateProc)ComInterop.GetVtableDelegate(activate, VtableSlot.Slot33, typeof(ActivateProc));
 						hr = activateObject(activate, ref transformId, out transform);
 					}
@@ -160,8 +152,6 @@ namespace App
 			}
 			return hr;
 		}
-
-		private delegate int CreateInstanceProc([In] IntPtr self, [In] IntPtr outer, [In] ref Guid interfaceId, out IntPtr instance);
 
 		private delegate int ActivateProc([In] IntPtr self, [In] ref Guid interfaceId, out IntPtr instance);
 	}
