@@ -25,10 +25,10 @@ namespace App
 			}
 		}
 
-		/// <summary>SetUINT32.</summary>
+		/// <summary>SetUINT32, the node's IMFAttributes method, through PropertyBag.</summary>
 		internal int SetUInt32(Guid key, uint value)
 		{
-			return ((SetUInt32Proc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot21, typeof(SetUInt32Proc))).Invoke(this.nativePointer, ref key, value);
+			return new PropertyBag(this.nativePointer).SetUInt32(key, value);
 		}
 
 		/// <summary>GetObject: the transform the node holds, which the caller releases.</summary>
@@ -36,8 +36,6 @@ namespace App
 		{
 			return ((GetObjectProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot34, typeof(GetObjectProc))).Invoke(this.nativePointer, out transform);
 		}
-
-		private delegate int SetUInt32Proc([In] IntPtr self, [In] ref Guid key, [In] uint value);
 
 		private delegate int GetObjectProc([In] IntPtr self, out IntPtr result);
 	}
