@@ -8,15 +8,16 @@ namespace App
 	internal static class EncoderGuidSet
 	{
 		/// <summary>
-		/// MFVideoFormat_NV12: the FOURCC NV12 on the media-subtype base GUID.
+		/// MFVideoFormat_NV12, the same id as SubtypeIds.Nv12 under the name CaptureForm uses.
 		/// </summary>
-		internal static readonly Guid Nv12 = new Guid("3231564E-0000-0010-8000-00AA00389B71");
+		internal static readonly Guid Nv12 = SubtypeIds.Nv12;
 
 		/// <summary>
-		/// CLSID_FilterMapper2: OptionsForm creates it for IFilterMapper2 and enumerates the
-		/// matching filters through it.
+		/// CLSID_FilterMapper2, the same id as CategoryGuids.FilterMapper under the name
+		/// OptionsForm uses: it creates it for IFilterMapper2 and enumerates the matching filters
+		/// through it.
 		/// </summary>
-		internal static readonly Guid DeviceEnumeratorClsid = new Guid("CDA42200-BD88-11d0-BD4E-00A0C911CE86");
+		internal static readonly Guid DeviceEnumeratorClsid = CategoryGuids.FilterMapper;
 
 		// The class ids of the program's own components, under which SettingsFile writes its
 		// settings blocks and whose version it reads. The code does not give their values, so
