@@ -17,8 +17,5 @@ namespace App
 		Mono = 9,
 		Regular = 10,
 		Separate = 11,
-		dtCFR = 12,
-		dtVFR2FPS = 13,
-		dt_a_VFR = 14,
 	}
 }

@@ -8,7 +8,7 @@ namespace App
 	/// the automatic and software kinds come in a primary and a secondary (Alt) variant.
 	/// The options dialog relies on this order: the kinds up to Nvidia and SystemPrimary are the
 	/// H.264 family, the Alt kinds and SystemSecondary the second family and SoftwareLegacy the
-	/// third. The other names below are the values as the capture and options forms name them.
+	/// third. The other names below are the values as the options dialog and the main window name them.
 	/// </summary>
 	internal enum SourceKind
 	{
@@ -38,31 +38,14 @@ namespace App
 		WMV2 = SoftwareLegacy,
 		// The one adapter kind the options dialog names beside 1, 2, 4, 5 and 6.
 		Other = NvidiaAlt,
-		// The capture session's names: the AMD pair (it checks vendor 0x1002 for them), the two
-		// other vendor pairs (which is which is inferred) and the software kinds.
+		// The main window's start-up names for two vendors' primary kinds: Primary is the AMD
+		// kind (the capture code checks vendor 0x1002 for it), Secondary the next (inferred).
 		Primary = Amd,
-		PrimaryAlt = AmdAlt,
 		Secondary = Intel,
-		SecondaryAlt = IntelAlt,
-		Tertiary = Nvidia,
-		@_ = NvidiaAlt,
-		Fallback = Software,
-		FallbackAlt = SoftwareAlt,
-		FallbackExtra = SoftwareLegacy,
 		// Names whose values the code does not tie to an encoder kind.
-		Basic = 12,
 		Capture = 13,
 		Stream = 14,
 		Device = 15,
 		File = 16,
-		Screen = 17,
-		Region = 18,
-		Window = 19,
-		Desktop = 20,
-		Area = 21,
-		DesktopRgb = 22,
-		WindowRgb = 23,
-		AreaRgb = 24,
-		DeviceRgb = 25,
 	}
 }

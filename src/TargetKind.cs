@@ -25,12 +25,6 @@ namespace App
 		Standard = Format1,
 		Legacy = 8,
 		// Names the code uses without tying them to a stored value (values inferred).
-		Format8 = 9,
-		Extra1 = 10,
-		Extra2 = 11,
-		Extra3 = 12,
-		BuiltinFirst = 13,
-		BuiltinSecond = 14,
 		Aac = 19,
 		Alac = 20,
 		Flac = 21,
@@ -38,11 +32,6 @@ namespace App
 		StereoDevice = 23,
 		StereoDeviceAlt = 24,
 		Surround = 25,
-		AAC_96 = 26,
-		AC3_7p1_80 = 27,
-		AC3_7p1_160 = 28,
-		MP3_320 = 29,
-		Vorbis_128 = 30,
 		WMA_80 = 31,
 	}
 
