@@ -143,28 +143,27 @@ namespace App
 		/// </summary>
 		internal static ExtendedPropertyFlags CombineMasks(SourceKind kind)
 		{
-			ExtendedPropertyFlags mask = 0;
-			for (int i = 0; i < Entries.Devices.Count; i++)
-			{
-				if (IsUsable(Entries.Devices[i], kind))
-				{
-					mask |= CapsOf(Entries.Devices[i], kind).Mask;
-				}
-			}
-			return mask;
+			return CombineCaps(kind).Mask;
 		}
 
 		internal static PropertyFlags CombineIndexes(SourceKind kind)
 		{
-			PropertyFlags features = 0;
+			return CombineCaps(kind).Features;
+		}
+
+		private static EncoderCaps CombineCaps(SourceKind kind)
+		{
+			EncoderCaps combined = new EncoderCaps();
 			for (int i = 0; i < Entries.Devices.Count; i++)
 			{
 				if (IsUsable(Entries.Devices[i], kind))
 				{
-					features |= CapsOf(Entries.Devices[i], kind).Features;
+					EncoderCaps caps = CapsOf(Entries.Devices[i], kind);
+					combined.Mask |= caps.Mask;
+					combined.Features |= caps.Features;
 				}
 			}
-			return features;
+			return combined;
 		}
 
 		private static bool IsUsable(DeviceContext device, SourceKind kind)
@@ -209,9 +208,7 @@ namespace App
 		internal static DeviceContext BuildCombinedEntry(SourceKind kind)
 		{
 			DeviceContext device = new DeviceContext();
-			EncoderCaps caps = new EncoderCaps();
-			caps.Mask = CombineMasks(kind);
-			caps.Features = CombineIndexes(kind);
+			EncoderCaps caps = CombineCaps(kind);
 			if (IsSecondary(kind))
 			{
 				device.SecondaryCaps = caps;
