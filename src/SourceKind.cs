@@ -8,7 +8,8 @@ namespace App
 	/// the automatic and software kinds come in a primary and a secondary (Alt) variant.
 	/// The options dialog relies on this order: the kinds up to Nvidia and SystemPrimary are the
 	/// H.264 family, the Alt kinds and SystemSecondary the second family and SoftwareLegacy the
-	/// third. The other names below are the values as the options dialog and the main window name them.
+	/// third. The other names below are the values as the options dialog and the main window
+	/// name them.
 	/// </summary>
 	internal enum SourceKind
 	{
