@@ -97,7 +97,7 @@ namespace App
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 60, 58, 34, 38, 95, 44, 33, 92, 63, 59, 42, 32, 95, 63, 40, 92, 94, 123, 37}) + Convert.ToUInt32(target.Quality).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 124, 38, 63, 36, 93, 40, 39, 13, 60, 124, 36, 35, 58, 39, 126, 58, 58, 33, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 13, 35, 91, 37, 39, 60, 58, 34, 38, 95, 44, 33, 32, 96, 60, 62, 63, 33, 95, 40, 32, 33, 123, 37}) + Convert.ToUInt32(target.Mode).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 91, 37, 126, 92, 124, 38, 63, 36, 93, 40, 39, 63, 58, 94, 39, 95, 125, 13, 40, 60, 60, 13, 46, 10}));
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 36, 36, 10, 42, 126, 32, 125, 124, 13, 36, 9, 38, 125, 92, 59, 38, 39, 92, 41}) + Convert.ToUInt32(target.Encoding).ToString() + ByteText.Decode(new byte[] {123, 13, 36, 35, 44, 41, 92, 34, 60, 59, 124, 95, 91, 42, 92, 94, 9, 59, 36, 123, 9, 61, 13}));
-                // Free-text values go through ErrorFormatter.FormatValue before they are put into
+                // Free-text values go through ErrorFormatter.EscapeXml before they are put into
                 // the XML. The profile name on the settings line and the device names further down
                 // are added without it.
                 xml.Append(ByteText.Decode(new byte[] {123, 62, 36, 36, 10, 42, 126, 32, 125, 96, 13, 36, 9, 39, 96, 44, 10}) + ErrorFormatter.EscapeXml(target.EncoderName) + ByteText.Decode(new byte[] {123, 13, 36, 35, 44, 41, 92, 34, 60, 59, 9, 95, 91, 42, 92, 9, 123, 37}));
