@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -250,7 +249,7 @@ namespace App.Tests
 		private object Invoke(string method, params object[] args)
 		{
 			SynchronizationContext.SetSynchronizationContext(null);
-			return typeof(CaptureForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+			return TestHelpers.Call(form, method, args);
 		}
 
 		/// <summary>

@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
@@ -53,19 +53,14 @@ namespace App.Tests
 			Directory.Delete(this.home, true);
 		}
 
-		private static FieldInfo Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-		}
-
 		private T Get<T>(string name)
 		{
-			return (T)Field(this.form, name).GetValue(this.form);
+			return TestHelpers.Get<T>(this.form, name);
 		}
 
 		private object Call(string name, params object[] args)
 		{
-			return typeof(MainForm3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.form, args);
+			return TestHelpers.Call(this.form, name, args);
 		}
 
 		private DataGridView Grid
@@ -101,43 +96,12 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// Runs act on the first open form of type T once it is shown (from a timer, so it also
-		/// runs while a modal dialog holds the message loop).
-		/// </summary>
-		private static void WhenShown<T>(Action<T> act) where T : Form
-		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (dialog != null)
-				{
-					timer.Stop();
-					act(dialog);
-				}
-			};
-			timer.Start();
-		}
-
-		/// <summary>
 		/// Runs act on the next form other than the main window that is shown (a message box or
 		/// a file dialog).
 		/// </summary>
 		private void WhenOtherShown(Action<Form> act)
 		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != this.form && f.Visible);
-				if (other != null)
-				{
-					timer.Stop();
-					act(other);
-				}
-			};
-			timer.Start();
+			WhenShown(act, this.form);
 		}
 
 		private static void Click(Form dialog, string text)
@@ -345,8 +309,7 @@ namespace App.Tests
 		public void PresetsAreListedFromTheirFolderAndAFailedLoadLeavesTheRows()
 		{
 			this.Open();
-			string product = ((AssemblyProductAttribute)typeof(MainForm3).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
-			string presets = Path.Combine(this.home, product + ByteText.lot(new byte[] { 0x7e, 0x3e, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 0x3a, 0x3e, 0x3f, 0x24, 0x5d, 0x21, 0x5c, 0x3f, 0x3a, 0x22, 0x26, 0x23, 0x7d, 0x2a, 0x5c, 0x20, 0x7e, 13 }));
+			string presets = ProfilePrefix();
 			File.WriteAllText(Path.Combine(presets, ByteText.lot(new byte[] { 0x5e, 9, 0x24, 0x5f, 0x5b, 0x29, 0x5c, 0x5d, 10 })), "");
 			this.Drop(this.MakeFiles("a.src"));
 			this.Call("OnPresetMenuOpening", null, new CancelEventArgs());
@@ -399,8 +362,8 @@ namespace App.Tests
 			this.Open();
 			WhenShown<OptionsForm>(dialog =>
 			{
-				((ComboBox)Field(dialog, "TypeCombo").GetValue(dialog)).SelectedIndex = 1;
-				((Button)Field(dialog, "confirmButton").GetValue(dialog)).PerformClick();
+				TestHelpers.Get<ComboBox>(dialog, "TypeCombo").SelectedIndex = 1;
+				TestHelpers.Get<Button>(dialog, "confirmButton").PerformClick();
 			});
 			this.Call("OnProcessingOptionsClick", null, EventArgs.Empty);
 			Assert.Equal(TargetKind.Format1, MainForm3.ArchiveConfig.Target.Kind);

@@ -1,9 +1,9 @@
 #pragma warning disable CS0197, CS1690 // The dialog's Current… fields are read and passed by ref the way its opener does.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
@@ -19,15 +19,10 @@ namespace App.Tests
 			return form;
 		}
 
-		private static T Get<T>(object owner, string name)
+		/// <summary>Calls a parse rule of the form and returns its arguments, the out values among them.</summary>
+		private static object[] Parse(OptionsForm form, string name, params object[] arguments)
 		{
-			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-		}
-
-		private static object Call(OptionsForm form, string name, params object[] arguments)
-		{
-			MethodInfo method = typeof(OptionsForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
-			method.Invoke(form, arguments);
+			Call(form, name, arguments);
 			return arguments;
 		}
 
@@ -141,25 +136,14 @@ namespace App.Tests
 				form.CurrentData.Config.Crop.Enabled = true;
 				form.Show();
 				Application.DoEvents();
-				Timer answer = new Timer { Interval = 50 };
-				answer.Tick += (sender, e) =>
+				WhenShown<SettingsForm>(editor =>
 				{
-					foreach (Form open in Application.OpenForms)
-					{
-						if (open is SettingsForm editor && editor.Visible)
-						{
-							answer.Stop();
-							((NumericUpDown)editor.Controls.Find("RangeMaxUpDown", true)[0]).Value = 25;
-							((Button)editor.Controls.Find("OkButton", true)[0]).PerformClick();
-							return;
-						}
-					}
-				};
-				answer.Start();
+					Find<NumericUpDown>(editor, "RangeMaxUpDown").Value = 25;
+					Find<Button>(editor, "OkButton").PerformClick();
+				});
 				// The button's group is disabled without a capture-capable adapter; its handler is the
 				// same path.
 				Call(form, "OnResetClicked", form, EventArgs.Empty);
-				answer.Dispose();
 				Assert.Equal(25u, form.CurrentData.Config.Crop.Left);
 				form.Close();
 			}
@@ -170,25 +154,23 @@ namespace App.Tests
 		{
 			using (OptionsForm form = NewDialog())
 			{
-				MethodInfo format = typeof(OptionsForm).GetMethod("FormatPair", BindingFlags.NonPublic | BindingFlags.Instance);
-				MethodInfo leading = typeof(OptionsForm).GetMethod("ParseLeadingNumber", BindingFlags.NonPublic | BindingFlags.Instance);
-				string pair = (string)format.Invoke(form, new object[] { true, 1280u, 720u });
+				string pair = (string)Call(form, "FormatPair", true, 1280u, 720u);
 
-				object[] range = (object[])Call(form, "ParseRange", pair, 0u, 0u);
+				object[] range = Parse(form, "ParseRange", pair, 0u, 0u);
 				Assert.Equal(new object[] { 1280u, 720u }, new[] { range[1], range[2] });
-				object[] aspect = (object[])Call(form, "ParsePair", pair, (ushort)0, (ushort)0);
+				object[] aspect = Parse(form, "ParsePair", pair, (ushort)0, (ushort)0);
 				Assert.Equal(new object[] { (ushort)1280, (ushort)720 }, new[] { aspect[1], aspect[2] });
-				Assert.Equal(128u, leading.Invoke(form, new object[] { "128" + ByteText.Decode(new byte[] { 93, 96, 34, 35, 93, 41, 92, 32, 10 }) }));
+				Assert.Equal(128u, Call(form, "ParseLeadingNumber", "128" + ByteText.Decode(new byte[] { 93, 96, 34, 35, 93, 41, 92, 32, 10 })));
 
 				// No separator, a zero side, a side too large for the aspect pair, no digits.
-				range = (object[])Call(form, "ParseRange", "1280", 5u, 5u);
+				range = Parse(form, "ParseRange", "1280", 5u, 5u);
 				Assert.Equal(new object[] { 0u, 0u }, new[] { range[1], range[2] });
-				range = (object[])Call(form, "ParseRange", "0" + ((string)format.Invoke(form, new object[] { false, 1u, 720u })).Substring(1), 5u, 5u);
+				range = Parse(form, "ParseRange", "0" + ((string)Call(form, "FormatPair", false, 1u, 720u)).Substring(1), 5u, 5u);
 				Assert.Equal(new object[] { 0u, 0u }, new[] { range[1], range[2] });
-				aspect = (object[])Call(form, "ParsePair", (string)format.Invoke(form, new object[] { false, 70000u, 9u }), (ushort)5, (ushort)5);
+				aspect = Parse(form, "ParsePair", (string)Call(form, "FormatPair", false, 70000u, 9u), (ushort)5, (ushort)5);
 				Assert.Equal(new object[] { (ushort)0, (ushort)0 }, new[] { aspect[1], aspect[2] });
-				Assert.Equal(0u, leading.Invoke(form, new object[] { ByteText.Decode(new byte[] { 94, 33 }) }));
-				Assert.Equal(0u, leading.Invoke(form, new object[] { "99999999999" }));
+				Assert.Equal(0u, Call(form, "ParseLeadingNumber", ByteText.Decode(new byte[] { 94, 33 })));
+				Assert.Equal(0u, Call(form, "ParseLeadingNumber", "99999999999"));
 			}
 		}
 	}

@@ -39,7 +39,7 @@ namespace App.Tests
 					Marshal.Copy(text, 0, block + 4, text.Length);
 					Marshal.StructureToPtr(data, message, false);
 					Message copy = Message.Create(helper.Handle, 74, IntPtr.Zero, message);
-					typeof(CaptureForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, new object[] { copy });
+					TestHelpers.Call(helper, "WndProc", copy);
 				}
 				finally
 				{

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using Xunit;
 
@@ -14,14 +13,11 @@ namespace App.Tests
 	{
 		private readonly string name = Guid.NewGuid().ToString("N");
 
-		private string PathOf(string fileName)
+		/// <summary>The file that SettingsFile.Save and Load use for the name.</summary>
+		private static string PathOf(string fileName)
 		{
-			string folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			Directory.CreateDirectory(folder);
-			// The same folder and name prefix as SettingsFile.Save and Load build; there
-			// Application.ProductName is the program's product name.
-			string product = ((AssemblyProductAttribute)typeof(SettingsFile).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
-			return Path.Combine(folder, product + ByteText.Decode(new byte[] {126, 62, 91, 35, 41, 37, 40, 61, 58, 62, 63, 36, 93, 33, 92, 63, 58, 34, 38, 35, 125, 42, 92, 32, 126, 13}) + fileName);
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
+			return TestHelpers.ProfilePrefix() + fileName;
 		}
 
 		public void Dispose()

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
@@ -25,11 +26,6 @@ namespace App.Tests
 			config.Balance.Enabled = true;
 			config.Filter.Strength = 7;
 			return config;
-		}
-
-		private static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
 		}
 
 		/// <summary>Opens the dialog as the opener does and runs the action once it shows.</summary>

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace App.Tests
+{
+	/// <summary>
+	/// What several test classes use: a form's own fields and methods, a dialog answered while it
+	/// is up, and the start of the program's profile paths.
+	/// </summary>
+	internal static class TestHelpers
+	{
+		/// <summary>The owner's non-public instance field.</summary>
+		internal static T Get<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+		}
+
+		/// <summary>Calls the owner's non-public instance method; ref and out arguments come back in args.</summary>
+		internal static object Call(object owner, string name, params object[] args)
+		{
+			return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+		}
+
+		/// <summary>The control of that name anywhere on the form.</summary>
+		internal static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Runs act on the first visible open form of type T other than except, once it is shown
+		/// (from a timer, so it also runs while a modal dialog holds the message loop).
+		/// </summary>
+		internal static void WhenShown<T>(Action<T> act, Form except = null) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f != except && f.Visible);
+				if (dialog != null)
+				{
+					timer.Stop();
+					act(dialog);
+				}
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// The settings folder and name prefix that SettingsFile's profiles and the main window's
+		/// presets folder start with; there Application.ProductName is the program's product name.
+		/// </summary>
+		internal static string ProfilePrefix()
+		{
+			string product = ((AssemblyProductAttribute)typeof(SettingsFile).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), product + ByteText.Decode(new byte[] {126, 62, 91, 35, 41, 37, 40, 61, 58, 62, 63, 36, 93, 33, 92, 63, 58, 34, 38, 35, 125, 42, 92, 32, 126, 13}));
+		}
+	}
+}
