@@ -23,7 +23,7 @@ namespace App.Tests
 	[Collection("MainForm3")]
 	public class MainForm3Tests : IDisposable
 	{
-		private readonly string home = Path.Combine(Path.GetTempPath(), "mf3-" + Guid.NewGuid().ToString("N"));
+		private readonly TempConfigHome home = new TempConfigHome();
 		private readonly string data;
 		private MainForm3 form;
 
@@ -34,9 +34,7 @@ namespace App.Tests
 
 		public MainForm3Tests()
 		{
-			Directory.CreateDirectory(this.home);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.home);
-			this.data = Directory.CreateDirectory(Path.Combine(this.home, "data")).FullName;
+			this.data = Directory.CreateDirectory(Path.Combine(this.home.Folder, "data")).FullName;
 			MainForm3.ArchiveConfig.abxr = "";
 			MainForm3.ArchiveConfig.Destination = "";
 			MainForm3.ArchiveConfig._ = "";
@@ -49,8 +47,7 @@ namespace App.Tests
 			{
 				this.form.Dispose();
 			}
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
-			Directory.Delete(this.home, true);
+			this.home.Dispose();
 		}
 
 		private T Get<T>(string name)

@@ -7,8 +7,19 @@ using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
-	public class OptionsFormTests
+	/// <summary>
+	/// The options dialog's jobs. The dialog makes its profiles folder in the settings folder, so
+	/// each test has a settings folder of its own.
+	/// </summary>
+	public class OptionsFormTests : IDisposable
 	{
+		private readonly TempConfigHome home = new TempConfigHome();
+
+		public void Dispose()
+		{
+			this.home.Dispose();
+		}
+
 		/// <summary>
 		/// A dialog holding a new profile, as the main window hands it in.
 		/// </summary>

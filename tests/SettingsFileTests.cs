@@ -11,18 +11,18 @@ namespace App.Tests
 	/// </summary>
 	public class SettingsFileTests : IDisposable
 	{
+		private readonly TempConfigHome home = new TempConfigHome();
 		private readonly string name = Guid.NewGuid().ToString("N");
 
 		/// <summary>The file that SettingsFile.Save and Load use for the name.</summary>
 		private static string PathOf(string fileName)
 		{
-			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 			return TestHelpers.ProfilePrefix() + fileName;
 		}
 
 		public void Dispose()
 		{
-			File.Delete(PathOf(this.name));
+			this.home.Dispose();
 			DeviceProfile.Entries.Devices.Clear();
 		}
 

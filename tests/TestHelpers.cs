@@ -60,4 +60,26 @@ namespace App.Tests
 			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), product + ByteText.Decode(new byte[] {126, 62, 91, 35, 41, 37, 40, 61, 58, 62, 63, 36, 93, 33, 92, 63, 58, 34, 38, 35, 125, 42, 92, 32, 126, 13}));
 		}
 	}
+
+	/// <summary>
+	/// A settings folder of the test's own: Mono takes ApplicationData from XDG_CONFIG_HOME, which
+	/// points into a temporary folder until Dispose removes it with all the program wrote there,
+	/// so the user's settings are neither read nor touched.
+	/// </summary>
+	internal sealed class TempConfigHome : IDisposable
+	{
+		internal readonly string Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid().ToString("N"))).FullName;
+		private readonly string previous = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+		internal TempConfigHome()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.Folder);
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.previous);
+			Directory.Delete(this.Folder, true);
+		}
+	}
 }
