@@ -434,6 +434,9 @@ namespace App.Tests
 		public void DroppedPackageRunsTheInitAgainOnlyWhenConfirmed()
 		{
 			this.Open();
+			BackgroundWorker init = this.Get<BackgroundWorker>("batchWorker");
+			int runs = 0;
+			init.DoWork += delegate { Interlocked.Increment(ref runs); };
 			string[] listed = null;
 			WhenShown<PathPromptDialog>(dialog =>
 			{
@@ -442,11 +445,11 @@ namespace App.Tests
 			});
 			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1", "/x/p2" } });
 			Assert.Equal(new[] { "/x/p1", "/x/p2" }, listed);
-			Assert.True(this.Get<bool>("cancelRequested"));
 			WhenShown<PathPromptDialog>(dialog => dialog.AcceptButton.PerformClick());
 			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1" } });
-			Assert.True(this.Get<BackgroundWorker>("batchWorker").IsBusy || this.Get<bool>("cancelRequested"));
-			Pump(() => this.Get<bool>("cancelRequested"));
+			// A run started on Cancel would have made this count 2, or the second start throw.
+			Pump(() => runs > 0 && !init.IsBusy);
+			Assert.Equal(1, runs);
 			Assert.True(this.Get<bool>("cancelRequested"));
 		}
 	}
