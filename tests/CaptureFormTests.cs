@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace App.Tests
@@ -231,24 +232,29 @@ namespace App.Tests
 			Wait();
 		}
 
-		/// <summary>Waits until no job runs any more.</summary>
+		/// <summary>
+		/// Waits until the last job has ended: its count is given back before its files are
+		/// removed, and the window closes once they are.
+		/// </summary>
 		private void Wait()
 		{
 			Stopwatch watch = Stopwatch.StartNew();
-			while (form.activeJobs > 0 && watch.ElapsedMilliseconds < 20000)
+			while (!form.IsDisposed && watch.ElapsedMilliseconds < 20000)
 			{
+				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+			Assert.True(form.IsDisposed);
 			Assert.Equal(0, form.activeJobs);
 		}
 
 		/// <summary>
-		/// Calls the form's own method. No message loop runs here, so the workers report on their
-		/// own threads rather than through the form's synchronization context.
+		/// Calls the form's own method. The workers report back through this thread's messages,
+		/// one at a time as on the program's window thread; Wait lets them through.
 		/// </summary>
 		private object Invoke(string method, params object[] args)
 		{
-			SynchronizationContext.SetSynchronizationContext(null);
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			return TestHelpers.Call(form, method, args);
 		}
 
