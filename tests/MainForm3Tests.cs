@@ -28,6 +28,13 @@ namespace App.Tests
 		private MainForm3 form;
 
 		/// <summary>
+		/// Mono's file dialog notes the chosen file in the home folder's recently-used list;
+		/// Dispose puts the list back as it was.
+		/// </summary>
+		private readonly string recent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".recently-used");
+		private readonly byte[] recentBefore;
+
+		/// <summary>
 		/// The output extension (the hidden token of the container format's extension).
 		/// </summary>
 		private static readonly string Extension = CaptureUtil.GetFormatLabel(PixelFormat.Default);
@@ -35,6 +42,7 @@ namespace App.Tests
 		public MainForm3Tests()
 		{
 			this.data = Directory.CreateDirectory(Path.Combine(this.home.Folder, "data")).FullName;
+			this.recentBefore = File.Exists(this.recent) ? File.ReadAllBytes(this.recent) : null;
 			MainForm3.ArchiveConfig.abxr = "";
 			MainForm3.ArchiveConfig.Destination = "";
 			MainForm3.ArchiveConfig._ = "";
@@ -48,6 +56,14 @@ namespace App.Tests
 				this.form.Dispose();
 			}
 			this.home.Dispose();
+			if (this.recentBefore == null)
+			{
+				File.Delete(this.recent);
+			}
+			else
+			{
+				File.WriteAllBytes(this.recent, this.recentBefore);
+			}
 		}
 
 		private T Get<T>(string name)
