@@ -443,7 +443,7 @@ namespace App.Tests
 			Assert.True(exit.Checked);
 			Assert.False(sleep.Checked);
 			this.Call("FinishScan", true);
-			Assert.True(this.form.IsDisposed || !this.form.Visible);
+			Assert.True(this.form.IsDisposed);
 		}
 
 		[Fact]
