@@ -12,15 +12,8 @@ namespace App.Tests
 	/// muxer: it appends its command line to a file next to itself. The command-line pieces are
 	/// hidden strings, so the expected lines are built from the same bytes as in CaptureForm.
 	/// </summary>
-	[Collection(CaptureFormTests.Collection)]
 	public class CaptureFormTests : IDisposable
 	{
-		/// <summary>
-		/// Mono's Windows Forms is not safe to use from two threads at once, so these tests, which
-		/// make forms and start processes, run on their own.
-		/// </summary>
-		internal const string Collection = "CaptureForm jobs";
-
 		private static readonly string End = T(93, 9);
 		private static readonly string ContainerInput = T(93, 10, 35, 35, 63, 9, 96, 91, 10);
 		private static readonly string ContainerOutput = T(93, 10, 35, 35, 44, 9, 96, 91, 10);
@@ -269,10 +262,5 @@ namespace App.Tests
 				Assert.Equal(IntPtr.Zero, (IntPtr)args[args.Length - 1]);
 			}
 		}
-	}
-
-	[CollectionDefinition(CaptureFormTests.Collection, DisableParallelization = true)]
-	public class CaptureFormCollection
-	{
 	}
 }

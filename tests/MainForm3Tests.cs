@@ -10,17 +10,11 @@ using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
-	[CollectionDefinition("MainForm3", DisableParallelization = true)]
-	public class MainForm3Collection
-	{
-	}
-
 	/// <summary>
 	/// The main window's jobs, driven through its own handlers. The settings folder is a
 	/// temporary one (XDG_CONFIG_HOME), so the user's profile is not touched; modal dialogs are
 	/// handled from a timer while they are up.
 	/// </summary>
-	[Collection("MainForm3")]
 	public class MainForm3Tests : IDisposable
 	{
 		private readonly TempConfigHome home = new TempConfigHome();
