@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace App.Tests
@@ -12,15 +12,8 @@ namespace App.Tests
 	/// muxer: it appends its command line to a file next to itself. The command-line pieces are
 	/// hidden strings, so the expected lines are built from the same bytes as in CaptureForm.
 	/// </summary>
-	[Collection(CaptureFormTests.Collection)]
 	public class CaptureFormTests : IDisposable
 	{
-		/// <summary>
-		/// Mono's Windows Forms is not safe to use from two threads at once, so these tests, which
-		/// make forms and start processes, run on their own.
-		/// </summary>
-		internal const string Collection = "CaptureForm jobs";
-
 		private static readonly string End = T(93, 9);
 		private static readonly string ContainerInput = T(93, 10, 35, 35, 63, 9, 96, 91, 10);
 		private static readonly string ContainerOutput = T(93, 10, 35, 35, 44, 9, 96, 91, 10);
@@ -232,25 +225,30 @@ namespace App.Tests
 			Wait();
 		}
 
-		/// <summary>Waits until no job runs any more.</summary>
+		/// <summary>
+		/// Waits until the last job has ended: its count is given back before its files are
+		/// removed, and the window closes once they are.
+		/// </summary>
 		private void Wait()
 		{
 			Stopwatch watch = Stopwatch.StartNew();
-			while (form.activeJobs > 0 && watch.ElapsedMilliseconds < 20000)
+			while (!form.IsDisposed && watch.ElapsedMilliseconds < 20000)
 			{
+				Application.DoEvents();
 				Thread.Sleep(20);
 			}
+			Assert.True(form.IsDisposed);
 			Assert.Equal(0, form.activeJobs);
 		}
 
 		/// <summary>
-		/// Calls the form's own method. No message loop runs here, so the workers report on their
-		/// own threads rather than through the form's synchronization context.
+		/// Calls the form's own method. The workers report back through this thread's messages,
+		/// one at a time as on the program's window thread; Wait lets them through.
 		/// </summary>
 		private object Invoke(string method, params object[] args)
 		{
-			SynchronizationContext.SetSynchronizationContext(null);
-			return typeof(CaptureForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			return TestHelpers.Call(form, method, args);
 		}
 
 		/// <summary>
@@ -264,10 +262,5 @@ namespace App.Tests
 				Assert.Equal(IntPtr.Zero, (IntPtr)args[args.Length - 1]);
 			}
 		}
-	}
-
-	[CollectionDefinition(CaptureFormTests.Collection, DisableParallelization = true)]
-	public class CaptureFormCollection
-	{
 	}
 }

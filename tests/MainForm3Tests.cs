@@ -3,29 +3,30 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static App.Tests.TestHelpers;
 
 namespace App.Tests
 {
-	[CollectionDefinition("MainForm3", DisableParallelization = true)]
-	public class MainForm3Collection
-	{
-	}
-
 	/// <summary>
 	/// The main window's jobs, driven through its own handlers. The settings folder is a
 	/// temporary one (XDG_CONFIG_HOME), so the user's profile is not touched; modal dialogs are
 	/// handled from a timer while they are up.
 	/// </summary>
-	[Collection("MainForm3")]
 	public class MainForm3Tests : IDisposable
 	{
-		private readonly string home = Path.Combine(Path.GetTempPath(), "mf3-" + Guid.NewGuid().ToString("N"));
+		private readonly TempConfigHome home = new TempConfigHome();
 		private readonly string data;
 		private MainForm3 form;
+
+		/// <summary>
+		/// Mono's file dialog notes the chosen file in the home folder's recently-used list;
+		/// Dispose puts the list back as it was.
+		/// </summary>
+		private readonly string recent = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".recently-used");
+		private readonly byte[] recentBefore;
 
 		/// <summary>
 		/// The output extension (the hidden token of the container format's extension).
@@ -34,9 +35,8 @@ namespace App.Tests
 
 		public MainForm3Tests()
 		{
-			Directory.CreateDirectory(this.home);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.home);
-			this.data = Directory.CreateDirectory(Path.Combine(this.home, "data")).FullName;
+			this.data = Directory.CreateDirectory(Path.Combine(this.home.Folder, "data")).FullName;
+			this.recentBefore = File.Exists(this.recent) ? File.ReadAllBytes(this.recent) : null;
 			MainForm3.ArchiveConfig.abxr = "";
 			MainForm3.ArchiveConfig.Destination = "";
 			MainForm3.ArchiveConfig._ = "";
@@ -49,23 +49,25 @@ namespace App.Tests
 			{
 				this.form.Dispose();
 			}
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
-			Directory.Delete(this.home, true);
-		}
-
-		private static FieldInfo Field(object target, string name)
-		{
-			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+			this.home.Dispose();
+			if (this.recentBefore == null)
+			{
+				File.Delete(this.recent);
+			}
+			else
+			{
+				File.WriteAllBytes(this.recent, this.recentBefore);
+			}
 		}
 
 		private T Get<T>(string name)
 		{
-			return (T)Field(this.form, name).GetValue(this.form);
+			return TestHelpers.Get<T>(this.form, name);
 		}
 
 		private object Call(string name, params object[] args)
 		{
-			return typeof(MainForm3).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this.form, args);
+			return TestHelpers.Call(this.form, name, args);
 		}
 
 		private DataGridView Grid
@@ -101,43 +103,12 @@ namespace App.Tests
 		}
 
 		/// <summary>
-		/// Runs act on the first open form of type T once it is shown (from a timer, so it also
-		/// runs while a modal dialog holds the message loop).
-		/// </summary>
-		private static void WhenShown<T>(Action<T> act) where T : Form
-		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-				if (dialog != null)
-				{
-					timer.Stop();
-					act(dialog);
-				}
-			};
-			timer.Start();
-		}
-
-		/// <summary>
 		/// Runs act on the next form other than the main window that is shown (a message box or
 		/// a file dialog).
 		/// </summary>
 		private void WhenOtherShown(Action<Form> act)
 		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				Form other = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != this.form && f.Visible);
-				if (other != null)
-				{
-					timer.Stop();
-					act(other);
-				}
-			};
-			timer.Start();
+			WhenShown(act, this.form);
 		}
 
 		private static void Click(Form dialog, string text)
@@ -345,8 +316,7 @@ namespace App.Tests
 		public void PresetsAreListedFromTheirFolderAndAFailedLoadLeavesTheRows()
 		{
 			this.Open();
-			string product = ((AssemblyProductAttribute)typeof(MainForm3).Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]).Product;
-			string presets = Path.Combine(this.home, product + ByteText.lot(new byte[] { 0x7e, 0x3e, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 0x3a, 0x3e, 0x3f, 0x24, 0x5d, 0x21, 0x5c, 0x3f, 0x3a, 0x22, 0x26, 0x23, 0x7d, 0x2a, 0x5c, 0x20, 0x7e, 13 }));
+			string presets = ProfilePrefix();
 			File.WriteAllText(Path.Combine(presets, ByteText.lot(new byte[] { 0x5e, 9, 0x24, 0x5f, 0x5b, 0x29, 0x5c, 0x5d, 10 })), "");
 			this.Drop(this.MakeFiles("a.src"));
 			this.Call("OnPresetMenuOpening", null, new CancelEventArgs());
@@ -399,8 +369,8 @@ namespace App.Tests
 			this.Open();
 			WhenShown<OptionsForm>(dialog =>
 			{
-				((ComboBox)Field(dialog, "TypeCombo").GetValue(dialog)).SelectedIndex = 1;
-				((Button)Field(dialog, "confirmButton").GetValue(dialog)).PerformClick();
+				TestHelpers.Get<ComboBox>(dialog, "TypeCombo").SelectedIndex = 1;
+				TestHelpers.Get<Button>(dialog, "confirmButton").PerformClick();
 			});
 			this.Call("OnProcessingOptionsClick", null, EventArgs.Empty);
 			Assert.Equal(TargetKind.Format1, MainForm3.ArchiveConfig.Target.Kind);
@@ -467,13 +437,16 @@ namespace App.Tests
 			Assert.True(exit.Checked);
 			Assert.False(sleep.Checked);
 			this.Call("FinishScan", true);
-			Assert.True(this.form.IsDisposed || !this.form.Visible);
+			Assert.True(this.form.IsDisposed);
 		}
 
 		[Fact]
 		public void DroppedPackageRunsTheInitAgainOnlyWhenConfirmed()
 		{
 			this.Open();
+			BackgroundWorker init = this.Get<BackgroundWorker>("batchWorker");
+			int runs = 0;
+			init.DoWork += delegate { Interlocked.Increment(ref runs); };
 			string[] listed = null;
 			WhenShown<PathPromptDialog>(dialog =>
 			{
@@ -482,11 +455,11 @@ namespace App.Tests
 			});
 			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1", "/x/p2" } });
 			Assert.Equal(new[] { "/x/p1", "/x/p2" }, listed);
-			Assert.True(this.Get<bool>("cancelRequested"));
 			WhenShown<PathPromptDialog>(dialog => dialog.AcceptButton.PerformClick());
 			this.Call("ProcessDroppedPaths", new object[] { new[] { "/x/p1" } });
-			Assert.True(this.Get<BackgroundWorker>("batchWorker").IsBusy || this.Get<bool>("cancelRequested"));
-			Pump(() => this.Get<bool>("cancelRequested"));
+			// A run started on Cancel would have made this count 2, or the second start throw.
+			Pump(() => runs > 0 && !init.IsBusy);
+			Assert.Equal(1, runs);
 			Assert.True(this.Get<bool>("cancelRequested"));
 		}
 	}
