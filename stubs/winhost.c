@@ -12,7 +12,7 @@
  * The build compiles this file into libwinhost.so beside App.exe (App.csproj), and App.config
  * in this folder maps each Windows DLL name to it (<dllmap>). One function per export, grouped
  * by the DLL that exports it; a new declaration in src/ needs one function here under the name
- * it binds to (its EntryPoint, else its method name), and a new DLL one line in App.config.
+ * it binds to (its EntryPoint, else its method name), and a new DLL two lines in App.config.
  */
 #include <errno.h>
 #include <stddef.h>
