@@ -4,7 +4,9 @@ using System.Runtime.InteropServices;
 namespace App
 {
 	/// <summary>
-	/// Calls a moniker enumerator (IEnumMoniker) by vtable slot.
+	/// Calls a COM enumerator by vtable slot: a moniker enumerator (IEnumMoniker) here, and
+	/// through ComCollection and ItemEnumerator the filter and pin enumerators, which share the
+	/// IEnum layout (Next, Skip, Reset, Clone).
 	/// </summary>
 	internal class ComEnumerator2
 	{
@@ -37,6 +39,14 @@ namespace App
 			return call(comPointer, count, out item, out fetched);
 		}
 
+		internal int Reset()
+		{
+			ResetCall call = (ResetCall)ComInterop.GetVtableDelegate(comPointer, VtableSlot.Slot5, typeof(ResetCall));
+			return call(comPointer);
+		}
+
 		private delegate int NextCall([In] IntPtr self, [In] uint count, out IntPtr item, out uint fetched);
+
+		private delegate int ResetCall([In] IntPtr self);
 	}
 }
