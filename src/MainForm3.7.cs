@@ -669,11 +669,13 @@ namespace App
 				}
 				this.progressInfo.acat = base.Size;
 				this.progressInfo.acas = base.Location;
+				this.progressInfo.MinimumSize = this.MinimumSize;
 				this.MinimumSize = new Size(0, 0);
 				this.FormBorderStyle = FormBorderStyle.None;
 				base.Size = new Size(0, 0);
 				base.Location = new Point(0, 0);
 				this.ShowInTaskbar = false;
+				this.trayIcon.Visible = true;
 				break;
 			case 38144:
 				DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]

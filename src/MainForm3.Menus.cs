@@ -8,15 +8,24 @@ namespace App
     public partial class MainForm3
     {
         /// <summary>
-        /// The main menu's options. Only alwaysOnTopMenu's check is turned on and off here, and
-        /// the lock item follows it; the window's top-most state follows StartMinimizedItem
-        /// (HandleToggleTopMost). The files give the other items no effect of their own.
+        /// The main menu's options. alwaysOnTopMenu's check is turned on and off here, and the
+        /// lock item follows it; the window's top-most state follows StartMinimizedItem
+        /// (HandleToggleTopMost). The two status items show or hide the status bar's fields
+        /// with their check. The files give the other items no effect of their own.
         /// </summary>
         private void HandleMenuItemClick(object sender, EventArgs e)
         {
             if (sender == this.alwaysOnTopMenu)
             {
                 this.alwaysOnTopMenu.Checked = !this.alwaysOnTopMenu.Checked;
+            }
+            else if (sender == this.historyClearItem)
+            {
+                this.statusLabelRight.Visible = this.historyClearItem.Checked;
+            }
+            else if (sender == this.ShowSystemItem)
+            {
+                this.statusLabelCenter.Visible = this.ShowSystemItem.Checked;
             }
         }
 

@@ -17,16 +17,18 @@ namespace App
         }
 
         /// <summary>
-        /// The sample button starts the run as the start button does.
+        /// The sample button does what the add menu's sample item does: it adds the sample file
+        /// and starts the run.
         /// </summary>
         private void StartProcessing(object sender, EventArgs e)
         {
-            this.RunLockedRefresh(sender, e);
+            this.OnMenuItemClick(this.footerThirdItem, e);
         }
 
         /// <summary>
-        /// Starts a run when none is going: every Pending row is queued, the controls a run must
-        /// not change are disabled (FinishScan enables them again), the archive mover starts
+        /// Starts a run when none is going: every Pending row is queued, the start button takes
+        /// the cancel caption and the controls a run must not change are disabled (FinishScan
+        /// enables them and the caption again), the archive mover starts
         /// when an archive folder is set, and the scan and keep-awake timers start. During a run
         /// it stops it instead: queued rows go back to Pending and running ones are cancelled;
         /// the run ends when their helpers are gone.
@@ -49,6 +51,7 @@ namespace App
                     return;
                 }
                 this.runMode = RunMode.Active;
+                this.summaryLabel.Text = this.encodedText07;
                 this.removeButton.Enabled = false;
                 this.deleteButton.Enabled = false;
                 this.scanButton.Enabled = false;

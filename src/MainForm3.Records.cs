@@ -14,12 +14,13 @@ namespace App
         }
 
         /// <summary>
-        /// The window's place and size before a helper asked it to hide.
+        /// The window's place, size and minimum size before a helper asked it to hide.
         /// </summary>
         internal struct ProgressInfo
         {
             internal Point acas;
             internal Size acat;
+            internal Size MinimumSize;
         }
 
         /// <summary>

@@ -12,8 +12,9 @@ namespace App
     {
         /// <summary>
         /// Sets up what the layout does not: the watched-folder settings, the job-slot limit from
-        /// the checked menu item, the menus the buttons and the grid open, the worker that moves
-        /// finished sources to the archive folder, and the presets folder the preset menus list.
+        /// the checked menu item, the menus the buttons, the grid, its column headers and the
+        /// status bar open, the worker that moves finished sources to the archive folder, and
+        /// the presets folder the preset menus list.
         /// </summary>
         private void InitializeForm()
         {
@@ -23,7 +24,17 @@ namespace App
             this.addButton.AttachMenu(this.footerContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
             this.toolButton.AttachMenu(this.toolsContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
             this.settingsButton.AttachMenu(this.viewContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
+            this.removeButton.AttachMenu(this.outputContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
+            this.tertiaryFilterModel.AttachMenu(this.queueContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
+            this.deleteButton.AttachMenu(this.editContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
+            this.scanButton.AttachMenu(this.listContextMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
+            this.clearButton.AttachMenu(this.gridMenu, ActionButton.GroupState.Normal, ActionButton.GroupState.Pressed);
             this.fileGrid.ContextMenuStrip = this.editContextMenu;
+            this.fileGrid.MouseDown += new MouseEventHandler(this.ChooseGridMenu);
+            // The status bar is the one part of the window that no menu serves; the feedback menu takes it.
+            this.statusBar.ContextMenuStrip = this.helpContextMenu;
+            // The links menu drops down from the window menu's help link, the one other item whose handler opens links.
+            this.exportItem.DropDown = this.shortcutContextMenu;
             this.backgroundWorker.WorkerSupportsCancellation = true;
             this.backgroundWorker.DoWork += new DoWorkEventHandler(this.MovePendingFiles);
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName + ByteText.lot(new byte[] { 0x7e, 0x3e, 0x5b, 0x23, 0x29, 0x25, 40, 0x3d, 0x3a, 0x3e, 0x3f, 0x24, 0x5d, 0x21, 0x5c, 0x3f, 0x3a, 0x22, 0x26, 0x23, 0x7d, 0x2a, 0x5c, 0x20, 0x7e, 13 })));
@@ -144,11 +155,39 @@ namespace App
             }
         }
 
+        /// <summary>
+        /// Brings back the window that message 36868 hid: the taskbar button, the border, the
+        /// minimum size and the opacity as before, the size and place kept in progressInfo; the
+        /// tray icon hides again.
+        /// </summary>
         private void HandleTrayMouseDown(object sender, MouseEventArgs e)
         {
+            this.ShowInTaskbar = true;
+            this.FormBorderStyle = FormBorderStyle.Sizable;
+            this.MinimumSize = this.progressInfo.MinimumSize;
+            this.Size = this.progressInfo.acat;
+            this.Location = this.progressInfo.acas;
+            try
+            {
+                this.Opacity = 1.0;
+            }
+            catch
+            {
+            }
+            this.trayIcon.Visible = false;
             this.Show();
             this.WindowState = this.lastWindowState;
             this.Activate();
+        }
+
+        /// <summary>
+        /// The grid's menu follows the place the pointer is pressed on: a column header opens the
+        /// window menu, whose first item lists the columns under their header texts; the rest of
+        /// the grid opens the row menu.
+        /// </summary>
+        private void ChooseGridMenu(object sender, MouseEventArgs e)
+        {
+            this.fileGrid.ContextMenuStrip = this.fileGrid.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.ColumnHeader ? this.gridContextMenu : this.editContextMenu;
         }
 
         /// <summary>

@@ -179,9 +179,11 @@ namespace App.Tests
 		{
 			this.Open();
 			this.Drop(this.MakeFiles("a.src", "b.src"));
-			this.Call("RunLockedRefresh", null, EventArgs.Empty);
+			ActionButton2 start = this.Get<ActionButton2>("summaryLabel");
+			start.PerformClick();
 			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
 			Assert.Equal(MainForm3.RunMode.Active, this.Get<MainForm3.RunMode>("runMode"));
+			Assert.Equal(this.Get<string>("encodedText07"), start.Text);
 			this.Call("OnSampleTimerTick", null, EventArgs.Empty);
 			Assert.Equal(MainForm3.ItemState.Starting, this.Groups[0].State);
 			Assert.Equal(MainForm3.ItemState.Queued, this.Groups[1].State);
@@ -238,6 +240,32 @@ namespace App.Tests
 			Assert.False(this.Get<System.Windows.Forms.Timer>("statusTimer").Enabled);
 		}
 
+		/// <summary>
+		/// Clicks a button of the window and then an item of the menu it shows.
+		/// </summary>
+		private void ChooseFromButton(string button, string item)
+		{
+			ToolStripMenuItem chosen = this.Get<ToolStripMenuItem>(item);
+			this.Get<ActionButton>(button).PerformClick();
+			Assert.True(chosen.Owner.Visible);
+			chosen.PerformClick();
+		}
+
+		[Fact]
+		public void EachMenuButtonShowsItsMenu()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src"));
+			string[,] pairs = { { "removeButton", "outputContextMenu" }, { "tertiaryFilterModel", "queueContextMenu" }, { "deleteButton", "editContextMenu" }, { "scanButton", "listContextMenu" }, { "clearButton", "gridMenu" } };
+			for (int i = 0; i < pairs.GetLength(0); i++)
+			{
+				ContextMenuStrip menu = this.Get<ContextMenuStrip>(pairs[i, 1]);
+				this.Get<ActionButton>(pairs[i, 0]).PerformClick();
+				Assert.True(menu.Visible, pairs[i, 0]);
+				menu.Close();
+			}
+		}
+
 		[Fact]
 		public void ActionMenuRemovesTheSelectedRowsAndClearsTheRest()
 		{
@@ -245,10 +273,10 @@ namespace App.Tests
 			this.Drop(this.MakeFiles("a.src", "b.src", "c.src"));
 			this.Grid.ClearSelection();
 			this.Grid.Rows[1].Selected = true;
-			this.Call("OnActionButtonClick", this.Get<ToolStripMenuItem>("flipItem"), EventArgs.Empty);
+			this.ChooseFromButton("removeButton", "flipItem");
 			Assert.Equal(new[] { "a.src", "c.src" }, this.Groups.Select(g => Path.GetFileName(g.Files[0].SourcePath)).ToArray());
 			Assert.Equal("c.src", this.Grid[0, 1].Value);
-			this.Call("OnActionButtonClick", this.Get<ToolStripMenuItem>("thumbnailItem"), EventArgs.Empty);
+			this.ChooseFromButton("removeButton", "thumbnailItem");
 			Assert.Empty(this.Groups);
 			Assert.Equal(0, this.Grid.RowCount);
 		}
@@ -346,7 +374,7 @@ namespace App.Tests
 				dialog.yzc.Text = "/other";
 				dialog.AcceptButton.PerformClick();
 			});
-			this.Call("OnPathOptionsClick", null, EventArgs.Empty);
+			this.ChooseFromButton("tertiaryFilterModel", "statusDetailItem");
 			Assert.Equal(MainForm3.OutputFormat.CreatedDescending, MainForm3.ArchiveConfig.SortOrder);
 			Assert.Equal("/moved", MainForm3.ArchiveConfig.abxr);
 			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
@@ -358,7 +386,7 @@ namespace App.Tests
 				dialog.yzb.Text = "changed";
 				dialog.CancelButton.PerformClick();
 			});
-			this.Call("OnPathOptionsClick", null, EventArgs.Empty);
+			this.ChooseFromButton("tertiaryFilterModel", "statusDetailItem");
 			Assert.Equal(new[] { "3", "/moved", "out", "/other" }, shown);
 			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
 		}
@@ -438,6 +466,78 @@ namespace App.Tests
 			Assert.False(sleep.Checked);
 			this.Call("FinishScan", true);
 			Assert.True(this.form.IsDisposed);
+		}
+
+		/// <summary>
+		/// The sample button adds the sample file, as the add menu's sample item does, and
+		/// starts the run with it.
+		/// </summary>
+		[Fact]
+		public void SampleButtonAddsTheSampleAndStartsTheRun()
+		{
+			this.Open();
+			this.Get<Button>("actionButton").PerformClick();
+			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
+			Assert.Equal(Path.Combine(Application.StartupPath, ByteText.Decode(new byte[] { 9, 59, 13, 36, 10, 42, 92, 34, 60, 124, 63, 63, 41, 37, 126, 93, 59, 93 })), Assert.Single(this.Groups).Files[0].SourcePath);
+			Assert.Equal(MainForm3.RunMode.Active, this.Get<MainForm3.RunMode>("runMode"));
+		}
+
+		[Fact]
+		public void StatusItemsShowAndHideTheirStatusFields()
+		{
+			this.Open();
+			this.Get<ToolStripMenuItem>("historyClearItem").PerformClick();
+			this.Get<ToolStripMenuItem>("ShowSystemItem").PerformClick();
+			Assert.False(this.Get<ToolStripStatusLabel>("statusLabelRight").Available);
+			Assert.False(this.Get<ToolStripStatusLabel>("statusLabelCenter").Available);
+			this.Get<ToolStripMenuItem>("historyClearItem").PerformClick();
+			Assert.True(this.Get<ToolStripStatusLabel>("statusLabelRight").Available);
+			Assert.False(this.Get<ToolStripStatusLabel>("statusLabelCenter").Available);
+		}
+
+		/// <summary>
+		/// A helper's message 36868 hides the window and shows the tray icon; a click on the icon
+		/// brings the window back as it was and hides the icon. Mono runs the Load handler again
+		/// when the taskbar setting re-creates the window, which puts it at the saved place; that
+		/// place is moved away here, so only the restore from progressInfo brings the window back.
+		/// </summary>
+		[Fact]
+		public void WindowHiddenByAHelperComesBackFromTheTrayIcon()
+		{
+			this.Open();
+			Rectangle bounds = this.form.Bounds;
+			Size minimum = this.form.MinimumSize;
+			DeviceProfile.Origin = Point.Empty;
+			DeviceProfile.Extent = new Size(300, 200);
+			NotifyIcon tray = this.Get<NotifyIcon>("trayIcon");
+			this.Call("WndProc", Message.Create(this.form.Handle, 36868, IntPtr.Zero, IntPtr.Zero));
+			Assert.True(tray.Visible);
+			Assert.Equal(FormBorderStyle.None, this.form.FormBorderStyle);
+			this.Call("HandleTrayMouseDown", tray, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Assert.False(tray.Visible);
+			Assert.Equal(bounds, this.form.Bounds);
+			Assert.Equal(minimum, this.form.MinimumSize);
+			Assert.Equal(FormBorderStyle.Sizable, this.form.FormBorderStyle);
+			Assert.True(this.form.ShowInTaskbar);
+			Assert.Equal(1.0, this.form.Opacity);
+		}
+
+		/// <summary>
+		/// A right click on a column header opens the window menu, elsewhere on the grid the row
+		/// menu; the status bar opens the feedback menu and the window menu's help link the
+		/// links menu.
+		/// </summary>
+		[Fact]
+		public void HeaderStatusBarAndHelpLinkOpenTheirMenus()
+		{
+			this.Open();
+			Rectangle header = this.Grid.GetCellDisplayRectangle(0, -1, false);
+			this.Call("ChooseGridMenu", this.Grid, new MouseEventArgs(MouseButtons.Right, 1, header.X + 2, header.Y + 2, 0));
+			Assert.Same(this.Get<ContextMenuStrip>("gridContextMenu"), this.Grid.ContextMenuStrip);
+			this.Call("ChooseGridMenu", this.Grid, new MouseEventArgs(MouseButtons.Right, 1, header.X + 2, this.Grid.Height - 30, 0));
+			Assert.Same(this.Get<ContextMenuStrip>("editContextMenu"), this.Grid.ContextMenuStrip);
+			Assert.Same(this.Get<ContextMenuStrip>("helpContextMenu"), this.Get<StatusStrip>("statusBar").ContextMenuStrip);
+			Assert.Same(this.Get<ContextMenuStrip>("shortcutContextMenu"), this.Get<ToolStripMenuItem>("exportItem").DropDown);
 		}
 
 		[Fact]
