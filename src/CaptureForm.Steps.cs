@@ -11,22 +11,27 @@ namespace App
 		private const int NotImplemented = unchecked((int)0x80004001);
 
 		/// <summary>
-		/// Writes a mux job's progress to the log: the job's title and the percent.
+		/// Writes a mux job's progress to the log, the job's title and the percent, and reports the
+		/// percent to the main window.
 		/// </summary>
 		private void OnJobProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			MuxJob job = (MuxJob)e.UserState;
 			DiagnosticLog.WriteLog(BorderFlags.Verbose, job.Title + e.ProgressPercentage.ToString());
+			this.ReportProgress(e.ProgressPercentage);
 		}
 
 		/// <summary>
-		/// Hands on a job that FinishJob has cleaned up. Once no job runs any more, the capture is
-		/// over and the window closes.
+		/// Hands on a job that FinishJob has cleaned up: its output is reported as the file written.
+		/// Once no job runs any more, the capture is over: the row's output is reported with
+		/// success, which makes the row Ready, and the window closes.
 		/// </summary>
 		private void CompleteJob(MuxJob job)
 		{
+			this.ReportWrittenFile(job.OutputPath);
 			if (this.activeJobs <= 0)
 			{
+				this.ReportOutput(job.OutputPath);
 				this.Close();
 			}
 		}

@@ -80,25 +80,13 @@ namespace App.Tests
 			get { return this.Get<System.Collections.Generic.List<MainForm3.CounterEntry>>("fileGroups"); }
 		}
 
-		private static void Pump(Func<bool> done)
-		{
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!done() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-		}
-
 		/// <summary>
 		/// Opens the window and waits for its start-up workers to end, registration among them.
 		/// </summary>
 		private MainForm3 Open()
 		{
 			this.form = new MainForm3();
-			this.form.Show();
-			Pump(() => !this.Get<BackgroundWorker>("registerWorker").IsBusy && !this.Get<BackgroundWorker>("cleanupWorker").IsBusy);
-			Pump(() => this.Get<bool>("cancelRequested") && !this.Get<BackgroundWorker>("batchWorker").IsBusy);
+			TestHelpers.Open(this.form);
 			return this.form;
 		}
 
@@ -123,8 +111,7 @@ namespace App.Tests
 
 		private void Drop(params string[] paths)
 		{
-			DataObject drop = new DataObject(DataFormats.FileDrop, paths);
-			this.Call("OnFileDrop", this.form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+			TestHelpers.Drop(this.form, paths);
 		}
 
 		[Fact]

@@ -24,6 +24,34 @@ namespace App.Tests
 			return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
 		}
 
+		/// <summary>Handles the window messages until done holds, for 20 seconds at the most.</summary>
+		internal static void Pump(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(20);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>
+		/// Shows the main window and waits for its start-up workers to end, registration among them.
+		/// </summary>
+		internal static void Open(MainForm3 form)
+		{
+			form.Show();
+			Pump(() => !Get<System.ComponentModel.BackgroundWorker>(form, "registerWorker").IsBusy && !Get<System.ComponentModel.BackgroundWorker>(form, "cleanupWorker").IsBusy);
+			Pump(() => Get<bool>(form, "cancelRequested") && !Get<System.ComponentModel.BackgroundWorker>(form, "batchWorker").IsBusy);
+		}
+
+		/// <summary>Drops the paths on the main window, as files dragged onto it.</summary>
+		internal static void Drop(MainForm3 form, params string[] paths)
+		{
+			DataObject drop = new DataObject(DataFormats.FileDrop, paths);
+			Call(form, "OnFileDrop", form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+		}
+
 		/// <summary>The control of that name anywhere on the form.</summary>
 		internal static T Find<T>(Form form, string name) where T : Control
 		{
