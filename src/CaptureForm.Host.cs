@@ -148,7 +148,7 @@ namespace App
 			NativeDefinitions.NativeDetails header = new NativeDefinitions.NativeDetails();
 			header.Index = this.jobRow;
 			header.Percent = percent;
-			this.SendReport(36886, header, new byte[0]);
+			NativeMessage.Send(36886, header, new byte[0], this.SendToMainWindow);
 		}
 
 		/// <summary>
@@ -160,7 +160,7 @@ namespace App
 			NativeDefinitions.NativeSize header = new NativeDefinitions.NativeSize();
 			header.RowIndex = this.jobRow;
 			header.NameLength = text.Length;
-			this.SendReport(36882, header, text);
+			NativeMessage.Send(36882, header, text, this.SendToMainWindow);
 		}
 
 		/// <summary>
@@ -184,30 +184,7 @@ namespace App
 			title.CopyTo(text, 0);
 			description.CopyTo(text, title.Length);
 			output.CopyTo(text, title.Length + description.Length);
-			this.SendReport(36880, header, text);
-		}
-
-		/// <summary>
-		/// Sends a report to the main window: a WM_COPYDATA block with the report's code, whose
-		/// data is the packet's header followed by its text.
-		/// </summary>
-		private void SendReport(int code, object header, byte[] text)
-		{
-			int size = Marshal.SizeOf(header);
-			NativeMessage data = new NativeMessage();
-			data.DataId = (IntPtr)code;
-			data.DataSize = (uint)(size + text.Length);
-			data.DataPointer = Marshal.AllocHGlobal((int)data.DataSize);
-			try
-			{
-				Marshal.StructureToPtr(header, data.DataPointer, false);
-				Marshal.Copy(text, 0, data.DataPointer + size, text.Length);
-				this.SendToMainWindow(data);
-			}
-			finally
-			{
-				Marshal.FreeHGlobal(data.DataPointer);
-			}
+			NativeMessage.Send(36880, header, text, this.SendToMainWindow);
 		}
 
 		/// <summary>

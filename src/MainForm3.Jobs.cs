@@ -83,19 +83,7 @@ namespace App
             byte[] data = Encoding.Unicode.GetBytes(text.ToString());
             NativeDefinitions.NativeCounter header = new NativeDefinitions.NativeCounter();
             header.Value = data.Length;
-            NativeMessage message = new NativeMessage();
-            message.DataSize = (uint)(Marshal.SizeOf(header) + data.Length);
-            message.DataPointer = Marshal.AllocHGlobal((int)message.DataSize);
-            try
-            {
-                Marshal.StructureToPtr(header, message.DataPointer, false);
-                Marshal.Copy(data, 0, message.DataPointer + Marshal.SizeOf(header), data.Length);
-                TimeSource.SendMessage(entry.Handle, 74, this.nativeHandle, message);
-            }
-            finally
-            {
-                Marshal.FreeHGlobal(message.DataPointer);
-            }
+            NativeMessage.Send(0, header, data, message => TimeSource.SendMessage(entry.Handle, 74, this.nativeHandle, message));
         }
 
         /// <summary>

@@ -14,5 +14,29 @@ namespace App
         internal IntPtr DataId;
         internal uint DataSize;
         internal IntPtr DataPointer;
+
+        /// <summary>
+        /// Puts a packet, its header followed by its text, into a block of unmanaged memory,
+        /// hands send the message that points at it under the code, and frees the block once
+        /// send returns.
+        /// </summary>
+        internal static void Send(int code, object header, byte[] text, Action<NativeMessage> send)
+        {
+            int size = Marshal.SizeOf(header);
+            NativeMessage message = new NativeMessage();
+            message.DataId = (IntPtr)code;
+            message.DataSize = (uint)(size + text.Length);
+            message.DataPointer = Marshal.AllocHGlobal((int)message.DataSize);
+            try
+            {
+                Marshal.StructureToPtr(header, message.DataPointer, false);
+                Marshal.Copy(text, 0, message.DataPointer + size, text.Length);
+                send(message);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(message.DataPointer);
+            }
+        }
     }
 }

@@ -295,12 +295,7 @@ namespace App.Tests
 			NativeDefinitions.NativeSize header = new NativeDefinitions.NativeSize();
 			header.RowIndex = 0;
 			header.NameLength = text.Length;
-			NativeMessage packet = new NativeMessage();
-			packet.DataPointer = System.Runtime.InteropServices.Marshal.AllocHGlobal(8 + text.Length);
-			System.Runtime.InteropServices.Marshal.StructureToPtr(header, packet.DataPointer, false);
-			System.Runtime.InteropServices.Marshal.Copy(text, 0, packet.DataPointer + 8, text.Length);
-			this.Call("abmm", packet);
-			System.Runtime.InteropServices.Marshal.FreeHGlobal(packet.DataPointer);
+			NativeMessage.Send(36882, header, text, packet => this.Call("abmm", packet));
 			this.Grid.Rows[0].Selected = true;
 			this.Call("OnRowMenuItemClicked", this.Get<ToolStripMenuItem>("outputFourthItem"), EventArgs.Empty);
 			Assert.False(File.Exists(written));
