@@ -425,7 +425,8 @@ namespace App
                 else if (fromWatchFolder == true && currentWorker.KeepStructure == true)
                 {
                     // Watched folder - renaming pattern : Replace the source path with an empty string
-                    entry.OutputPath = Path.GetDirectoryName(dlg.SourcePath).Replace(currentWorker.WatchFolder, "");
+                    // (the folder with its separator, as WatchFolder ends in one)
+                    entry.OutputPath = AppendSeparator(Path.GetDirectoryName(dlg.SourcePath)).Replace(currentWorker.WatchFolder, "");
 
                     // Then append the result with the destination folder
                     entry.OutputPath = Path.Combine(new string[] { AppendSeparator(destination) + entry.OutputPath });

@@ -295,9 +295,16 @@ namespace App {
                 }
                 else {
                     useSize = true;
-                    // The number is the text before the unit suffix; a value without that suffix
-                    // makes IndexOf return -1, and Substring then throws.
-                    uint amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    // The number is the text before the unit suffix. A hidden-string token holds no
+                    // such suffix, so IndexOf gives -1 and Substring throws: the number at the start
+                    // of the row's text is then taken.
+                    uint amount;
+                    try {
+                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    }
+                    catch (ArgumentOutOfRangeException) {
+                        amount = this.ParseLeadingNumber(rowValue);
+                    }
                     int minimum, maximum;
                     this.GetLimits(out minimum, out maximum);
                     this.AmountBox.Minimum = minimum;
@@ -322,7 +329,14 @@ namespace App {
                 }
                 else {
                     useCombo = false;
-                    uint amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    // As for the bitrate row, a token without the unit suffix gives the leading number.
+                    uint amount;
+                    try {
+                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    }
+                    catch (ArgumentOutOfRangeException) {
+                        amount = this.ParseLeadingNumber(rowValue);
+                    }
                     int minimum, maximum;
                     this.GetLimits(out minimum, out maximum);
                     this.ValueBox.Minimum = minimum;
@@ -354,7 +368,14 @@ namespace App {
                 }
                 else {
                     useCombo = false;
-                    uint amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    // As for the bitrate row, a token without the unit suffix gives the leading number.
+                    uint amount;
+                    try {
+                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                    }
+                    catch (ArgumentOutOfRangeException) {
+                        amount = this.ParseLeadingNumber(rowValue);
+                    }
                     // Max bitrate is floored by the bitrate row, so the maximum can never be set
                     // below the target bitrate.
                     uint lowerLimit = 0;
@@ -394,7 +415,13 @@ namespace App {
                         this.ValueBox.Value = decimal.Zero;
                     }
                     else {
-                        this.ValueBox.Value = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                        // As for the bitrate row, a token without the unit suffix gives the leading number.
+                        try {
+                            this.ValueBox.Value = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+                        }
+                        catch (ArgumentOutOfRangeException) {
+                            this.ValueBox.Value = this.ParseLeadingNumber(rowValue);
+                        }
                     }
                     this.OnValueBoxChanged(null, null);
                 }

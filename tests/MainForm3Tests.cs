@@ -213,6 +213,29 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void AWatchedFolderWithItsStructureKeptPutsEachFileUnderItsSubfolderInTheDestination()
+		{
+			this.Open();
+			string folder = Directory.CreateDirectory(Path.Combine(this.data, "watch")).FullName;
+			string name = ByteText.Decode(new byte[] { 94, 9, 36, 91, 33 });
+			File.WriteAllText(Path.Combine(folder, name), "w");
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "sub")).FullName, name), "w");
+			MainForm3.ArchiveConfig.Destination = Path.Combine(this.data, "out");
+			WhenShown<SettingsDialog>(dialog =>
+			{
+				dialog.Controls.OfType<TextBox>().First().Text = folder;
+				dialog.Controls.OfType<CheckBox>().ToList().ForEach(check => check.Checked = true);
+				Click(dialog, "OK");
+			});
+			this.Call("OnMenuItemClick", this.Get<ToolStripMenuItem>("reportItem"), EventArgs.Empty);
+			this.Get<System.Windows.Forms.Timer>("statusTimer").Stop();
+			this.Call("OnWatchTimerTick", null, EventArgs.Empty);
+			this.Get<System.Windows.Forms.Timer>("refreshTimer").Stop();
+			string[] outputs = this.Groups.Select(group => group.OutputPath).OrderBy(path => path.Length).ToArray();
+			Assert.Equal(new[] { Path.Combine(this.data, "out", name + Extension), Path.Combine(this.data, "out", "sub", name + Extension) }, outputs);
+		}
+
+		[Fact]
 		public void CancelInTheWatchDialogChangesNothing()
 		{
 			this.Open();

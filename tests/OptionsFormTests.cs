@@ -1,6 +1,7 @@
 #pragma warning disable CS0197, CS1690 // The dialog's Current… fields are read and passed by ref the way its opener does.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static App.Tests.TestHelpers;
@@ -65,6 +66,25 @@ namespace App.Tests
 				Assert.Equal(8, Get<ComboBox>(form, "TypeCombo").SelectedIndex);
 				Assert.True(Get<CheckBox>(form, "sourceCheck").Checked);
 				Assert.Equal(2, Get<ComboBox>(form, "depthCombo").SelectedIndex);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void AClickOnTheBitrateRowOpensItsEditorWithTheRowsNumber()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.CurrentSource.Bitrate = 6000000;
+				form.Show();
+				Application.DoEvents();
+				string bitrateCaption = Get<string>(Get<LabelStrings>(form, "labels"), "Bitrate");
+				ListView rows = Get<ListView>(form, "ResultList");
+				rows.Items.Cast<ListViewItem>().First(row => row.Text == bitrateCaption).Selected = true;
+				Application.DoEvents();
+				NumericUpDown editor = Get<NumericUpDown>(form, "AmountBox");
+				Assert.True(editor.Visible);
+				Assert.Equal(6000m, editor.Value);
 				form.Close();
 			}
 		}
