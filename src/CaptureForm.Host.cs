@@ -55,10 +55,7 @@ namespace App
 				NativeMessage data = (NativeMessage)Marshal.PtrToStructure(m.LParam, typeof(NativeMessage));
 				if (data.DataId == IntPtr.Zero)
 				{
-					NativeDefinitions.NativeCounter header = (NativeDefinitions.NativeCounter)Marshal.PtrToStructure(data.DataPointer, typeof(NativeDefinitions.NativeCounter));
-					byte[] text = new byte[header.Value];
-					Marshal.Copy(data.DataPointer + Marshal.SizeOf(header), text, 0, text.Length);
-					this.StartHostedJob(Encoding.Unicode.GetString(text).Split('\n'));
+					this.StartHostedJob(data.ReadCountedText().Split('\n'));
 				}
 				m.Result = (IntPtr)1;
 				return;

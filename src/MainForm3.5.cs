@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -544,16 +545,21 @@ namespace App
             return false;
         }
 
-        private void LaunchFiles(string[] files, bool flag)
+        /// <summary>
+        /// Launches the files, through the elevated helper where Windows asks for elevation. The
+        /// package start (LaunchAndClose) and the elevated helper itself call it from
+        /// Program.Main; elevated says that this is the helper, which launches them directly.
+        /// </summary>
+        internal static void LaunchFiles(string[] files, bool flag, bool elevated)
         {
             try
             {
                 // On Windows Vista and later with UAC on, the files go to the elevated helper.
                 // Otherwise each matching file is launched directly, one at a time, and each is
                 // waited for before the next.
-                if (Environment.OSVersion.Version.Major >= 6 && ErrorFormatter.IsUacEnabled() == true)
+                if (!elevated && Environment.OSVersion.Version.Major >= 6 && ErrorFormatter.IsUacEnabled() == true)
                 {
-                    BuildAndRunScript(files, flag);
+                    RunElevatedScript(BuildScript(files, flag));
                 }
                 else
                 {
@@ -586,7 +592,11 @@ namespace App
             }
         }
 
-        private void BuildAndRunScript(string[] files, bool flag)
+        /// <summary>
+        /// The script that RunElevatedScript hands the elevated helper: the flag and each file
+        /// between the pieces that ReadScript takes them out by.
+        /// </summary>
+        private static string BuildScript(string[] files, bool flag)
         {
             StringBuilder builder = new StringBuilder();
 
@@ -603,10 +613,41 @@ namespace App
             builder.Append(ByteText.Decode(new byte[] { 123, 13, 36, 36, 93, 38, 126, 123, 9, 62, 35, 95, 37, 32, 92, 124, 60, 59, 39, 92, 41 }));
             builder.Append(ByteText.Decode(new byte[] { 123, 13, 36, 35, 95, 40, 40, 60, 58, 38, 33, 35, 60, 42, 126, 63, 58, 94, 39, 95, 63, 40, 40, 60, 123, 37 }));
 
-            RunElevatedScript(builder.ToString());
+            return builder.ToString();
         }
 
-        private int RunElevatedScript(string script)
+        /// <summary>
+        /// Takes the flag and the files back out of a script that BuildScript built, by the
+        /// pieces it puts around them; null when the script holds no flag.
+        /// </summary>
+        internal static string[] ReadScript(string script, out bool flag)
+        {
+            string flagStart = ByteText.Decode(new byte[] { 123, 62, 33, 36, 95, 33, 32, 94, 58, 42, 33, 36, 95, 42, 92, 94, 60, 9, 46, 10 });
+            string flagEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 63, 41, 39, 63, 58, 34, 32, 35, 63, 41, 40, 33, 58, 34, 38, 92, 41 });
+            string fileStart = ByteText.Decode(new byte[] { 123, 62, 63, 95, 37, 40, 96, 44, 10 });
+            string fileEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 9, 40, 92, 58, 123, 37 });
+            flag = false;
+            int start = script.IndexOf(flagStart, StringComparison.Ordinal);
+            int end = start < 0 ? -1 : script.IndexOf(flagEnd, start, StringComparison.Ordinal);
+            if (end < 0 || !bool.TryParse(script.Substring(start + flagStart.Length, end - start - flagStart.Length), out flag))
+            {
+                return null;
+            }
+            List<string> found = new List<string>();
+            for (start = script.IndexOf(fileStart, end, StringComparison.Ordinal); start >= 0; start = script.IndexOf(fileStart, end, StringComparison.Ordinal))
+            {
+                end = script.IndexOf(fileEnd, start, StringComparison.Ordinal);
+                if (end < 0)
+                {
+                    break;
+                }
+                // The files were escaped for XML (ErrorFormatter.EscapeXml); the entities go back.
+                found.Add(WebUtility.HtmlDecode(script.Substring(start + fileStart.Length, end - start - fileStart.Length)));
+            }
+            return found.ToArray();
+        }
+
+        private static int RunElevatedScript(string script)
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             Process process = null;

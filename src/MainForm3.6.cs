@@ -22,7 +22,7 @@ namespace App
                 ProcessStartInfo info = new ProcessStartInfo();
                 info.WorkingDirectory = Application.StartupPath;
                 info.FileName = ErrorFormatter.GetExecutablePath();
-                info.Arguments = ByteText.lot(new byte[] { 94, 42, 0x3f, 0x5f, 0x7d, 0x25, 40, 0x3d, 0x3b, 0x22, 0x25, 0x5d, 9, 0x29, 0x20, 0x7c, 60, 0x26, 0x3f, 0x24, 0x5d, 0x3f, 0x5c, 0x5e, 0x3b, 0x3e, 0x25, 0x5f, 0x7d, 0x29, 0x3e, 10, 0x5d, 9 }) + path + ByteText.lot(new byte[] { 0x5d, 9 });
+                info.Arguments = PackageArguments(path);
                 info.Verb = "";
                 process = Process.Start(info);
                 Close();
@@ -42,6 +42,34 @@ namespace App
                 }
                 Cursor = Cursors.Default;
             }
+        }
+
+        /// <summary>
+        /// The pieces around the package's path in the package start's arguments.
+        /// </summary>
+        private static readonly string PackagePrefix = ByteText.lot(new byte[] { 94, 42, 0x3f, 0x5f, 0x7d, 0x25, 40, 0x3d, 0x3b, 0x22, 0x25, 0x5d, 9, 0x29, 0x20, 0x7c, 60, 0x26, 0x3f, 0x24, 0x5d, 0x3f, 0x5c, 0x5e, 0x3b, 0x3e, 0x25, 0x5f, 0x7d, 0x29, 0x3e, 10, 0x5d, 9 });
+        private static readonly string PackageClosing = ByteText.lot(new byte[] { 0x5d, 9 });
+
+        /// <summary>
+        /// The arguments of the package start: the prefix, the package's path and the closing
+        /// piece, which ReadPackagePath takes the path back out of.
+        /// </summary>
+        private static string PackageArguments(string path)
+        {
+            return PackagePrefix + path + PackageClosing;
+        }
+
+        /// <summary>
+        /// The package's path in the package start's arguments (PackageArguments), or null when
+        /// they are not the package start's.
+        /// </summary>
+        internal static string ReadPackagePath(string arguments)
+        {
+            if (arguments.Length < PackagePrefix.Length + PackageClosing.Length || !arguments.StartsWith(PackagePrefix, StringComparison.Ordinal) || !arguments.EndsWith(PackageClosing, StringComparison.Ordinal))
+            {
+                return null;
+            }
+            return arguments.Substring(PackagePrefix.Length, arguments.Length - PackagePrefix.Length - PackageClosing.Length);
         }
 
         /// <summary>

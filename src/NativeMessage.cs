@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace App
 {
@@ -37,6 +38,19 @@ namespace App
             {
                 Marshal.FreeHGlobal(message.DataPointer);
             }
+        }
+
+        /// <summary>
+        /// The text of a packet whose header is a NativeCounter holding the text's length in
+        /// bytes, followed by the UTF-16 text: the job that MainForm3.abmc sends a helper and the
+        /// script that MainForm3.RunElevatedScript sends the elevated helper.
+        /// </summary>
+        internal string ReadCountedText()
+        {
+            NativeDefinitions.NativeCounter header = (NativeDefinitions.NativeCounter)Marshal.PtrToStructure(this.DataPointer, typeof(NativeDefinitions.NativeCounter));
+            byte[] text = new byte[header.Value];
+            Marshal.Copy(this.DataPointer + Marshal.SizeOf(header), text, 0, text.Length);
+            return Encoding.Unicode.GetString(text);
         }
     }
 }

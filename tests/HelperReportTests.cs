@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -87,16 +86,7 @@ namespace App.Tests
 
 			internal override void SendToMainWindow(NativeMessage data)
 			{
-				IntPtr block = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeMessage)));
-				try
-				{
-					Marshal.StructureToPtr(data, block, false);
-					TestHelpers.Call(this.Main, "WndProc", Message.Create(this.Main.Handle, 74, this.Handle, block));
-				}
-				finally
-				{
-					Marshal.FreeHGlobal(block);
-				}
+				TestHelpers.CopyData(this.Main, this.Handle, data);
 				DataGridView grid = TestHelpers.Get<DataGridView>(this.Main, "fileGrid");
 				this.Progress.Add(grid[TestHelpers.Get<DataGridViewColumn>(this.Main, "progressGridModel").Index, 1].Value);
 			}

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace App.Tests
@@ -76,6 +77,24 @@ namespace App.Tests
 				}
 			};
 			timer.Start();
+		}
+
+		/// <summary>
+		/// Hands the window's own WndProc a WM_COPYDATA message (74) from sender that points at data,
+		/// as SendMessage does.
+		/// </summary>
+		internal static void CopyData(Form window, IntPtr sender, NativeMessage data)
+		{
+			IntPtr block = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeMessage)));
+			try
+			{
+				Marshal.StructureToPtr(data, block, false);
+				Call(window, "WndProc", Message.Create(window.Handle, 74, sender, block));
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(block);
+			}
 		}
 
 		/// <summary>
