@@ -593,6 +593,14 @@ namespace App
         }
 
         /// <summary>
+        /// The pieces around the flag and around each file in the elevated helper's script.
+        /// </summary>
+        private static readonly string ScriptFlagStart = ByteText.Decode(new byte[] { 123, 62, 33, 36, 95, 33, 32, 94, 58, 42, 33, 36, 95, 42, 92, 94, 60, 9, 46, 10 });
+        private static readonly string ScriptFlagEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 63, 41, 39, 63, 58, 34, 32, 35, 63, 41, 40, 33, 58, 34, 38, 92, 41 });
+        private static readonly string ScriptFileStart = ByteText.Decode(new byte[] { 123, 62, 63, 95, 37, 40, 96, 44, 10 });
+        private static readonly string ScriptFileEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 9, 40, 92, 58, 123, 37 });
+
+        /// <summary>
         /// The script that RunElevatedScript hands the elevated helper: the flag and each file
         /// between the pieces that ReadScript takes them out by.
         /// </summary>
@@ -602,12 +610,12 @@ namespace App
 
             builder.Append(ByteText.Decode(new byte[] { 123, 13, 46, 36, 13, 40, 126, 58, 93, 96, 40, 95, 125, 41, 32, 32, 59, 94, 36, 35, 41, 61, 124, 91, 95, 93, 36, 92, 10, 9, 62, 46, 123, 37 }));
             builder.Append(ByteText.Decode(new byte[] { 123, 62, 62, 35, 44, 40, 32, 95, 59, 94, 32, 36, 125, 41, 32, 96, 60, 62, 33, 35, 44, 40, 62, 44, 10 }));
-            builder.Append(ByteText.Decode(new byte[] { 123, 62, 33, 36, 95, 33, 32, 94, 58, 42, 33, 36, 95, 42, 92, 94, 60, 9, 46, 10 }) + flag + ByteText.Decode(new byte[] { 123, 13, 36, 35, 63, 41, 39, 63, 58, 34, 32, 35, 63, 41, 40, 33, 58, 34, 38, 92, 41 }));
+            builder.Append(ScriptFlagStart + flag + ScriptFlagEnd);
             builder.Append(ByteText.Decode(new byte[] { 123, 62, 38, 95, 125, 38, 39, 93, 59, 62, 35, 93, 37, 39, 126, 32, 60, 13, 46, 10 }));
 
             for (int i = 0; i < files.Length; i++)
             {
-                builder.Append(ByteText.Decode(new byte[] { 123, 62, 63, 95, 37, 40, 96, 44, 10 }) + ErrorFormatter.EscapeXml(files[i]) + ByteText.Decode(new byte[] { 123, 13, 36, 35, 9, 40, 92, 58, 123, 37 }));
+                builder.Append(ScriptFileStart + ErrorFormatter.EscapeXml(files[i]) + ScriptFileEnd);
             }
 
             builder.Append(ByteText.Decode(new byte[] { 123, 13, 36, 36, 93, 38, 126, 123, 9, 62, 35, 95, 37, 32, 92, 124, 60, 59, 39, 92, 41 }));
@@ -622,27 +630,23 @@ namespace App
         /// </summary>
         internal static string[] ReadScript(string script, out bool flag)
         {
-            string flagStart = ByteText.Decode(new byte[] { 123, 62, 33, 36, 95, 33, 32, 94, 58, 42, 33, 36, 95, 42, 92, 94, 60, 9, 46, 10 });
-            string flagEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 63, 41, 39, 63, 58, 34, 32, 35, 63, 41, 40, 33, 58, 34, 38, 92, 41 });
-            string fileStart = ByteText.Decode(new byte[] { 123, 62, 63, 95, 37, 40, 96, 44, 10 });
-            string fileEnd = ByteText.Decode(new byte[] { 123, 13, 36, 35, 9, 40, 92, 58, 123, 37 });
             flag = false;
-            int start = script.IndexOf(flagStart, StringComparison.Ordinal);
-            int end = start < 0 ? -1 : script.IndexOf(flagEnd, start, StringComparison.Ordinal);
-            if (end < 0 || !bool.TryParse(script.Substring(start + flagStart.Length, end - start - flagStart.Length), out flag))
+            int start = script.IndexOf(ScriptFlagStart, StringComparison.Ordinal);
+            int end = start < 0 ? -1 : script.IndexOf(ScriptFlagEnd, start, StringComparison.Ordinal);
+            if (end < 0 || !bool.TryParse(script.Substring(start + ScriptFlagStart.Length, end - start - ScriptFlagStart.Length), out flag))
             {
                 return null;
             }
             List<string> found = new List<string>();
-            for (start = script.IndexOf(fileStart, end, StringComparison.Ordinal); start >= 0; start = script.IndexOf(fileStart, end, StringComparison.Ordinal))
+            for (start = script.IndexOf(ScriptFileStart, end, StringComparison.Ordinal); start >= 0; start = script.IndexOf(ScriptFileStart, end, StringComparison.Ordinal))
             {
-                end = script.IndexOf(fileEnd, start, StringComparison.Ordinal);
+                end = script.IndexOf(ScriptFileEnd, start, StringComparison.Ordinal);
                 if (end < 0)
                 {
                     break;
                 }
                 // The files were escaped for XML (ErrorFormatter.EscapeXml); the entities go back.
-                found.Add(WebUtility.HtmlDecode(script.Substring(start + fileStart.Length, end - start - fileStart.Length)));
+                found.Add(WebUtility.HtmlDecode(script.Substring(start + ScriptFileStart.Length, end - start - ScriptFileStart.Length)));
             }
             return found.ToArray();
         }

@@ -295,16 +295,7 @@ namespace App {
                 }
                 else {
                     useSize = true;
-                    // The number is the text before the unit suffix. A hidden-string token holds no
-                    // such suffix, so IndexOf gives -1 and Substring throws: the number at the start
-                    // of the row's text is then taken.
-                    uint amount;
-                    try {
-                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
-                    }
-                    catch (ArgumentOutOfRangeException) {
-                        amount = this.ParseLeadingNumber(rowValue);
-                    }
+                    uint amount = this.ReadRowNumber(rowValue);
                     int minimum, maximum;
                     this.GetLimits(out minimum, out maximum);
                     this.AmountBox.Minimum = minimum;
@@ -329,14 +320,7 @@ namespace App {
                 }
                 else {
                     useCombo = false;
-                    // As for the bitrate row, a token without the unit suffix gives the leading number.
-                    uint amount;
-                    try {
-                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
-                    }
-                    catch (ArgumentOutOfRangeException) {
-                        amount = this.ParseLeadingNumber(rowValue);
-                    }
+                    uint amount = this.ReadRowNumber(rowValue);
                     int minimum, maximum;
                     this.GetLimits(out minimum, out maximum);
                     this.ValueBox.Minimum = minimum;
@@ -368,14 +352,7 @@ namespace App {
                 }
                 else {
                     useCombo = false;
-                    // As for the bitrate row, a token without the unit suffix gives the leading number.
-                    uint amount;
-                    try {
-                        amount = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
-                    }
-                    catch (ArgumentOutOfRangeException) {
-                        amount = this.ParseLeadingNumber(rowValue);
-                    }
+                    uint amount = this.ReadRowNumber(rowValue);
                     // Max bitrate is floored by the bitrate row, so the maximum can never be set
                     // below the target bitrate.
                     uint lowerLimit = 0;
@@ -415,13 +392,7 @@ namespace App {
                         this.ValueBox.Value = decimal.Zero;
                     }
                     else {
-                        // As for the bitrate row, a token without the unit suffix gives the leading number.
-                        try {
-                            this.ValueBox.Value = Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
-                        }
-                        catch (ArgumentOutOfRangeException) {
-                            this.ValueBox.Value = this.ParseLeadingNumber(rowValue);
-                        }
+                        this.ValueBox.Value = this.ReadRowNumber(rowValue);
                     }
                     this.OnValueBoxChanged(null, null);
                 }

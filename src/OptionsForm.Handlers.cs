@@ -109,6 +109,23 @@ namespace App
         }
 
         /// <summary>
+        /// The number of a number row's value (bitrate, minimum and maximum bitrate, buffer size):
+        /// the text before the unit suffix. A hidden-string token holds no such suffix, so IndexOf
+        /// gives -1 and Substring throws; the number at the start of the text is then taken.
+        /// </summary>
+        private uint ReadRowNumber(string rowValue)
+        {
+            try
+            {
+                return Convert.ToUInt32(rowValue.Substring(0, rowValue.IndexOf(ByteText.Decode(new byte[] { 93, 10 }))));
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return this.ParseLeadingNumber(rowValue);
+            }
+        }
+
+        /// <summary>
         /// ParseLeadingNumber for the buffer-size row, whose placeholder stands for 0.
         /// </summary>
         private uint ParseLeadingNumberOrZero(string text)

@@ -35,11 +35,12 @@ namespace App
 		/// <summary>
 		/// The two starts that hand files to launch (MainForm3.LaunchFiles). The package start
 		/// (MainForm3.LaunchAndClose: the package's path between its two pieces, which the process
-		/// start splits at spaces) launches the package with the flag set: that branch of LaunchFiles
-		/// hands a file on between the closing piece that LaunchAndClose also ends the path with,
-		/// where the other branch puts a switch of its own before it. The elevated helper (MainForm3.RunElevatedScript: its one hidden
-		/// argument) shows the window that takes the script and ends with that window's exit code.
-		/// False, with nothing done, for other arguments.
+		/// start splits at spaces) launches the package with the flag set: that branch of
+		/// LaunchFiles hands a file on between the closing piece that LaunchAndClose also ends the
+		/// path with, where the other branch puts a switch of its own before it. The elevated
+		/// helper (MainForm3.RunElevatedScript: its one hidden argument) shows the window that
+		/// takes the script and ends with that window's exit code. False, with nothing done, for
+		/// other arguments.
 		/// </summary>
 		internal static bool RunLaunchStart(string[] args, Action<string[], bool, bool> launch, out int exitCode)
 		{
