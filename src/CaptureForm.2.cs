@@ -782,8 +782,9 @@ namespace App
 					this.FinishJob(b);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				DiagnosticLog.WriteLog(BorderFlags.Info, ex.ToString());
 				this.FinishJob(b);
 			}
 		}
