@@ -396,10 +396,9 @@ namespace App
                 transform.rlr(DeviceOption.ahz, IntPtr.Zero);
                 transform.rlr(DeviceOption.ahy, IntPtr.Zero);
 
-                // The return value depends only on this shared field, not on result. A failed
-                // start call still returns true if the field is nonzero, and a successful one
-                // returns false if it is zero.
-                if (DeviceProfile.Entries.xfz.tbs != 0)
+                // The return value depends on both result and this shared field. A failed start
+                // call returns false, and a successful one returns false if the field is zero.
+                if (result == 0 && DeviceProfile.Entries.xfz.tbs != 0)
                 {
                     return true;
                 }
@@ -534,9 +533,9 @@ namespace App
                 transform.rlr(DeviceOption.ahz, IntPtr.Zero);
                 transform.rlr(DeviceOption.ahy, IntPtr.Zero);
 
-                // As in the typed variant, the outcome is read from the shared field; the result
-                // of the start calls is not consulted here.
-                if (DeviceProfile.Entries.xfz.tbs != 0)
+                // As in the typed variant, the outcome needs a zero result from the start calls
+                // and a nonzero shared field.
+                if (result == 0 && DeviceProfile.Entries.xfz.tbs != 0)
                 {
                     return true;
                 }
@@ -603,7 +602,7 @@ namespace App
             string devicePath = "";
             string targetId = "";
             int count = 0;
-            string[] defaultIds = null;
+            string[] defaultIds = new string[0];
             List<string> found = new List<string>();
             try
             {
@@ -625,9 +624,8 @@ namespace App
                             deviceKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(devicePath, false);
                             if (deviceKey != null)
                             {
-                                // When the value is absent, the default is null and foreach
-                                // throws. The outer catch then ends the whole scan with whatever
-                                // has been found so far.
+                                // When the value is absent, the default is an empty list and
+                                // no id is checked for this key.
                                 foreach (string id in (string[])deviceKey.GetValue(ByteText.lot(new byte[] { 124, 94, 36, 123, 95, 42, 92, 96, 59, 62, 35, 95, 125, 38, 91, 93, 59, 94, 38, 36, 10, 40, 92, 96, 61, 94, 91, 123, 93, 39, 126, 35, 58, 34, 38, 123, 95 }), defaultIds))
                                 {
                                     if (id == targetId)
@@ -821,9 +819,8 @@ namespace App
             // null when nothing remains.
             for (int index = 0; index < files.Length; index++)
             {
-                // Unlike HasFilteredFile, this comparison is case-sensitive, so an extension
-                // differing only in case is kept.
-                if (Path.GetExtension(files[index]) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+                // As in HasFilteredFile, this comparison ignores case.
+                if (Path.GetExtension(files[index]).ToLower() != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
                 {
                     list.Add(files[index]);
                 }
