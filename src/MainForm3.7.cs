@@ -25,6 +25,14 @@ namespace App
 			int waitingCount = 0;
 			bool slotTaken = false;
 			int startIndex = -1;
+			for (int k = 0; k < this.fileGroups.Count; k++)
+			{
+				MainForm3.ItemState state = this.fileGroups[k].State;
+				if (state == MainForm3.ItemState.Starting || state == MainForm3.ItemState.Running || state == MainForm3.ItemState.CancelRequested)
+				{
+					slotTaken = true;
+				}
+			}
 			// Starting, Running and CancelRequested set slotTaken, so no new job is promoted while
 			// another is still starting or being cancelled; Paused and Suspended count toward the
 			// slot limit but do not block a start.

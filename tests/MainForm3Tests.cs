@@ -436,6 +436,12 @@ namespace App.Tests
 			this.Call("OnRefreshRateChanged", three, EventArgs.Empty);
 			Assert.Equal(3, this.Get<int>("dividerPosition"));
 			Assert.Equal(new[] { false, false, true }, new[] { "exportFirstItem", "exportSecondItem", "exportThirdItem" }.Select(n => this.Get<ToolStripMenuItem>(n).Checked).ToArray());
+			// A job still starting further down the list keeps an earlier queued one waiting.
+			this.Groups[0].State = MainForm3.ItemState.Queued;
+			this.Groups[1].State = MainForm3.ItemState.Starting;
+			this.Call("ProcessQueue");
+			Assert.Equal(MainForm3.ItemState.Queued, this.Groups[0].State);
+			this.Groups[1].State = MainForm3.ItemState.Paused;
 			this.Groups[0].State = MainForm3.ItemState.Paused;
 			this.Call("ProcessQueue");
 			Assert.Equal(MainForm3.ItemState.Starting, this.Groups[2].State);
