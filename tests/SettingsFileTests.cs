@@ -61,7 +61,7 @@ namespace App.Tests
 			target.EncoderName = "a<b&c";
 			snapshot.Config.ProfileName = "p<q";
 			snapshot.Config.Balance.RedGain = 1.25f;
-			details.PrimaryDevice.Name = "camera-one";
+			details.PrimaryDevice.Name = "camera&one";
 			frame.Folder = "folder-two";
 			extra.UseNativeHelper = true;
 
@@ -76,9 +76,9 @@ namespace App.Tests
 				text.IndexOf("4321987" + close),
 				text.IndexOf(context.Qp.Packed.ToString() + close),
 				text.IndexOf("a&lt;b&amp;c" + close),
-				text.IndexOf("p<q" + close),
+				text.IndexOf("p&lt;q" + close),
 				text.IndexOf(1.25f.ToString() + close),
-				text.IndexOf("camera-one" + close),
+				text.IndexOf("camera&amp;one" + close),
 				text.IndexOf("folder-two" + close),
 				text.LastIndexOf("True" + close),
 			};
