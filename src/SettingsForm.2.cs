@@ -1101,10 +1101,13 @@ namespace App
 				HandleCleanup.@_(deviceHandle);
 				deviceHandle = System.IntPtr.Zero;
 			}
+			Application.ThreadException -= OnThreadException;
 		}
 
 		private void OnThreadException(object sender, ThreadExceptionEventArgs e)
 		{
+			Cursor = Cursors.Default;
+			MessageBox.Show(this, e.Exception.ToString(), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private void OnOkClicked(object sender, EventArgs e)
