@@ -996,6 +996,8 @@ namespace App
                 if (hr >= 0) {
                     BrokerProxy broker = new BrokerProxy(wrapperInterface);
                     hr = broker.Init(clsid, CategoryGuids.DmoCategory);
+                    Marshal.Release(wrapperInterface);
+                    wrapperInterface = (IntPtr)0;
                 }
                 if (hr == 0) {
                     return wrapper;
@@ -1008,6 +1010,9 @@ namespace App
             } catch {
                 if (wrapperInterface != (IntPtr)0) {
                     Marshal.Release(wrapperInterface);
+                }
+                if (wrapper != (IntPtr)0) {
+                    Marshal.Release(wrapper);
                 }
                 return (IntPtr)0;
             }
@@ -1627,7 +1632,7 @@ namespace App
         /// <summary>
         /// Same search as FindEmptyGroup, but returns the owning filter instead of the pin. The
         /// matching filter is not released, so the caller owns that reference. When nothing
-        /// matches, the last filter pointer was already released and is still returned, not zeroed.
+        /// matches, zero is returned.
         /// </summary>
         internal static IntPtr FindEmptyGroupLast(IntPtr graph, AccessMode kind) {
             int found = -1;
@@ -1694,6 +1699,7 @@ namespace App
                     break;
                 }
                 Marshal.Release(filter);
+                filter = (IntPtr)0;
             }
             Marshal.Release(filterEnumPtr);
             return filter;
