@@ -356,8 +356,9 @@ namespace App
                     worker.RunWorkerAsync(job);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                DiagnosticLog.WriteLog(BorderFlags.Info, ex.ToString());
                 this.CleanUpJob(job);
             }
         }
