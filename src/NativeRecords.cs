@@ -2,9 +2,10 @@ using System.Runtime.InteropServices;
 
 namespace App
 {
-	// Records that only appear inside other native layouts (sym31.cs, NativeLongWrapper) and
-	// whose fields nothing in the program reads or writes. They keep their names so that the
-	// layouts that hold them compile; their own fields are not known.
+	// Records that only appear inside other native layouts (SurfaceRecord, SelectionItem,
+	// ItemDescriptor, NativeLongWrapper) and whose fields nothing in the program reads or writes.
+	// They keep their names so that the layouts that hold them compile; their own fields are not
+	// known.
 
 	[StructLayout(LayoutKind.Sequential)]
 	internal struct Origin

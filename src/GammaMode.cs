@@ -1,0 +1,9 @@
+namespace App
+{
+    internal enum GammaMode
+    {
+        Linear = 0,
+        Corrected = 1,
+        Custom = 2,
+    }
+}

@@ -1,0 +1,11 @@
+namespace App
+{
+    internal struct MeasureInfo
+    {
+        internal uint Width;
+        internal uint Height;
+        internal uint Depth;
+        internal nint Start;
+        internal nint End;
+    }
+}

@@ -1,0 +1,8 @@
+namespace App
+{
+    internal struct Offsets
+    {
+        internal uint Low;
+        internal uint High;
+    }
+}

@@ -1,0 +1,8 @@
+namespace App
+{
+    internal enum ScanMode
+    {
+        Primary = 0,
+        Secondary = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace App
+{
+    internal enum ToggleState
+    {
+        Off = 0,
+        On = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace App
+{
+    internal struct ViewLink
+    {
+        internal ShapeKind Shape;
+        internal nint Source;
+    }
+}
