@@ -24,7 +24,7 @@ namespace App
 
 		/// <summary>
 		/// Runs this form as the helper of one queued job (the program started with the row and
-		/// the main window's handle, MainForm3.ablz): its window gets the title the main window
+		/// the main window's handle, MainForm3.RunJob): its window gets the title the main window
 		/// looks for, announces itself with message 36890 (its window, its process id) and waits
 		/// for the job. When the main window cannot be reached, there is nobody to run the job
 		/// for, and the helper ends.
@@ -45,7 +45,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// The main window's commands: the job (WM_COPYDATA, code 0, MainForm3.abmc) and the
+		/// The main window's commands: the job (WM_COPYDATA, code 0, MainForm3.SendJob) and the
 		/// action codes (36896: start, cancel, terminate).
 		/// </summary>
 		protected override void WndProc(ref Message m)

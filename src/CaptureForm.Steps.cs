@@ -270,7 +270,7 @@ namespace App
 		/// Resets the profile's filter tuning offsets (inferred: the reset the AMD encoder kinds
 		/// need while the filter is on and the session runs).
 		/// </summary>
-		private void xtc()
+		private void ResetTuningOffsets()
 		{
 			SettingsFile.ResetTuningOffsets(ref this.Session.Edit.Config.Offsets);
 		}

@@ -41,9 +41,9 @@ namespace App
 						needsReset = true;
 					}
 				}
-				if (needsReset && this.Session.Edit.Config.Filter.Enabled && this.Session.acjo == RunState.Running)
+				if (needsReset && this.Session.Edit.Config.Filter.Enabled && this.Session.State == RunState.Running)
 				{
-					this.xtc();
+					this.ResetTuningOffsets();
 				}
 				// Every early return still goes through the finally block, so any pointer obtained
 				// before the failure is released.

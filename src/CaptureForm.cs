@@ -120,8 +120,8 @@ namespace App
                         // and delays are not added here.
                         if (CaptureUtil.IsFlaggedFormat(this.Session.Settings))
                         {
-                            job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
-                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                            job.IntermediatePath = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 41, 38, 126, 36, 93, 10, 62, 10 }) + job.IntermediatePath + ByteText.lot(new byte[] { 93, 9 });
                         }
                         else
                         {
@@ -266,8 +266,8 @@ namespace App
                         // through the intermediate file and the second pass.
                         if (CaptureUtil.IsFlaggedFormat(this.Session.Settings) || ((job.AudioPath != "") && (this.GetChapterMode() != 0)))
                         {
-                            job.xea = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
-                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.xea + ByteText.lot(new byte[] { 93, 9 });
+                            job.IntermediatePath = Path.Combine(this.tempFolder, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ByteText.lot(new byte[] { 94, 38, 35, 36, 10, 59, 10 }));
+                            job.ToolProcess.StartInfo.Arguments = job.ToolProcess.StartInfo.Arguments + ByteText.lot(new byte[] { 93, 10, 35, 35, 44, 9, 96, 91, 10 }) + job.IntermediatePath + ByteText.lot(new byte[] { 93, 9 });
                         }
                         else
                         {
@@ -380,14 +380,14 @@ namespace App
             string partFile = "";
             try
             {
-                // A first pass that goes through the intermediate file xea (flagged formats, and
+                // A first pass that goes through the IntermediatePath file (flagged formats, and
                 // container output with audio delays) writes there, so that file is the one that
                 // grows. Every other path writes straight to OutputPath.
                 if ((this.Session.Settings.Format == PixelFormat.Segmented) || (this.Session.Settings.Format == PixelFormat.Container))
                 {
-                    if (job.xea != "")
+                    if (job.IntermediatePath != "")
                     {
-                        path = job.xea;
+                        path = job.IntermediatePath;
                     }
                     else
                     {
@@ -577,7 +577,7 @@ namespace App
             {
                 // Every first pass that wrote the intermediate file is remuxed, container output
                 // with audio delays as well as flagged formats.
-                if (job.xea != "")
+                if (job.IntermediatePath != "")
                 {
                     remux = true;
                 }
@@ -585,9 +585,9 @@ namespace App
             if (remux)
             {
                 // The intermediate file written by the first pass becomes the input of the second
-                // pass. xea is cleared so it is not treated as a separate temporary.
-                job.InputPath = job.xea;
-                job.xea = "";
+                // pass. IntermediatePath is cleared so it is not treated as a separate temporary.
+                job.InputPath = job.IntermediatePath;
+                job.IntermediatePath = "";
                 // In the container path the audio tracks are already inside the intermediate file,
                 // so they are deleted now. In the segmented path they are kept, because the second
                 // pass may still read them.

@@ -16,16 +16,16 @@ namespace App
 		/// <summary>
 		/// Raised after the list has been scrolled by its scroll bars or the mouse wheel.
 		/// </summary>
-		internal event EventHandler acmh;
+		internal event EventHandler Scrolled;
 
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);
 			if (m.Msg == WM_VSCROLL || m.Msg == WM_HSCROLL || m.Msg == WM_MOUSEWHEEL)
 			{
-				if (this.acmh != null)
+				if (this.Scrolled != null)
 				{
-					this.acmh(this, EventArgs.Empty);
+					this.Scrolled(this, EventArgs.Empty);
 				}
 			}
 		}

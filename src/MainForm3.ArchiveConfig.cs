@@ -11,9 +11,9 @@ namespace App
             /// <summary>
             /// The folder the sources of completed rows are moved to; empty moves nothing.
             /// </summary>
-            internal static string abxr = "";
+            internal static string ArchiveFolder = "";
             internal static string Destination = "";
-            internal static string _ = "";
+            internal static string OtherFolder = "";
             internal static OutputFormat SortOrder;
             internal static CaptureContext Context;
             internal static CaptureTarget Target;

@@ -59,7 +59,7 @@ namespace App
 							{
 								// The partial output is removed before the retry; a failed delete
 								// is ignored so the retry still goes ahead.
-								File.Delete(this.fileGroups[i].abyi);
+								File.Delete(this.fileGroups[i].WrittenPath);
 							}
 							catch
 							{
@@ -73,9 +73,9 @@ namespace App
 						{
 							this.fileGroups[i].State = MainForm3.ItemState.Completed;
 							// Sources are archived only when an archive folder is set, the group
-							// is flagged with abyr, and the first file lacks the excluded
+							// is flagged with CanArchive, and the first file lacks the excluded
 							// extension.
-							if (MainForm3.ArchiveConfig.abxr != "" && this.fileGroups[i].abyr && Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
+							if (MainForm3.ArchiveConfig.ArchiveFolder != "" && this.fileGroups[i].CanArchive && Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
 							{
 								for (int j = 0; j < this.fileGroups[i].Files.Count; j++)
 								{
@@ -212,15 +212,15 @@ namespace App
 				// The window handle and process id are cleared so the next helper announcement
 				// fills them in fresh.
 				this.fileGroups[startIndex].Handle = IntPtr.Zero;
-				this.fileGroups[startIndex].abyw = 0;
+				this.fileGroups[startIndex].ProcessId = 0;
 				// Each job gets its own worker, so one blocking run does not stall the UI thread
 				// or the other slots.
 				BackgroundWorker worker = new BackgroundWorker();
 				worker.DoWork += this.RunWorkerItem;
 				worker.RunWorkerAsync(new MainForm3.WorkerArgs
 				{
-					abzr = startIndex,
-					abzs = this.GetSelectedPriority()
+					RowIndex = startIndex,
+					Priority = this.GetSelectedPriority()
 				});
 				return;
 			}
@@ -232,7 +232,7 @@ namespace App
 		/// </summary>
 		private void FinishScan(bool showMessage)
 		{
-			this.abgt();
+			this.StopArchiveMover();
 			this.runMode = MainForm3.RunMode.Idle;
 			DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[]
 			{
@@ -258,13 +258,13 @@ namespace App
 				}
 				MessageBox.Show(this, text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
-			this.abmq(-1);
-			this.abms(new float[] { -2f });
-			this.abmr(new int[] { -2 });
+			this.SetStatusPercent(-1);
+			this.SetStatusLoads(new float[] { -2f });
+			this.SetStatusCounts(new int[] { -2 });
 			for (int i = 0; i < this.fileGroups.Count; i++)
 			{
 				this.fileGroups[i].Handle = IntPtr.Zero;
-				this.fileGroups[i].abyw = 0;
+				this.fileGroups[i].ProcessId = 0;
 				switch (this.fileGroups[i].Context.Encoder)
 				{
 				case SourceKind.Stream:
@@ -402,7 +402,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// Kills the helper process recorded for this group; abyw is cleared only after a
+		/// Kills the helper process recorded for this group; ProcessId is cleared only after a
 		/// successful kill, and any failure is logged and swallowed.
 		/// </summary>
 		private void KillProcess(int index)
@@ -410,9 +410,9 @@ namespace App
 			Process process = null;
 			try
 			{
-				process = Process.GetProcessById(this.fileGroups[index].abyw);
+				process = Process.GetProcessById(this.fileGroups[index].ProcessId);
 				process.Kill();
-				this.fileGroups[index].abyw = 0;
+				this.fileGroups[index].ProcessId = 0;
 			}
 			catch (Exception ex)
 			{
@@ -450,7 +450,7 @@ namespace App
 		private void RunWorkerItem(object sender, DoWorkEventArgs e)
 		{
 			MainForm3.WorkerArgs argument = (MainForm3.WorkerArgs)e.Argument;
-			this.ablz(argument);
+			this.RunJob(argument);
 		}
 
 		private bool IsPathQueued(string path)
@@ -507,7 +507,7 @@ namespace App
 				}
 				if (source != "")
 				{
-					target = Path.Combine(MainForm3.ArchiveConfig.abxr, Path.GetFileName(source));
+					target = Path.Combine(MainForm3.ArchiveConfig.ArchiveFolder, Path.GetFileName(source));
 					// An existing file in the archive is never overwritten; the source stays where
 					// it is.
 					if (!File.Exists(target))
@@ -572,15 +572,15 @@ namespace App
 					if (this.fileGroups[i].State == MainForm3.ItemState.Starting)
 					{
 						this.fileGroups[i].Handle = m.WParam;
-						this.fileGroups[i].abyw = m.LParam.ToInt32();
+						this.fileGroups[i].ProcessId = m.LParam.ToInt32();
 						if (this.runMode == MainForm3.RunMode.Active)
 						{
-							this.abmc(i);
+							this.SendJob(i);
 							this.fileGroups[i].State = MainForm3.ItemState.Running;
 							break;
 						}
 						// When the run is not Active, the new helper is sent a Start action
-						// through abml instead of the abmc call used while active.
+						// through SendActionCode instead of the SendJob call used while active.
 						this.SendActionCode(i, NativeDefinitions.ErrorKind.Start);
 						this.fileGroups[i].State = MainForm3.ItemState.Running;
 						break;
@@ -614,7 +614,7 @@ namespace App
 					switch (((IntPtr)data.DataId).ToInt32())
 					{
 					case 36864:
-						this.abgq(null, data.DataPointer);
+						this.WriteHelperLog(null, data.DataPointer);
 						break;
 					case 36865:
 						this.ParsePageMessage(data);
@@ -635,7 +635,7 @@ namespace App
 						this.ApplyProgressReport(data);
 						break;
 					case 36882:
-						this.abmm(data);
+						this.ParseOutputMessage(data);
 						break;
 					case 36885:
 						this.ApplyNameUpdate(data);
@@ -675,8 +675,8 @@ namespace App
 				catch
 				{
 				}
-				this.progressInfo.acat = base.Size;
-				this.progressInfo.acas = base.Location;
+				this.progressInfo.Size = base.Size;
+				this.progressInfo.Location = base.Location;
 				this.progressInfo.MinimumSize = this.MinimumSize;
 				this.MinimumSize = new Size(0, 0);
 				this.FormBorderStyle = FormBorderStyle.None;

@@ -19,7 +19,7 @@ namespace App
             /// <summary>
             /// The output the helper actually wrote, or empty.
             /// </summary>
-            internal string abyi = "";
+            internal string WrittenPath = "";
             internal CaptureContext Context;
             internal CaptureTarget Target;
             internal ConfigSnapshot Snapshot;
@@ -34,7 +34,7 @@ namespace App
             /// <summary>
             /// Set when the sources may be moved to the archive folder once the row completes.
             /// </summary>
-            internal bool abyr;
+            internal bool CanArchive;
             internal string StatusText = "";
             internal int RetryCount;
             /// <summary>
@@ -48,7 +48,7 @@ namespace App
             /// <summary>
             /// The helper's process id.
             /// </summary>
-            internal int abyw;
+            internal int ProcessId;
             internal int DeviceIndex = -1;
         }
     }

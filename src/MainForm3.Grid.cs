@@ -96,7 +96,7 @@ namespace App
         {
             for (int i = 0; i < this.fileGroups.Count && i < this.fileGrid.RowCount; i++)
             {
-                this.fileGrid[this.columnTarget.Index, i].Value = this.abmv(Path.GetDirectoryName(this.fileGroups[i].OutputPath));
+                this.fileGrid[this.columnTarget.Index, i].Value = this.FormatFolder(Path.GetDirectoryName(this.fileGroups[i].OutputPath));
                 this.fileGrid[this.columnFormat.Index, i].Value = Path.GetFileName(this.fileGroups[i].OutputPath);
             }
             if (clearSelection)
@@ -141,7 +141,7 @@ namespace App
         /// <summary>
         /// A folder as the destination column shows it: with a separator at its end.
         /// </summary>
-        private string abmv(string folder)
+        private string FormatFolder(string folder)
         {
             return this.AppendSeparator(folder);
         }
@@ -149,7 +149,7 @@ namespace App
         /// <summary>
         /// A folder typed into the path options, without surrounding blanks.
         /// </summary>
-        private string abmw(string text)
+        private string TrimFolder(string text)
         {
             return text.Trim();
         }

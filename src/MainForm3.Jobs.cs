@@ -18,18 +18,18 @@ namespace App
         /// running, or had reported success, goes to Finishing; a row that reported success
         /// may have its sources archived.
         /// </summary>
-        private void ablz(MainForm3.WorkerArgs args)
+        private void RunJob(MainForm3.WorkerArgs args)
         {
             Process process = null;
             try
             {
                 ProcessStartInfo info = new ProcessStartInfo();
                 info.FileName = ErrorFormatter.GetExecutablePath();
-                info.Arguments = args.abzr.ToString() + " " + ((long)this.nativeHandle).ToString();
+                info.Arguments = args.RowIndex.ToString() + " " + ((long)this.nativeHandle).ToString();
                 info.WorkingDirectory = Application.StartupPath;
                 info.UseShellExecute = false;
                 process = Process.Start(info);
-                process.PriorityClass = args.abzs;
+                process.PriorityClass = args.Priority;
                 process.WaitForExit();
             }
             catch (Exception ex)
@@ -45,8 +45,8 @@ namespace App
             }
             this.BeginInvoke((MethodInvoker)delegate
             {
-                MainForm3.CounterEntry entry = this.fileGroups[args.abzr];
-                entry.abyr = entry.State == ItemState.Ready;
+                MainForm3.CounterEntry entry = this.fileGroups[args.RowIndex];
+                entry.CanArchive = entry.State == ItemState.Ready;
                 switch (entry.State)
                 {
                     case ItemState.CancelRequested:
@@ -70,7 +70,7 @@ namespace App
         /// (code 0) carries a NativeCounter header with the byte length of a UTF-16 text that
         /// follows it: the profile name, the output path and each source path, one per line.
         /// </summary>
-        private void abmc(int index)
+        private void SendJob(int index)
         {
             MainForm3.CounterEntry entry = this.fileGroups[index];
             string name = index.ToString();
@@ -98,7 +98,7 @@ namespace App
         /// <summary>
         /// A log line from a helper (packet 36864): ANSI text, written to the log.
         /// </summary>
-        private void abgq(object sender, IntPtr text)
+        private void WriteHelperLog(object sender, IntPtr text)
         {
             DiagnosticLog.WriteLog(BorderFlags.Info, Marshal.PtrToStringAnsi(text));
         }
@@ -130,11 +130,11 @@ namespace App
         /// The file a helper has written for a row (packet 36882): a NativeSize header and the
         /// UTF-16 path. The row menu opens and deletes it, and a retry deletes it first.
         /// </summary>
-        private void abmm(NativeMessage b)
+        private void ParseOutputMessage(NativeMessage b)
         {
             int row;
             string path = this.ReadRowText(b, out row);
-            this.fileGroups[row].abyi = path;
+            this.fileGroups[row].WrittenPath = path;
         }
 
         /// <summary>

@@ -187,7 +187,7 @@ namespace App
             dialog.CurrentOptions = this.fileGroups[index].Frame;
             dialog.CurrentExtras = this.fileGroups[index].Extra;
             dialog.IsLocked = false;
-            dialog.ynx = this.exitState;
+            dialog.ExitState = this.exitState;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 for (int i = 0; i < this.fileGroups.Count; i++)

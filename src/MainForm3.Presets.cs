@@ -82,22 +82,22 @@ namespace App
             prompt.StartPosition = FormStartPosition.CenterParent;
             prompt.MinimizeBox = false;
             prompt.MaximizeBox = false;
-            prompt.szr = paths;
+            prompt.Paths = paths;
             bool accepted = false;
             prompt.ShowDialog(this);
             if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 0x3e, 13, 0x24, 0x3a, 0x26, 0x20, 0x7c, 0x3b, 0x3e, 0x27, 0x5f, 0x7d, 0x29, 0x20, 0x20, 10 })))
             {
-                accepted = prompt.szs;
+                accepted = prompt.Confirmed;
             }
             else if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 0x5e, 0x26, 0x23, 9, 0x25, 0x20, 0x20, 60, 0x60, 0x23, 0x5f, 0x3f, 0x2a, 0x5c, 0x21, 0x3a, 0x22, 0x26, 10 })))
             {
-                accepted = prompt.szs;
+                accepted = prompt.Confirmed;
             }
             else if (paths[0].ToLower().Contains(ByteText.lot(new byte[] { 0x3b, 13, 0x23, 0x24, 0x5f, 40, 0x7e, 0x60, 60, 0x3b, 0x21, 10 })))
             {
                 // This branch changes the intermediate format and output path but never sets
                 // accepted, so the worker does not start from here.
-                if (prompt.szs)
+                if (prompt.Confirmed)
                 {
                     string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Application.ProductName);
                     path = Path.Combine(path, ByteText.lot(new byte[] { 
@@ -111,7 +111,7 @@ namespace App
             }
             else
             {
-                accepted = prompt.szs;
+                accepted = prompt.Confirmed;
             }
             if (accepted)
             {
@@ -192,7 +192,7 @@ namespace App
             dialog.CurrentOptions = ArchiveConfig.Frame;
             dialog.CurrentExtras = ArchiveConfig.Extra;
             dialog.IsLocked = false;
-            dialog.ynx = this.exitState;
+            dialog.ExitState = this.exitState;
             // Values are written back only on OK. A Loaded dialog still disables the preset menu
             // so it reloads the list on the next opening.
             if (dialog.ShowDialog() == DialogResult.OK)
@@ -486,23 +486,23 @@ namespace App
 
         /// <summary>
         /// Fills the path dialog from the configuration and writes back only on OK. Each text is
-        /// passed through abmw first.
+        /// passed through TrimFolder first.
         /// </summary>
         private void OnPathOptionsClick(object sender, EventArgs e)
         {
             queueContextMenu.Close();
             PathOptionsDialog dialog = new PathOptionsDialog();
             dialog.TopMost = base.TopMost;
-            dialog.yyw.SelectedIndex = (int) ArchiveConfig.SortOrder;
-            dialog.yyu.Text = ArchiveConfig.abxr;
-            dialog.yzb.Text = ArchiveConfig.Destination;
-            dialog.yzc.Text = ArchiveConfig._;
+            dialog.SortOrderCombo.SelectedIndex = (int) ArchiveConfig.SortOrder;
+            dialog.ArchiveFolderBox.Text = ArchiveConfig.ArchiveFolder;
+            dialog.DestinationBox.Text = ArchiveConfig.Destination;
+            dialog.OtherFolderBox.Text = ArchiveConfig.OtherFolder;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                ArchiveConfig.SortOrder = (OutputFormat) dialog.yyw.SelectedIndex;
-                ArchiveConfig.abxr = this.abmw(dialog.yyu.Text);
-                ArchiveConfig.Destination = this.abmw(dialog.yzb.Text);
-                ArchiveConfig._ = this.abmw(dialog.yzc.Text);
+                ArchiveConfig.SortOrder = (OutputFormat) dialog.SortOrderCombo.SelectedIndex;
+                ArchiveConfig.ArchiveFolder = this.TrimFolder(dialog.ArchiveFolderBox.Text);
+                ArchiveConfig.Destination = this.TrimFolder(dialog.DestinationBox.Text);
+                ArchiveConfig.OtherFolder = this.TrimFolder(dialog.OtherFolderBox.Text);
             }
         }
 
@@ -523,9 +523,9 @@ namespace App
         }
 
         /// <summary>
-        /// Counts the selected rows in state cgr or cgz and moves cgr rows to cgz. Other selected
+        /// Counts the selected rows in state Ready or Marked and moves Ready rows to Marked. Other selected
         /// rows are deselected only when deselectOthers is true. Example: three selected rows in
-        /// states cgr, cgz and cha give 2, and cha is deselected only with deselectOthers.
+        /// states Ready, Marked and Editing give 2, and Editing is deselected only with deselectOthers.
         /// </summary>
         private int MarkSelectedRows(bool deselectOthers)
         {
@@ -538,10 +538,10 @@ namespace App
                 {
                     if (this.fileGroups[i].State == ItemState.Ready)
                     {
-                        this.fileGroups[i].State = ItemState.cgz;
+                        this.fileGroups[i].State = ItemState.Marked;
                         count++;
                     }
-                    else if (this.fileGroups[i].State == ItemState.cgz)
+                    else if (this.fileGroups[i].State == ItemState.Marked)
                     {
                         count++;
                     }
@@ -566,14 +566,14 @@ namespace App
         }
 
         /// <summary>
-        /// Undoes the temporary cgz marks when the preset menu closes, so the marks last only while
+        /// Undoes the temporary Marked marks when the preset menu closes, so the marks last only while
         /// the menu is open.
         /// </summary>
         private void OnPresetMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
         {
             if (this.runMode == RunMode.cge)
             {
-                this.ReplaceEntryState(ItemState.cgz, ItemState.Ready);
+                this.ReplaceEntryState(ItemState.Marked, ItemState.Ready);
             }
         }
 
@@ -618,14 +618,14 @@ namespace App
 
         private void OnRowMenuItemClicked(object sender, EventArgs e)
         {
-            // In mode cge the marked rows move to cha for the duration of the dialogs. Every
-            // cancel path below puts cha back to cgr before returning.
+            // In mode cge the marked rows move to Editing for the duration of the dialogs. Every
+            // cancel path below puts Editing back to Ready before returning.
             if (sender == this.optionsThirdItem)
             {
                 if (this.runMode == RunMode.cge)
                 {
                     this.MarkSelectedRows(true);
-                    this.ReplaceEntryState(ItemState.cgz, ItemState.cha);
+                    this.ReplaceEntryState(ItemState.Marked, ItemState.Editing);
                 }
                 this.toolsContextMenu.Close();
                 // A single selection gets a save dialog for one file name. Ctrl with several rows
@@ -686,10 +686,10 @@ namespace App
                         {
                             this.fileGroups[index].OutputPath = this.saveDialog.FileName + extension;
                         }
-                        // Clears abyi after a rename. viewFifthItem below then opens the new target path
-                        // instead of an older result.
-                        this.fileGroups[index].abyi = "";
-                        this.fileGrid[this.columnTarget.Index, index].Value = this.abmv(Path.GetDirectoryName(this.fileGroups[index].OutputPath));
+                        // Clears WrittenPath after a rename. viewFifthItem below then opens the new
+                        // target path instead of an older result.
+                        this.fileGroups[index].WrittenPath = "";
+                        this.fileGrid[this.columnTarget.Index, index].Value = this.FormatFolder(Path.GetDirectoryName(this.fileGroups[index].OutputPath));
                         this.fileGrid[this.columnFormat.Index, index].Value = Path.GetFileName(this.fileGroups[index].OutputPath);
                         if (Path.GetExtension(this.fileGroups[index].Files[0].SourcePath) != ByteText.lot(new byte[] { 0x5e, 0x26, 13, 0x23, 9, 0x27, 9 }))
                         {
@@ -701,7 +701,7 @@ namespace App
                     {
                         if (this.runMode == RunMode.cge)
                         {
-                            this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
+                            this.ReplaceEntryState(ItemState.Editing, ItemState.Ready);
                         }
                         return;
                     }
@@ -712,7 +712,7 @@ namespace App
                     this.saveDialog.FileName = "";
                     if (this.saveDialog.ShowDialog() == DialogResult.OK)
                     {
-                        string directoryName = this.abmv(Path.GetDirectoryName(this.saveDialog.FileName));
+                        string directoryName = this.FormatFolder(Path.GetDirectoryName(this.saveDialog.FileName));
                         string fileName = Path.GetFileName(this.saveDialog.FileName);
                         string extension = "";
                         string numberFormat = "";
@@ -745,7 +745,7 @@ namespace App
                     {
                         if (this.runMode == RunMode.cge)
                         {
-                            this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
+                            this.ReplaceEntryState(ItemState.Editing, ItemState.Ready);
                         }
                         return;
                     }
@@ -759,7 +759,7 @@ namespace App
                             // Replace swaps every occurrence of the old directory text inside the
                             // path, not only the leading one.
                             this.fileGroups[i].OutputPath = this.fileGroups[i].OutputPath.Replace(Path.GetDirectoryName(this.fileGroups[i].OutputPath), this.folderDialog.SelectedPath);
-                            this.fileGrid[this.columnTarget.Index, i].Value = this.abmv(this.folderDialog.SelectedPath);
+                            this.fileGrid[this.columnTarget.Index, i].Value = this.FormatFolder(this.folderDialog.SelectedPath);
                             if (Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 
                             0x5e, 0x26, 13, 0x23, 9, 0x27, 9
                          }))
@@ -774,7 +774,7 @@ namespace App
                 {
                     if (this.runMode == RunMode.cge)
                     {
-                        this.ReplaceEntryState(ItemState.cha, ItemState.Ready);
+                        this.ReplaceEntryState(ItemState.Editing, ItemState.Ready);
                     }
                     return;
                 }
@@ -786,13 +786,13 @@ namespace App
                     this.toolsContextMenu.Close();
                     try
                     {
-                        // Uses the first selected row, or row 0 when none is selected. abyi, when
+                        // Uses the first selected row, or row 0 when none is selected. WrittenPath, when
                         // set, takes priority over the planned path abyh.
                         int index = this.GetFirstSelectedIndex();
                         string path = "";
-                        if (this.fileGroups[index].abyi != "")
+                        if (this.fileGroups[index].WrittenPath != "")
                         {
-                            path = this.fileGroups[index].abyi;
+                            path = this.fileGroups[index].WrittenPath;
                         }
                         else
                         {
@@ -827,11 +827,11 @@ namespace App
                     this.toolsContextMenu.Close();
                     for (int i = 0; i < this.fileGrid.RowCount; i++)
                     {
-                        // Deletes only the existing abyi files of the selected rows. abyh and the
+                        // Deletes only the existing WrittenPath files of the selected rows. OutputPath and the
                         // grid entries are left alone, and the grid is refreshed afterward.
-                        if (this.fileGrid.Rows[i].Selected && File.Exists(this.fileGroups[i].abyi))
+                        if (this.fileGrid.Rows[i].Selected && File.Exists(this.fileGroups[i].WrittenPath))
                         {
-                            File.Delete(this.fileGroups[i].abyi);
+                            File.Delete(this.fileGroups[i].WrittenPath);
                         }
                     }
                 }

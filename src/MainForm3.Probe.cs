@@ -9,7 +9,7 @@ namespace App
         /// encoders fill the entry's primary capabilities, the others its secondary ones. An
         /// encoder that cannot be created leaves the entry as it was.
         /// </summary>
-        private void abid(Guid encoderId, DeviceContext item)
+        private void ProbeEncoder(Guid encoderId, DeviceContext item)
         {
             ExtendedPropertyFlags properties;
             PropertyFlags features;
@@ -32,9 +32,9 @@ namespace App
 
         /// <summary>
         /// Checks whether the system's media service supports hardware encoding; the start
-        /// probes (abig) run at registration only when it does.
+        /// probes (ProbeRestart) run at registration only when it does.
         /// </summary>
-        private void abie()
+        private void DetectHardwareSupport()
         {
             bool hardware;
             bool available;
@@ -45,7 +45,7 @@ namespace App
         /// <summary>
         /// Runs the restart probe; the start probes stay on only when it confirmed a start.
         /// </summary>
-        private void abig()
+        private void ProbeRestart()
         {
             bool started;
             this.TryRestartCapture(null, out started);
@@ -55,7 +55,7 @@ namespace App
         /// <summary>
         /// The AMD probe: whether the vendor's encoder starts.
         /// </summary>
-        private void abia(ref DeviceOptions options)
+        private void ProbeAmd(ref DeviceOptions options)
         {
             options.Hardware = this.TryStartCapture();
         }
@@ -63,7 +63,7 @@ namespace App
         /// <summary>
         /// Whether an Intel device is to be probed: only when one is registered.
         /// </summary>
-        private bool abib()
+        private bool ShouldProbeIntel()
         {
             return this.HasDeviceInRegistry();
         }
@@ -71,7 +71,7 @@ namespace App
         /// <summary>
         /// The Intel probe: whether the vendor's encoder starts.
         /// </summary>
-        private void abic(ref DeviceOptions options)
+        private void ProbeIntel(ref DeviceOptions options)
         {
             options.Hardware = this.TryStartTypedCapture(EditorStyle.vim);
         }
@@ -79,7 +79,7 @@ namespace App
         /// <summary>
         /// Records, from the adapter's loaded vendor module, where its components are.
         /// </summary>
-        private void abhs(IntPtr adapter, DeviceContext item)
+        private void ReadInstallDirectory(IntPtr adapter, DeviceContext item)
         {
             this.SetInstallDirectory(item);
         }

@@ -58,7 +58,7 @@ namespace App
                 this.settingsButton.Enabled = false;
                 this.exportContextMenu.Enabled = false;
                 this.isLoading = false;
-                if (MainForm3.ArchiveConfig.abxr != "" && !this.backgroundWorker.IsBusy)
+                if (MainForm3.ArchiveConfig.ArchiveFolder != "" && !this.backgroundWorker.IsBusy)
                 {
                     this.backgroundWorker.RunWorkerAsync();
                 }
@@ -110,7 +110,7 @@ namespace App
         /// <summary>
         /// Stops the archive mover; it ends once it sees the request.
         /// </summary>
-        private void abgt()
+        private void StopArchiveMover()
         {
             this.backgroundWorker.CancelAsync();
         }
@@ -129,17 +129,17 @@ namespace App
         /// The three status bar fields of a run. FinishScan, their only caller, passes a negative
         /// value to each when a run ends, which clears the field; nothing passes a value to show.
         /// </summary>
-        private void abmq(int percent)
+        private void SetStatusPercent(int percent)
         {
             this.statusLabelRight.Text = "";
         }
 
-        private void abms(float[] loads)
+        private void SetStatusLoads(float[] loads)
         {
             this.statusLabelCenter.Text = "";
         }
 
-        private void abmr(int[] counts)
+        private void SetStatusCounts(int[] counts)
         {
             this.statusLabel.Text = "";
         }

@@ -9,8 +9,8 @@ namespace App
         /// </summary>
         internal struct WorkerArgs
         {
-            internal int abzr;
-            internal System.Diagnostics.ProcessPriorityClass abzs;
+            internal int RowIndex;
+            internal System.Diagnostics.ProcessPriorityClass Priority;
         }
 
         /// <summary>
@@ -18,8 +18,8 @@ namespace App
         /// </summary>
         internal struct ProgressInfo
         {
-            internal Point acas;
-            internal Size acat;
+            internal Point Location;
+            internal Size Size;
             internal Size MinimumSize;
         }
 

@@ -345,10 +345,10 @@ namespace App
                 // is added to Devices before any adapter is enumerated, so it is always entry 0 when
                 // enumeration runs here.
                 DeviceContext item = new DeviceContext();
-                abid(EncoderGuidSet.tsb, item);
-                abid(EncoderGuidSet.tsc, item);
+                ProbeEncoder(EncoderGuidSet.tsb, item);
+                ProbeEncoder(EncoderGuidSet.tsc, item);
                 DeviceProfile.Entries.Devices.Add(item);
-                abie();
+                DetectHardwareSupport();
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 126, 59, 96, 35, 13, 38, 126, 92, 59, 59, 93, 95, 91, 41, 32, 93, 60, 42, 13, 36, 93, 38, 125, 94, 59, 38, 62, 35, 44, 38, 92, 94, 60, 124, 60, 13 }));
                 // Both sources are flagged before their masks are combined and logged. Reading the
                 // masks first would log values from before they were set.
@@ -381,11 +381,11 @@ namespace App
                 {
                     SettingsFile.ResetDefaults(ref ArchiveConfig.Context, ref ArchiveConfig.Target, ref ArchiveConfig.Details, ref ArchiveConfig.Snapshot, ref ArchiveConfig.Frame, ref ArchiveConfig.Extra);
                 }
-                // tdq and abig run only when tbo is set on xfz.
+                // tdq and ProbeRestart run only when tbo is set on xfz.
                 if (DeviceProfile.Entries.xfz.tbo)
                 {
                     DeviceProfile.Entries.xfz.tdq();
-                    abig();
+                    ProbeRestart();
                 }
             }
             finally
@@ -504,8 +504,8 @@ namespace App
         {
             IntPtr ptr = IntPtr.Zero;
             IntPtr device = IntPtr.Zero;
-            OutputDesc wLocale = default(OutputDesc);
-            DuplicationDesc cloaked = default(DuplicationDesc);
+            OutputDesc desc = default(OutputDesc);
+            DuplicationDesc presentParameters = default(DuplicationDesc);
             uint adapterCount = 0;
             try
             {
@@ -518,24 +518,24 @@ namespace App
                 }
                 // These are the presentation parameters used for every adapter's test device. They
                 // are built once, outside the loop.
-                cloaked.BackBufferFormat = ResultCode.Unknown;
-                cloaked.SwapEffect = DuplicationMode.Discard;
-                cloaked.DeviceWindow = TimeSource.GetDesktopWindow();
-                cloaked.Windowed = true;
+                presentParameters.BackBufferFormat = ResultCode.Unknown;
+                presentParameters.SwapEffect = DuplicationMode.Discard;
+                presentParameters.DeviceWindow = TimeSource.GetDesktopWindow();
+                presentParameters.Windowed = true;
                 enumerator = new OutputEnumerator(ptr);
                 adapterCount = enumerator.GetAdapterCount();
                 for (uint adapter = 0; adapter < adapterCount; adapter = adapter + 1)
                 {
-                    AdapterId nmem = default(AdapterId);
-                    if (enumerator.GetAdapterLuid(adapter, ref nmem) == 0)
+                    AdapterId luid = default(AdapterId);
+                    if (enumerator.GetAdapterLuid(adapter, ref luid) == 0)
                     {
                         DeviceContext item = new DeviceContext();
                         // tqb records which API filled this entry: 9 here, 11 on the DXGI path.
                         item.Adapter.Kind = 9;
-                        item.Adapter.Adapter = nmem;
+                        item.Adapter.Adapter = luid;
                         // The DXGI description is preferred when one matches this adapter's
                         // identifier. Only the fallback fills tqg, the extra text field.
-                        if (OutputLocator.TryFindAdapterDesc(nmem, out var dataSource))
+                        if (OutputLocator.TryFindAdapterDesc(luid, out var dataSource))
                         {
                             item.Adapter.VendorId = dataSource.VendorId;
                             item.Adapter.DeviceId = dataSource.DeviceId;
@@ -546,13 +546,13 @@ namespace App
                         }
                         else
                         {
-                            enumerator.GetDesc(adapter, 0u, out wLocale);
-                            item.Adapter.VendorId = wLocale.VendorId;
-                            item.Adapter.DeviceId = wLocale.DeviceId;
-                            item.Adapter.SubSystemId = wLocale.SubSystemId;
-                            item.Adapter.Revision = wLocale.Revision;
-                            item.Adapter.Description = wLocale.Description;
-                            item.Adapter.DeviceName = wLocale.DeviceName;
+                            enumerator.GetDesc(adapter, 0u, out desc);
+                            item.Adapter.VendorId = desc.VendorId;
+                            item.Adapter.DeviceId = desc.DeviceId;
+                            item.Adapter.SubSystemId = desc.SubSystemId;
+                            item.Adapter.Revision = desc.Revision;
+                            item.Adapter.Description = desc.Description;
+                            item.Adapter.DeviceName = desc.DeviceName;
                         }
                         // tqi is how many entries already in the list have the same vendor, device
                         // and the two following ids. Identical cards therefore get 0, 1, 2 and so
@@ -561,17 +561,17 @@ namespace App
                         OutputEnumerator deviceEnumerator = new OutputEnumerator(ptr);
                         // A device is created only to probe features. It is released straight
                         // after, and zeroed so the finally block does not release it twice.
-                        if (deviceEnumerator.CreateDeviceEx(adapter, EnumFlags.Hal, IntPtr.Zero, SurfaceFlags.SoftwareVertexProcessing, ref cloaked, IntPtr.Zero, out device) == 0)
+                        if (deviceEnumerator.CreateDeviceEx(adapter, EnumFlags.Hal, IntPtr.Zero, SurfaceFlags.SoftwareVertexProcessing, ref presentParameters, IntPtr.Zero, out device) == 0)
                         {
                             // These vendor-id checks compare against 0x1002 (4098) and 0x8086
-                            // (32902). Vendor 0x8086 is probed only when abib returns true.
+                            // (32902). Vendor 0x8086 is probed only when ShouldProbeIntel returns true.
                             if (item.Adapter.VendorId == 4098)
                             {
-                                abia(ref item.Options);
+                                ProbeAmd(ref item.Options);
                             }
-                            else if (item.Adapter.VendorId == 32902 && abib())
+                            else if (item.Adapter.VendorId == 32902 && ShouldProbeIntel())
                             {
-                                abic(ref item.Options);
+                                ProbeIntel(ref item.Options);
                             }
                             Marshal.Release(device);
                             device = IntPtr.Zero;
@@ -580,12 +580,12 @@ namespace App
                         // only on the vendor id.
                         if (item.Adapter.VendorId == 4098)
                         {
-                            abid(EncoderGuidSet.tsa, item);
-                            abid(EncoderGuidSet.trz, item);
+                            ProbeEncoder(EncoderGuidSet.tsa, item);
+                            ProbeEncoder(EncoderGuidSet.trz, item);
                         }
                         else if (item.Adapter.VendorId == 32902)
                         {
-                            abid(EncoderGuidSet.tse, item);
+                            ProbeEncoder(EncoderGuidSet.tse, item);
                         }
                         DeviceProfile.Entries.Devices.Add(item);
                     }
@@ -663,25 +663,25 @@ namespace App
                             item.Adapter.Adapter = adapterDesc.AdapterLuid;
                             item.Adapter.Index = CountMatchingEntries(DeviceProfile.Entries.Devices, item);
                             DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 94, 63, 95, 91, 41, 92, 33, 58, 34, 38, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + index.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 38, 63, 35, 41, 38, 92, 61, 60, 124, 93, 33, 9, 61, 9 }) + item.Adapter.VendorId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 58, 39, 126, 92, 58, 34, 93, 33, 9, 61, 9 }) + item.Adapter.DeviceId.ToString(ByteText.lot(new byte[] { 126, 10 })) + Environment.NewLine + ByteText.lot(new byte[] { 9, 62, 63, 36, 95, 37, 38, 42, 10 }) + item.Adapter.Description + Environment.NewLine + ByteText.lot(new byte[] { 124, 62, 39, 35, 63, 38, 96, 42, 10 }) + item.Adapter.Adapter.HighPart.ToString() + item.Adapter.Adapter.LowPart.ToString() + Environment.NewLine + ByteText.lot(new byte[] { 125, 59, 93, 35, 41, 38, 92, 94, 61, 10, 44, 13 }) + item.Adapter.Index.ToString());
-                            // abhs uses the adapter pointer before it is released, so this call
-                            // must stay ahead of the Release.
-                            abhs(ptr, item);
+                            // ReadInstallDirectory uses the adapter pointer before it is released, so
+                            // this call must stay ahead of the Release.
+                            ReadInstallDirectory(ptr, item);
                             Marshal.Release(ptr);
                             ptr = IntPtr.Zero;
                             if (item.Adapter.VendorId == 4098)
                             {
-                                abid(EncoderGuidSet.tsa, item);
-                                abid(EncoderGuidSet.trz, item);
+                                ProbeEncoder(EncoderGuidSet.tsa, item);
+                                ProbeEncoder(EncoderGuidSet.trz, item);
                             }
                             else if (item.Adapter.VendorId == 32902)
                             {
-                                abid(EncoderGuidSet.tsf, item);
-                                abid(EncoderGuidSet.tse, item);
+                                ProbeEncoder(EncoderGuidSet.tsf, item);
+                                ProbeEncoder(EncoderGuidSet.tse, item);
                             }
                             else if (item.Adapter.VendorId == 4318)
                             {
-                                abid(EncoderGuidSet.tsh, item);
-                                abid(EncoderGuidSet.__, item);
+                                ProbeEncoder(EncoderGuidSet.tsh, item);
+                                ProbeEncoder(EncoderGuidSet.__, item);
                             }
                             DeviceProfile.Entries.Devices.Add(item);
                         }

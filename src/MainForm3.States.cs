@@ -6,14 +6,14 @@ namespace App
         /// Where a queued group stands. Pending rows wait for a run, Queued ones for a free slot;
         /// Starting to Cancelling have a helper process; Finishing and Closing wait for the
         /// helper's window to go. Ready is reported with the output path when the helper is
-        /// done; cgz and cha mark Ready rows while a menu or dialog edits them.
+        /// done; Marked and Editing mark Ready rows while a menu or dialog edits them.
         /// </summary>
         internal enum ItemState
         {
             Pending,
             Ready,
-            cgz,
-            cha,
+            Marked,
+            Editing,
             Queued,
             Starting,
             Running,

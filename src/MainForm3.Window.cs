@@ -165,8 +165,8 @@ namespace App
             this.ShowInTaskbar = true;
             this.FormBorderStyle = FormBorderStyle.Sizable;
             this.MinimumSize = this.progressInfo.MinimumSize;
-            this.Size = this.progressInfo.acat;
-            this.Location = this.progressInfo.acas;
+            this.Size = this.progressInfo.Size;
+            this.Location = this.progressInfo.Location;
             try
             {
                 this.Opacity = 1.0;

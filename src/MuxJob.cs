@@ -16,7 +16,7 @@ namespace App
 		internal string AudioPath = "";
 		internal string OutputPath = "";
 		/// <summary>The intermediate file of a first pass, which a second pass takes as input.</summary>
-		internal string xea = "";
+		internal string IntermediatePath = "";
 		/// <summary>The folder the tool writes segments into.</summary>
 		internal string TempFolder = "";
 		/// <summary>The chapter or timestamp file written for the tool.</summary>

@@ -42,7 +42,7 @@ namespace App
 
         /// <summary>
         /// The text of a packet whose header is a NativeCounter holding the text's length in
-        /// bytes, followed by the UTF-16 text: the job that MainForm3.abmc sends a helper and the
+        /// bytes, followed by the UTF-16 text: the job that MainForm3.SendJob sends a helper and the
         /// script that MainForm3.RunElevatedScript sends the elevated helper.
         /// </summary>
         internal string ReadCountedText()

@@ -401,7 +401,7 @@ namespace App
             this.ResultList.TabIndex = 0;
             this.ResultList.UseCompatibleStateImageBehavior = false;
             this.ResultList.View = System.Windows.Forms.View.Details;
-            this.ResultList.acmh += new System.EventHandler(this.OnEditorFocusLost);
+            this.ResultList.Scrolled += new System.EventHandler(this.OnEditorFocusLost);
             this.ResultList.SelectedIndexChanged += new System.EventHandler(this.OnEditTimerTick);
             // 
             // resultNameColumn
@@ -611,7 +611,7 @@ namespace App
             this.itemList.TabIndex = 5;
             this.itemList.UseCompatibleStateImageBehavior = false;
             this.itemList.View = System.Windows.Forms.View.Details;
-            this.itemList.acmh += new System.EventHandler(this.OnSubEditorFocusLost);
+            this.itemList.Scrolled += new System.EventHandler(this.OnSubEditorFocusLost);
             this.itemList.SelectedIndexChanged += new System.EventHandler(this.ShowCellEditor);
             // 
             // itemNameColumn

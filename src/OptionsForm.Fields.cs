@@ -33,7 +33,7 @@ namespace App
         /// <summary>
         /// The main window's run state when the dialog was opened.
         /// </summary>
-        internal RunState ynx;
+        internal RunState ExitState;
 
         /// <summary>
         /// Set by the caller like IsLocked; while either is set, OnModeChanged keeps the option

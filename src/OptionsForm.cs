@@ -279,7 +279,7 @@ namespace App
             // placeholderText leads the list, so it is the first item. It comes from the second
             // query and is unassigned if that key is absent.
             ComboBox.ObjectCollection choices=ChoiceCombo.Items;
-            {object[] cvg = new string[]{placeholderText,StringDecoder.Decode(new byte[]{95,93,42,92,91}),StringDecoder.Decode(new byte[]{95,13,42,92,95}),StringDecoder.Decode(new byte[]{95,93,37,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,93,38,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,93,40,92,33,60,9}),StringDecoder.Decode(new byte[]{95,93,40,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,13,37,92,33,58,38,32,10})};choices.AddRange(cvg);}
+            {object[] choiceItems = new string[]{placeholderText,StringDecoder.Decode(new byte[]{95,93,42,92,91}),StringDecoder.Decode(new byte[]{95,13,42,92,95}),StringDecoder.Decode(new byte[]{95,93,37,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,93,38,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,93,40,92,33,60,9}),StringDecoder.Decode(new byte[]{95,93,40,92,33,58,124,62,10}),StringDecoder.Decode(new byte[]{95,13,37,92,33,58,38,32,10})};choices.AddRange(choiceItems);}
             // Grows the button only, never shrinks it. 20 pixels of padding are added to the
             // measured caption. For example, a caption measured at 74 gives 94; a button already
             // 110 wide stays at 110. It is measured after the first loop set the caption,
@@ -297,7 +297,7 @@ namespace App
                 // Each later entry joins a fixed prefix with unitText, so unitText must already
                 // hold its final value from the second query.
                 ComboBox.ObjectCollection c = modeCombo2.Items;
-                {object[] ahm = new string[]{firstMode,StringDecoder.Decode(new byte[]{123,93,37,91,10})+unitText,StringDecoder.Decode(new byte[]{95,93,41,92,10,9,10})+unitText,StringDecoder.Decode(new byte[]{95,9,40,32,10,9,10})+unitText};c.AddRange(ahm);}
+                {object[] modeItems = new string[]{firstMode,StringDecoder.Decode(new byte[]{123,93,37,91,10})+unitText,StringDecoder.Decode(new byte[]{95,93,41,92,10,9,10})+unitText,StringDecoder.Decode(new byte[]{95,9,40,32,10,9,10})+unitText};c.AddRange(modeItems);}
                 // The second alignment uses x64Radio2 after the first one has placed it, so the
                 // order of these two calls matters.
                 ColumnHelper.LinkControls(archLabel,x64Radio2,-1);ColumnHelper.LinkControls(x64Radio2,x64Radio,-1);
@@ -305,11 +305,11 @@ namespace App
                 // sides, less 5. For example, with the tab 500 wide and X = 8: 500 - 16 - 5 = 479.
                 // The three groups are assumed to share captureGroup's X offset. If the tab is
                 // narrower than 2*X+5, the value is negative.
-                int lk=previewTab.Width-captureGroup.Location.X*2-5;
+                int groupWidth=previewTab.Width-captureGroup.Location.X*2-5;
                 // Only the width changes. Each group keeps its designer height.
-                captureGroup.Size=new System.Drawing.Size(lk,captureGroup.Size.Height);
-                primaryGroup.Size=new System.Drawing.Size(lk,primaryGroup.Size.Height);
-                secondaryGroup.Size=new System.Drawing.Size(lk,secondaryGroup.Size.Height);
+                captureGroup.Size=new System.Drawing.Size(groupWidth,captureGroup.Size.Height);
+                primaryGroup.Size=new System.Drawing.Size(groupWidth,primaryGroup.Size.Height);
+                secondaryGroup.Size=new System.Drawing.Size(groupWidth,secondaryGroup.Size.Height);
                 // Placed last so both check boxes already carry their document captions when
                 // aligned.
                 ColumnHelper.LinkControls(optionCheck,extraCheck,-1);

@@ -4,28 +4,28 @@ using System.Windows.Forms;
 namespace App
 {
 	/// <summary>
-	/// The path options: the order new files are queued in (yyw) and three folders, the one
-	/// finished sources are moved to (yyu), the output folder (yzb) and a third one (yzc). Its
-	/// opener fills the controls and reads them back on OK.
+	/// The path options: the order new files are queued in (SortOrderCombo) and three folders, the
+	/// one finished sources are moved to (ArchiveFolderBox), the output folder (DestinationBox) and
+	/// a third one (OtherFolderBox). Its opener fills the controls and reads them back on OK.
 	/// </summary>
 	internal class PathOptionsDialog : Form
 	{
-		internal readonly ComboBox yyw = new ComboBox();
-		internal readonly TextBox yyu = new TextBox();
-		internal readonly TextBox yzb = new TextBox();
-		internal readonly TextBox yzc = new TextBox();
+		internal readonly ComboBox SortOrderCombo = new ComboBox();
+		internal readonly TextBox ArchiveFolderBox = new TextBox();
+		internal readonly TextBox DestinationBox = new TextBox();
+		internal readonly TextBox OtherFolderBox = new TextBox();
 		private readonly FolderBrowserDialog folderDialog = new FolderBrowserDialog();
 
 		internal PathOptionsDialog()
 		{
 			Button okButton = new Button();
 			Button cancelButton = new Button();
-			this.yyw.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.yyw.Items.AddRange(new object[] { "Name, ascending", "Name, descending", "Created, ascending", "Created, descending", "Modified, ascending", "Modified, descending" });
-			this.AddRow(0, "Order", this.yyw, null);
-			this.AddRow(1, "Move sources to", this.yyu, this.yyu);
-			this.AddRow(2, "Output folder", this.yzb, this.yzb);
-			this.AddRow(3, "Other folder", this.yzc, this.yzc);
+			this.SortOrderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.SortOrderCombo.Items.AddRange(new object[] { "Name, ascending", "Name, descending", "Created, ascending", "Created, descending", "Modified, ascending", "Modified, descending" });
+			this.AddRow(0, "Order", this.SortOrderCombo, null);
+			this.AddRow(1, "Move sources to", this.ArchiveFolderBox, this.ArchiveFolderBox);
+			this.AddRow(2, "Output folder", this.DestinationBox, this.DestinationBox);
+			this.AddRow(3, "Other folder", this.OtherFolderBox, this.OtherFolderBox);
 			okButton.Text = "OK";
 			okButton.SetBounds(271, 140, 75, 25);
 			okButton.DialogResult = DialogResult.OK;

@@ -4,13 +4,13 @@ using System.Windows.Forms;
 namespace App
 {
 	/// <summary>
-	/// Lists the dropped paths (szr) and asks whether to go on with them; szs is true only when
+	/// Lists the dropped paths (Paths) and asks whether to go on with them; Confirmed is true only when
 	/// the user confirms.
 	/// </summary>
 	internal class PathPromptDialog : Form
 	{
-		internal string[] szr = new string[0];
-		internal bool szs;
+		internal string[] Paths = new string[0];
+		internal bool Confirmed;
 		private readonly ListBox pathList = new ListBox();
 		private readonly Button okButton = new Button();
 		private readonly Button cancelButton = new Button();
@@ -37,13 +37,13 @@ namespace App
 
 		protected override void OnLoad(EventArgs e)
 		{
-			this.pathList.Items.AddRange(this.szr);
+			this.pathList.Items.AddRange(this.Paths);
 			base.OnLoad(e);
 		}
 
 		private void OnOkClick(object sender, EventArgs e)
 		{
-			this.szs = true;
+			this.Confirmed = true;
 		}
 	}
 }

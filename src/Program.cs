@@ -7,7 +7,7 @@ namespace App
 	{
 		/// <summary>
 		/// The program's start. Started by the main window with a row and the main window's handle
-		/// (MainForm3.ablz), it is the helper that runs that row's job; started as the package
+		/// (MainForm3.RunJob), it is the helper that runs that row's job; started as the package
 		/// start or the elevated helper (RunLaunchStart), it launches their files and ends;
 		/// otherwise it is the main window.
 		/// </summary>

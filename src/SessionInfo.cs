@@ -18,6 +18,6 @@ namespace App
 		internal FrameSettings Settings;
 		internal SessionOptions acjk;
 		internal EditionKind Edition;
-		internal RunState acjo;
+		internal RunState State;
 	}
 }

@@ -41,10 +41,10 @@ namespace App
             string[] akb = { ByteText.Decode(new byte[] { 9, 124, 13, 36, 95, 39, 126, 92, 93, 96, 95, 35, 44, 38, 92, 94, 10 }), ByteText.Decode(new byte[] { 9, 59, 39, 36, 95, 42, 92, 61, 59, 33, 13, 93, 39, 40, 40, 93, 58, 33 }) };
             // Fallback suffix for the last three Choice5Combo entries, replaced in the second pass
             // if its node is present.
-            string qqbDisk = ByteText.Decode(new byte[] { 9, 62, 63, 35, 60, 41, 32, 94, 58, 33 });
+            string unitText = ByteText.Decode(new byte[] { 9, 62, 63, 35, 60, 41, 32, 94, 58, 33 });
             // Stays empty unless the second pass matches its node. If it stays empty, the first
             // Choice5Combo entry is an empty string.
-            string nползZone = "";
+            string firstMode = "";
             XmlNodeList GenData;
 
             // First pass. Each node must carry the attribute read below. The attribute indexer
@@ -96,7 +96,7 @@ namespace App
                     LevelNames[0] = GenData[i].InnerText;
                     ModeNames[0] = GenData[i].InnerText;
                     // Kept as the first Choice5Combo entry.
-                    nползZone = GenData[i].InnerText;
+                    firstMode = GenData[i].InnerText;
                 }
                 else if (GenData[i].Attributes[ByteText.Decode(new byte[] { 59, 38, 13, 35, 39, 38, 9 })].Value == ByteText.Decode(new byte[] { 58, 59, 36, 35, 39, 40, 126, 61, 59, 38, 61, 35, 44, 40, 13 }))
                 {
@@ -113,7 +113,7 @@ namespace App
                 else if (GenData[i].Attributes[ByteText.Decode(new byte[] { 59, 38, 13, 35, 39, 38, 9 })].Value == ByteText.Decode(new byte[] { 58, 59, 36, 35, 39, 40, 126, 61, 59, 38, 61, 35, 9, 38, 126, 123, 60, 124, 63, 35, 125 }))
                 {
                     // Suffix for the last three Choice5Combo entries.
-                    qqbDisk = GenData[i].InnerText;
+                    unitText = GenData[i].InnerText;
                 }
             }
             // Third pass: the window title, tab captions, check boxes and labels, plus the slots
@@ -481,8 +481,8 @@ namespace App
             ColumnHelper.LinkControls(ModeLabel, ModeCombo, -1);
 
             // Four entries: the name set at 60, then three decoded prefixes, each joined to the
-            // same qqbDisk suffix. The entry order matches the array order.
-            Choice5Combo.Items.AddRange(new string[] { nползZone, ByteText.Decode(new byte[] { 123, 93, 37, 91, 10 }) + qqbDisk, ByteText.Decode(new byte[] { 95, 93, 41, 92, 10, 9, 10 }) + qqbDisk, ByteText.Decode(new byte[] { 95, 9, 40, 32, 10, 9, 10 }) + qqbDisk });
+            // same unitText suffix. The entry order matches the array order.
+            Choice5Combo.Items.AddRange(new string[] { firstMode, ByteText.Decode(new byte[] { 123, 93, 37, 91, 10 }) + unitText, ByteText.Decode(new byte[] { 95, 93, 41, 92, 10, 9, 10 }) + unitText, ByteText.Decode(new byte[] { 95, 9, 40, 32, 10, 9, 10 }) + unitText });
         }
 
     }

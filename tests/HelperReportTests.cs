@@ -57,7 +57,7 @@ namespace App.Tests
 			TestHelpers.Pump(() => this.helper.IsDisposed);
 			Assert.Equal(MainForm3.ItemState.Ready, rows[1].State);
 			Assert.Equal(output, rows[1].OutputPath);
-			Assert.Equal(output, rows[1].abyi);
+			Assert.Equal(output, rows[1].WrittenPath);
 			Assert.Contains(100, this.helper.Progress);
 			Assert.Equal("title", grid[TestHelpers.Get<DataGridViewColumn>(this.main, "columnDuration").Index, 1].Value);
 			Assert.Equal("description", grid[TestHelpers.Get<DataGridViewColumn>(this.main, "columnResolution").Index, 1].Value);

@@ -37,9 +37,9 @@ namespace App.Tests
 		{
 			this.data = Directory.CreateDirectory(Path.Combine(this.home.Folder, "data")).FullName;
 			this.recentBefore = File.Exists(this.recent) ? File.ReadAllBytes(this.recent) : null;
-			MainForm3.ArchiveConfig.abxr = "";
+			MainForm3.ArchiveConfig.ArchiveFolder = "";
 			MainForm3.ArchiveConfig.Destination = "";
-			MainForm3.ArchiveConfig._ = "";
+			MainForm3.ArchiveConfig.OtherFolder = "";
 			MainForm3.ArchiveConfig.SortOrder = MainForm3.OutputFormat.NameAscending;
 		}
 
@@ -318,7 +318,7 @@ namespace App.Tests
 			NativeDefinitions.NativeSize header = new NativeDefinitions.NativeSize();
 			header.RowIndex = 0;
 			header.NameLength = text.Length;
-			NativeMessage.Send(36882, header, text, packet => this.Call("abmm", packet));
+			NativeMessage.Send(36882, header, text, packet => this.Call("ParseOutputMessage", packet));
 			this.Grid.Rows[0].Selected = true;
 			this.Call("OnRowMenuItemClicked", this.Get<ToolStripMenuItem>("outputFourthItem"), EventArgs.Empty);
 			Assert.False(File.Exists(written));
@@ -373,22 +373,22 @@ namespace App.Tests
 			this.Open();
 			WhenShown<PathOptionsDialog>(dialog =>
 			{
-				dialog.yyw.SelectedIndex = 3;
-				dialog.yyu.Text = " /moved ";
-				dialog.yzb.Text = "out";
-				dialog.yzc.Text = "/other";
+				dialog.SortOrderCombo.SelectedIndex = 3;
+				dialog.ArchiveFolderBox.Text = " /moved ";
+				dialog.DestinationBox.Text = "out";
+				dialog.OtherFolderBox.Text = "/other";
 				dialog.AcceptButton.PerformClick();
 			});
 			this.ChooseFromButton("tertiaryFilterModel", "statusDetailItem");
 			Assert.Equal(MainForm3.OutputFormat.CreatedDescending, MainForm3.ArchiveConfig.SortOrder);
-			Assert.Equal("/moved", MainForm3.ArchiveConfig.abxr);
+			Assert.Equal("/moved", MainForm3.ArchiveConfig.ArchiveFolder);
 			Assert.Equal("out", MainForm3.ArchiveConfig.Destination);
-			Assert.Equal("/other", MainForm3.ArchiveConfig._);
+			Assert.Equal("/other", MainForm3.ArchiveConfig.OtherFolder);
 			string[] shown = null;
 			WhenShown<PathOptionsDialog>(dialog =>
 			{
-				shown = new[] { dialog.yyw.SelectedIndex.ToString(), dialog.yyu.Text, dialog.yzb.Text, dialog.yzc.Text };
-				dialog.yzb.Text = "changed";
+				shown = new[] { dialog.SortOrderCombo.SelectedIndex.ToString(), dialog.ArchiveFolderBox.Text, dialog.DestinationBox.Text, dialog.OtherFolderBox.Text };
+				dialog.DestinationBox.Text = "changed";
 				dialog.CancelButton.PerformClick();
 			});
 			this.ChooseFromButton("tertiaryFilterModel", "statusDetailItem");
