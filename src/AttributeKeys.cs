@@ -90,7 +90,7 @@ namespace App
 		/// CODECAPI_AVEncMPVDefaultBPictureCount, inferred: set to 2 and checked before the first
 		/// hardware encoder probe, whose result the caller keeps as B-frame support.
 		/// </summary>
-		internal static readonly Guid cmf = new Guid("8d390aac-dc5c-4200-b57f-814d04babab2");
+		internal static readonly Guid DefaultBPictureCount = new Guid("8d390aac-dc5c-4200-b57f-814d04babab2");
 
 		/// <summary>
 		/// Set to the size the caller passes to the sized probe; the code does not show which

@@ -212,7 +212,7 @@ namespace App
 			}
 			try
 			{
-				return new FrameSink(transformPointer).rlr(DeviceOption.SetD3DManager, manager);
+				return new FrameSink(transformPointer).ProcessMessage(TransformMessage.SetD3DManager, manager);
 			}
 			finally
 			{
@@ -309,8 +309,8 @@ namespace App
 			uint rateDenominator = 0u;
 			uint sampleRate;
 			uint channels;
-			attributes.@_(GuidKeys.MajorType, out majorType);
-			attributes.@_(GuidKeys.Subtype, out subtype);
+			attributes.GetGuid(GuidKeys.MajorType, out majorType);
+			attributes.GetGuid(GuidKeys.Subtype, out subtype);
 			MediaAttributeHelper.GetSize(mediaType, GuidKeys.FrameSize, ref width, ref height);
 			MediaAttributeHelper.GetRatio(mediaType, GuidKeys.FrameRate, ref rateNumerator, ref rateDenominator);
 			attributes.GetUInt32(GuidKeys.SamplesPerSecond, out sampleRate);

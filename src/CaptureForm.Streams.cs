@@ -118,7 +118,7 @@ namespace App
 				// fallback sources. On a fallback source the CallQueryAlt result is not kept in
 				// hr.
 				bool scaleOutput = false;
-				mediaProperties.@_(GuidKeys.Subtype, out subtype);
+				mediaProperties.GetGuid(GuidKeys.Subtype, out subtype);
 				native.CallQuery(RenderFlags.All);
 				switch (this.Session.Source.Encoder)
 				{
@@ -304,28 +304,28 @@ namespace App
 					ColorRange fourthRange = default(ColorRange);
 					if (this.Session.Edit.Config.Color.Enabled)
 					{
-						crop.qcc = ColorConverter.plr(this.Session.Edit.Config.Color.Brightness);
-						crop.qcd = ColorConverter.plr(this.Session.Edit.Config.Color.Contrast);
-						crop.qce = ColorConverter.plr(this.Session.Edit.Config.Color.Saturation);
-						crop.qcf = ColorConverter.plr(this.Session.Edit.Config.Color.Hue);
+						crop.Brightness = ColorConverter.ToFilterValue(this.Session.Edit.Config.Color.Brightness);
+						crop.Contrast = ColorConverter.ToFilterValue(this.Session.Edit.Config.Color.Contrast);
+						crop.Saturation = ColorConverter.ToFilterValue(this.Session.Edit.Config.Color.Saturation);
+						crop.Hue = ColorConverter.ToFilterValue(this.Session.Edit.Config.Color.Hue);
 					}
 					if (this.Session.Edit.Config.Balance.Enabled)
 					{
-						firstRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Balance.RedOffset);
-						firstRange.qci = ColorConverter.plr(this.Session.Edit.Config.Balance.BlueOffset);
-						firstRange.qch = ColorConverter.plr(this.Session.Edit.Config.Balance.GreenOffset);
-						secondRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Balance.RedGain);
-						secondRange.qci = ColorConverter.plr(this.Session.Edit.Config.Balance.BlueGain);
-						secondRange.qch = ColorConverter.plr(this.Session.Edit.Config.Balance.GreenGain);
+						firstRange.Red = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.RedOffset);
+						firstRange.Blue = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.BlueOffset);
+						firstRange.Green = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.GreenOffset);
+						secondRange.Red = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.RedGain);
+						secondRange.Blue = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.BlueGain);
+						secondRange.Green = ColorConverter.ToFilterValue(this.Session.Edit.Config.Balance.GreenGain);
 					}
 					if (this.Session.Edit.Config.Tint.Enabled)
 					{
-						thirdRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Tint.RedOffset);
-						thirdRange.qci = ColorConverter.plr(this.Session.Edit.Config.Tint.BlueOffset);
-						thirdRange.qch = ColorConverter.plr(this.Session.Edit.Config.Tint.GreenOffset);
-						fourthRange.qcg = ColorConverter.plr(this.Session.Edit.Config.Tint.RedGain);
-						fourthRange.qci = ColorConverter.plr(this.Session.Edit.Config.Tint.BlueGain);
-						fourthRange.qch = ColorConverter.plr(this.Session.Edit.Config.Tint.GreenGain);
+						thirdRange.Red = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.RedOffset);
+						thirdRange.Blue = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.BlueOffset);
+						thirdRange.Green = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.GreenOffset);
+						fourthRange.Red = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.RedGain);
+						fourthRange.Blue = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.BlueGain);
+						fourthRange.Green = ColorConverter.ToFilterValue(this.Session.Edit.Config.Tint.GreenGain);
 					}
 					hr = native.CallFiveStructs(ref crop, ref firstRange, ref secondRange, ref thirdRange, ref fourthRange);
 				}
@@ -788,8 +788,8 @@ namespace App
 						{
 							PropertyBag properties = new PropertyBag(mediaType);
 							Guid subtype = Guid.Empty;
-							properties.@_(GuidKeys.Subtype, out subtype);
-							if (subtype == SubtypeIds.Aac || subtype == MediaTypeIds.nyc)
+							properties.GetGuid(GuidKeys.Subtype, out subtype);
+							if (subtype == SubtypeIds.Aac || subtype == MediaTypeIds.DolbyAc3)
 							{
 								native.CallBoolD(true);
 							}

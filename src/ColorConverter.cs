@@ -10,7 +10,7 @@ namespace App
 		/// The value as the struct call takes it. The code gives no scale, so it is the same
 		/// number.
 		/// </summary>
-		internal static float plr(float value)
+		internal static float ToFilterValue(float value)
 		{
 			return value;
 		}

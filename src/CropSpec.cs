@@ -9,10 +9,10 @@ namespace App
 	[StructLayout(LayoutKind.Sequential)]
 	internal struct CropSpec
 	{
-		internal float qcc;
-		internal float qcd;
-		internal float qce;
-		internal float qcf;
+		internal float Brightness;
+		internal float Contrast;
+		internal float Saturation;
+		internal float Hue;
 	}
 
 	/// <summary>
@@ -21,8 +21,8 @@ namespace App
 	[StructLayout(LayoutKind.Sequential)]
 	internal struct ColorRange
 	{
-		internal float qcg;
-		internal float qch;
-		internal float qci;
+		internal float Red;
+		internal float Green;
+		internal float Blue;
 	}
 }

@@ -11,7 +11,7 @@ namespace App
 		/// <summary>
 		/// The folder of the vendor module loaded for this adapter, or null.
 		/// </summary>
-		internal string xbr;
+		internal string InstallDirectory;
 		internal EncoderCaps PrimaryCaps;
 		internal EncoderCaps SecondaryCaps;
 		internal EncoderSlot PrimarySlot;

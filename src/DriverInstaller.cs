@@ -4,9 +4,9 @@ using System.Reflection;
 namespace App
 {
     /// <summary>
-    /// Writes the program's two helper components, for the architecture chosen with uxa, to
-    /// files. The components are resources of the program named after their file names; one
-    /// that is not in the build is written as nothing.
+    /// Writes the program's two helper components, for the architecture chosen with
+    /// SetArchitecture, to files. The components are resources of the program named after their
+    /// file names; one that is not in the build is written as nothing.
     /// </summary>
     internal static class DriverInstaller
     {
@@ -28,16 +28,16 @@ namespace App
         /// </summary>
         internal static class FileNames
         {
-            internal static readonly string yds = "";
-            internal static readonly string ydt = "";
+            internal static readonly string PrimaryFile = "";
+            internal static readonly string SecondaryFile = "";
         }
 
         private static InstallArch arch;
 
         /// <summary>
-        /// Chooses the architecture whose components uxg returns.
+        /// Chooses the architecture whose components ReadComponent returns.
         /// </summary>
-        internal static void uxa(InstallArch value)
+        internal static void SetArchitecture(InstallArch value)
         {
             arch = value;
         }
@@ -46,9 +46,9 @@ namespace App
         /// The bytes of the step's component for the chosen architecture: the resource named
         /// after the architecture and the file name, or no bytes when the build has none.
         /// </summary>
-        internal static byte[] uxg(InstallStep step)
+        internal static byte[] ReadComponent(InstallStep step)
         {
-            string name = arch.ToString() + (step == InstallStep.Primary ? FileNames.yds : FileNames.ydt);
+            string name = arch.ToString() + (step == InstallStep.Primary ? FileNames.PrimaryFile : FileNames.SecondaryFile);
             using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(name))
             {
                 if (stream == null)
@@ -64,7 +64,7 @@ namespace App
         /// <summary>
         /// Writes the component's bytes to path; no bytes write no file.
         /// </summary>
-        internal static void uwy(string path, byte[] data)
+        internal static void WriteComponent(string path, byte[] data)
         {
             if (data.Length > 0)
             {

@@ -18,19 +18,19 @@ namespace App
 
 		/// <summary>
 		/// What the hardware start probes record: whether a start was confirmed during the last
-		/// probe (tbn), whether the probes are to run (tbo) and the value the last sized or typed
-		/// start reported (tbs).
+		/// probe (StartConfirmed), whether the probes are to run (ProbesEnabled) and the value the
+		/// last sized or typed start reported (tbs).
 		/// </summary>
-		internal bool tbn;
-		internal bool tbo;
+		internal bool StartConfirmed;
+		internal bool ProbesEnabled;
 		internal uint tbs;
 
 		/// <summary>
 		/// Clears what an earlier probe recorded, before the probes run again.
 		/// </summary>
-		internal void tdq()
+		internal void ClearProbeResults()
 		{
-			this.tbn = false;
+			this.StartConfirmed = false;
 			this.tbs = 0;
 		}
 	}

@@ -39,9 +39,10 @@ namespace App
 		internal static readonly Guid ttr = Guid.Empty;
 
 		// The encoder classes the main window probes: four H.264 and four H.265 encoders and two
-		// others, and by the short names the encoders it probes per vendor (AMD tsa and trz,
-		// Intel tse and tsf, NVIDIA tsh and __, no adapter tsb and tsc). The code does not give
-		// their class ids, so they are empty here: creating them finds no component.
+		// others, and the encoders it probes per vendor (AMD and Intel: one for H.264 and one for
+		// H.265, as their start probes set the output subtype; NVIDIA: two whose format the code
+		// does not show; no adapter: tsb and tsc). The code does not give their class ids, so they
+		// are empty here: creating them finds no component.
 		internal static readonly Guid H264EncoderA = Guid.Empty;
 		internal static readonly Guid H264EncoderB = Guid.Empty;
 		internal static readonly Guid H264EncoderC = Guid.Empty;
@@ -52,13 +53,13 @@ namespace App
 		internal static readonly Guid H265EncoderD = Guid.Empty;
 		internal static readonly Guid OtherEncoderA = Guid.Empty;
 		internal static readonly Guid OtherEncoderB = Guid.Empty;
-		internal static readonly Guid trz = Guid.Empty;
-		internal static readonly Guid tsa = Guid.Empty;
+		internal static readonly Guid AmdH264Encoder = Guid.Empty;
+		internal static readonly Guid AmdH265Encoder = Guid.Empty;
 		internal static readonly Guid tsb = Guid.Empty;
 		internal static readonly Guid tsc = Guid.Empty;
-		internal static readonly Guid tse = Guid.Empty;
-		internal static readonly Guid tsf = Guid.Empty;
-		internal static readonly Guid tsh = Guid.Empty;
-		internal static readonly Guid __ = Guid.Empty;
+		internal static readonly Guid IntelH264Encoder = Guid.Empty;
+		internal static readonly Guid IntelH265Encoder = Guid.Empty;
+		internal static readonly Guid NvidiaEncoderA = Guid.Empty;
+		internal static readonly Guid NvidiaEncoderB = Guid.Empty;
 	}
 }

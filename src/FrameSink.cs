@@ -41,7 +41,7 @@ namespace App
 		}
 
 		/// <summary>ProcessMessage.</summary>
-		internal int rlr(DeviceOption message, IntPtr parameter)
+		internal int ProcessMessage(TransformMessage message, IntPtr parameter)
 		{
 			return ((MessageProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot23, typeof(MessageProc))).Invoke(this.nativePointer, message, parameter);
 		}
@@ -58,6 +58,6 @@ namespace App
 
 		private delegate int GetTypeProc([In] IntPtr self, [In] uint streamId, out IntPtr mediaType);
 
-		private delegate int MessageProc([In] IntPtr self, [In] DeviceOption message, [In] IntPtr parameter);
+		private delegate int MessageProc([In] IntPtr self, [In] TransformMessage message, [In] IntPtr parameter);
 	}
 }

@@ -64,7 +64,7 @@ namespace App
 		/// Set to 0 on the uncompressed input of the encoder probes. Inferred as
 		/// MF_MT_VIDEO_NOMINAL_RANGE (0 = unknown); the code shows only the value.
 		/// </summary>
-		internal static readonly Guid qim = new Guid("c21b8ee5-b956-4071-8daf-325edf5cab11");
+		internal static readonly Guid VideoNominalRange = new Guid("c21b8ee5-b956-4071-8daf-325edf5cab11");
 
 		/// <summary>MF_MT_AUDIO_SAMPLES_PER_SECOND.</summary>
 		internal static readonly Guid SamplesPerSecond = new Guid("5faeeae7-0290-4c31-9e8a-c534f68d9dba");

@@ -31,13 +31,13 @@ namespace App
 		/// </summary>
 		[DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true)]
 		[return: MarshalAs(UnmanagedType.Bool)]
-		internal static extern bool @_(IntPtr handle);
+		internal static extern bool CloseHandle(IntPtr handle);
 
 		/// <summary>
 		/// SetThreadExecutionState: tells the system the thread needs it (or the display) now,
 		/// which resets the idle timers. Returns the previous state, 0 on failure.
 		/// </summary>
 		[DllImport("kernel32.dll", EntryPoint = "SetThreadExecutionState")]
-		internal static extern ExecutionState nmw(ExecutionState flags);
+		internal static extern ExecutionState SetThreadExecutionState(ExecutionState flags);
 	}
 }

@@ -439,7 +439,7 @@ namespace App
 			{
 				try
 				{
-					HandleCleanup.nmw(ExecutionState.SystemRequired);
+					HandleCleanup.SetThreadExecutionState(ExecutionState.SystemRequired);
 				}
 				catch
 				{

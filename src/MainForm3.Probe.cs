@@ -39,7 +39,7 @@ namespace App
             bool hardware;
             bool available;
             this.DetectSupport(out hardware, out available);
-            DeviceProfile.Entries.xfz.tbo = hardware && available;
+            DeviceProfile.Entries.Driver.ProbesEnabled = hardware && available;
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace App
         {
             bool started;
             this.TryRestartCapture(null, out started);
-            DeviceProfile.Entries.xfz.tbo = started;
+            DeviceProfile.Entries.Driver.ProbesEnabled = started;
         }
 
         /// <summary>

@@ -273,15 +273,15 @@ namespace App
                 if (IntPtr.Size == 8)
                 {
                     ErrorFormatter.tat();
-                    DriverInstaller.uxa(DriverInstaller.InstallArch.X64);
+                    DriverInstaller.SetArchitecture(DriverInstaller.InstallArch.X64);
                 }
                 else
                 {
-                    DriverInstaller.uxa(DriverInstaller.InstallArch.X86);
+                    DriverInstaller.SetArchitecture(DriverInstaller.InstallArch.X86);
                 }
                 // Both files go to the user's temp folder, Primary first and then Secondary.
-                DriverInstaller.uwy(Path.Combine(tempPath, DriverInstaller.FileNames.yds), DriverInstaller.uxg(DriverInstaller.InstallStep.Primary));
-                DriverInstaller.uwy(Path.Combine(tempPath, DriverInstaller.FileNames.ydt), DriverInstaller.uxg(DriverInstaller.InstallStep.Secondary));
+                DriverInstaller.WriteComponent(Path.Combine(tempPath, DriverInstaller.FileNames.PrimaryFile), DriverInstaller.ReadComponent(DriverInstaller.InstallStep.Primary));
+                DriverInstaller.WriteComponent(Path.Combine(tempPath, DriverInstaller.FileNames.SecondaryFile), DriverInstaller.ReadComponent(DriverInstaller.InstallStep.Secondary));
             }
             catch (Exception ex)
             {
@@ -381,10 +381,10 @@ namespace App
                 {
                     SettingsFile.ResetDefaults(ref ArchiveConfig.Context, ref ArchiveConfig.Target, ref ArchiveConfig.Details, ref ArchiveConfig.Snapshot, ref ArchiveConfig.Frame, ref ArchiveConfig.Extra);
                 }
-                // tdq and ProbeRestart run only when tbo is set on xfz.
-                if (DeviceProfile.Entries.xfz.tbo)
+                // ClearProbeResults and ProbeRestart run only when ProbesEnabled is set on Driver.
+                if (DeviceProfile.Entries.Driver.ProbesEnabled)
                 {
-                    DeviceProfile.Entries.xfz.tdq();
+                    DeviceProfile.Entries.Driver.ClearProbeResults();
                     ProbeRestart();
                 }
             }
@@ -580,12 +580,12 @@ namespace App
                         // only on the vendor id.
                         if (item.Adapter.VendorId == 4098)
                         {
-                            ProbeEncoder(EncoderGuidSet.tsa, item);
-                            ProbeEncoder(EncoderGuidSet.trz, item);
+                            ProbeEncoder(EncoderGuidSet.AmdH265Encoder, item);
+                            ProbeEncoder(EncoderGuidSet.AmdH264Encoder, item);
                         }
                         else if (item.Adapter.VendorId == 32902)
                         {
-                            ProbeEncoder(EncoderGuidSet.tse, item);
+                            ProbeEncoder(EncoderGuidSet.IntelH264Encoder, item);
                         }
                         DeviceProfile.Entries.Devices.Add(item);
                     }
@@ -616,7 +616,7 @@ namespace App
             uint index = 0u;
             try
             {
-                result = NativeMethods.nln(GuidTable.mcq, out source);
+                result = NativeMethods.CreateDxgiFactory1(GuidTable.FactoryInterfaceId, out source);
                 if (result != 0)
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 91, 94, 13, 62, 39, 124, 9, 38, 13, 35, 95, 42, 92, 61, 60, 124, 41, 32, 91, 9, 92, 95, 58, 94, 33, 35, 37, 38, 126, 93, 94, 37, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
@@ -670,18 +670,18 @@ namespace App
                             ptr = IntPtr.Zero;
                             if (item.Adapter.VendorId == 4098)
                             {
-                                ProbeEncoder(EncoderGuidSet.tsa, item);
-                                ProbeEncoder(EncoderGuidSet.trz, item);
+                                ProbeEncoder(EncoderGuidSet.AmdH265Encoder, item);
+                                ProbeEncoder(EncoderGuidSet.AmdH264Encoder, item);
                             }
                             else if (item.Adapter.VendorId == 32902)
                             {
-                                ProbeEncoder(EncoderGuidSet.tsf, item);
-                                ProbeEncoder(EncoderGuidSet.tse, item);
+                                ProbeEncoder(EncoderGuidSet.IntelH265Encoder, item);
+                                ProbeEncoder(EncoderGuidSet.IntelH264Encoder, item);
                             }
                             else if (item.Adapter.VendorId == 4318)
                             {
-                                ProbeEncoder(EncoderGuidSet.tsh, item);
-                                ProbeEncoder(EncoderGuidSet.__, item);
+                                ProbeEncoder(EncoderGuidSet.NvidiaEncoderA, item);
+                                ProbeEncoder(EncoderGuidSet.NvidiaEncoderB, item);
                             }
                             DeviceProfile.Entries.Devices.Add(item);
                         }
@@ -731,9 +731,9 @@ namespace App
         }
 
         /// <summary>
-        /// Sets xbr to the folder of a loaded module, choosing the module name by process bitness.
-        /// It does nothing when the handle or the path is empty. Errors are swallowed and leave xbr
-        /// unchanged.
+        /// Sets InstallDirectory to the folder of a loaded module, choosing the module name by
+        /// process bitness. It does nothing when the handle or the path is empty. Errors are
+        /// swallowed and leave InstallDirectory unchanged.
         /// </summary>
         private void SetInstallDirectory(DeviceContext context)
         {
@@ -756,7 +756,7 @@ namespace App
                     HandleCleanup.GetModuleFileName(intPtr, stringBuilder, 5120);
                     if (stringBuilder.Length > 0)
                     {
-                        context.xbr = Path.GetDirectoryName(stringBuilder.ToString());
+                        context.InstallDirectory = Path.GetDirectoryName(stringBuilder.ToString());
                         stringBuilder.Clear();
                     }
                 }

@@ -25,7 +25,7 @@ namespace App
             IntPtr outputTypePtr = IntPtr.Zero;
             try
             {
-                result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.trz, out transformPtr);
+                result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.AmdH264Encoder, out transformPtr);
                 if (result != 0)
                 {
                     // The HRESULT is appended in the format given by the second string, and the
@@ -46,7 +46,7 @@ namespace App
                 value.UIntValue = 2u;
                 // This is the only attribute write checked for failure; a nonzero HRESULT aborts
                 // before any media type is made.
-                result = attributes.SetValue(AttributeKeys.cmf, ref value);
+                result = attributes.SetValue(AttributeKeys.DefaultBPictureCount, ref value);
                 if (result != 0)
                 {
                     DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 13, 32, 95, 60, 124, 13, 35, 39, 38, 125, 13, 58, 94, 38, 95, 91, 40, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
@@ -104,7 +104,7 @@ namespace App
                 // 518400 equals 720 × 480 × 3 / 2, derived from the frame size set above. It must
                 // change together with the size and the 720 written to qii.
                 inputType.SetUInt32(GuidKeys.SampleSize, 518400u);
-                inputType.SetUInt32(GuidKeys.qim, 0u);
+                inputType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 
                 // Applied only after the output type was accepted; on failure the method returns
                 // before any start call.
@@ -116,16 +116,16 @@ namespace App
                 }
 
                 // 画像転送を開始する。
-                result = transform.rlr(DeviceOption.aib, IntPtr.Zero);
+                result = transform.ProcessMessage(TransformMessage.NotifyBeginStreaming, IntPtr.Zero);
                 // The second start option is sent only if the first succeeded, so result holds the
                 // first failure. The three calls that follow run whatever happened, and their
                 // results are discarded.
-                if (result == 0) result = transform.rlr(DeviceOption.@_, IntPtr.Zero);
+                if (result == 0) result = transform.ProcessMessage(TransformMessage.NotifyStartOfStream, IntPtr.Zero);
                 // These calls run on both paths and are not checked, so a failure in them never
                 // changes the outcome.
-                transform.rlr(DeviceOption.aic, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahz, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahy, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.NotifyEndStreaming, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandDrain, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandFlush, IntPtr.Zero);
                 if (result == 0)
                 {
                     return true;
@@ -160,12 +160,12 @@ namespace App
             {
                 // The flag is cleared before anything else so that only a change made during this
                 // call can make the final check true; a value left from an earlier run cannot.
-                DeviceProfile.Entries.xfz.tbn = false;
+                DeviceProfile.Entries.Driver.StartConfirmed = false;
                 // With a caller-supplied sink, the output type is not set again and only the input
                 // type is replaced. A new sink is built only when none is given.
                 if (sink == null)
                 {
-                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tsa, out transformPtr);
+                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.AmdH265Encoder, out transformPtr);
                     if (result != 0)
                     {
                         DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 9, 59, 38, 95, 125, 37, 126, 33, 58, 34, 93, 35, 41, 41, 40, 33, 58, 94, 36, 95, 95, 38, 124, 10, 58, 38, 13, 35, 63, 40, 92, 94, 58, 13, 13, 91, 13 }) + result.ToString(ByteText.lot(new byte[] { 126, 10 })) + ByteText.lot(new byte[] { 94, 93 }));
@@ -229,7 +229,7 @@ namespace App
                 inputType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 518400 = 720 × 480 × 3 / 2, tied to the size set above.
                 inputType.SetUInt32(GuidKeys.SampleSize, 518400u);
-                inputType.SetUInt32(GuidKeys.qim, 0u);
+                inputType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 
                 result = sink.SetInputType(0u, inputTypePtr, 0u);
                 if (result != 0)
@@ -239,17 +239,17 @@ namespace App
                 }
 
                 // 画像転送を開始する。
-                result = sink.rlr(DeviceOption.aib, IntPtr.Zero);
+                result = sink.ProcessMessage(TransformMessage.NotifyBeginStreaming, IntPtr.Zero);
                 // Same start sequence as the single-profile method: only the first two calls
                 // decide result.
-                if (result == 0) result = sink.rlr(DeviceOption.@_, IntPtr.Zero);
-                sink.rlr(DeviceOption.aic, IntPtr.Zero);
-                sink.rlr(DeviceOption.ahz, IntPtr.Zero);
-                sink.rlr(DeviceOption.ahy, IntPtr.Zero);
+                if (result == 0) result = sink.ProcessMessage(TransformMessage.NotifyStartOfStream, IntPtr.Zero);
+                sink.ProcessMessage(TransformMessage.NotifyEndStreaming, IntPtr.Zero);
+                sink.ProcessMessage(TransformMessage.CommandDrain, IntPtr.Zero);
+                sink.ProcessMessage(TransformMessage.CommandFlush, IntPtr.Zero);
                 // Success needs both a zero result from the start calls and the flag cleared at
                 // the top having been set again during this call. The zero result alone is not
                 // enough.
-                if (result == 0 && DeviceProfile.Entries.xfz.tbn)
+                if (result == 0 && DeviceProfile.Entries.Driver.StartConfirmed)
                 {
                     started = true;
                 }
@@ -288,11 +288,11 @@ namespace App
                 // second class.
                 if (kind == EditorStyle.vim)
                 {
-                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tse, out transformPtr);
+                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.IntelH264Encoder, out transformPtr);
                 }
                 else
                 {
-                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tsf, out transformPtr);
+                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.IntelH265Encoder, out transformPtr);
                 }
                 if (result != 0)
                 {
@@ -308,7 +308,7 @@ namespace App
                 value.UIntValue = 2u;
                 // These attribute writes are not checked, so a failure here does not stop the
                 // setup.
-                attributes.SetValue(AttributeKeys.cmf, ref value);
+                attributes.SetValue(AttributeKeys.DefaultBPictureCount, ref value);
                 value.UIntValue = 3u;
                 attributes.SetValue(AttributeKeys.EncoderProperty01, ref value);
                 PackedValue packed;
@@ -377,7 +377,7 @@ namespace App
                 // 1382400 = 1280 × 720 × 3 / 2. Keep it in step with the 1280 × 720 size and the
                 // 1280 written to qii.
                 mediaType.SetUInt32(GuidKeys.SampleSize, 1382400u);
-                mediaType.SetUInt32(GuidKeys.qim, 0u);
+                mediaType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
                 result = transform.SetInputType(0u, inputTypePtr, 0u);
@@ -389,16 +389,16 @@ namespace App
 
                 // 画像転送を開始する。
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
-                result = transform.rlr(DeviceOption.aib, IntPtr.Zero);
+                result = transform.ProcessMessage(TransformMessage.NotifyBeginStreaming, IntPtr.Zero);
                 // Same start sequence: only the first two calls can set result.
-                if (result == 0) result = transform.rlr(DeviceOption.@_, IntPtr.Zero);
-                transform.rlr(DeviceOption.aic, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahz, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahy, IntPtr.Zero);
+                if (result == 0) result = transform.ProcessMessage(TransformMessage.NotifyStartOfStream, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.NotifyEndStreaming, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandDrain, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandFlush, IntPtr.Zero);
 
                 // The return value depends on both result and this shared field. A failed start
                 // call returns false, and a successful one returns false if the field is zero.
-                if (result == 0 && DeviceProfile.Entries.xfz.tbs != 0)
+                if (result == 0 && DeviceProfile.Entries.Driver.tbs != 0)
                 {
                     return true;
                 }
@@ -439,11 +439,11 @@ namespace App
 
                 if (kind == EditorStyle.vim)
                 {
-                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tse, out transformPtr);
+                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.IntelH264Encoder, out transformPtr);
                 }
                 else
                 {
-                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.tsf, out transformPtr);
+                    result = ComHelpers.CreateClassFactoryInstance(IntPtr.Zero, EncoderGuidSet.IntelH265Encoder, out transformPtr);
                 }
                 if (result != 0)
                 {
@@ -514,7 +514,7 @@ namespace App
                 mediaType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 1382400 = 1280 × 720 × 3 / 2, tied to the size set above.
                 mediaType.SetUInt32(GuidKeys.SampleSize, 1382400u);
-                mediaType.SetUInt32(GuidKeys.qim, 0u);
+                mediaType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 59, 63, 36, 9, 63, 126, 60, 60, 96, 39, 36, 9, 126, 62, 60, 94, 37 }));
                 result = transform.SetInputType(0u, inputTypePtr, 0u);
@@ -526,16 +526,16 @@ namespace App
 
                 // 画像転送を開始する。
                 DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 96, 38, 95, 44, 37, 40, 94, 60, 59, 38, 34, 95, 42, 92, 96, 60, 124, 39, 91, 41, 126, 62, 60, 10 }));
-                result = transform.rlr(DeviceOption.aib, IntPtr.Zero);
+                result = transform.ProcessMessage(TransformMessage.NotifyBeginStreaming, IntPtr.Zero);
                 // Same start sequence: only the first two calls can set result.
-                if (result == 0) result = transform.rlr(DeviceOption.@_, IntPtr.Zero);
-                transform.rlr(DeviceOption.aic, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahz, IntPtr.Zero);
-                transform.rlr(DeviceOption.ahy, IntPtr.Zero);
+                if (result == 0) result = transform.ProcessMessage(TransformMessage.NotifyStartOfStream, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.NotifyEndStreaming, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandDrain, IntPtr.Zero);
+                transform.ProcessMessage(TransformMessage.CommandFlush, IntPtr.Zero);
 
                 // As in the typed variant, the outcome needs a zero result from the start calls
                 // and a nonzero shared field.
-                if (result == 0 && DeviceProfile.Entries.xfz.tbs != 0)
+                if (result == 0 && DeviceProfile.Entries.Driver.tbs != 0)
                 {
                     return true;
                 }

@@ -4,21 +4,21 @@ namespace App
 {
 	/// <summary>
 	/// Messages sent to a transform with IMFTransform::ProcessMessage (MFT_MESSAGE_TYPE). Only the
-	/// encoder probes use them, under names that do not say which message each is: they send aib
-	/// and _ to start and then aic, ahz and ahy, and the values follow that start-and-stop order.
+	/// encoder probes use them: they send NotifyBeginStreaming and NotifyStartOfStream to start,
+	/// then NotifyEndStreaming, CommandDrain and CommandFlush.
 	/// </summary>
-	internal enum DeviceOption
+	internal enum TransformMessage
 	{
 		/// <summary>MFT_MESSAGE_COMMAND_FLUSH (inferred).</summary>
-		ahy = 0,
+		CommandFlush = 0,
 		/// <summary>MFT_MESSAGE_COMMAND_DRAIN (inferred).</summary>
-		ahz = 1,
+		CommandDrain = 1,
 		/// <summary>MFT_MESSAGE_NOTIFY_BEGIN_STREAMING (inferred).</summary>
-		aib = 0x10000000,
+		NotifyBeginStreaming = 0x10000000,
 		/// <summary>MFT_MESSAGE_NOTIFY_END_STREAMING (inferred).</summary>
-		aic = 0x10000001,
+		NotifyEndStreaming = 0x10000001,
 		/// <summary>MFT_MESSAGE_NOTIFY_START_OF_STREAM (inferred).</summary>
-		_ = 0x10000003,
+		NotifyStartOfStream = 0x10000003,
 		/// <summary>MFT_MESSAGE_SET_D3D_MANAGER.</summary>
 		SetD3DManager = 2,
 	}

@@ -66,6 +66,6 @@ namespace App
 		/// MEDIASUBTYPE_DOLBY_AC3, which Media Foundation uses as MFAudioFormat_Dolby_AC3.
 		/// Inferred: CaptureForm compares an audio subtype with it beside a Media Foundation one.
 		/// </summary>
-		internal static readonly Guid nyc = new Guid("e06d802c-db46-11cf-b4d1-00805f6cbbea");
+		internal static readonly Guid DolbyAc3 = new Guid("e06d802c-db46-11cf-b4d1-00805f6cbbea");
 	}
 }

@@ -19,7 +19,7 @@ namespace App
 
 		/// <summary>CreateDXGIFactory1.</summary>
 		[DllImport("dxgi.dll", EntryPoint = "CreateDXGIFactory1")]
-		internal static extern int nln([MarshalAs(UnmanagedType.LPStruct)] Guid interfaceId, out IntPtr factory);
+		internal static extern int CreateDxgiFactory1([MarshalAs(UnmanagedType.LPStruct)] Guid interfaceId, out IntPtr factory);
 	}
 
 	/// <summary>Direct3D driver types (D3D_DRIVER_TYPE).</summary>

@@ -399,7 +399,7 @@ namespace App
         }
         private void InitializeMenu()
         {
-			this.menuHost.AddItem(ldw.k,4,(ActionButton.GroupState)0);
+			this.menuHost.AddItem(OptionsMenuExtra.Item,4,(ActionButton.GroupState)0);
 			this.menuHost.AttachMenu(this.contextMenu,(ActionButton.GroupState)0,(ActionButton.GroupState)2);
         }
         private void LoadChannelMode()

@@ -86,7 +86,7 @@ namespace App
 			desc = default(AdapterDesc);
 			try
 			{
-				int result = NativeMethods.nln(GuidTable.mcq, out factory);
+				int result = NativeMethods.CreateDxgiFactory1(GuidTable.FactoryInterfaceId, out factory);
 				if (result != 0)
 				{
 					return result;

@@ -13,6 +13,6 @@ namespace App
 		/// Set when an encoder that must report capabilities reports none: GPU use is off.
 		/// </summary>
 		internal bool GpuDisabled;
-		internal DriverState xfz = new DriverState();
+		internal DriverState Driver = new DriverState();
 	}
 }

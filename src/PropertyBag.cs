@@ -29,7 +29,7 @@ namespace App
 		}
 
 		/// <summary>GetGUID.</summary>
-		internal int @_(Guid key, out Guid value)
+		internal int GetGuid(Guid key, out Guid value)
 		{
 			return ((GetGuidProc)ComInterop.GetVtableDelegate(this.nativePointer, VtableSlot.Slot10, typeof(GetGuidProc))).Invoke(this.nativePointer, ref key, out value);
 		}

@@ -767,9 +767,9 @@ namespace App
 
 		private void DetectVersion()
 		{
-			// Starts at xfo and is raised to xfn only when a driver file of a new enough version
-			// is found.
-			Tier = CaptureMode.xfo;
+			// Starts at OlderDriver and is raised to RecentDriver only when a driver file of a new
+			// enough version is found.
+			Tier = CaptureMode.OlderDriver;
 			FileVersionInfo fileVersionInfo = null;
 			List<string> fileNames = new List<string>();
 			// A pointer size of 4 means a 32-bit process, which looks for a different pair of file
@@ -800,23 +800,23 @@ namespace App
 				fileVersionInfo = FileVersionInfo.GetVersionInfo(text);
 				if (fileVersionInfo.FileMajorPart >= 9)
 				{
-					Tier = CaptureMode.xfn;
+					Tier = CaptureMode.RecentDriver;
 				}
 				else if (fileVersionInfo.FileMajorPart == 8)
 				{
 					if (fileVersionInfo.FileMinorPart >= 15)
 					{
-						Tier = CaptureMode.xfn;
+						Tier = CaptureMode.RecentDriver;
 					}
 					else if (fileVersionInfo.FileMinorPart == 14)
 					{
 						if (fileVersionInfo.FileBuildPart >= 11)
 						{
-							Tier = CaptureMode.xfn;
+							Tier = CaptureMode.RecentDriver;
 						}
 						else if (fileVersionInfo.FileBuildPart == 10 && fileVersionInfo.FilePrivatePart >= 533)
 						{
-							Tier = CaptureMode.xfn;
+							Tier = CaptureMode.RecentDriver;
 						}
 					}
 				}
@@ -1097,8 +1097,8 @@ namespace App
 			// again.
 			if (System.IntPtr.Zero != deviceHandle)
 			{
-				DeviceProfile.Entries.xfz.tdd(deviceHandle);
-				HandleCleanup.@_(deviceHandle);
+				DeviceProfile.Entries.Driver.tdd(deviceHandle);
+				HandleCleanup.CloseHandle(deviceHandle);
 				deviceHandle = System.IntPtr.Zero;
 			}
 			Application.ThreadException -= OnThreadException;

@@ -4,8 +4,8 @@ namespace App
 	/// Holds the item the options dialog adds to its menu button after the profile entries.
 	/// Nothing in the code gives it a value.
 	/// </summary>
-	internal static class ldw
+	internal static class OptionsMenuExtra
 	{
-		internal static object k;
+		internal static object Item;
 	}
 }
