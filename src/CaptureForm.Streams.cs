@@ -288,7 +288,7 @@ namespace App
 					{
 						secondRangeLimit = (int)this.Session.Edit.Config.Tint.RedOffset;
 					}
-					// The first argument is always -1, and tpc is converted to an unsigned value
+					// The first argument is always -1, and the mode is converted to an unsigned value
 					// here; Convert.ToUInt32 throws on a negative or out-of-range value instead of
 					// wrapping it.
 					hr = native.CallEightInts(-1, Convert.ToUInt32(this.Session.Edit.Config.Mode), cropA, cropB, cropC, cropD, rangeLimit, secondRangeLimit);

@@ -52,7 +52,7 @@ namespace App
 						if (this.fileGroups[i].RetryCount == 1 && Path.GetExtension(this.fileGroups[i].Files[0].SourcePath) != ByteText.lot(new byte[] { 94, 38, 13, 35, 9, 39, 9 }))
 						{
 							DiagnosticLog.WriteLog(BorderFlags.Info, ByteText.lot(new byte[] { 125, 124, 63, 36, 9, 41, 32, 38, 123, 9, 13, 93, 63, 40, 32, 93, 58, 34, 41, 92, 39 }) + i.ToString());
-							// abyt goes from 1 to 2 here, so each group gets this automatic retry
+							// RetryCount goes from 1 to 2 here, so each group gets this automatic retry
 							// only once.
 							this.fileGroups[i].RetryCount++;
 							try
@@ -158,7 +158,7 @@ namespace App
 					}
 					else
 					{
-						// A group in Cancelling with abyp set is only counted; when abyp is false,
+						// A group in Cancelling with Aborted set is only counted; when it is false,
 						// Terminate is sent again on every scan.
 						cancellingCount++;
 						activeCount++;

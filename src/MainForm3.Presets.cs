@@ -336,7 +336,7 @@ namespace App
         }
 
         /// <summary>
-        /// A zero tqc value gives an empty name instead of tqf.
+        /// A zero VendorId gives an empty name instead of the Description.
         /// </summary>
         private string GetItemName(OutputQuery query)
         {
@@ -447,8 +447,8 @@ namespace App
                             this.fileGroups[i].Target = target;
                             this.fileGroups[i].Target.wxf = previousTarget.wxf;
                             this.fileGroups[i].Snapshot = snapshot;
-                            // Preset file details go only into an entry whose abyy list is empty.
-                            // Entries that already have abyy items keep their own details.
+                            // Preset file details go only into an entry whose Metadata list is empty.
+                            // Entries that already have Metadata items keep their own details.
                             if (this.fileGroups[i].Files[0].Metadata.Count == 0)
                             {
                                 this.fileGroups[i].Files[0].Details = details;
@@ -469,7 +469,7 @@ namespace App
             }
             else
             {
-                // The message comes from ColumnHelper.vcs. If that returns empty, a built-in
+                // The message comes from ColumnHelper.GetText. If that returns empty, a built-in
                 // fallback text is shown instead.
                 string message = ColumnHelper.GetText(ByteText.lot(new byte[] { 0x3b, 0x22, 0x3f, 0x24, 0x5f, 0x29, 40, 0x60, 0x3a, 0x2a, 0x3f, 13 }), ByteText.lot(new byte[] { 0x3b, 0x3e, 0x24, 0x23, 0x5b, 0x26, 0x5b, 13, 60, 0x7c, 0x3f, 0x24, 0x5f, 0x26, 0x7e, 0x21, 10 }));
                 if (message == "")
@@ -787,7 +787,7 @@ namespace App
                     try
                     {
                         // Uses the first selected row, or row 0 when none is selected. WrittenPath, when
-                        // set, takes priority over the planned path abyh.
+                        // set, takes priority over the planned path OutputPath.
                         int index = this.GetFirstSelectedIndex();
                         string path = "";
                         if (this.fileGroups[index].WrittenPath != "")

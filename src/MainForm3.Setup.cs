@@ -530,11 +530,11 @@ namespace App
                     if (enumerator.GetAdapterLuid(adapter, ref luid) == 0)
                     {
                         DeviceContext item = new DeviceContext();
-                        // tqb records which API filled this entry: 9 here, 11 on the DXGI path.
+                        // Kind records which API filled this entry: 9 here, 11 on the DXGI path.
                         item.Adapter.Kind = 9;
                         item.Adapter.Adapter = luid;
                         // The DXGI description is preferred when one matches this adapter's
-                        // identifier. Only the fallback fills tqg, the extra text field.
+                        // identifier. Only the fallback fills DeviceName, the extra text field.
                         if (OutputLocator.TryFindAdapterDesc(luid, out var dataSource))
                         {
                             item.Adapter.VendorId = dataSource.VendorId;
@@ -554,7 +554,7 @@ namespace App
                             item.Adapter.Description = desc.Description;
                             item.Adapter.DeviceName = desc.DeviceName;
                         }
-                        // tqi is how many entries already in the list have the same vendor, device
+                        // Index is how many entries already in the list have the same vendor, device
                         // and the two following ids. Identical cards therefore get 0, 1, 2 and so
                         // on, as long as this runs before Add.
                         item.Adapter.Index = CountMatchingEntries(DeviceProfile.Entries.Devices, item);
@@ -714,8 +714,8 @@ namespace App
         }
 
         /// <summary>
-        /// Counts earlier entries whose tqc, tqd, _ and tqe all match the candidate. An empty list
-        /// gives 0.
+        /// Counts earlier entries whose VendorId, DeviceId, SubSystemId and Revision all match the
+        /// candidate. An empty list gives 0.
         /// </summary>
         private int CountMatchingEntries(List<DeviceContext> entries, DeviceContext candidate)
         {

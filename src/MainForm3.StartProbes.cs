@@ -97,12 +97,12 @@ namespace App
                 MediaAttributeHelper.SetRatio(inputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
                 inputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
                 inputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
-                // Set to the frame width, 720, so it must track the width passed to rcl.
+                // Set to the frame width, 720, so it must track the width passed to SetSize.
                 inputType.SetUInt32(GuidKeys.DefaultStride, 720u);
                 inputType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
                 inputType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 518400 equals 720 × 480 × 3 / 2, derived from the frame size set above. It must
-                // change together with the size and the 720 written to qii.
+                // change together with the size and the 720 written to DefaultStride.
                 inputType.SetUInt32(GuidKeys.SampleSize, 518400u);
                 inputType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 
@@ -196,8 +196,8 @@ namespace App
                     MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
                     outputType.SetUInt32(GuidKeys.InterlaceMode, 2u);
                     outputType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
-                    // This path uses a different subtype and a value of 1 for qib, unlike the
-                    // first method's qlu and 77.
+                    // This path uses a different subtype and a value of 1 for Profile, unlike the
+                    // first method's H264 and 77.
                     outputType.SetGuid(GuidKeys.Subtype, SubtypeIds.Hevc);
                     outputType.SetUInt32(GuidKeys.Profile, 1u);
 
@@ -313,7 +313,7 @@ namespace App
                 attributes.SetValue(AttributeKeys.EncoderProperty01, ref value);
                 PackedValue packed;
                 packed = new PackedValue();
-                // The three fields are packed into one value through xao and sent as a single
+                // The three fields are packed into one value through PackedValue.Value and sent as a single
                 // attribute of the type set on packedValue.
                 packed.First = 20;
                 packed.Second = 18;
@@ -335,7 +335,7 @@ namespace App
                 MediaAttributeHelper.SetRatio(outputTypePtr, GuidKeys.PixelAspectRatio, 40u, 30u);
                 mediaType.SetUInt32(GuidKeys.InterlaceMode, 2u);
                 mediaType.SetUInt32(GuidKeys.AverageBitrate, 2000000u);
-                // The choice of subtype and qib value must follow the same kind test used to pick
+                // The choice of subtype and Profile value must follow the same kind test used to pick
                 // the class at creation.
                 if (kind == EditorStyle.vim)
                 {
@@ -375,7 +375,7 @@ namespace App
                 mediaType.SetUInt32(GuidKeys.FixedSizeSamples, 1u);
                 mediaType.SetUInt32(GuidKeys.AllSamplesIndependent, 1u);
                 // 1382400 = 1280 × 720 × 3 / 2. Keep it in step with the 1280 × 720 size and the
-                // 1280 written to qii.
+                // 1280 written to DefaultStride.
                 mediaType.SetUInt32(GuidKeys.SampleSize, 1382400u);
                 mediaType.SetUInt32(GuidKeys.VideoNominalRange, 0u);
 

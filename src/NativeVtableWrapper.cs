@@ -5,15 +5,15 @@ namespace App
 
     /// <summary>
     /// Wraps one raw interface pointer and calls its methods by vtable slot. Each method fetches a
-    /// delegate for the slot from ComInterop.lqd and passes the raw pointer as the first argument,
-    /// so the signatures here must match the native layout slot for slot.
+    /// delegate for the slot from ComInterop.GetVtableDelegate and passes the raw pointer as the
+    /// first argument, so the signatures here must match the native layout slot for slot.
     /// </summary>
     internal class NativeVtableWrapper
     {
         /// <summary>
         /// Holds the interface pointer passed in; ReleaseHandle is the only place it is released.
         /// Zero means released or never set, and calling any InvokeSlot method after that passes a
-        /// null pointer to ComInterop.lqd.
+        /// null pointer to ComInterop.GetVtableDelegate.
         /// </summary>
         private IntPtr nativePointer;
 
