@@ -229,7 +229,7 @@ namespace App
                                     rateOption = ByteText.lot(new byte[] { 95, 9, 39, 63, 44, 58, 9 });
                                     break;
 
-                                case 0x5dc0:
+                                case 0x960:
                                     rateOption = ByteText.lot(new byte[] { 95, 9, 39, 91, 44, 58, 9 });
                                     break;
 

@@ -56,13 +56,17 @@ namespace App.Tests
 			Directory.Delete(dir, true);
 		}
 
-		[Fact]
-		public void MuxesVideoAtItsRateAndAudioIntoTheContainerAndRemovesTheInputs()
+		/// <summary>The rate option comes from the rate times 100: 29.97 and 24 frames a second.</summary>
+		[Theory]
+		[InlineData(2997, new byte[] { 95, 58, 37, 92, 10, 58, 96, 13, 94, 41, 37, 32, 10, 58, 96, 62, 10 })]
+		[InlineData(2400, new byte[] { 95, 9, 39, 91, 44, 58, 9 })]
+		public void MuxesVideoAtItsRateAndAudioIntoTheContainerAndRemovesTheInputs(int rateTimes100, byte[] rate)
 		{
+			form.Display.AspectRatio = rateTimes100 / 100m;
 			form.Session.Settings.Format = PixelFormat.Container;
 			MuxJob job = AddJob(File("video.h264"), File("audio.aac"));
 			Run(job);
-			Assert.Equal(new[] { ContainerInput + job.InputPath + End + RateOption + Rate2997 + ContainerInput + job.AudioPath + End + ContainerOutput + job.OutputPath + End }, Lines(tool));
+			Assert.Equal(new[] { ContainerInput + job.InputPath + End + RateOption + T(rate) + ContainerInput + job.AudioPath + End + ContainerOutput + job.OutputPath + End }, Lines(tool));
 			Assert.False(System.IO.File.Exists(job.InputPath));
 			Assert.False(System.IO.File.Exists(job.AudioPath));
 			Assert.Equal(0, form.activeJobs);
