@@ -41,6 +41,23 @@ namespace App
                 {
                     CurrentSource.Style = this.ReadResultCode();
                 }
+                else if (listViewItem.Text == labels.Level)
+                {
+                    // The texts GetLevelText shows; any other text (the row emptied for no
+                    // slot) leaves the reset level.
+                    if (text == levelTexts.Low)
+                    {
+                        CurrentSource.Level = LevelKind.MinRate;
+                    }
+                    else if (text == levelTexts.Medium)
+                    {
+                        CurrentSource.Level = LevelKind.MaxRate;
+                    }
+                    else if (text == levelTexts.High)
+                    {
+                        CurrentSource.Level = LevelKind.FullMaxRate;
+                    }
+                }
                 else if (listViewItem.Text == labels.Option)
                 {
                     // This only ever sets the flag. It can stay false only because the reset above

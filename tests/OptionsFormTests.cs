@@ -115,6 +115,25 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void OkKeepsTheLevelChosenForTheCustomKind()
+		{
+			using (OptionsForm form = NewDialog())
+			{
+				form.CurrentSource.Encoder = SourceKind.Default;
+				form.CurrentSource.Channels = AudioChannels.Cfr;
+				form.Show();
+				Application.DoEvents();
+				string levelCaption = Get<string>(Get<LabelStrings>(form, "labels"), "Level");
+				Get<ListView>(form, "ResultList").Items.Cast<ListViewItem>().First(row => row.Text == levelCaption).Selected = true;
+				Application.DoEvents();
+				Get<ComboBox>(form, "PrimaryCombo").SelectedIndex = 2;
+				Get<Button>(form, "confirmButton").PerformClick();
+				Assert.Equal(LevelKind.FullMaxRate, form.CurrentSource.Level);
+				form.Close();
+			}
+		}
+
+		[Fact]
 		public void CancelLeavesTheValuesAsTheyWere()
 		{
 			using (OptionsForm form = NewDialog())
