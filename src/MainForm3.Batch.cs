@@ -43,7 +43,7 @@ namespace App
 				case MainForm3.ItemState.Finishing:
 					if (TimeSource.FindWindow(null, Application.ProductName + ByteText.lot(new byte[] { 93, 10 }) + i.ToString(ByteText.lot(new byte[] { 95, 10, 37, 92, 10 }))) == IntPtr.Zero)
 					{
-						if (this.fileGroups[i].Context.Encoder == SourceKind.SystemPrimary || this.fileGroups[i].Context.Encoder == SourceKind.SystemSecondary)
+						if ((this.fileGroups[i].Context.Encoder == SourceKind.SystemPrimary || this.fileGroups[i].Context.Encoder == SourceKind.SystemSecondary) && this.fileGroups[i].DeviceIndex != -1)
 						{
 							this.LogSlotState(i);
 						}

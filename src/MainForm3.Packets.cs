@@ -38,27 +38,32 @@ namespace App
                         e = DeviceProfile.Entries.Devices[f].PrimarySlot.ActiveCount;
                     }
                 }
-                // These are the PCI vendor IDs: 0x1002 for AMD, 0x8086 for Intel and 0x10DE for
-                // NVIDIA. Any other vendor maps to the Default kind.
-                var g = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
-                switch (g)
+                // With no eligible slot no device is chosen: DeviceIndex stays -1 and no slot is
+                // charged.
+                if (fileGroups[b].DeviceIndex != -1)
                 {
-                    case 4098: d = SourceKind.Amd; break;
-                    case 32902: d = SourceKind.Intel; break;
-                    case 4318: d = SourceKind.Nvidia; break;
-                    default: d = SourceKind.Software;
-                        break;
-                }
-                // A zero vendor ID means the entry carries no usable adapter, so the job falls
-                // back to the first profile entry's adapter. The slot count is still charged to
-                // the chosen index.
-                if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
-                    fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
-                else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
+                    // These are the PCI vendor IDs: 0x1002 for AMD, 0x8086 for Intel and 0x10DE for
+                    // NVIDIA. Any other vendor maps to the Default kind.
+                    var g = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
+                    switch (g)
+                    {
+                        case 4098: d = SourceKind.Amd; break;
+                        case 32902: d = SourceKind.Intel; break;
+                        case 4318: d = SourceKind.Nvidia; break;
+                        default: d = SourceKind.Software;
+                            break;
+                    }
+                    // A zero vendor ID means the entry carries no usable adapter, so the job falls
+                    // back to the first profile entry's adapter. The slot count is still charged to
+                    // the chosen index.
+                    if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
+                        fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
+                    else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
 
-                // Counts the job against the chosen slot so the next row is steered to a less
-                // loaded adapter.
-                DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount++;
+                    // Counts the job against the chosen slot so the next row is steered to a less
+                    // loaded adapter.
+                    DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].PrimarySlot.ActiveCount++;
+                }
             }
             else if (fileGroups[b].Context.Encoder == SourceKind.SystemSecondary)
             {
@@ -73,25 +78,29 @@ namespace App
 
                     }
                 }
-                // Same vendor mapping as above, giving the Secondary kinds.
-                var j = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
-                switch (j)
+                // Likewise when no secondary slot is eligible.
+                if (fileGroups[b].DeviceIndex != -1)
                 {
-                    case 4098: d = SourceKind.AmdAlt; break;
-                    case 32902: d = SourceKind.IntelAlt; break;
-                    case 4318: d = SourceKind.NvidiaAlt; break;
-                    default: d = SourceKind.SoftwareAlt;
-                        break;
+                    // Same vendor mapping as above, giving the Secondary kinds.
+                    var j = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId;
+                    switch (j)
+                    {
+                        case 4098: d = SourceKind.AmdAlt; break;
+                        case 32902: d = SourceKind.IntelAlt; break;
+                        case 4318: d = SourceKind.NvidiaAlt; break;
+                        default: d = SourceKind.SoftwareAlt;
+                            break;
 
+                    }
+
+                    // Same zero-vendor fallback as the primary branch.
+                    if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
+                        fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
+                    else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
+
+                    // Must be balanced by the SecondarySlot decrement in LogSlotState.
+                    DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].SecondarySlot.ActiveCount++;
                 }
-
-                // Same zero-vendor fallback as the primary branch.
-                if (DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter.VendorId == 0u)
-                    fileGroups[b].Context.Adapter = DeviceProfile.CreateFromFirstEntry().Adapter;
-                else fileGroups[b].Context.Adapter = DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].Adapter;
-
-                // Must be balanced by the SecondarySlot decrement in LogSlotState.
-                DeviceProfile.Entries.Devices[fileGroups[b].DeviceIndex].SecondarySlot.ActiveCount++;
             }
             else if (fileGroups[b].Context.Encoder == SourceKind.Software || fileGroups[b].Context.Encoder == SourceKind.SoftwareAlt || fileGroups[b].Context.Encoder == SourceKind.SoftwareLegacy)
             {
@@ -140,8 +149,8 @@ namespace App
         
         /// <summary>
         /// Releases the slot that ChooseSourceAndLog charged for row b and logs the adapter before
-        /// and after. It indexes Devices by DeviceIndex directly, so it expects a row that went
-        /// through an Auto branch.
+        /// and after. It indexes Devices by DeviceIndex directly, so it expects a row for which
+        /// an Auto branch picked a device.
         /// </summary>
         private void LogSlotState(int b)
         {
@@ -488,8 +497,6 @@ namespace App
                         {
                             fileGroups[b].RetryCount += 1;
                         }
-                        fileGroups[b].RetryCount = 2;
-
                         if (Path.GetExtension(fileGroups[b].Files[0].SourcePath) == ByteText.Decode(new byte[] { 94, 38, 13, 35, 9, 39, 9 }) || fileGroups[b].RetryCount != 1)
                         {
                             fileGrid[progressGridModel.Index, b].Value = -3;

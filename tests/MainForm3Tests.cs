@@ -448,6 +448,29 @@ namespace App.Tests
 			Pump(() => this.Groups[2].State != MainForm3.ItemState.Starting);
 		}
 
+		/// <summary>
+		/// A row whose worker fails (code 5) early is stopped and kept for one automatic retry;
+		/// a second failure, or a first one after real progress, marks it failed (-3).
+		/// </summary>
+		[Fact]
+		public void AWorkerFailureKeepsTheRowForOneRetryUnlessItHadProgressed()
+		{
+			this.Open();
+			this.Drop(this.MakeFiles("a.src", "b.src"));
+			this.form.GetType().GetField("runMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(this.form, MainForm3.RunMode.Active);
+			int progress = this.Get<DataGridViewColumn>("progressGridModel").Index;
+			this.Grid[progress, 0].Value = 5;
+			this.Grid[progress, 1].Value = 50;
+			this.Call("WndProc", Message.Create(this.form.Handle, 36896, (IntPtr)0, (IntPtr)5));
+			this.Call("WndProc", Message.Create(this.form.Handle, 36896, (IntPtr)1, (IntPtr)5));
+			Assert.Equal(MainForm3.ItemState.Stopped, this.Groups[0].State);
+			Assert.Equal(1, this.Groups[0].RetryCount);
+			Assert.Equal(5, this.Grid[progress, 0].Value);
+			Assert.Equal(-3, this.Grid[progress, 1].Value);
+			this.Call("WndProc", Message.Create(this.form.Handle, 36896, (IntPtr)0, (IntPtr)5));
+			Assert.Equal(-3, this.Grid[progress, 0].Value);
+		}
+
 		[Fact]
 		public void PriorityAndSampleIntervalChoicesAreSingleChoices()
 		{
